@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// Distance build command; holds the distance control it serves.
+    /// </summary>
+    public class BuildDistanceCommand : BuildEntityCommandBase
+    {
+        private BuildDistanceControl mpControl;
+    }
+}

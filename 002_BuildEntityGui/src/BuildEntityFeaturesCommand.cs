@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// Features build command; holds the features control it serves.
+    /// </summary>
+    public class BuildEntityFeaturesCommand : BuildEntityCommandBase
+    {
+        private BuildEntityFeaturesControl mpControl;
+    }
+}

@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// Probing build command; holds the probing control it serves.
+    /// </summary>
+    public class BuildEntityProbingCommand : BuildEntityCommandBase
+    {
+        private BuildEntityProbingControl mpControl;
+    }
+}

@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// Build command for entities made with a point; holds its control.
+    /// </summary>
+    public class BuildEntityWithPointCommand : BuildEntityCommandBase
+    {
+        private BuildEntityWithPointControl mpControl;
+    }
+}

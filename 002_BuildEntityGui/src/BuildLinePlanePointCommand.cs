@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// Line-plane-point build command; holds the control it serves.
+    /// </summary>
+    public class BuildLinePlanePointCommand : BuildEntityCommandBase
+    {
+        private BuildLinePlanePointControl mpControl;
+    }
+}

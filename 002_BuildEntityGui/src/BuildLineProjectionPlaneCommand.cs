@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// Line projection on plane build command; holds its control.
+    /// </summary>
+    public class BuildLineProjectionPlaneCommand : BuildEntityCommandBase
+    {
+        private BuildLineProjectionPlaneControl mpControl;
+    }
+}

@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// Plane offset build command; holds the BuildPlanePlaneOffset control.
+    /// </summary>
+    public class BuildPlanePlaneOffsetCommand : BuildEntityCommandBase
+    {
+        private BuildPlanePlaneOffset mpControl;
+    }
+}

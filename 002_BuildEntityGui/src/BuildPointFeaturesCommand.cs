@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// Point from features build command; holds its control.
+    /// </summary>
+    public class BuildPointFeaturesCommand : BuildEntityCommandBase
+    {
+        private BuildPointFeaturesControl mpControl;
+    }
+}

@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// Plane-line intersection point command; holds its BuildPointIntersectionPlaneLine control.
+    /// </summary>
+    public class BuildPointIntersectionPlaneLineCommand : BuildEntityCommandBase
+    {
+        private BuildPointIntersectionPlaneLine mpControl;
+    }
+}

@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// Point projection build command; holds the control it serves.
+    /// </summary>
+    public class BuildPointProjectionCommand : BuildEntityCommandBase
+    {
+        private BuildPointProjectionControl mpControl;
+    }
+}

@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// Point vertex build command; holds the control it serves.
+    /// </summary>
+    public class BuildPointVertexCommand : BuildEntityCommandBase
+    {
+        private BuildPointVertexControl mpControl;
+    }
+}

@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// Duplicate reference build command; holds the control it serves.
+    /// </summary>
+    public class BuildReferenceDuplicateReferenceCommand : BuildEntityCommandBase
+    {
+        private BuildReferenceDuplicateReferenceControl mpControl;
+    }
+}

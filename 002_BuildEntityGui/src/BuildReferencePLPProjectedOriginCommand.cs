@@ -1,0 +1,12 @@
+namespace BuildEntityGui
+{
+    using Viewer3d;
+
+    /// <summary>
+    /// PLP projected-origin reference build command; holds its control.
+    /// </summary>
+    public class BuildReferencePLPProjectedOriginCommand : BuildEntityCommandBase
+    {
+        private BuildReferencePLPProjectedOriginControl mpControl;
+    }
+}

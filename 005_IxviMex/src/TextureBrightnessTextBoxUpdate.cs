@@ -1,0 +1,66 @@
+namespace IxviMex
+{
+	using System;
+	using System.Windows.Forms;
+	using XPExplorerBar;
+	using Viewer3d;
+	using ConfigurationGui;
+
+	/// <summary>
+	/// Updater for the brightness value text box and the maximum label beside it.
+	/// </summary>
+	class TextureBrightnessTextBoxUpdate : VxScanExpandoControlUpdateBase
+	{
+		public TextureBrightnessTextBoxUpdate(VxScanForm ppVxScanForm, VxScanExpando ppVxScanExpando, Expando ppExpando, Label ppMaxLabel, TextBox ppValueTextBox, System.ValueType ppExpandoHeight) : base(ppVxScanForm, ppVxScanExpando)
+		{
+			mpExpando = ppExpando;
+			mpMaxLabel = ppMaxLabel;
+			mpValueTextBox = ppValueTextBox;
+			mpExpandoHeight = ppExpandoHeight;
+			mpValueTextBox.Tag = this;
+			mpMaxLabel.Visible = true;
+			mpValueTextBox.Visible = true;
+		}
+
+		public override void SetState()
+		{
+			// A refresh right after a user edit only clears the flag, so the text being typed is
+			// kept.
+			if (mCurrentlyEditing)
+				mCurrentlyEditing = false;
+			else
+			{
+				double lValue = GetTextureParameters().GetTextureBrightness();
+				// Shows the raw brightness to two decimals, e.g. 0.1 as "0.10", unlike the track
+				// bar's scaled 0..200 value.
+				mpValueTextBox.Text = lValue.ToString("0.00");
+			}
+		}
+
+		public override void SetEnabled()
+		{
+			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.READY || GetGuiState() == ConfigurationGuiForm.GuiState.EDITING_FACETS;
+			// Same enabling rule as the brightness track bar, so both halves of the control agree.
+			lEnable = lEnable && IsMovingTextureProjectionPrimitive() == false;
+			if (mpMaxLabel.Enabled != lEnable)
+				mpMaxLabel.Enabled = lEnable;
+			if (mpValueTextBox.Enabled != lEnable)
+				mpValueTextBox.Enabled = lEnable;
+		}
+
+		public override void SetVisible()
+		{
+			// The control group is hidden whenever texture is off.
+			bool lVisible = GetTextureParameters().GetEnableTexture();
+			if (mpMaxLabel.Visible != lVisible)
+				mpMaxLabel.Visible = lVisible;
+			if (mpValueTextBox.Visible != lVisible)
+				mpValueTextBox.Visible = lVisible;
+		}
+
+		private Expando mpExpando;
+		private Label mpMaxLabel;
+		private TextBox mpValueTextBox;
+		private System.ValueType mpExpandoHeight;
+	}
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Windows.Forms;
+using UILibrary;
+using System.Drawing.Imaging;
+using TrackerGui;
+using TrackingGui;
+using PhotoDisplay;
+using XPExplorerBar;
+using ConfigurationGui;
+using ViewerCommands;
+using System.Resources;
+
+namespace IxviMex
+{
+	/// <summary>
+	/// Summary description for TrackingModelTargetDetailsExpandoUpdate.
+	/// </summary>
+	class TrackingModelTargetDetailExpandoUpdate : VxScanExpandoControlUpdateBase
+	{
+		private Expando mpExpando;
+		private System.ValueType mpExpandoHeight;
+
+		/// <summary>
+		/// Parent updater for the target details panel. Each child gets one row's caption label and
+		/// value label.
+		/// </summary>
+		public TrackingModelTargetDetailExpandoUpdate( VxScanForm ppVxScanForm, VxScanExpando ppVxScanExpando , Expando ppExpando ) 
+			: base( ppVxScanForm, ppVxScanExpando )
+		{
+			mpExpando = ppExpando;
+			// The value 32 is boxed once into a System.ValueType and the same object is passed to
+			// every child.
+			mpExpandoHeight = 32;
+
+			// The order of the children matches the row order: type, status, center, normal.
+			AddChild( new TargetDetailsTypeUpdate( ppVxScanForm, ppVxScanExpando, ppExpando, ppVxScanExpando.mpTrackingTargetDetailTypeLabel , qi.mpTrackingTargetTypeLabel, mpExpandoHeight ) );
+			AddChild( new TargetDetailsStatusUpdate( ppVxScanForm, ppVxScanExpando, ppExpando, ppVxScanExpando.mpTrackingTargetDetailStateLabel, qi.mpTrackingTargetStateLabel, mpExpandoHeight ) );
+			AddChild( new TargetDetailsCenterUpdate( ppVxScanForm, ppVxScanExpando, ppExpando, ppVxScanExpando.mpTrackingTargetDetailCenterLabel, qi.mpTrackingTargetCenterLabel, mpExpandoHeight ) );
+			AddChild( new TargetDetailsNormalUpdate( ppVxScanForm, ppVxScanExpando, ppExpando, ppVxScanExpando.mpTrackingTargetDetailNormalLabel, qi.mpTrackingTargetNormalLabel, mpExpandoHeight ) );
+		}
+
+		public override void SetVisible( )
+		{
+			// The panel shows only when a model or model feature is displayed.
+			bool lVisible = ( GetDisplayType() == DisplayType.ModelFeature) || ( GetDisplayType() == DisplayType.Model );
+			// Because of the && inside the parentheses, a valid scan is required on top of the
+			// display type check.
+			lVisible &= ( GetConfigurationGuiForm().IsScanValid() && lVisible );
+
+			// Visible is assigned only when it changes, so a periodic refresh does not set it
+			// again every time.
+			Expando pExpando = mpExpando; if( pExpando.Visible!=lVisible ) pExpando.Visible = lVisible;
+		}
+	}
+
+}

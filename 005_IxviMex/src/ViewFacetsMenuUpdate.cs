@@ -1,0 +1,70 @@
+using System.Windows.Forms;
+
+using ConfigurationGui;
+namespace IxviMex 
+{
+	//--------------------------------------------------------------------------
+	// View facets menu item
+	//--------------------------------------------------------------------------
+	internal class ViewFacetsMenuUpdate : ControlUpdateBase
+	{
+		private ToolStripMenuItem	mpMenu	= null;
+
+		//----------------------------------------------------------------------
+		// Constructiun
+		//----------------------------------------------------------------------
+		public ViewFacetsMenuUpdate(VxScanForm		ppVxScanForm,
+									ToolStripMenuItem	ppMenu) 
+			:base(ppVxScanForm)
+		{      
+			mpMenu		= ppMenu;
+
+			// Default
+			mpMenu.Enabled		= false;
+			mpMenu.Available	= false;
+		}
+
+		//----------------------------------------------------------------------
+		// Change the Appearance like Item Text, Check, Image of the Menu
+		//----------------------------------------------------------------------
+		public override void SetState()
+		{
+			// Check
+			bool			vChecked	= (GetDisplayType() == DisplayType.DisplayFacets);
+			// Checked only when the facets view is displayed.
+			ToolStripMenuItem	vMenu	= mpMenu;
+			if (vMenu.Checked != vChecked) vMenu.Checked = vChecked;
+		}
+
+		//----------------------------------------------------------------------
+		// Change the Enabled State of the Menu
+		//----------------------------------------------------------------------
+		public override void SetEnabled()
+		{
+			// Memorize the state
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
+			// Enabled only in the free or project state.
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
+
+			// Enabled the menu
+			ToolStripMenuItem		vMenu		= mpMenu;
+			if (vMenu.Enabled != vEnabled) vMenu.Enabled = vEnabled;
+		}
+
+		//----------------------------------------------------------------------
+		// Change the Available State of the Menu
+		//----------------------------------------------------------------------
+		public override void SetAvailable()
+		{
+			// Memorize the available
+			bool			vAvailable	= GetShowFacetsInTree();
+
+			// Requires scan support as well as the tree setting.
+			vAvailable &= GetConfigurationGuiForm().IsScanSupported();
+					
+			// Available the menu
+			ToolStripMenuItem		vMenu		= mpMenu;
+			if (vMenu.Available != vAvailable) vMenu.Available = vAvailable;
+		}
+	}
+}

@@ -1,0 +1,70 @@
+using System.Windows.Forms;
+
+using ConfigurationGui;
+namespace IxviMex 
+{
+	//--------------------------------------------------------------------------
+	// View points menu item
+	//--------------------------------------------------------------------------
+	internal class ViewPointsMenuUpdate : ControlUpdateBase
+	{
+		private ToolStripMenuItem	mpMenu	= null;
+
+		//----------------------------------------------------------------------
+		// Constructiun
+		//----------------------------------------------------------------------
+		public ViewPointsMenuUpdate(VxScanForm		ppVxScanForm,
+									ToolStripMenuItem	ppMenu) 
+			:base(ppVxScanForm)
+		{      
+			mpMenu		= ppMenu;
+
+			// Default
+			mpMenu.Enabled		= false;
+			mpMenu.Available	= false;
+		}
+
+		//----------------------------------------------------------------------
+		// Change the Appearance like Item Text, Check, Image of the Menu
+		//----------------------------------------------------------------------
+		public override void SetState()
+		{
+			// Check
+			bool			vChecked	= (GetDisplayType() == DisplayType.DisplayPoints);
+			// Checked only when the points view is displayed.
+			ToolStripMenuItem	vMenu	= mpMenu;
+			if (vMenu.Checked != vChecked) vMenu.Checked = vChecked;
+		}
+
+		//----------------------------------------------------------------------
+		// Change the Enabled State of the Menu
+		//----------------------------------------------------------------------
+		public override void SetEnabled()
+		{
+			// Memorize the state
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
+			// Enabled only in the free or project state.
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
+
+			// Enabled the menu
+			ToolStripMenuItem		vMenu		= mpMenu;
+			if (vMenu.Enabled != vEnabled) vMenu.Enabled = vEnabled;
+		}
+
+		//----------------------------------------------------------------------
+		// Change the Available State of the Menu
+		//----------------------------------------------------------------------
+		public override void SetAvailable()
+		{
+			// Memorize the available
+			bool			vAvailable	= GetShowPointsInTree();
+
+			// Requires scan support as well as the tree setting.
+			vAvailable &= GetConfigurationGuiForm().IsScanSupported();
+					
+			// Available the menu
+			ToolStripMenuItem		vMenu		= mpMenu;
+			if (vMenu.Available != vAvailable) vMenu.Available = vAvailable;
+		}
+	}
+}

@@ -1,0 +1,70 @@
+using System.Windows.Forms;
+
+using ConfigurationGui;
+namespace IxviMex 
+{
+	//--------------------------------------------------------------------------
+	// View texture menu item
+	//--------------------------------------------------------------------------
+	internal class ViewTextureMenuUpdate : ControlUpdateBase
+	{
+		private ToolStripMenuItem	mpMenu	= null;
+
+		//----------------------------------------------------------------------
+		// Constructiun
+		//----------------------------------------------------------------------
+		public ViewTextureMenuUpdate(VxScanForm		ppVxScanForm,
+									ToolStripMenuItem	ppMenu) 
+			:base(ppVxScanForm)
+		{      
+			mpMenu		= ppMenu;
+
+			// Default
+			mpMenu.Enabled		= false;
+			mpMenu.Available	= false;
+		}
+
+		//----------------------------------------------------------------------
+		// Change the Appearance like Item Text, Check, Image of the Menu
+		//----------------------------------------------------------------------
+		public override void SetState()
+		{
+			// Check
+			bool			vChecked		= (GetDisplayType() == DisplayType.DisplayTexture);
+			// Checked only when the texture view is displayed.
+			ToolStripMenuItem	vMenu	= mpMenu;
+			if (vMenu.Checked != vChecked) vMenu.Checked = vChecked;
+		}
+		
+		//----------------------------------------------------------------------
+		// Change the Enabled State of the Menu
+		//----------------------------------------------------------------------
+		public override void SetEnabled()
+		{
+			// Memorize the state
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
+			// Enabled only in the free or project state.
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
+
+			// Enabled the menu
+			ToolStripMenuItem		vMenu		= mpMenu;
+			if (vMenu.Enabled != vEnabled) vMenu.Enabled = vEnabled;
+		}
+
+		//----------------------------------------------------------------------
+		// Change the Available State of the Menu
+		//----------------------------------------------------------------------
+		public override void SetAvailable()
+		{
+			// Memorize the available
+			bool			vAvailable	= GetShowTextureInTree();
+
+			// Hidden unless the tree shows textures and the hardware supports them.
+			vAvailable &= GetConfigurationGuiForm().IsTextureSupported();
+					
+			// Available the menu
+			ToolStripMenuItem		vMenu		= mpMenu;
+			if (vMenu.Available != vAvailable) vMenu.Available = vAvailable;
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using UtilitiesGui;
+using PhotoDisplay;
+using Viewer3d;
+using System.Windows.Forms;
+using XPExplorerBar;
+
+namespace TrackerGui
+{
+    //-----------------------------------------------------------------------------
+    // Helper class.
+    internal class PropertiesExpandoUpdate : TrackerViewImagesUpdateBase
+    {
+        /// <summary>
+        /// Expando panel whose contents this updater refreshes for the tracker image views.
+        /// </summary>
+        private Expando mpExpando;
+    }
+    //-----------------------------------------------------------------------
+
+}

@@ -1,0 +1,89 @@
+namespace TrackerGui
+{
+    using System.Resources;
+    using System.Windows.Forms;
+
+    internal class TrackerCalibrationStatusUpdate : TrackerCalibrationUpdateBase
+    {
+        private TextBox mpStatusTextBox;
+
+        /// <summary>
+        /// The flag is raised while the text is written, so change handlers can ignore updates made
+        /// from code.
+        /// </summary>
+        public override unsafe void SetState()
+        {
+            this.mCurrentlyUpdating = true;
+            if (this.mpControl.mpSensorCalibration != null)
+            {
+                // Each state maps to a localized string.
+                switch (Module1.jo(this.mpControl.mpSensorCalibration))
+                {
+                    case cts.PublicSensorCalib.State.NotStarted:
+                    {
+                        ResourceManager manager2 = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager2.GetString("TrackerCalibrationStatusNotStarted");
+                    }
+                    break;
+
+                    case cts.PublicSensorCalib.State.Running:
+                    {
+                        ResourceManager manager3 = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager3.GetString("TrackerCalibrationStatusRunning");
+                    }
+                    break;
+
+                    case cts.PublicSensorCalib.State.Suspended:
+                    {
+                        ResourceManager manager = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager.GetString("TrackerCalibrationStatusSuspended");
+                    }
+                    break;
+
+                    // A computed result is shown as "computing", not as finished.
+                    case cts.PublicSensorCalib.State.ComputedResult:
+                    {
+                        ResourceManager manager4 = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager4.GetString("TrackerCalibrationStatusComputing");
+                    }
+                    break;
+
+                    case cts.PublicSensorCalib.State.Success:
+                    {
+                        ResourceManager manager5 = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager5.GetString("TrackerCalibrationStatusSuccess");
+                    }
+                    break;
+
+                    case cts.PublicSensorCalib.State.Fail:
+                    {
+                        ResourceManager manager7 = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager7.GetString("TrackerCalibrationStatusFailed");
+                    }
+                    break;
+
+                    case cts.PublicSensorCalib.State.Saved:
+                    {
+                        ResourceManager manager6 = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager6.GetString("TrackerCalibrationStatusSaved");
+                    }
+                    break;
+
+                    // Unknown is shown with the same text as Fail.
+                    case cts.PublicSensorCalib.State.Unknown:
+                    {
+                        ResourceManager manager8 = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager8.GetString("TrackerCalibrationStatusFailed");
+                    }
+                    break;
+                }
+            }
+            else
+            {
+                // With no calibration attached, the status box is emptied.
+                this.mpStatusTextBox.Text = "";
+            }
+            this.mCurrentlyUpdating = false;
+        }
+    }
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using ProcessGui;
+using UtilitiesGui;
+using OpenGl;
+
+
+namespace Viewer3d
+{
+    /// <summary>
+    /// Class Viewer3dCommand
+    /// </summary>
+    public class SetViewpointCommand : Viewer3dCommandBase
+    {
+        #region Attributes
+        //---------------------------------------------------------------------
+        protected bool mInverted;
+        #endregion Attributes
+
+        #region Constructors and Destructors
+		//---------------------------------------------------------------------
+        /// <summary>
+        /// Constructor 
+        /// </summary>
+        /// <param name="pInverted">true if the viewpoint is inverted</param>
+        public SetViewpointCommand([MarshalAs(UnmanagedType.U1)]bool pInverted)
+            : base(false)
+        {
+            // Stored for derived commands; ExecuteViewpointCommand here does not read it.
+            this.mInverted = pInverted;
+
+            try
+            {
+                // Move-in step used by ComputeLength for every viewpoint command derived from this
+                // class.
+                this.mMoveInValue = 0.1f;
+            }
+            catch (System.Exception)
+            {
+                base.Dispose(true);
+
+                throw;
+            }
+        }
+
+        #endregion Constructors and Destructors
+
+        #region Public Methods
+
+        /// <summary>
+        /// Returns false only when the control or its viewpoint manager is missing. It returns true
+        /// even when no change was pending.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool ExecuteViewpointCommand(Viewer3dControl ppViewer3dControl)
+        {
+            // Sanity checks
+            if (ppViewer3dControl == null)
+            {
+                return (false);
+            }
+            if (ppViewer3dControl.GetViewpointManager() == null)
+            {
+                return (false);
+            }
+
+            if (this.mTransformationChanged == true)
+            {
+                // Set the viewpoint to the viewpoint manager
+                double lookDistance = this.mpTransformation.GetObservationDistance();
+
+                // A non-zero move-in count adjusts the observation distance before the viewpoint
+                // is set.
+                if (this.mpTransformation.GetMoveInCount() != 0)
+                {
+                    lookDistance = this.ComputeLength(lookDistance, this.mpTransformation.GetMoveInCount(),
+                                                      ppViewer3dControl.GetViewpointManager(), ppViewer3dControl.GetViewerPainter(),
+                                                      ppViewer3dControl.GetViewerMouseManager());
+                }
+                ppViewer3dControl.GetViewpointManager().SetViewpoint(this.mpTransformation.GetObjectPose(), lookDistance);
+            
+                // Cleared after applying, so the same change is not re-applied on the next call.
+                this.mTransformationChanged = false;
+            }
+            return (true);
+        }
+
+        //---------------------------------------------------------------------
+        /// <summary>
+        /// Create the transformation if it doesn't exist
+        /// </summary>
+        /// <param name="ppViewpointManager">the point of view manager</param>
+        public override ManageTransformation GetManageTransformation(ViewpointManager ppViewpointManager,
+                                                                     Viewer3dPainter ppPainter)
+        {
+            // The cast selects the three-argument overload, with no mouse manager.
+            return(this.GetManageTransformation(ppViewpointManager, ppPainter, (Viewer3dMouseManagerBase)null));
+        }
+
+        public virtual void FitViewpointToScreen(Viewer3dControl ppViewer3dControl)
+        {
+            // Delegates the fitting entirely to the control.
+            ppViewer3dControl.FitViewpointToScreen();
+        }
+        #endregion Public Methods
+
+    }
+}

@@ -1,0 +1,536 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Threading;
+
+namespace Viewer3d
+{
+    #region Unmanaged
+    using BYTE = System.Byte;
+
+    using float32 = System.Single;
+
+    using int32 = System.Int32;
+    #endregion
+    
+    #region Sucesseur de Viewer3dCommand.cpp
+    public unsafe class DrawDistanceMeterCommand : Viewer3dCommandBase
+    {
+        private unsafe Scan* mpScan;
+
+        public unsafe DrawDistanceMeterCommand(Scan* ppScan, int pTimeOutMs)
+            : base(false)
+        {
+            try
+            {
+                this.mpScan = ppScan;
+                this.mTimeout = pTimeOutMs;
+                this.mActiveCommand = false;
+
+            }
+            catch
+            {
+                // Releases what the base constructor set up before passing the exception on.
+                base.Dispose(true);
+                throw;
+            }
+       }
+
+       public override void NeedRefresh (TimeSpan pEllapsedTime, bool* prNeedRefresh)
+       {
+           // The command turns itself off once the elapsed time passes its timeout and asks for
+           // one more refresh so the display drops it.
+           if ((this.mActiveCommand) && (pEllapsedTime.TotalMilliseconds > this.mTimeout))
+            {
+                this.mActiveCommand = false;
+                *prNeedRefresh = true;
+            }
+        }
+    }
+
+    public unsafe class PositionLostCommand : Viewer3dCommandBase
+    {
+        private unsafe Scan* mpScan;
+        private bool mShowImage;
+        private bool mPlaySound;
+        private int mShowTimeout;
+        private int mHideTimeout;
+        private int mTimeBetweenSound;
+        private string mpMessage;
+        private System.Drawing.Bitmap mpBitmap;
+        private System.Threading.Thread mpPlaySoundThread;
+        private bool mPlaySoundThreadRunning;
+        private System.ValueType mpPositioningLostImage;
+        private System.ValueType mpPositioningLostSound;
+
+        [System.Runtime.InteropServices.DllImport("winmm.dll", EntryPoint = "PlaySound", SetLastError = true)]
+        private static extern bool PlaySound(string ppSound, System.ValueType pHMod, SoundFlags sf);
+
+        public unsafe PositionLostCommand(
+            Scan* ppScan,
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool pShowImage,
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool pPlaySound,
+            int pShowTimeoutMs,
+            int pHideTimeoutMs,
+            int pTimeBetweenSounds,
+            string ppMessage)
+            : base(false)
+        {
+            try
+            {
+                this.mpScan = ppScan;
+                this.mShowImage = pShowImage;
+                this.mPlaySound = pPlaySound;
+                this.mShowTimeout = pShowTimeoutMs;
+                this.mHideTimeout = pHideTimeoutMs;
+                this.mTimeBetweenSound = pTimeBetweenSounds;
+                this.mpMessage = ppMessage;
+                this.mpBitmap = null;
+                this.mpPlaySoundThread = null;
+                this.mPlaySoundThreadRunning = false;
+                this.mpPositioningLostImage = null;
+                this.mpPositioningLostSound = null;
+
+             
+                // Without an image nothing more is needed; the sound path does not use the bitmap.
+                if (!this.mShowImage)
+                {
+                    return;
+                }
+
+                Graphics loc_1;
+                int32 loc_2;
+                int32 loc_3;
+                Color loc_4;
+                SizeF loc_5;
+                SizeF loc_6;
+                int32 loc_7;
+                int32 loc_8;
+                Color loc_9;
+                Font loc_10 = new System.Drawing.Font ("Microsoft Sans Serif", 15.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
+
+                // The bitmap is built once here and reused every frame; it exists only when the
+                // image is enabled, so the draw path checks it for null.
+                this.mpBitmap = new Bitmap(224, 56);
+                loc_1 = System.Drawing.Graphics.FromImage (this.mpBitmap);
+                
+                loc_6 = loc_1.MeasureString(this.mpMessage, loc_10);
+                loc_7 = (int)loc_6.Width;
+                loc_5 = loc_1.MeasureString(this.mpMessage, loc_10);
+                loc_8 = (int)loc_5.Height;
+
+                // Centres the text in the 224 by 56 bitmap; for example, text 100 wide and 20 high
+                // starts at 62, 18. Text wider than the bitmap gets a negative start and is
+                // clipped on both sides.
+                loc_2 = (112 - loc_7 / 2);
+                loc_3 = (28 - loc_8 / 2);
+
+                loc_9 = Color.White;
+
+                loc_1.Clear(loc_9);
+                loc_1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+
+                loc_1.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                loc_4 = Color.Black;
+                loc_1.DrawString(this.mpMessage, loc_10, new System.Drawing.SolidBrush(loc_4), (float)loc_2, (float)loc_3);
+                loc_1.Flush();
+
+                // Flipped vertically (180° turn plus horizontal flip) so the top-down bitmap rows
+                // come out upright when the painter draws them bottom-up.
+                this.mpBitmap.RotateFlip(RotateFlipType.Rotate180FlipX);
+            }
+            catch
+            {
+                base.Dispose(true);
+                throw;
+            }
+
+        }
+
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public override bool ExecuteCommand(ViewpointManager ppViewpointManager, Viewer3dPainter ppPainter, Viewer3dMouseManagerBase ppMouseManager, Viewer3dCache ppCache)
+        {
+            Scan* loc_2;
+            Rectangle loc_3;
+            BitmapData loc_4;
+            BYTE* loc_6;
+            Bitmap loc_7;
+            float32 loc_8;
+            float32 loc_9;
+            int32 loc_10;
+            int32 loc_11;
+
+            loc_2 = this.mpScan;
+            if (loc_2 == null)
+            {
+                return true;
+            }
+            if (!(this.mActiveCommand))
+            {
+                return true;
+            }
+
+            // A result of -1 makes the command report failure; every other early exit reports
+            // success.
+            if (Module1.alb(loc_2, 0, 100000) == -1)
+            {
+                return false;
+            }
+
+            // Every path that goes on past this check calls ala on the scan, both when alc gives
+            // null and after the status is read.
+            if (Module1.alc(this.mpScan) == null)
+            {
+                Module1.ala(this.mpScan);
+                return true;
+            }
+
+            TimeSpan pImagine10;
+            TimeSpan pImaginea;
+            
+            bool loc_showImage = this.mShowImage;
+            bool loc_playSound = this.mPlaySound;
+
+
+            // Both a lost position and too few features count as a loss; the first frame of a loss
+            // stamps the start time once, and any other status clears both stamps so the next loss
+            // starts timing afresh.
+            if ((Module1.aoq(this.mpScan) == ScanCommand.PositioningStatus.Type.ePositioningLost) ||
+                (Module1.aoq(this.mpScan) == ScanCommand.PositioningStatus.Type.eNotEnoughFeature))
+            {
+               // The stamps are boxed TimeSpan values so that null can mean no loss is in
+               // progress.
+               if (this.mpPositioningLostImage == null)
+               {
+                   pImagine10 = DateTime.Now.TimeOfDay; 
+                   this.mpPositioningLostImage = pImagine10;
+                }
+                
+                if (this.mpPositioningLostSound == null)
+                {
+                    pImaginea = DateTime.Now.TimeOfDay;
+                    this.mpPositioningLostSound = pImaginea;
+                }
+            }
+            else
+            {
+                this.mpPositioningLostImage = null;
+                this.mpPositioningLostSound = null;
+            }
+
+            Module1.ala(this.mpScan);
+
+            if (this.mpPositioningLostImage != null)
+            {
+                // The image is shown only after the loss has lasted longer than the show timeout;
+                // the elapsed time comes from time of day, so a loss spanning midnight gives a
+                // negative difference and delays the image until the next reset.
+                if (((DateTime.Now.TimeOfDay - (TimeSpan)this.mpPositioningLostImage).TotalMilliseconds > this.mShowTimeout) && loc_showImage)
+                {
+                    loc_7 = this.mpBitmap;
+                    if (loc_7 != null)
+                    {
+                        // Width and height are read from the viewport at byte offsets 8 and 12.
+                        loc_9 = *(int32*)((byte*)(void*)ppPainter.GetViewport() + 8);
+                        loc_8 = *(int32*)((byte*)(void*)ppPainter.GetViewport() + 12);
+
+                        loc_3 = new Rectangle(0, 0, this.mpBitmap.Width, loc_7.Height);
+
+                        // The bits stay locked only while the painter reads them and are unlocked
+                        // right after drawing.
+                        loc_4 = this.mpBitmap.LockBits(loc_3, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+                        loc_6 = (BYTE*)(void*)loc_4.Scan0;
+
+                        // Centres the image in the viewport; for example, a viewport 800 wide
+                        // gives (800 - 224) / 2 = 288. A viewport smaller than the image clamps to
+                        // 0, drawing it from the corner instead.
+                        loc_10 = (int32)(((double)loc_9 - (double)this.mpBitmap.Width) * 0.5);
+                        if (loc_10 < 0)
+                        {
+                            loc_10 = 0;
+                        }
+                        loc_11 = (int32)(((double)loc_8 - (double)this.mpBitmap.Height) * 0.5);
+                        if (loc_11 < 0)
+                        {
+                            loc_11 = 0;
+                        }
+                        ppPainter.DrawBitmap(loc_6, loc_10, loc_11, this.mpBitmap.Width, this.mpBitmap.Height);
+                        this.mpBitmap.UnlockBits(loc_4);
+                    }
+                }
+            }
+
+            if (this.mpPositioningLostSound != null)
+            {
+                // The sound waits on the same show timeout as the image, not on the hide timeout
+                // or the time between sounds.
+                if (((DateTime.Now.TimeOfDay - (TimeSpan)this.mpPositioningLostSound).TotalMilliseconds > this.mShowTimeout) && loc_playSound)
+                {
+                    this.StartPlaySound();
+                }
+            }
+            return true;
+        }
+        
+        public override void NeedRefresh(TimeSpan pEllapsedTime, bool* prNeedRefresh)
+        {
+            // The hide timeout, not the show timeout, decides when the warning stops being drawn.
+            if ((this.mActiveCommand) && (pEllapsedTime.TotalMilliseconds > this.mHideTimeout))
+            {
+                this.mActiveCommand = false;
+                *(sbyte*)prNeedRefresh = 1;
+            }
+        }
+        
+        private void StartPlaySound()
+        {
+            if (!(this.mPlaySoundThreadRunning))
+            {
+                // The flag is set before the thread starts so that frames drawn meanwhile do not
+                // start a second sound thread; it is cleared only after the sound and the pause,
+                // which spaces sounds at least the time between sounds apart.
+                this.mPlaySoundThreadRunning = true;
+                Thread loc_1 = new Thread(new ThreadStart(PlayingSound));
+                this.mpPlaySoundThread = loc_1;
+                loc_1.Start();
+            }
+        }
+
+        private void PlayingSound()
+        {
+            PlaySound("SystemAsterisk", null, SoundFlags.SND_NODEFAULT);
+            // Sleeping here keeps the flag set, so this pause is the minimum gap between two
+            // sounds.
+            Thread.Sleep(this.mTimeBetweenSound);
+            this.mPlaySoundThreadRunning = false;
+        }
+    }
+    public unsafe class DrawBoundariesCommand : Viewer3dCommandBase
+    {
+        private unsafe Scan* mpScan;
+
+        public unsafe DrawBoundariesCommand(Scan* ppScan)
+            : base(true)
+        {
+            this.mpScan = ppScan;
+        }
+    }
+
+    public unsafe class DrawTexturedFacetsCommand : DrawFacetsBaseCommand
+    {
+        private bool mUseTexture;
+        private bool mDisable;
+        private string mpTextureCacheKey;
+
+        private unsafe Viewer3dTextureFacetsModel GetTextureFacetsModel(TriangleModelHeapAllocator* ppTriangleModel, int pTriangleModelKey, Viewer3dPainter ppPainter, Viewer3dCache ppCache)
+        {
+            Viewer3dTextureFacetsModel pViewer3dTextureFacetsModel;
+            string pString = null;
+            bool loc_inCache = false;
+
+            // Without a quick cache key nothing is looked up or stored, so the model is rebuilt on
+            // every call.
+            if (this.mpQuickCacheKey != null)
+            {
+                pString = this.mpQuickCacheKey + pTriangleModelKey.ToString();
+                loc_inCache = ppCache.ContainItem(pString);
+            }
+
+            if (loc_inCache)
+            {
+                pViewer3dTextureFacetsModel = (Viewer3dTextureFacetsModel)ppCache.FetchItem(pString);
+                // A cached model whose triangle count no longer matches the scan is dropped from
+                // the painter and rebuilt from scratch.
+                if (Module1.ajz((TriangleModelBase*)ppTriangleModel) != pViewer3dTextureFacetsModel.mNbrTriangle)
+                {
+                    ppPainter.RemoveTextureModel(pViewer3dTextureFacetsModel);
+                    pViewer3dTextureFacetsModel = new Viewer3dTextureFacetsModel();
+                }
+            }
+            else
+            {
+                pViewer3dTextureFacetsModel = new Viewer3dTextureFacetsModel();
+            }
+
+            // A texture is created only for a model that has none yet; if creation fails, the
+            // model is removed and null is returned, and the cache is left as it was.
+            if (!pViewer3dTextureFacetsModel.mTextureNameValid &&
+                !ppPainter.CreateTextureModel(pViewer3dTextureFacetsModel, Module1.aph((TriangleModelBase*)ppTriangleModel)))
+            {
+                ppPainter.RemoveTextureModel(pViewer3dTextureFacetsModel);
+                return null;
+            }
+
+            // A new model starts with a count that differs from the scan, so it is filled here; a
+            // matching cached model is returned as it is.
+            if (Module1.ajz((TriangleModelBase*)ppTriangleModel) != pViewer3dTextureFacetsModel.mNbrTriangle)
+            {
+                this.PopulateTextureFacetsModel(ppTriangleModel, pViewer3dTextureFacetsModel);
+                if (pString != null)
+                {
+                    if (loc_inCache)
+                    {
+                        ppCache.ReplaceItem(pString, pViewer3dTextureFacetsModel);
+                    }
+                    else
+                    {
+                        ppCache.AddItem(pString, pViewer3dTextureFacetsModel);
+                    }
+                }
+            }
+
+            return pViewer3dTextureFacetsModel;
+        }
+
+        private unsafe Viewer3dQuickFacetsModel GetQuickTextureFacetsModel(TriangleModelHeapAllocator* ppTriangleModel, int pTriangleModelKey, Octree* ppPrimaryOctree, Viewer3dCache ppCache)
+        {
+            Viewer3dQuickFacetsModel pViewer3dQuickFacetsModel;
+            string pString = null;
+            bool loc_inCache = false;
+
+            if (this.mpQuickCacheKey != null)
+            {
+                pString = this.mpQuickCacheKey + pTriangleModelKey.ToString();
+                loc_inCache = ppCache.ContainItem(pString);
+            }
+
+            if (loc_inCache)
+            {
+                pViewer3dQuickFacetsModel = (Viewer3dQuickFacetsModel)ppCache.FetchItem(pString);
+                // The cached quick model is reused only while the scan still has the triangle
+                // count it was built from.
+                if (Module1.ajz((TriangleModelBase*)ppTriangleModel) == pViewer3dQuickFacetsModel.mOriginalTriangleCount)
+                {
+                    return pViewer3dQuickFacetsModel;
+                }
+            }
+
+            pViewer3dQuickFacetsModel = new Viewer3dQuickFacetsModel();
+            this.PopulateQuickTextureFacetsModel(ppTriangleModel, ppPrimaryOctree, pViewer3dQuickFacetsModel);
+            // The count is stored after populating so the next call can tell whether the scan has
+            // changed.
+            pViewer3dQuickFacetsModel.mOriginalTriangleCount = Module1.ajz((TriangleModelBase*)ppTriangleModel);
+
+            if (pString != null)
+            {
+                if (loc_inCache)
+                {
+                    ppCache.ReplaceItem(pString, pViewer3dQuickFacetsModel);
+                }
+                else
+                {
+                    ppCache.AddItem(pString, pViewer3dQuickFacetsModel);
+                }
+            }
+
+            return pViewer3dQuickFacetsModel;
+        }
+    }
+
+
+
+    public unsafe class DrawDeletedFacetsCommand : DrawFacetsBaseCommand
+    {
+        private bool mShowRemovedIsolatedPatchesOnly;
+        private Color3d mpDeletedColor;
+        private Color3d mpDeletedBlendedColor;
+    }
+
+    public unsafe class DrawSelectedFacetsCommand : DrawFacetsBaseCommand
+    {
+        private bool mShowRemovedIsolatedPatches;
+        private Color3d mpSelectedColor;
+        private Color3d mpDimmedSelectedColor;
+    }
+    #endregion
+    #region Prédecesseur "Viewer3dCommand.h"
+    public enum ModifierKey
+    {
+        MoveObject = 1,
+        Unselect = 0,
+    }
+
+    public enum MouseButtonUsed
+    {
+        RightMiddle = 6,
+        LeftMiddle = 5,
+        Middle = 4,
+        LeftRight = 3,
+        None = 0,
+        Right = 2,
+        Left = 1,
+    }
+
+    public enum MouseMode
+    {
+        Rapidform2006 = 4,
+        PolyWorks = 3,
+        Catia = 2,
+        Geomagic = 1,
+        VxScan = 0,
+    }
+
+    public unsafe class MouseMode2Command3d : MouseModeCommandBase
+    {
+        private Color3d mpCircleColor;
+    }
+
+    public unsafe class MouseMode3Command3d : MouseModeCommandBase
+    {
+        private Color3d mpCircleColor;
+    }
+
+    public enum MoveMode
+    {
+        Move2D = 1,
+        Move3D = 0,
+    }
+
+    public enum MoveViewpointTo
+    {
+        Back = 5,
+        Front = 4,
+        Right = 3,
+        Left = 2,
+        Bottom = 1,
+        Top = 0,
+    }
+
+    public enum ResetViewpoint
+    {
+        FitToScreeen = 4,
+        IfToCloseZoomOut = 3,
+        ToCurrentViewpoint = 2,
+        ToSensorViewpoint = 1,
+        None = 0,
+    }
+
+    public enum SelectionMode
+    {
+        LargeBrush = 5,
+        MediumBrush = 4,
+        SmallBrush = 3,
+        FreeForm = 2,
+        NoSelection = 0,
+        Rectangle = 1,
+    }
+
+    public unsafe class SetViewpointScanCommand : SetViewpointCommand
+    {
+        protected bool mLockViewpoint;
+        protected bool mLockZoom;
+        protected bool mLimitZoom;
+        protected ResetViewpoint mResetViewpoint;
+        protected unsafe Scan* mpScan;
+        private bool mRunning;
+    }
+
+    public enum TransformationMode
+    {
+        MoveObjectWithZoom = 3,
+        MoveObject = 2,
+        MoveViewpointAndArrows = 1,
+        MoveViewpoint = 0,
+    }
+    #endregion
+}

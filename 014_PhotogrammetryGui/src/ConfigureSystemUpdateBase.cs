@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+using UtilitiesGui;
+
+namespace PhotogrammetryGui
+{
+    /// <summary>
+    /// Base for updates bound to the configure system control.
+    /// </summary>
+    internal class ConfigureSystemUpdateBase : ControlUpdateBase
+    {
+        // control:
+        protected ConfigureSystemControl mpControl;
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Windows.Forms;
+using Jalnelia.Managed.PhotogrammetricProcess.Control;
+
+namespace PhotogrammetryGui
+{
+    /// <summary>
+    /// Holds the label that shows the reference frame on the parameters screen.
+    /// </summary>
+    internal class ReferenceFrameLabelControlUpdate : ParametersPhotogrammetryControlUpdateBase
+    {
+        // control:
+        private Label mpLabel;
+
+        // display "states":
+        ValueType mpExpandoHeight = false;
+     }
+}
