@@ -510,6 +510,40 @@ namespace ImageDisplay
 
 
 		/// <summary>
+		/// Copies an 8-bit image (one byte a pixel, rows of pWidth bytes) into a selection, names
+		/// its Select menu entry and shows or hides that entry. A null array keeps the pixels (a
+		/// new size starts black). The display is redrawn when the selection is the current one.
+		/// </summary>
+		unsafe
+		public void RefreshDisplay (void* ppPixelArray, int pWidth, int pHeight, int pSelection, string pName, bool pVisible)
+		{
+			Lock();
+			Bitmap bitmap = mpImageBitmap[pSelection];
+			if (bitmap.Width != pWidth || bitmap.Height != pHeight)
+			{
+				bitmap.Dispose();
+				bitmap = new Bitmap(pWidth, pHeight, PixelFormat.Format8bppIndexed);
+				bitmap.Palette = (mpPaletteType[pSelection] == PaletteType.LabelPalette) ? mpLabelPalette : mpGrayScalePalette;
+				mpImageBitmap[pSelection] = bitmap;
+			}
+			if (ppPixelArray != null)
+			{
+				// Bitmap rows are padded to 4 bytes, so the copy goes row by row.
+				BitmapData bitmapData = bitmap.LockBits(new Rectangle(0, 0, pWidth, pHeight), ImageLockMode.WriteOnly, PixelFormat.Format8bppIndexed);
+				for (int y = 0; y < pHeight; y++)
+					System.Buffer.MemoryCopy((byte*)ppPixelArray + y * pWidth, (byte*)bitmapData.Scan0 + y * bitmapData.Stride, pWidth, pWidth);
+				bitmap.UnlockBits(bitmapData);
+			}
+			Unlock();
+
+			mpSelectMenu.MenuItems[pSelection].Text = pName;
+			mpSelectMenu.MenuItems[pSelection].Visible = pVisible;
+			if (pSelection == mCurrentSelection)
+				RefreshDisplay();
+		}
+
+
+		/// <summary>
 		/// Updates the display.
 		/// </summary>
 		public void RefreshDisplay ()
@@ -1150,6 +1184,9 @@ namespace ImageDisplay
 		{
 			mMousePositionX = e.X / mDisplayScale + (mDisplayOffsetX + 0.5);
 			mMousePositionY = e.Y / mDisplayScale + (mDisplayOffsetY + 0.5);
+			// Redraws the drag box while the button is held.
+			if (mMouseDown)
+				RefreshDisplay();
 		}
 
 
@@ -1267,6 +1304,111 @@ namespace ImageDisplay
 		private void mpImagePictureBox_DoubleClick(object sender, System.EventArgs e)
 		{
 			SetZoomFit(true);
+		}
+
+
+		/// <summary>
+		/// Draws the current selection at the display scale, its top left pixel at the scroll bar
+		/// values; then the grid, the drag box, the host's drawing and the zoom value.
+		/// </summary>
+		private void mpImagePictureBox_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		{
+			Graphics g = e.Graphics;
+			Lock();
+			// The offsets are the image pixel at the top left corner, as the mouse handlers read them.
+			mDisplayOffsetX = mpHorizontalScrollBar.Value;
+			mDisplayOffsetY = mpVerticalScrollBar.Value;
+			Bitmap colorBitmap = GetColorBitmap(mpImageBitmap[mCurrentSelection], mpPaletteType[mCurrentSelection]);
+			Bitmap shown = (colorBitmap != null) ? colorBitmap : mpImageBitmap[mCurrentSelection];
+
+			// Image pixel i covers [i, i+1) in the coordinates the mouse handlers compute
+			// (e.X / scale + offset + 0.5), so the image is drawn half a pixel up and left.
+			g.ScaleTransform((float)mDisplayScale, (float)mDisplayScale);
+			g.TranslateTransform((float)(-mDisplayOffsetX - 0.5), (float)(-mDisplayOffsetY - 0.5));
+			g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+			g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
+			g.DrawImage(shown, 0, 0, shown.Width, shown.Height);
+
+			// One line on each pixel border; a pen of width 0 stays one screen pixel wide.
+			if (mShowGrid)
+			{
+				for (int i = 0; i <= shown.Width; i++)
+					g.DrawLine(mpPenGrid, i, 0, i, shown.Height);
+				for (int j = 0; j <= shown.Height; j++)
+					g.DrawLine(mpPenGrid, 0, j, shown.Width, j);
+			}
+			if (colorBitmap != null)
+				colorBitmap.Dispose();
+			Unlock();
+
+			// The pixels a click averages over while the mouse button is held.
+			if (mMouseDown)
+			{
+				double left = Math.Floor(Math.Min(mMouseDownPositionX, mMousePositionX));
+				double top = Math.Floor(Math.Min(mMouseDownPositionY, mMousePositionY));
+				double right = Math.Ceiling(Math.Max(mMouseDownPositionX, mMousePositionX));
+				double bottom = Math.Ceiling(Math.Max(mMouseDownPositionY, mMousePositionY));
+				g.ResetTransform();
+				g.DrawRectangle(mpPenBox, (float)((left - mDisplayOffsetX - 0.5) * mDisplayScale), (float)((top - mDisplayOffsetY - 0.5) * mDisplayScale),
+					(float)((right - left) * mDisplayScale), (float)((bottom - top) * mDisplayScale));
+			}
+
+			// The host draws in image pixels less the offsets, at the display scale.
+			g.ResetTransform();
+			g.ScaleTransform((float)mDisplayScale, (float)mDisplayScale);
+			raise_DisplayPaint(sender, e);
+
+			g.ResetTransform();
+			if (mShowZoomValue)
+				g.DrawString((int)(mDisplayScale * 100) + "%", mpFont, mpBrush, 2, 2);
+		}
+
+
+		/// <summary>
+		/// The colour image shown for the Bayer and RGB palette types, whose 8-bit selection holds
+		/// raw bytes: RGB has R, G, B side by side (3 bytes a pixel, hence the tripled width in the
+		/// fit), Bayer one byte a pixel in 2x2 cells of R G / G B. Null for the other types.
+		/// </summary>
+		unsafe
+		private Bitmap GetColorBitmap(Bitmap pBitmap, PaletteType pPaletteType)
+		{
+			int step = (pPaletteType == PaletteType.RGB) ? 3 : 1;
+			int width = pBitmap.Width / step;
+			int height = pBitmap.Height;
+			if ((pPaletteType != PaletteType.RGB && pPaletteType != PaletteType.BayerConversion) || width == 0)
+				return null;
+
+			Bitmap colorBitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb);
+			BitmapData source = pBitmap.LockBits(new Rectangle(0, 0, pBitmap.Width, height), ImageLockMode.ReadOnly, PixelFormat.Format8bppIndexed);
+			BitmapData target = colorBitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+			for (int y = 0; y < height; y++)
+			{
+				byte* row = (byte*)source.Scan0 + y * source.Stride;
+				byte* row0 = (byte*)source.Scan0 + (y & ~1) * source.Stride;
+				byte* row1 = (byte*)source.Scan0 + Math.Min(y | 1, height - 1) * source.Stride;
+				// 24-bit pixels are stored B, G, R.
+				byte* pixel = (byte*)target.Scan0 + y * target.Stride;
+				for (int x = 0; x < width; x++, pixel += 3)
+				{
+					if (step == 3)
+					{
+						pixel[0] = row[3 * x + 2];
+						pixel[1] = row[3 * x + 1];
+						pixel[2] = row[3 * x];
+					}
+					else
+					{
+						int x0 = x & ~1;
+						int x1 = Math.Min(x | 1, width - 1);
+						pixel[0] = row1[x1];
+						pixel[1] = (byte)((row0[x1] + row1[x0]) / 2);
+						pixel[2] = row0[x0];
+					}
+				}
+			}
+			colorBitmap.UnlockBits(target);
+			pBitmap.UnlockBits(source);
+			return colorBitmap;
 		}
 
 
