@@ -49,19 +49,23 @@ namespace Program.Tests
                 var display = Show(form);
                 display.ShowZoomValue = false;
                 var pixels = new byte[200 * 150];
-                pixels[40 * 200 + 50] = 255;
+                pixels[25 * 200 + 30] = 255;
                 Load(display, pixels, 200, 150);
-                display.SetZoomFactor(4);   // 160x120 pixels in view, centred on the box middle (322, 242), clamped
+                display.SetZoomFactor(1);
+                Paint(display).Dispose();
+                // the zoom centres its 160x120 view on the pixel under the mouse (100.5, 80.5)
+                Raise(Box(display), "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 100, 80, 0));
+                display.SetZoomFactor(4);
 
                 using (var shot = Paint(display))
                 {
-                    Assert.Equal(39, display.GetDisplayOffsetX());
-                    Assert.Equal(29, display.GetDisplayOffsetY());
-                    // pixel (50, 40) spans 4x4 screen pixels from ((50 - 39 - 0.5) * 4, (40 - 29 - 0.5) * 4)
-                    Assert.Equal(255, shot.GetPixel(42, 42).R);
-                    Assert.Equal(255, shot.GetPixel(45, 45).R);
-                    Assert.Equal(0, shot.GetPixel(41, 43).R);
-                    Assert.Equal(0, shot.GetPixel(46, 43).R);
+                    Assert.Equal(20, display.GetDisplayOffsetX());
+                    Assert.Equal(20, display.GetDisplayOffsetY());
+                    // pixel (30, 25) spans 4x4 screen pixels from ((30 - 20 - 0.5) * 4, (25 - 20 - 0.5) * 4)
+                    Assert.Equal(255, shot.GetPixel(38, 18).R);
+                    Assert.Equal(255, shot.GetPixel(41, 21).R);
+                    Assert.Equal(0, shot.GetPixel(37, 19).R);
+                    Assert.Equal(0, shot.GetPixel(42, 19).R);
                 }
             }
         }
