@@ -111,6 +111,7 @@ namespace IpConfigurator
         this.mpAdapterDescriptionTextBox.Text = pInfo.mpDescription;
         this.mpAddressTextBox.Text = pInfo.mpAddress.ToString();
         this.mpMaskTextBox.Text = pInfo.mpMask.ToString();
+        this.mpGatewayTextBox.Text = pInfo.mpGateway.ToString();
         // When DHCP is off the server address is not shown, since the connection then has no DHCP
         // server to display.
         if( pInfo.mDhcpEnabled )
