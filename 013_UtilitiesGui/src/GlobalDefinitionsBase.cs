@@ -34,6 +34,7 @@ namespace UtilitiesGui
 		public enum SoftwareEdition : int
 		{
 			Express = 1,
+			Full = 2,
 			Default = 0,
 		};
 

@@ -218,6 +218,33 @@ namespace UtilitiesGui
 			}
 		}
 
+		internal static String Read(RegistryKey ppKey, String ppEntry, String ppDefault)
+		{
+			Object value = (ppKey != null) ? ppKey.GetValue(ppEntry) : null;
+			return (value != null) ? value.ToString() : ppDefault;
+		}
+
+		internal static String ReadEncoded(RegistryKey ppKey, String ppEntry, String ppDefault)
+		{
+			// Decoding
+			Object value = (ppKey != null) ? ppKey.GetValue(ppEntry) : null;
+			return (value != null) ? Utilities.AESDecrypt(value.ToString(), RegistryManager.ConfigurationString()) : ppDefault;
+		}
+
+		internal static Boolean IsAvailable(RegistryKey ppKey, String ppEntry)
+		{
+			return ppKey != null && ppKey.GetValue(ppEntry) != null;
+		}
+
+		internal static void DeleteEntry(RegistryKey ppKey, String ppEntry)
+		{
+			if (ppKey != null)
+			{
+				ppKey.DeleteValue(ppEntry, false);
+				ppKey.Flush();
+			}
+		}
+
 		private static void CreateInstance()
 		{
 			if (spInstance == null)
@@ -279,6 +306,13 @@ namespace UtilitiesGui
 	{
 		private static RegistryKey spKey = null;
 
+		public OptionsRegistryEntry(String ppEntry, String ppDefault) : base(ppEntry, ppDefault)
+		{
+			if (spKey == null)
+				spKey = Registry.CurrentUser.CreateSubKey(GlobalDefinitionsBase.Instance().GetOptionRegistryPath());
+			mpKey = spKey;
+		}
+
 		protected override void Write(String ppValue)
 		{
 			RegistryManager.Instance.GetType();
@@ -295,6 +329,13 @@ namespace UtilitiesGui
 	public class ColorsRegistryEntry : RegistryEntryBase
 	{
 		private static RegistryKey spKey = null;
+
+		public ColorsRegistryEntry(String ppEntry, String ppDefault) : base(ppEntry, ppDefault)
+		{
+			if (spKey == null)
+				spKey = Registry.CurrentUser.CreateSubKey(GlobalDefinitionsBase.Instance().GetColorRegistryPath());
+			mpKey = spKey;
+		}
 
 		protected override void Write(String ppValue)
 		{
@@ -313,6 +354,13 @@ namespace UtilitiesGui
 	{
 		private static RegistryKey spKey = null;
 
+		public SetupRegistryEntry(String ppEntry, String ppDefault) : base(ppEntry, ppDefault)
+		{
+			if (spKey == null)
+				spKey = Registry.LocalMachine.CreateSubKey(GlobalDefinitionsBase.Instance().GetSetupRegistryPath());
+			mpKey = spKey;
+		}
+
 		protected override void Write(String ppValue)
 		{
 			RegistryManager.Instance.GetType();
@@ -330,6 +378,18 @@ namespace UtilitiesGui
 	{
 		private Boolean mEncode;
 		private static RegistryKey spKey = null;
+
+		public ConfigurationRegistryEntry(String ppEntry, String ppDefault) : this(ppEntry, ppDefault, true)
+		{
+		}
+
+		public ConfigurationRegistryEntry(String ppEntry, String ppDefault, Boolean pEncode) : base(ppEntry, ppDefault)
+		{
+			if (spKey == null)
+				spKey = Registry.LocalMachine.CreateSubKey(GlobalDefinitionsBase.Instance().GetConfigurationRegistryPath());
+			mpKey = spKey;
+			mEncode = pEncode;
+		}
 
 		protected override void Write(String ppValue)
 		{

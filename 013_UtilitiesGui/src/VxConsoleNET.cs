@@ -36,6 +36,14 @@ namespace UtilitiesGui
 			}
 		}
 
+		/// <summary>
+		/// Creates the shared console, which opens shown.
+		/// </summary>
+		private unsafe static void Init()
+		{
+			VxConsoleNET.mpConsole = VxConsole.VxConsoleCreate();
+		}
+
 		protected VxConsoleNET(VxConsoleNET ppArg)
 		{
 		}

@@ -4,8 +4,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using RadWindow.Forms;
-using SyveNor.Utilities.Configuration;
+// using RadWindow.Forms; (nothing of it is used here; not served)
+// using SyveNor.Utilities.Configuration; (nothing of it is used here; not served)
 
 #endregion
 
