@@ -16,9 +16,9 @@ namespace XPExplorerBar
 
 		public TaskPane()
 		{
+			Expandos = new ExpandoCollection(this);
 			BackColor = Color.FromArgb(123, 162, 231);
 			AutoScroll = true;
-			Expandos = new ExpandoCollection(this);
 		}
 
 		/// <summary>The Expandos, in the order they are stacked.</summary>
@@ -52,11 +52,13 @@ namespace XPExplorerBar
 			{
 				Point lOrigin = AutoScrollPosition;
 				int y = lOrigin.Y + Gap;
+				// The width left beside a vertical scroll bar (Mono keeps the bar inside ClientSize).
+				int lWidth = System.Math.Min(ClientSize.Width, DisplayRectangle.Width) - 2 * Gap;
 				foreach (Expando lExpando in Expandos)
 				{
 					if (lExpando.Parent != this || !lExpando.Shown)
 						continue;
-					lExpando.SetBounds(lOrigin.X + Gap, y, ClientSize.Width - 2 * Gap, 0, BoundsSpecified.Location | BoundsSpecified.Width);
+					lExpando.SetBounds(lOrigin.X + Gap, y, lWidth, 0, BoundsSpecified.Location | BoundsSpecified.Width);
 					y += lExpando.Height + Gap;
 				}
 			}
