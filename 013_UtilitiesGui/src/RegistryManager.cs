@@ -337,6 +337,14 @@ namespace UtilitiesGui
 			mpKey = spKey;
 		}
 
+		/// <summary>
+		/// An entry kept in its own sub-key of the colour key.
+		/// </summary>
+		public ColorsRegistryEntry(String ppEntry, String ppDefault, String ppSubPath) : base(ppEntry, ppDefault)
+		{
+			mpKey = Registry.CurrentUser.CreateSubKey(GlobalDefinitionsBase.Instance().GetColorRegistryPath() + "\\" + ppSubPath);
+		}
+
 		protected override void Write(String ppValue)
 		{
 			RegistryManager.Instance.GetType();

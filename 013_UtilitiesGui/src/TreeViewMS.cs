@@ -10,6 +10,16 @@ namespace UtilitiesGui
 	/// </summary>
 	public class TreeViewMS : TreeView
 	{
+		/// <summary>
+		/// Indices into a state image list that starts with a blank image.
+		/// </summary>
+		public enum ImageState
+		{
+			Checked = 1,
+			Unchecked = 2,
+			CheckedDisabled = 3
+		}
+
 		private TreeNodeMS mpCurrentSelectedNode;
 
 		private TreeNodeMS mpPreviousSelectedNode;

@@ -37,6 +37,38 @@ namespace UtilitiesGui
 		protected VxGenericToolForm() 
 		{
 		}
+
+		/// <summary>
+		/// The entry holds the position SavePosition wrote ("left:top", then the client width and
+		/// height when they were saved); an empty entry leaves the default place and size.
+		/// </summary>
+		public VxGenericToolForm(Mode pMode, RegistryEntryBase ppPositionRegistryEntry)
+		{
+			InitializeComponent();
+			mpPositionRegistryEntry = ppPositionRegistryEntry;
+			mIsResizable = (pMode != Mode.FixedStateWindow);
+			mClientWidth = ClientSize.Width;
+			mClientHeight = ClientSize.Height;
+			mWidthOverhead = Width - ClientSize.Width;
+			mHeightOverhead = Height - ClientSize.Height;
+			if(mpPositionRegistryEntry != null)
+			{
+				string[] values = mpPositionRegistryEntry.Get().Split(':');
+				if(values.Length >= 2)
+				{
+					StartPosition = FormStartPosition.Manual;
+					Location = new Point(Int32.Parse(values[0]), Int32.Parse(values[1]));
+				}
+				if(values.Length >= 3)
+				{
+					mClientWidth = Int32.Parse(values[2]);
+				}
+				if(values.Length >= 4)
+				{
+					mClientHeight = Int32.Parse(values[3]);
+				}
+			}
+		}
 		#region GENERATED
 		protected override void Dispose( bool disposing ) 
 		{
