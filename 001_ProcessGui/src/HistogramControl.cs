@@ -132,6 +132,37 @@ namespace ProcessGui
 		{
 		}
 
+		/// <summary>
+		/// Paints everything: the background, one bar per slot scaled to the largest count, the
+		/// centre line and the two markers, at the x that the mouse handlers use
+		/// (sMargin + sBarSize * (place + sBarCount / 2)).
+		/// </summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			Graphics g = e.Graphics;
+			g.Clear(BackColor);
+			int lBottom = Height - sMargin;
+			using (Brush lBarBrush = new SolidBrush(SystemColors.ControlDark))
+			{
+				for (int i = 0; i < sBarCount && mMaximumCount > 0; i++)
+				{
+					float lHeight = (float)mpBarCount[i] / mMaximumCount * (lBottom - sMargin);
+					g.FillRectangle(lBarBrush, sMargin + i * sBarSize, lBottom - lHeight, sBarSize, lHeight);
+				}
+			}
+			using (Pen lAxisPen = new Pen(ForeColor, sBrushSize))
+			using (Pen lMarkerPen = new Pen(Color.Red, sBrushSize))
+			{
+				g.DrawLine(lAxisPen, sMargin, lBottom, sMargin + sBarCount * sBarSize, lBottom);
+				float lCenter = sMargin + sBarSize * (sBarCount / 2);
+				g.DrawLine(lAxisPen, lCenter, sMargin, lCenter, lBottom);
+				float lPositive = sMargin + sBarSize * (mPositiveIntergerPlace + sBarCount / 2);
+				float lNegative = sMargin + sBarSize * (mNegativeIntergerPlace + sBarCount / 2);
+				g.DrawLine(lMarkerPen, lPositive, 0, lPositive, Height);
+				g.DrawLine(lMarkerPen, lNegative, 0, lNegative, Height);
+			}
+		}
+
 		private void HistogramControl_MouseEnter(object sender, System.EventArgs e)
 		{
 			mMouseIn = true;

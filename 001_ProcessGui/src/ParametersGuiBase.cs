@@ -6,7 +6,7 @@ using System.Resources ;
 
 namespace ProcessGui
 {
-	public delegate void ParametersChangedDelegate();
+	// public delegate void ParametersChangedDelegate();  (a second copy of the one in ProcessDelegates.cs)
 
 	/// <summary>
 	/// This class is the base class for "parameter GUI" that must be associated to a c++ object

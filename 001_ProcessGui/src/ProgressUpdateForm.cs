@@ -10,10 +10,10 @@ using UtilitiesGui;
 namespace ProcessGui
 {
 	/// Form to activate and display the progress indication.
-	public class ProgressUpdateForm : Form
+	public unsafe class ProgressUpdateForm : Form
 	{
 		private ResourceManager mpResourceManager;
-		private ProgressIndicator mpProgressIndicator;
+		private ProgressIndicator* mpProgressIndicator;
 		private bool mCloseRequested;
 		private bool mShowForm;
 		private bool mDialogMode;
@@ -55,7 +55,7 @@ namespace ProcessGui
 				ClientSize = ClientSize - kDeltaSize;
 				
 				// create progress indicator ------------------------------------
-				mpProgressIndicator = new ProgressIndicator();
+				mpProgressIndicator = ProgressIndicator.@new();
 				
 				StartPosition = FormStartPosition.CenterScreen;
 
@@ -120,9 +120,9 @@ namespace ProcessGui
 
 			if (mpProgressIndicator != null)
 			{
-				ProgressIndicator lpProgressIndicator;
+				ProgressIndicator* lpProgressIndicator;
 				lpProgressIndicator = mpProgressIndicator;
-				lpProgressIndicator.reset();
+				lpProgressIndicator->reset();
 				lpProgressIndicator = null;
 				mpProgressIndicator = null;
 			}
@@ -297,7 +297,7 @@ namespace ProcessGui
 		}
 
 		/// Returns pointer to the progress indicator being displayed.
-		public ProgressIndicator GetProgressIndicator()
+		public ProgressIndicator* GetProgressIndicator()
 		{
 			return mpProgressIndicator;
 		}
@@ -417,7 +417,7 @@ namespace ProcessGui
 
 				// With no active operation, the window shrinks to a single row and shows only a
 				// marquee bar, so the user still sees that work is running.
-				if (mpProgressIndicator.getActiveIndicatorCount() == 0)
+				if (mpProgressIndicator->getActiveIndicatorCount() == 0)
 				{
 					ClientSize = new Size(ClientSize.Width, mWindowHeight);
 
@@ -437,32 +437,32 @@ namespace ProcessGui
 						// button sits under the last row with a 10 px margin. For example, 2
 						// active rows with a 23 px button give 2*55 + 23 + 10 = 143.
 						ClientSize = new Size(ClientSize.Width,
-							((int)mpProgressIndicator.getActiveIndicatorCount() *
+							((int)mpProgressIndicator->getActiveIndicatorCount() *
 							mWindowHeight) + mpStopTaskButton.Height + 10);
 
 						// Show stop task button (if requested)
 						mpStopTaskButton.Visible = true;
 
 						mpStopTaskButton.Location = new Point(ClientSize.Width / 2 -
-							mpStopTaskButton.Width / 2, (int) mpProgressIndicator.getActiveIndicatorCount() * mWindowHeight);
+							mpStopTaskButton.Width / 2, (int) mpProgressIndicator->getActiveIndicatorCount() * mWindowHeight);
 					}
 					else
 					{
 						ClientSize = new Size(ClientSize.Width,
-							((int)mpProgressIndicator.getActiveIndicatorCount() *
+							((int)mpProgressIndicator->getActiveIndicatorCount() *
 							mWindowHeight));
 
 						mpStopTaskButton.Visible = false;
 					}
 
 					// update currently displayed labels
-					for (i = 0; i < mpProgressIndicator.getActiveIndicatorCount(); i++)
+					for (i = 0; i < mpProgressIndicator->getActiveIndicatorCount(); i++)
 					{
 
 						string lOperationString =
-							GetOperationString(mpProgressIndicator.getIndicatorOperation(i));
-						int lMaxProgress = mpProgressIndicator.getIndicatorMaxProgress(i);
-						int lProgress = mpProgressIndicator.getIndicatorProgress(i);
+							GetOperationString(mpProgressIndicator->getIndicatorOperation(i));
+						int lMaxProgress = mpProgressIndicator->getIndicatorMaxProgress(i);
+						int lProgress = mpProgressIndicator->getIndicatorProgress(i);
 						// The step count is clamped to the maximum because ProgressBar.Value
 						// throws ArgumentOutOfRangeException above Maximum. The label shows the
 						// clamped value too, so it never reads "7 of 5".
@@ -488,7 +488,7 @@ namespace ProcessGui
 					}
 
 					// hide other labels
-					for (i = (int) mpProgressIndicator.getActiveIndicatorCount();
+					for (i = (int) mpProgressIndicator->getActiveIndicatorCount();
 						i < ProgressIndicator.indicatorCount(); i++)
 					{
 						mpOperationLabel[i].Visible = false;
