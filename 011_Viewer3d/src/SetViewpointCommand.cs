@@ -98,6 +98,31 @@ namespace Viewer3d
             return(this.GetManageTransformation(ppViewpointManager, ppPainter, (Viewer3dMouseManagerBase)null));
         }
 
+        /// <summary>
+        /// Creates the viewpoint transformation on first use and loads it with the current
+        /// viewpoint; the mouse manager then moves it, and the next ExecuteViewpointCommand
+        /// applies it.
+        /// </summary>
+        public virtual unsafe ManageTransformation GetManageTransformation(ViewpointManager ppViewpointManager,
+                                                                         Viewer3dPainter ppPainter,
+                                                                         Viewer3dMouseManagerBase ppMouseManager)
+        {
+            if (this.mpTransformation == null)
+            {
+                this.mpTransformation = new ManageTransformation(this.mInverted, true, "Viewpoint");
+            }
+
+            Pose3d* lpPose;
+            double lDistance;
+            tvmet.Vector3f lCenter;
+            ppViewpointManager.GetViewpoint(&lpPose, &lDistance);
+            ppViewpointManager.GetRotationCenter((float*)&lCenter);
+            this.mpTransformation.UpdateTransformation(lpPose, lpPose, (float*)&lCenter, lDistance,
+                                                       ppViewpointManager.GetFovAngle(), ppPainter);
+            this.mTransformationChanged = true;
+            return (this.mpTransformation);
+        }
+
         public virtual void FitViewpointToScreen(Viewer3dControl ppViewer3dControl)
         {
             // Delegates the fitting entirely to the control.

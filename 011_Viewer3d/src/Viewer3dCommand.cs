@@ -446,6 +446,8 @@ namespace Viewer3d
     #region Prédecesseur "Viewer3dCommand.h"
     public enum ModifierKey
     {
+        MoveViewpoint = 3,
+        ZoomOnRegion = 2,
         MoveObject = 1,
         Unselect = 0,
     }
@@ -531,6 +533,18 @@ namespace Viewer3d
         MoveObject = 2,
         MoveViewpointAndArrows = 1,
         MoveViewpoint = 0,
+    }
+
+    /// <summary>
+    /// Flags of the winmm PlaySound call.
+    /// </summary>
+    [Flags]
+    public enum SoundFlags
+    {
+        SND_SYNC = 0x0000,
+        SND_ASYNC = 0x0001,
+        SND_NODEFAULT = 0x0002,
+        SND_NOWAIT = 0x2000,
     }
     #endregion
 }

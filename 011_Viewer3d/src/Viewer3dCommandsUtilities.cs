@@ -8,7 +8,7 @@ using tvmet;
 using Utilities;
 using UtilitiesGui;
 
-using Process_Gui;
+using ProcessGui;
 
 namespace Viewer3d
 {

@@ -420,7 +420,7 @@ namespace Viewer3d
                     lpViewer3dControl = mpViewer3dControl;
                     // Quick rendering is switched on only while a button is held during an object
                     // move, and only if the control allows it.
-                    if (Viewer3dControl.MoveMode.ObjectMove == lpViewer3dControl.CurrentMoveMode)
+                    if (MoveMode.ObjectMove == lpViewer3dControl.CurrentMoveMode)
                     {
                         lpViewer3dControl.QuickRendering = lpViewer3dControl.QuickRenderingEnable;
                     }
@@ -459,7 +459,7 @@ namespace Viewer3d
                 Viewer3dControl lpViewer3dControl = mpViewer3dControl;
                 if (lpViewer3dControl != null && lpViewer3dControl.IsInitialized)
                 {
-                    if (Viewer3dControl.MoveMode.ObjectMove == lpViewer3dControl.CurrentMoveMode)
+                    if (MoveMode.ObjectMove == lpViewer3dControl.CurrentMoveMode)
                     {
                         lpViewer3dControl.QuickRendering = lpViewer3dControl.QuickRenderingEnable;
                     }

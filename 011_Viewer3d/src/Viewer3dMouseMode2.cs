@@ -81,11 +81,11 @@ namespace Viewer3d
         /// Texts are fetched once per mode and cached; the object modes have a fifth entry for
         /// going back to movement, the viewpoint mode only four.
         /// </summary>
-        public override string[] GetActionText(Viewer3dControl.TransformationMode pMode)
+        public override string[] GetActionText(TransformationMode pMode)
         {
             switch (pMode) {
 
-                case Viewer3dControl.TransformationMode.MoveObject :
+                case TransformationMode.MoveObject :
                 {
                     if (mpActionTextMoveObject == null) {
                         mpActionTextMoveObject = new string[5];
@@ -98,7 +98,7 @@ namespace Viewer3d
 
                     return mpActionTextMoveObject;
                 }
-                case Viewer3dControl.TransformationMode.MoveObjectWithZoom :
+                case TransformationMode.MoveObjectWithZoom :
                 {
                     if (mpActionTextMoveObjectWithZoom == null) {
                         mpActionTextMoveObjectWithZoom = new string[5];
@@ -142,11 +142,11 @@ namespace Viewer3d
 
             // Choix du mode de déplacement
             switch(mpViewer3dControl.CurrentMoveMode) {
-                case Viewer3dControl.MoveMode.Move3DMesure :
+                case MoveMode.Move3DMesure :
                 {
                     break;
                 }
-                case Viewer3dControl.MoveMode.Move2D :
+                case MoveMode.Move2D :
                 {
                     // A second button pressed while one is held does not start a new gesture or
                     // send another down event.
@@ -234,11 +234,11 @@ namespace Viewer3d
             }
 
             switch(mpViewer3dControl.CurrentMoveMode) {
-                case Viewer3dControl.MoveMode.Move3DMesure :
+                case MoveMode.Move3DMesure :
                 {
                     break;
                 }
-                case Viewer3dControl.MoveMode.Move2D :
+                case MoveMode.Move2D :
                 {
                     if (mMouseDown)
                     {
@@ -309,11 +309,11 @@ namespace Viewer3d
 
             // Choix du mode de déplacement
             switch(mpViewer3dControl.CurrentMoveMode) {
-                case Viewer3dControl.MoveMode.Move3DMesure :
+                case MoveMode.Move3DMesure :
                 {
                     break;
                 }
-                case Viewer3dControl.MoveMode.Move2D :
+                case MoveMode.Move2D :
                 {
                     if(mMouseDown)
                     {

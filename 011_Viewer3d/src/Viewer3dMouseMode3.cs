@@ -87,11 +87,11 @@ namespace Viewer3d
             // do nothing
         }
         
-        public override string[] GetActionText(Viewer3dControl.TransformationMode pMode)
+        public override string[] GetActionText(TransformationMode pMode)
         {
             switch (pMode) {
 
-                case Viewer3dControl.TransformationMode.MoveObject :
+                case TransformationMode.MoveObject :
                 {
                     if (mpActionTextMoveObject == null) {
                         mpActionTextMoveObject = new string[5];
@@ -104,7 +104,7 @@ namespace Viewer3d
 
                     return mpActionTextMoveObject;
                 }
-                case Viewer3dControl.TransformationMode.MoveObjectWithZoom :
+                case TransformationMode.MoveObjectWithZoom :
                 {
                     if (mpActionTextMoveObjectWithZoom == null) {
                         mpActionTextMoveObjectWithZoom = new string[5];
@@ -118,7 +118,7 @@ namespace Viewer3d
                     return mpActionTextMoveObjectWithZoom;
 
                 }
-                default :  // Viewer3dControl.TransformationMode.MoveViewpoint
+                default :  // TransformationMode.MoveViewpoint
                 {
                     if (mpActionTextMoveViewpoint == null) {
                         mpActionTextMoveViewpoint = new string[4];
@@ -143,11 +143,11 @@ namespace Viewer3d
         {
             // Choix du mode de déplacement
             switch(mpViewer3dControl.CurrentMoveMode) {
-                case Viewer3dControl.MoveMode.Move3DMesure :
+                case MoveMode.Move3DMesure :
                 {
                     break;
                 }
-                case Viewer3dControl.MoveMode.Move2D :
+                case MoveMode.Move2D :
                 {
                     if(!mMouseDown)
                     {
@@ -244,11 +244,11 @@ namespace Viewer3d
             // The running point is updated at the end of this method, and only when the mouse
             // moved, so all branches use the same delta.
             switch(mpViewer3dControl.CurrentMoveMode) {
-                case Viewer3dControl.MoveMode.Move3DMesure :
+                case MoveMode.Move3DMesure :
                 {
                     break;
                 }
-                case Viewer3dControl.MoveMode.Move2D :
+                case MoveMode.Move2D :
                 {
                     if (mMouseDown)
                     {
@@ -352,11 +352,11 @@ namespace Viewer3d
         {
             // Choix du mode de déplacement
             switch(mpViewer3dControl.CurrentMoveMode) {
-                case Viewer3dControl.MoveMode.Move3DMesure :
+                case MoveMode.Move3DMesure :
                 {
                     break;
                 }
-                case Viewer3dControl.MoveMode.Move2D :
+                case MoveMode.Move2D :
                 {
                     if(mMouseDown)
                     {

@@ -168,6 +168,53 @@ namespace Viewer3d
             mpViewer3dControl.RefreshDisplay();
         }
 
+        /// <summary>
+        /// A left drag moves the arrows under the press or rotates, a right drag pans; deltas are
+        /// measured from the last stored point, as in Mode4.
+        /// </summary>
+        protected override void MouseMove(System.Windows.Forms.MouseEventArgs e)
+        {
+            double deltaX = (double)e.X - mMousePoint.X;
+            double deltaY = (double)e.Y - mMousePoint.Y;
+            switch(mpViewer3dControl.CurrentMoveMode)
+            {
+                case MoveMode.Move3D:
+                    if(!mMouseDown)
+                    {
+                        return;
+                    }
+                    mpTransformationsArray.Clear();
+                    raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, null);
+                    switch(UsingMouseButton(e))
+                    {
+                        case MouseButtonUsed.Left :
+                            if(IsArrowManipulated()) {
+                                MoveManipulationArrows(deltaX, deltaY);
+                            }else
+                            {
+                                Rotation(deltaX, deltaY);
+                            }
+                            break;
+                        case MouseButtonUsed.Right :
+                            Translation(deltaX, deltaY);
+                            raise_DisableContextMenuRequested(e.X, e.Y, MouseButtonUsed.Right, true);
+                            break;
+                        default:
+                            return;
+                    }
+                    break;
+                case MoveMode.Move2D:
+                    raise_MouseEventMove(e.X, e.Y, UsingMouseButton(e));
+                    break;
+                default:
+                    return;
+            }
+            if(deltaX != 0 || deltaY != 0){
+                mMousePoint = new System.Drawing.PointF(e.X, e.Y);
+                mpViewer3dControl.RefreshDisplay();
+            }
+        }
+
         protected override void MouseUp(System.Windows.Forms.MouseEventArgs e)
         {
             switch(mpViewer3dControl.CurrentMoveMode)

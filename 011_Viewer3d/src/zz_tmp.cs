@@ -1,0 +1,1 @@
+namespace Utilities { class TmpPlaceholder {} }
