@@ -130,6 +130,17 @@ namespace Viewer3d
         }
         #endregion Constructor & destructor
 
+        /// <summary>
+        /// Draws one triangle model of the scan, with this command's lighting, from its flat model
+        /// kept in the cache under the model's key.
+        /// </summary>
+        protected unsafe void InternalExecute(TriangleModelHeapAllocator* ppTriangleModel, int pTriangleModelKey, ViewpointManager ppViewpointManager,
+            Viewer3dPainter ppPainter, Viewer3dMouseManagerBase ppMouseManager, Viewer3dCache ppCache)
+        {
+            ppPainter.EnableLights(mEnableLight);
+            Viewer3dCommandsUtilities.GetFlatTriangleModel(ppTriangleModel, pTriangleModelKey, ppCache, mpFlatCacheKey, mUseColorArray);
+        }
+
     }
 
     public class DrawFacetsCommand : DrawFacetsBaseCommand

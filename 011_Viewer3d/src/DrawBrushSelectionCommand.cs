@@ -64,8 +64,8 @@ namespace Viewer3d
                 Rectangle lBounds;
 
                 // Get the Viewport dimensions off the painter
-                lSelectionWidth = ppPainter.GetViewport()->Width;
-                lSelectionHeight = ppPainter.GetViewport()->Height;
+                lSelectionWidth = ppPainter.GetViewport()[2];
+                lSelectionHeight = ppPainter.GetViewport()[3];
                 selectionHeight = (int)lSelectionHeight;
                 // The casts drop any fraction, so the bitmap and lock rectangle agree on whole
                 // pixel sizes.

@@ -33,8 +33,8 @@ namespace Viewer3d
                 Rectangle lBounds;
 
                 // Get the Viewport dimensions off the painter
-                lSelectionWidth = ppPainter.GetViewport()->Width;
-                lSelectionHeight = ppPainter.GetViewport()->Height;
+                lSelectionWidth = ppPainter.GetViewport()[2];
+                lSelectionHeight = ppPainter.GetViewport()[3];
                 // The casts drop any fraction, e.g. a width of 800.7 becomes 800, so the bitmap
                 // and the lock rectangle use the same whole sizes.
                 selectionHeight = (int)lSelectionHeight;

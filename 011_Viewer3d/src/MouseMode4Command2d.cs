@@ -10,6 +10,12 @@ namespace Viewer3d
         private Selection2dWrapper mpWrapper;
         private DrawSelectionCommand mpRectangleCommand;
 
+        public MouseMode4Command2d(Selection2dWrapper ppWrapper)
+        {
+            mpWrapper = ppWrapper;
+            mpRectangleCommand = new DrawSelectionCommand(ppWrapper);
+        }
+
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public override bool ExecuteCommand(ViewpointManager ppViewpointManager, Viewer3dPainter ppPainter, Viewer3dMouseManagerBase ppMouseManager, Viewer3dCache ppCache)
         {

@@ -358,7 +358,7 @@ namespace Viewer3d
 				mSelectionInitialized	= true;
 
 				// Mode None only marks the state and then clears it, so no selection stays active.
-				if(mMode == SelectionMode.None)
+				if(mMode == SelectionMode.NoSelection)
 				{
 					ResetSelection();
 				}

@@ -27,6 +27,43 @@ namespace Viewer3d
         /// </summary>
         private float mStepDegree;
         #endregion Attributes
+
+        /// <summary>
+        /// Turns the viewpoint about its up axis by pStepDegree at each drawing, pRotatingCount
+        /// times, for at most pTimeoutMs milliseconds.
+        /// </summary>
+        public SetRotatingViewpointCommand(int pRotatingCount, float pStepDegree, int pTimeoutMs)
+            : base(true)
+        {
+            this.mRotatingStep = 0;
+            this.mRotatingCount = pRotatingCount;
+            this.mStepDegree = pStepDegree;
+            this.mTimeout = pTimeoutMs;
+        }
+
+        public override unsafe bool ExecuteViewpointCommand(Viewer3dControl ppViewer3dControl)
+        {
+            if ((ppViewer3dControl == null) || (ppViewer3dControl.GetViewpointManager() == null))
+            {
+                return (false);
+            }
+            if (this.mActiveCommand && (this.mRotatingStep < this.mRotatingCount))
+            {
+                Pose3d* lpPose;
+                ppViewer3dControl.GetViewpointManager().GetViewpointPose(&lpPose);
+                double* lpMatrix = Pose3d.Matrix(lpPose);
+                double* lUp = stackalloc double[3];
+                double* lCenter = stackalloc double[3];
+                for (int i = 0; i < 3; i++)
+                {
+                    lUp[i] = lpMatrix[4 * i];
+                    lCenter[i] = lpMatrix[4 * i + 3];
+                }
+                Pose3d.Rotate(lpPose, lUp, this.mStepDegree * System.Math.PI / 180.0, lCenter);
+                this.mRotatingStep++;
+            }
+            return (true);
+        }
         
         //---------------------------------------------------------------------
         /// <summary>

@@ -21,6 +21,30 @@ namespace Viewer3d
         double mLookDistance;
         #endregion Attributes
 
+        /// <summary>
+        /// The viewpoint of the given pose (copied) at the given look distance; -99987 keeps the
+        /// current distance.
+        /// </summary>
+        public unsafe SetStaticViewpointCommand(Pose3d* ppPose, double pLookDistance)
+            : base(true)
+        {
+            Pose3d* lpPose = (Pose3d*)Module1.@new(280u);
+            this.mpPose = Module1.ConstructPose(lpPose);
+            Module1.SetPose(this.mpPose, ppPose);
+            this.mLookDistance = pLookDistance;
+        }
+
+        /// <summary>
+        /// The default viewpoint (identity pose) at the current look distance.
+        /// </summary>
+        public unsafe SetStaticViewpointCommand()
+            : base(true)
+        {
+            Pose3d* lpPose = (Pose3d*)Module1.@new(280u);
+            this.mpPose = Module1.ConstructPose(lpPose);
+            this.mLookDistance = -99987;
+        }
+
         //---------------------------------------------------------------------
         /// <summary>
         /// Release the pose held by the command

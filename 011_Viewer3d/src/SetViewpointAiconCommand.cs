@@ -17,6 +17,15 @@ namespace Viewer3d
         private unsafe Set3d *mpPositioningModel;
         #endregion Attributes
 
+        /// <summary>
+        /// The viewpoint that frames the positioning model.
+        /// </summary>
+        public unsafe SetViewpointAiconCommand(void* ppPositioningModel)
+            : base(true)
+        {
+            this.mpPositioningModel = (Set3d*)ppPositioningModel;
+        }
+
         #region Public Methods
 
         /// <summary>

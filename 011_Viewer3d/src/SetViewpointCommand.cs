@@ -123,6 +123,37 @@ namespace Viewer3d
             return (this.mpTransformation);
         }
 
+        /// <summary>
+        /// The look distance after pCount move-in steps: each step brings the eye mMoveInValue
+        /// (a tenth) closer, or moves it as much away for negative counts. When the steps were
+        /// made at a mouse position, the view also shifts so that the point under it stays put.
+        /// </summary>
+        internal unsafe double ComputeLength(double pLength, float pCount, ViewpointManager ppViewpointManager,
+                                             Viewer3dPainter ppPainter, Viewer3dMouseManagerBase ppMouseManager)
+        {
+            if (this.mpTransformation == null)
+            {
+                return (pLength);
+            }
+            double lFactor = System.Math.Pow(1.0 + this.mMoveInValue, pCount);
+            System.Drawing.PointF lZoomPoint = (ppMouseManager != null) ? ppMouseManager.GetMouseZoomPoint() : new System.Drawing.PointF(-1, -1);
+            if ((ppPainter != null) && (lZoomPoint.X >= 0) && (lZoomPoint.Y >= 0))
+            {
+                int* lpViewport = ppPainter.GetViewport();
+                double lPixel2Mm = System.Math.Abs(pLength) * System.Math.Tan(ppViewpointManager.GetFovAngle() * System.Math.PI / 180.0) / (lpViewport[3] / 2);
+                double lRight = (lZoomPoint.X - lpViewport[2] / 2.0) * lPixel2Mm * (1.0 - lFactor);
+                double lUp = (lpViewport[3] / 2.0 - lZoomPoint.Y) * lPixel2Mm * (1.0 - lFactor);
+                double* lpPose = Pose3d.Matrix(this.mpTransformation.GetObjectPose());
+                // Camera right = up x look; up is column 0 and look column 2 of the pose.
+                double lRx = lpPose[4] * lpPose[10] - lpPose[8] * lpPose[6];
+                double lRy = lpPose[8] * lpPose[2] - lpPose[0] * lpPose[10];
+                double lRz = lpPose[0] * lpPose[6] - lpPose[4] * lpPose[2];
+                Pose3d.Translate(this.mpTransformation.GetObjectPose(), lRight * lRx + lUp * lpPose[0],
+                                 lRight * lRy + lUp * lpPose[4], lRight * lRz + lUp * lpPose[8]);
+            }
+            return (pLength * lFactor);
+        }
+
         public virtual void FitViewpointToScreen(Viewer3dControl ppViewer3dControl)
         {
             // Delegates the fitting entirely to the control.

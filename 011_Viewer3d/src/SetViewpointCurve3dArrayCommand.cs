@@ -18,6 +18,16 @@ namespace Viewer3d
         private bool mRunning;
         #endregion Attributes
 
+        /// <summary>
+        /// The viewpoint that frames the 3D curves; pRunning while they are being acquired.
+        /// </summary>
+        public unsafe SetViewpointCurve3dArrayCommand(void* ppCurve3dArray, [MarshalAs(UnmanagedType.U1)] bool pRunning)
+            : base(true)
+        {
+            this.mpCurve3dArray = (Curves3dArray*)ppCurve3dArray;
+            this.mRunning = pRunning;
+        }
+
         #region Public Methods
 
         /// <summary>

@@ -19,6 +19,18 @@ namespace Viewer3d
         private bool mRunning;
         #endregion Attributes
 
+        /// <summary>
+        /// The viewpoint that frames the positioning model and the sensor's travel; pRunning
+        /// while they are being acquired.
+        /// </summary>
+        public unsafe SetViewpointPositioningModelCommand(void* ppPositioningModel, void* ppSensorTravel, [MarshalAs(UnmanagedType.U1)] bool pRunning)
+            : base(true)
+        {
+            this.mpPositioningModel = (Set3d*)ppPositioningModel;
+            this.mpSensorTravel = (Curves3d*)ppSensorTravel;
+            this.mRunning = pRunning;
+        }
+
         #region Public Methods
 
         /// <summary>

@@ -195,8 +195,8 @@ namespace Viewer3d
             // Both a lost position and too few features count as a loss; the first frame of a loss
             // stamps the start time once, and any other status clears both stamps so the next loss
             // starts timing afresh.
-            if ((Module1.aoq(this.mpScan) == ScanCommand.PositioningStatus.Type.ePositioningLost) ||
-                (Module1.aoq(this.mpScan) == ScanCommand.PositioningStatus.Type.eNotEnoughFeature))
+            if ((Module1.aoq(this.mpScan) == ScanCommand.PositioningStatus.Type.Lost) ||
+                (Module1.aoq(this.mpScan) == ScanCommand.PositioningStatus.Type.NotEnoughFeatures))
             {
                // The stamps are boxed TimeSpan values so that null can mean no loss is in
                // progress.
@@ -322,6 +322,38 @@ namespace Viewer3d
         private bool mDisable;
         private string mpTextureCacheKey;
 
+        public unsafe DrawTexturedFacetsCommand(Scan* ppScan, Color3d ppFrontColor, Color3d ppBackColor,
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool pSmoothShading,
+            int pOffsetFactor, TriangleModelPrimitiveType pType, string ppCacheKey)
+            : base(ppScan, ppFrontColor, ppBackColor, pSmoothShading, false, pOffsetFactor, pType)
+        {
+            mUseTexture = true;
+            mDisable = false;
+            mpFlatCacheKey = ppCacheKey + "F";
+            mpQuickCacheKey = ppCacheKey + "Q";
+            mpTextureCacheKey = ppCacheKey + "T";
+        }
+
+        /// <summary>
+        /// Fills the texture model from the scan's model; its triangle count marks it as built
+        /// from that model.
+        /// </summary>
+        private unsafe void PopulateTextureFacetsModel(TriangleModelHeapAllocator* ppTriangleModel, Viewer3dTextureFacetsModel ppModel)
+        {
+            Module1.zq(ppModel.mpVertex);
+            Module1.zq(ppModel.mpNormal);
+            Module1.zr(ppModel.mpTexCoord);
+            ppModel.mNbrTriangle = Module1.ajz((TriangleModelBase*)ppTriangleModel);
+        }
+
+        /// <summary>
+        /// Fills the quick model of the scan's model at the octree's primary resolution.
+        /// </summary>
+        private unsafe void PopulateQuickTextureFacetsModel(TriangleModelHeapAllocator* ppTriangleModel, Octree* ppPrimaryOctree, Viewer3dQuickFacetsModel ppModel)
+        {
+            Viewer3dCommandsUtilities.PopulateQuickFacetsModel(ppTriangleModel, 0, ppModel, mUseColorArray, mFillTriangle);
+        }
+
         private unsafe Viewer3dTextureFacetsModel GetTextureFacetsModel(TriangleModelHeapAllocator* ppTriangleModel, int pTriangleModelKey, Viewer3dPainter ppPainter, Viewer3dCache ppCache)
         {
             Viewer3dTextureFacetsModel pViewer3dTextureFacetsModel;
@@ -434,6 +466,16 @@ namespace Viewer3d
         private bool mShowRemovedIsolatedPatchesOnly;
         private Color3d mpDeletedColor;
         private Color3d mpDeletedBlendedColor;
+
+        public unsafe DrawDeletedFacetsCommand(Scan* ppScan, Color3d ppDeletedColor, Color3d ppDeletedBlendedColor,
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool pShowRemovedIsolatedPatchesOnly,
+            int pOffsetFactor, TriangleModelPrimitiveType pType)
+            : base(ppScan, ppDeletedColor, ppDeletedColor, false, false, pOffsetFactor, pType)
+        {
+            mShowRemovedIsolatedPatchesOnly = pShowRemovedIsolatedPatchesOnly;
+            mpDeletedColor = ppDeletedColor;
+            mpDeletedBlendedColor = ppDeletedBlendedColor;
+        }
     }
 
     public unsafe class DrawSelectedFacetsCommand : DrawFacetsBaseCommand
@@ -441,6 +483,16 @@ namespace Viewer3d
         private bool mShowRemovedIsolatedPatches;
         private Color3d mpSelectedColor;
         private Color3d mpDimmedSelectedColor;
+
+        public unsafe DrawSelectedFacetsCommand(Scan* ppScan, Color3d ppSelectedColor, Color3d ppDimmedSelectedColor,
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool pShowRemovedIsolatedPatches,
+            int pOffsetFactor, TriangleModelPrimitiveType pType)
+            : base(ppScan, ppSelectedColor, ppSelectedColor, false, false, pOffsetFactor, pType)
+        {
+            mShowRemovedIsolatedPatches = pShowRemovedIsolatedPatches;
+            mpSelectedColor = ppSelectedColor;
+            mpDimmedSelectedColor = ppDimmedSelectedColor;
+        }
     }
     #endregion
     #region Prédecesseur "Viewer3dCommand.h"
@@ -475,15 +527,26 @@ namespace Viewer3d
     public unsafe class MouseMode2Command3d : MouseModeCommandBase
     {
         private Color3d mpCircleColor;
+
+        public MouseMode2Command3d(Color3d ppCircleColor)
+        {
+            mpCircleColor = ppCircleColor;
+        }
     }
 
     public unsafe class MouseMode3Command3d : MouseModeCommandBase
     {
         private Color3d mpCircleColor;
+
+        public MouseMode3Command3d(Color3d ppCircleColor)
+        {
+            mpCircleColor = ppCircleColor;
+        }
     }
 
     public enum MoveMode
     {
+        Move3DMesure = 2,
         Move2D = 1,
         Move3D = 0,
     }
@@ -525,6 +588,15 @@ namespace Viewer3d
         protected ResetViewpoint mResetViewpoint;
         protected unsafe Scan* mpScan;
         private bool mRunning;
+
+        public unsafe SetViewpointScanCommand(Scan* ppScan, ResetViewpoint pResetViewpoint,
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool pRunning)
+            : base(true)
+        {
+            mpScan = ppScan;
+            mResetViewpoint = pResetViewpoint;
+            mRunning = pRunning;
+        }
     }
 
     public enum TransformationMode

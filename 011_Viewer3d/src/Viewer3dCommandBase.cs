@@ -135,7 +135,7 @@ namespace Viewer3d
 			double ldAlpha_rad = Math.Tan (ppViewpointManager.GetFovAngle() * Math.PI / 180.0);
 			lfDist = (float) (ppViewpointManager.GetLookDistance() * ldAlpha_rad);
 
-			lfPointSizePixel = (float) ( (float) (*ppPainter.GetViewport()).m_wViewportDy * (float) pPointSizeMM * 0.5f / (float) lfDist );
+			lfPointSizePixel = (float) ( (float) ppPainter.GetViewport()[3] * (float) pPointSizeMM * 0.5f / (float) lfDist );
 
 			return lfPointSizePixel;
 		}	

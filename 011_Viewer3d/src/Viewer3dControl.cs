@@ -12,7 +12,7 @@ using ProcessGui;
 
 namespace Viewer3d
 {
-	public partial class Viewer3dControl : System.Windows.Forms.UserControl
+	public unsafe partial class Viewer3dControl : System.Windows.Forms.UserControl
 	{
 		internal Viewer3dPainter mpPainter;
 		private bool mInitialized;
@@ -660,7 +660,7 @@ namespace Viewer3d
 		*/
 		unsafe public bool GetViewpointRotationCenter(k* prCenter)
 		{
-			return mpViewpointManager.GetRotationCenter(prCenter);
+			return mpViewpointManager.GetRotationCenter((float*)prCenter);
 		}
 
 		/** Method that sets the rotation center to the specified one.
@@ -668,7 +668,7 @@ namespace Viewer3d
 		*/
 		unsafe public void SetViewpointRotationCenter(k* prCenter)
 		{
-			mpViewpointManager.SetRotationCenter(prCenter);
+			mpViewpointManager.SetRotationCenter((tvmet.Vector3f*)prCenter);
 		}
 
 		/** Method that returns the ViewpointManager class.

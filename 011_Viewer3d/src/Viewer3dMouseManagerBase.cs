@@ -12,7 +12,7 @@ using Utilities;
 
 namespace Viewer3d
 {
-    public unsafe abstract class Viewer3dMouseManagerBase : IDisposable
+    public unsafe abstract partial class Viewer3dMouseManagerBase : IDisposable
     {
         #region Delegate types
         public delegate void  Mouse3dEventClickDelegate(Int32 pX, Int32 pY, MouseButtonUsed pButton);
@@ -48,7 +48,7 @@ namespace Viewer3d
             mMouseHaveMoved = false;
             mMouseClickEventEnabled = false;
             mSpecialKeyDownEventSend = false;
-            mSpecialKeyDown = SpecialKey.NoSpecialKey;
+            mSpecialKeyDown = SpecialKey.None;
             mCircleSize = 0;
             mCircleSizeMm = 0;
 
@@ -310,8 +310,8 @@ namespace Viewer3d
             // ZoomOnRegion maps to Shift and MoveObject maps to Control. Any other modifier maps
             // to NoSpecialKey.
             if (pKey == ModifierKey.ZoomOnRegion) return ProcessGui.SpecialKey.Shift;//MoveObject should always be on the CTRL key right now
-            else if (pKey == ModifierKey.MoveObject) return ProcessGui.SpecialKey.Control;
-            else return ProcessGui.SpecialKey.NoSpecialKey;
+            else if (pKey == ModifierKey.MoveObject) return ProcessGui.SpecialKey.Ctrl;
+            else return ProcessGui.SpecialKey.None;
         }
         public virtual void SetSpecialKeyDown(ProcessGui.SpecialKey pSpecialKey)
         {
@@ -331,13 +331,13 @@ namespace Viewer3d
         }
         public virtual void SetSpecialKeyUp(ProcessGui.SpecialKey pSpecialKey)
         {
-            mSpecialKeyDown = ProcessGui.SpecialKey.NoSpecialKey;
+            mSpecialKeyDown = ProcessGui.SpecialKey.None;
             // SpecialKeyUp fires only if a matching down event was sent, so the host sees strictly
             // alternating down and up notifications.
             if (mSpecialKeyDownEventSend)
             {
                 mSpecialKeyDownEventSend = false;
-                if (SpecialKeyUp != null) SpecialKeyUp(ProcessGui.SpecialKey.NoSpecialKey); //send NoSpecialKey on the event to be more consistent with the delegate for "SetSpecialKeyDown"
+                if (SpecialKeyUp != null) SpecialKeyUp(ProcessGui.SpecialKey.None); //send NoSpecialKey on the event to be more consistent with the delegate for "SetSpecialKeyDown"
             }
         }
 
@@ -366,8 +366,8 @@ namespace Viewer3d
             }
 
             // All four brush and arrow selection modes share one four-entry text array.
-            if (pMode == SelectionMode.BrushFreeForm || pMode == SelectionMode.Arrow
-                || pMode == SelectionMode.BrushOrtho || pMode == SelectionMode.BrushRadius)
+            if (pMode == SelectionMode.FreeForm || pMode == SelectionMode.SmallBrush
+                || pMode == SelectionMode.MediumBrush || pMode == SelectionMode.LargeBrush)
             {
                 if (mpSelectionFreeFormBrushActionText == null)
                 {
@@ -420,7 +420,7 @@ namespace Viewer3d
                     lpViewer3dControl = mpViewer3dControl;
                     // Quick rendering is switched on only while a button is held during an object
                     // move, and only if the control allows it.
-                    if (MoveMode.ObjectMove == lpViewer3dControl.CurrentMoveMode)
+                    if (MoveMode.Move3D == lpViewer3dControl.CurrentMoveMode)
                     {
                         lpViewer3dControl.QuickRendering = lpViewer3dControl.QuickRenderingEnable;
                     }
@@ -459,7 +459,7 @@ namespace Viewer3d
                 Viewer3dControl lpViewer3dControl = mpViewer3dControl;
                 if (lpViewer3dControl != null && lpViewer3dControl.IsInitialized)
                 {
-                    if (MoveMode.ObjectMove == lpViewer3dControl.CurrentMoveMode)
+                    if (MoveMode.Move3D == lpViewer3dControl.CurrentMoveMode)
                     {
                         lpViewer3dControl.QuickRendering = lpViewer3dControl.QuickRenderingEnable;
                     }
@@ -621,7 +621,7 @@ namespace Viewer3d
             if (e.Button == MouseButtons.Left) return MouseButtonUsed.Left;
             if (e.Button == MouseButtons.Middle) return MouseButtonUsed.Middle;
             if (e.Button == MouseButtons.Right) return MouseButtonUsed.Right;
-            return MouseButtonUsed.NoMouseButton;
+            return MouseButtonUsed.None;
         }
         #endregion
 

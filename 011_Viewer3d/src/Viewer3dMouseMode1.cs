@@ -99,7 +99,7 @@ namespace Viewer3d
 
             switch (mpViewer3dControl.CurrentMoveMode)
             {
-                case MoveMode.Mode_3D:
+                case MoveMode.Move3D:
                     switch (UsingMouseButton(e))
                     {
                         case MouseButtonUsed.Left:
@@ -113,7 +113,7 @@ namespace Viewer3d
                                 mpTransformationsArray.Clear();
                                 // Transforms and matrices are refreshed at press time so the arrow
                                 // hit test uses the current view.
-                                raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, 0);
+                                raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, null);
                                 IsMouseOverArrows( e.X, e.Y);
                             }
                             break;
@@ -158,13 +158,13 @@ namespace Viewer3d
             MouseButtonUsed l_specialMouveUsed;
             switch (mpViewer3dControl.CurrentMoveMode)
             {
-                case MoveMode.Mode_3D:
+                case MoveMode.Move3D:
                     if (mMouseDown == true)
                     {
                         mpTransformationsArray.Clear();
                         // The transforms are requested again on every move so each incremental
                         // step applies to the latest state.
-                        raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, 0);
+                        raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, null);
 
                         l_specialMouveUsed = UsingMouseButton(e);
                         switch (l_specialMouveUsed)
@@ -228,7 +228,7 @@ namespace Viewer3d
 
             switch (mpViewer3dControl.CurrentMoveMode)
             {
-                case MoveMode.Mode_3D:
+                case MoveMode.Move3D:
                     // Right and two-button releases fall to the default branch and return without
                     // redrawing or updating the point.
                     l_specialMouveUsed = UsingMouseButton(e);  

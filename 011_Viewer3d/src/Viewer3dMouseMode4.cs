@@ -4,7 +4,7 @@ using ProcessGui;
 
 namespace Viewer3d
 {
-    public partial class Viewer3dMouseMode4 : Viewer3dMouseManagerBase
+    public unsafe partial class Viewer3dMouseMode4 : Viewer3dMouseManagerBase
     {
         /// <summary>
         /// Set on a Ctrl+middle press and cleared on the middle release; while true, middle drags
@@ -109,7 +109,7 @@ namespace Viewer3d
                                 // model-view before hit-testing, so the arrow check sees the
                                 // current view.
                                 mpTransformationsArray.Clear();
-                                raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, 0);
+                                raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, null);
                                 // Marks whether the press landed on the manipulation arrows.
                                 // MouseMove then decides between moving the arrows and rotating.
                                 IsMouseOverArrows(e.X, e.Y);
@@ -129,7 +129,7 @@ namespace Viewer3d
                                 mMouseDown = true;
                                 // Without Ctrl a middle press only arms the drag, and MouseMove
                                 // then pans.
-                                if(mSpecialKeyDown == SpecialKey.CTRL)
+                                if(mSpecialKeyDown == SpecialKey.Ctrl)
                                 {
                                     if(mpViewer3dControl!=null)
                                     {
@@ -145,7 +145,7 @@ namespace Viewer3d
                                             mpMouseCommand2d.Dispose();
                                         }
                                         #pragma warning disable 0168
-                                        mpZoomOnRegionSelection = new Selection2dWrapper(ProcessGui.SelectionMode.Rectangle,
+                                        mpZoomOnRegionSelection = new Selection2dWrapper(SelectionMode.Rectangle,
                                             mpViewer3dControl.Width, mpViewer3dControl.Height,
                                             MouseButtonUsed.Middle, MouseButtonUsed.None);
                                         #pragma warning restore 0168
@@ -206,7 +206,7 @@ namespace Viewer3d
                     // Refreshes the transformations on every move, because the previous step may
                     // have changed the view.
                     mpTransformationsArray.Clear();
-                    raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, 0);
+                    raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, null);
                     switch(UsingMouseButton(e))
                     {
                         #region MouseButtonUsed.Left
@@ -224,7 +224,7 @@ namespace Viewer3d
                             // Ctrl+right spins around the look direction using only the horizontal
                             // delta. The context-menu request is passed true so that releasing
                             // after a drag does not open the menu.
-                            if(mSpecialKeyDown == SpecialKey.CTRL){
+                            if(mSpecialKeyDown == SpecialKey.Ctrl){
                                 RotationAroundLookTo(deltaX);
                                 raise_DisableContextMenuRequested(e.X, e.Y, MouseButtonUsed.Right, true);
                             }else if(deltaX > 1 || deltaX < -1

@@ -6,7 +6,7 @@ namespace Viewer3d
     /// Mouse mode with no spin action and no region zoom. Here Shift and Ctrl select object and
     /// viewpoint moves.
     /// </summary>
-    public class Viewer3dMouseMode5 : Viewer3dMouseManagerBase
+    public unsafe class Viewer3dMouseMode5 : Viewer3dMouseManagerBase
     {
         public Viewer3dMouseMode5(System.Threading.Mutex ppMutex)
             : base(ppMutex)
@@ -27,11 +27,11 @@ namespace Viewer3d
         {
             switch (pKey){
                 case ModifierKey.MoveObject:
-                    return SpecialKey.SHIFT;
+                    return SpecialKey.Shift;
                 case ModifierKey.MoveViewpoint:
-                    return SpecialKey.CTRL;
+                    return SpecialKey.Ctrl;
             }
-            return SpecialKey.NONE;
+            return SpecialKey.None;
         }
 
         /// <summary>
@@ -96,9 +96,9 @@ namespace Viewer3d
             #endregion
             #region case Brushes
             // All brush-like and free-form tools show the same four hints.
-            case SelectionMode.Brush:
-            case SelectionMode.EraserBrush:
-            case SelectionMode.FillHole:
+            case SelectionMode.SmallBrush:
+            case SelectionMode.MediumBrush:
+            case SelectionMode.LargeBrush:
             case SelectionMode.FreeForm:
                 if(mpSelectionFreeFormBrushActionText == null)
                 {
@@ -136,7 +136,7 @@ namespace Viewer3d
                                 mpTransformationsArray.Clear();
                                 // Refreshes the transformations before the arrow hit-test, the
                                 // same as in Mode4.
-                                raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, 0);
+                                raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, null);
                                 IsMouseOverArrows(e.X, e.Y);
                             }
                             break;

@@ -79,6 +79,42 @@ namespace Viewer3d
 
         //---------------------------------------------------------------------
         /// <summary>
+        /// Add a point to frame: it widens the per-axis box of the centre and the extents seen
+        /// from the viewpoint (along its right and up axes).
+        /// </summary>
+        public unsafe void AddPoint(double pX, double pY, double pZ)
+        {
+            Pose3d* lpPose;
+            this.mpViewpointManager.GetViewpointPose(&lpPose);
+            double* m = Pose3d.Matrix(lpPose);
+            // Up is column 0 and look column 2 of the pose; right = up x look.
+            double lRight = (m[4] * m[10] - m[8] * m[6]) * pX + (m[8] * m[2] - m[0] * m[10]) * pY + (m[0] * m[6] - m[4] * m[2]) * pZ;
+            double lUp = m[0] * pX + m[4] * pY + m[8] * pZ;
+            double[] lPoint = { pX, pY, pZ };
+
+            if (this.mPointCount == 0)
+            {
+                this.mXMin = this.mXMax = lRight;
+                this.mYMin = this.mYMax = lUp;
+                for (int i = 0; i < 3; i++)
+                {
+                    this.mpCenterMin[i] = this.mpCenterMax[i] = lPoint[i];
+                }
+            }
+            this.mXMin = Math.Min(this.mXMin, lRight);
+            this.mXMax = Math.Max(this.mXMax, lRight);
+            this.mYMin = Math.Min(this.mYMin, lUp);
+            this.mYMax = Math.Max(this.mYMax, lUp);
+            for (int i = 0; i < 3; i++)
+            {
+                this.mpCenterMin[i] = Math.Min(this.mpCenterMin[i], lPoint[i]);
+                this.mpCenterMax[i] = Math.Max(this.mpCenterMax[i], lPoint[i]);
+            }
+            this.mPointCount++;
+        }
+
+        //---------------------------------------------------------------------
+        /// <summary>
         /// Get the geographic center
         /// </summary>
         /// <returns>Get the geographic center</returns>

@@ -1,22 +1,479 @@
+// Stand-in for the engine's data types that the 3D viewer (011 Viewer3d) reads: poses, boxes, scans, models, feature sets.
+// Native objects are handle structs (Native.cs); poses, boxes, vectors and block vectors are fixed-layout values.
 using System;
-public partial struct Scan { public IntPtr Handle; }
-public partial struct ScanSection { public IntPtr Handle; }
-public partial struct Pose3d { }
-public partial struct BoundingBox3d { }
-public partial struct Curves3d { public IntPtr Handle; }
-public partial struct Curves3dArray { public IntPtr Handle; }
-public partial struct ErrorBoundaries { public IntPtr Handle; }
-public partial struct IndexArray { public IntPtr Handle; }
-public partial struct Octree { public IntPtr Handle; }
-public partial struct PointArray { public IntPtr Handle; }
-public partial struct Set3d { public IntPtr Handle; }
-public partial struct TextureArray { public IntPtr Handle; }
-public partial struct TextureProjectionPrimitive { public IntPtr Handle; }
-public partial struct TriangleModelHeapAllocator { public IntPtr Handle; }
-public partial struct _quick_model { public IntPtr Handle; }
-public partial struct _vector_Tvect3_int_4_4_Huge { public IntPtr Handle; }
-public partial struct _vector_int_4_4_Huge { public IntPtr Handle; }
-public partial struct al { public IntPtr Handle; }
-public partial struct aw { public IntPtr Handle; }
-public partial struct k { public IntPtr Handle; }
-namespace tvmet { public partial struct k { public float _0, _1, _2; } }
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Engine;
+
+/// <summary>A rigid pose: a row-major 4x4 matrix (rotation columns, translation in elements 3, 7, 11).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 280)]
+public unsafe partial struct Pose3d
+{
+    public fixed double mMatrix[16];
+
+    /// <summary>Constructs the pose in place as the identity.</summary>
+    public static Pose3d* Construct(Pose3d* p)
+    {
+        for (int i = 0; i < 16; i++)
+        {
+            p->mMatrix[i] = (i % 5 == 0) ? 1.0 : 0.0;
+        }
+        return p;
+    }
+
+    public static void Assign(Pose3d* dst, Pose3d* src)
+    {
+        for (int i = 0; i < 16; i++)
+        {
+            dst->mMatrix[i] = src->mMatrix[i];
+        }
+    }
+
+    public static double* Matrix(Pose3d* p)
+    {
+        return p->mMatrix;
+    }
+
+    /// <summary>Turns the pose by pAngle radians about the unit axis through pCenter (world frame).</summary>
+    public static void Rotate(Pose3d* p, double* pAxis, double pAngle, double* pCenter)
+    {
+        double c = Math.Cos(pAngle), s = Math.Sin(pAngle), t = 1.0 - c;
+        double x = pAxis[0], y = pAxis[1], z = pAxis[2];
+        double* r = stackalloc double[9];
+        r[0] = t * x * x + c; r[1] = t * x * y - s * z; r[2] = t * x * z + s * y;
+        r[3] = t * x * y + s * z; r[4] = t * y * y + c; r[5] = t * y * z - s * x;
+        r[6] = t * x * z - s * y; r[7] = t * y * z + s * x; r[8] = t * z * z + c;
+        double* m = p->mMatrix;
+        for (int col = 0; col < 4; col++)
+        {
+            double v0 = m[col], v1 = m[4 + col], v2 = m[8 + col];
+            if (col == 3)
+            {
+                v0 -= pCenter[0]; v1 -= pCenter[1]; v2 -= pCenter[2];
+            }
+            m[col] = r[0] * v0 + r[1] * v1 + r[2] * v2;
+            m[4 + col] = r[3] * v0 + r[4] * v1 + r[5] * v2;
+            m[8 + col] = r[6] * v0 + r[7] * v1 + r[8] * v2;
+            if (col == 3)
+            {
+                m[3] += pCenter[0]; m[7] += pCenter[1]; m[11] += pCenter[2];
+            }
+        }
+    }
+
+    public static void Translate(Pose3d* p, double pX, double pY, double pZ)
+    {
+        p->mMatrix[3] += pX;
+        p->mMatrix[7] += pY;
+        p->mMatrix[11] += pZ;
+    }
+}
+
+/// <summary>An axis-aligned box: minimum and maximum corners.</summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct BoundingBox3d
+{
+    public fixed double mMin[3];
+    public fixed double mMax[3];
+
+    /// <summary>The longest side.</summary>
+    public static double GetLength(BoundingBox3d* b)
+    {
+        return Math.Max(b->mMax[0] - b->mMin[0], Math.Max(b->mMax[1] - b->mMin[1], b->mMax[2] - b->mMin[2]));
+    }
+
+    /// <summary>Makes the box a cube of side pLength centred on the pose's translation.</summary>
+    public static void Move(BoundingBox3d* b, Pose3d* pPose, float pLength)
+    {
+        for (int i = 0; i < 3; i++)
+        {
+            double center = pPose->mMatrix[4 * i + 3];
+            b->mMin[i] = center - pLength * 0.5;
+            b->mMax[i] = center + pLength * 0.5;
+        }
+    }
+}
+
+namespace tvmet
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public partial struct k
+    {
+        public float _0;
+        public float _1;
+        public float _2;
+    }
+}
+
+/// <summary>The engine's block vectors: nine 32-bit words (block table, counts, block size 1024, log 10, cursor -1).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 36)]
+public unsafe partial struct _quick_model
+{
+    public fixed int mWords[9];
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 36)]
+public unsafe partial struct _vector_Tvect3_int_4_4_Huge
+{
+    public fixed int mWords[9];
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 36)]
+public unsafe partial struct _vector_int_4_4_Huge
+{
+    public fixed int mWords[9];
+}
+
+/// <summary>Empties a block vector (count words back to 0); safe to call twice.</summary>
+public static unsafe partial class BlockVector
+{
+    public static void Clear(int* pWords)
+    {
+        pWords[0] = 0;
+        pWords[1] = 0;
+        pWords[2] = 0;
+        pWords[3] = 0;
+        pWords[4] = 0;
+    }
+}
+
+/// <summary>The scan: what the viewer's draw commands read from it.</summary>
+public unsafe partial struct Scan
+{
+    public IntPtr Handle;
+
+    public partial class State
+    {
+        /// <summary>What DoWorkIfNeeded reports (-1: the update failed).</summary>
+        public int WorkResult;
+        public Viewport* Viewport;
+        public ScanCommand.PositioningStatus.Type PositioningStatus;
+        public Set3d* ObservedFeatures;
+        public int SelectedFeatureSetIndex = -1;
+        /// <summary>Positioning feature sets by set index.</summary>
+        public List<KeyValuePair<int, IntPtr>> FeatureSets = new List<KeyValuePair<int, IntPtr>>();
+        public int LockCount;
+    }
+
+    public static Scan* Create(State pState)
+    {
+        return Native.New<Scan>(pState);
+    }
+
+    public static State Of(Scan* p)
+    {
+        return Native.Of<State>(p);
+    }
+
+    /// <summary>Brings the scan's primitives up to date and locks them for drawing.</summary>
+    public static int DoWorkIfNeeded(Scan* p, int pMinimum, int pMaximum)
+    {
+        State s = Of(p);
+        if (s.WorkResult != -1)
+        {
+            s.LockCount++;
+        }
+        return s.WorkResult;
+    }
+
+    public static Viewport* GetViewport(Scan* p)
+    {
+        return Of(p).Viewport;
+    }
+
+    public static void UnlockPrimitives(Scan* p)
+    {
+        State s = Of(p);
+        if (s.LockCount > 0)
+        {
+            s.LockCount--;
+        }
+    }
+
+    public static ScanCommand.PositioningStatus.Type GetPositioningStatus(Scan* p)
+    {
+        return Of(p).PositioningStatus;
+    }
+
+    public static Set3d* GetObservedFeatures(Scan* p)
+    {
+        return Of(p).ObservedFeatures;
+    }
+
+    public static int GetSelectedFeatureSetIndex(Scan* p)
+    {
+        return Of(p).SelectedFeatureSetIndex;
+    }
+
+    public static int GetNumberOfPositioningFeatureSets(Scan* p)
+    {
+        return Of(p).FeatureSets.Count;
+    }
+
+    /// <summary>The set index of the pPosition-th positioning feature set.</summary>
+    public static int GetPositioningFeatureSetIndex(Scan* p, int pPosition)
+    {
+        return Of(p).FeatureSets[pPosition].Key;
+    }
+
+    public static ScanSection* GetPositioningFeatureSetPointer(Scan* p, int pIndex)
+    {
+        foreach (KeyValuePair<int, IntPtr> lSet in Of(p).FeatureSets)
+        {
+            if (lSet.Key == pIndex)
+            {
+                return (ScanSection*)lSet.Value;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>The non-positioned image model of the scan's viewport.</summary>
+    public static TriangleModelHeapAllocator* GetNPImageModel(Viewport* pViewport)
+    {
+        return Native.Of<Viewport.State>(pViewport).NPImageModel;
+    }
+}
+
+/// <summary>A section of a scan (a positioning feature set holder, ...).</summary>
+public unsafe partial struct ScanSection
+{
+    public IntPtr Handle;
+
+    public partial class State
+    {
+        public Set3d* FeatureSet;
+    }
+}
+
+/// <summary>The scanning strategy's accessors.</summary>
+public static unsafe partial class Strategy
+{
+    public static Set3d* GetFeatureSet(ScanSection* p)
+    {
+        return Native.Of<ScanSection.State>(p).FeatureSet;
+    }
+}
+
+/// <summary>The renderables of a scan: its entities and its current image models.</summary>
+public unsafe partial struct Viewport
+{
+    public IntPtr Handle;
+
+    public partial class State
+    {
+        public List<IntPtr> Entities = new List<IntPtr>();
+        public int Cursor;
+        public TriangleModelHeapAllocator* NPImageModel;
+        public TriangleModelHeapAllocator* PositionedImageModel;
+    }
+}
+
+public unsafe partial struct ScanCommand
+{
+    public partial struct PositioningStatus
+    {
+        public enum Type
+        {
+            Undefined = 0,
+            Positioned = 1,
+            NotEnoughFeatures = 2,
+            Lost = 3,
+        }
+    }
+}
+
+/// <summary>An entity of a scan (triangle model, ...).</summary>
+public unsafe partial struct EntityBase
+{
+    public IntPtr Handle;
+
+    public partial class State
+    {
+        public EntityType.Type Type;
+        public bool Displayable = true;
+        public TriangleModelHeapAllocator* TriangleModel;
+    }
+}
+
+public partial struct EntityType
+{
+    public enum Type
+    {
+        TriangleModel = 0,
+    }
+}
+
+/// <summary>Base view of a triangle model (same layout as TriangleModelHeapAllocator).</summary>
+public unsafe partial struct TriangleModelBase
+{
+    public IntPtr Handle;
+}
+
+/// <summary>A triangle model: its triangle count and texture.</summary>
+public unsafe partial struct TriangleModelHeapAllocator
+{
+    public IntPtr Handle;
+
+    public partial class State
+    {
+        public uint TriangleCount;
+        public TextureArray* Texture;
+    }
+}
+
+/// <summary>The octree of a scan: its levels and size.</summary>
+public unsafe partial struct Octree
+{
+    public IntPtr Handle;
+
+    public partial struct Level
+    {
+        public enum Type
+        {
+            LEVEL_PRIMARY = 0,
+            Rank = 1,
+            EIGHTH_MESH = 2,
+        }
+    }
+
+    public partial class State
+    {
+        public double MaxLevel;
+        public Dictionary<Level.Type, int> Levels = new Dictionary<Level.Type, int>();
+    }
+
+    /// <summary>The depth of a level.</summary>
+    public int cLevel(Level.Type pLevel)
+    {
+        int lValue;
+        Native.State<State>(Handle).Levels.TryGetValue(pLevel, out lValue);
+        return lValue;
+    }
+
+    /// <summary>The size of the octree's largest cell.</summary>
+    public double kMaxLevel()
+    {
+        return Native.State<State>(Handle).MaxLevel;
+    }
+}
+
+/// <summary>A set of 3D features: their positions (x, y, z per feature).</summary>
+public unsafe partial struct Set3d
+{
+    public IntPtr Handle;
+
+    public partial class State
+    {
+        public List<float> Points = new List<float>();
+        public float Radius;
+    }
+
+    public static float GetRadius(Set3d* p)
+    {
+        return Native.Of<State>(p).Radius;
+    }
+
+    public static int GetCount(Set3d* p)
+    {
+        return Native.Of<State>(p).Points.Count / 3;
+    }
+
+    public static void GetPoint(Set3d* p, int pIndex, float* prPoint)
+    {
+        List<float> lPoints = Native.Of<State>(p).Points;
+        prPoint[0] = lPoints[3 * pIndex];
+        prPoint[1] = lPoints[3 * pIndex + 1];
+        prPoint[2] = lPoints[3 * pIndex + 2];
+    }
+}
+
+/// <summary>The primitive that a texture is projected from: a sphere, a cylinder or a box.</summary>
+public unsafe partial struct TextureProjectionPrimitive
+{
+    public IntPtr Handle;
+
+    public partial struct ProjectionType
+    {
+        public enum Type
+        {
+            TPST_SPHERE = 0,
+            TPST_CYLINDER = 1,
+            TPST_BOX = 2,
+        }
+    }
+
+    public partial class State
+    {
+        public ProjectionType.Type Type;
+        /// <summary>Centre, then axes X, Y, Z (three floats each), in native memory so that pointers to it stay put.</summary>
+        public float* Frame = (float*)Marshal.AllocHGlobal(12 * sizeof(float));
+        public float[] Dimensions = new float[3];
+    }
+
+    private State Get()
+    {
+        return Native.State<State>(Handle);
+    }
+
+    public ProjectionType.Type GetProjectionType()
+    {
+        return Get().Type;
+    }
+
+    /// <summary>Three floats; the pointer stays valid while the primitive lives.</summary>
+    public float* GetCenter()
+    {
+        return GetAxis(-1);
+    }
+
+    public float* GetAxis(int pAxis)
+    {
+        return Get().Frame + 3 * (pAxis + 1);
+    }
+
+    public float* GetAxisX() { return GetAxis(0); }
+    public float* GetAxisY() { return GetAxis(1); }
+    public float* GetAxisZ() { return GetAxis(2); }
+
+    public float GetDimension(int pAxis)
+    {
+        return Get().Dimensions[pAxis];
+    }
+
+    public double GetHalfLengthX() { return GetDimension(0) * 0.5; }
+    public double GetHalfLengthY() { return GetDimension(1) * 0.5; }
+    public double GetHalfLengthZ() { return GetDimension(2) * 0.5; }
+
+    public static void SetObjectPose(TextureProjectionPrimitive* p, Pose3d* pPose)
+    {
+        State s = Native.Of<State>(p);
+        for (int i = 0; i < 3; i++)
+        {
+            s.Frame[i] = (float)pPose->mMatrix[4 * i + 3];
+            for (int j = 0; j < 3; j++)
+            {
+                s.Frame[3 * (j + 1) + i] = (float)pPose->mMatrix[4 * i + j];
+            }
+        }
+    }
+}
+
+/// <summary>Aicon feature set (3D): released with destroy.</summary>
+public unsafe partial struct al
+{
+    public IntPtr Handle;
+
+    public void destroy()
+    {
+        Native.Free(Handle);
+        Handle = IntPtr.Zero;
+    }
+}
+
+public unsafe partial struct aw { public IntPtr Handle; }
+public unsafe partial struct Curves3d { public IntPtr Handle; }
+public unsafe partial struct Curves3dArray { public IntPtr Handle; }
+public unsafe partial struct IndexArray { public IntPtr Handle; }
+public unsafe partial struct PointArray { public IntPtr Handle; }
+public unsafe partial struct TextureArray { public IntPtr Handle; }
