@@ -112,14 +112,18 @@ namespace Viewer3d
                 this.mpTransformation = new ManageTransformation(this.mInverted, true, "Viewpoint");
             }
 
-            Pose3d* lpPose;
-            double lDistance;
-            tvmet.Vector3f lCenter;
-            ppViewpointManager.GetViewpoint(&lpPose, &lDistance);
-            ppViewpointManager.GetRotationCenter((float*)&lCenter);
-            this.mpTransformation.UpdateTransformation(lpPose, lpPose, (float*)&lCenter, lDistance,
-                                                       ppViewpointManager.GetFovAngle(), ppPainter);
-            this.mTransformationChanged = true;
+            // A change not yet applied is moved further rather than started again.
+            if (!this.mTransformationChanged)
+            {
+                Pose3d* lpPose;
+                double lDistance;
+                tvmet.Vector3f lCenter;
+                ppViewpointManager.GetViewpoint(&lpPose, &lDistance);
+                ppViewpointManager.GetRotationCenter((float*)&lCenter);
+                this.mpTransformation.UpdateTransformation(lpPose, lpPose, (float*)&lCenter, lDistance,
+                                                           ppViewpointManager.GetFovAngle(), ppPainter);
+                this.mTransformationChanged = true;
+            }
             return (this.mpTransformation);
         }
 
