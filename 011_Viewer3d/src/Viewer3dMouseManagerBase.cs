@@ -308,7 +308,7 @@ namespace Viewer3d
         public virtual ProcessGui.SpecialKey GetSpecialKeyCode(ModifierKey pKey)
         {
             // ZoomOnRegion maps to Shift and MoveObject maps to Control. Any other modifier maps
-            // to NoSpecialKey.
+            // to None.
             if (pKey == ModifierKey.ZoomOnRegion) return ProcessGui.SpecialKey.Shift;//MoveObject should always be on the CTRL key right now
             else if (pKey == ModifierKey.MoveObject) return ProcessGui.SpecialKey.Ctrl;
             else return ProcessGui.SpecialKey.None;
@@ -337,7 +337,7 @@ namespace Viewer3d
             if (mSpecialKeyDownEventSend)
             {
                 mSpecialKeyDownEventSend = false;
-                if (SpecialKeyUp != null) SpecialKeyUp(ProcessGui.SpecialKey.None); //send NoSpecialKey on the event to be more consistent with the delegate for "SetSpecialKeyDown"
+                if (SpecialKeyUp != null) SpecialKeyUp(ProcessGui.SpecialKey.None); //send None on the event to be more consistent with the delegate for "SetSpecialKeyDown"
             }
         }
 
@@ -608,7 +608,7 @@ namespace Viewer3d
         #region Functions to determine which button are down
         /// <summary>
         /// Button pairs are tested before single buttons, so holding all three reports LeftRight.
-        /// Extra buttons (X1, X2), alone or together with another button, report NoMouseButton.
+        /// Extra buttons (X1, X2), alone or together with another button, report None.
         /// </summary>
         protected MouseButtonUsed UsingMouseButton(MouseEventArgs e)
         {
