@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using Vx.clEntity2;
 
 namespace Viewer3d
 {

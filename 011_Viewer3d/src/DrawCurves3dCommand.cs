@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using ProcessGui;
 using UtilitiesGui;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 using OpenGl;
 
 

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using ProcessGui;
 using UtilitiesGui;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 
 namespace Viewer3d
 {

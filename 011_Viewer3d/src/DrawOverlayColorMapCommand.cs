@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using UtilitiesGui;
 using ProcessGui;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 using OpenGl;
 
 namespace Viewer3d

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ProcessGui;
 using UtilitiesGui;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 using OpenGl;
 
 

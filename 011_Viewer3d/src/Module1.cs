@@ -56,13 +56,13 @@ internal static unsafe class Module1
     /// <summary>Triangle count of a model.</summary>
     internal static uint ajz(TriangleModelBase* pModel)
     {
-        return Native.Of<TriangleModelHeapAllocator.State>(pModel).TriangleCount;
+        return Native.Of<TriangleModelHeapAllocator.State>(pModel).mTriangleCount;
     }
 
     /// <summary>Texture of a model.</summary>
     internal static TextureArray* aph(TriangleModelBase* pModel)
     {
-        return Native.Of<TriangleModelHeapAllocator.State>(pModel).Texture;
+        return Native.Of<TriangleModelHeapAllocator.State>(pModel).mpTexture;
     }
 
     /// <summary>Size of the octree's largest cell (Octree::kMaxLevel).</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Engine;
+using Vx.clEntity2;
 
 namespace Viewer3d
 {
@@ -34,10 +35,10 @@ namespace Viewer3d
         public static unsafe EntityBase* FindByType(Viewport* ppRenderables, EntityType.Type pType)
         {
             Viewport.State lState = Native.Of<Viewport.State>(ppRenderables);
-            for (lState.Cursor = 0; lState.Cursor < lState.Entities.Count; lState.Cursor++)
+            for (lState.mCursor = 0; lState.mCursor < lState.mpEntities.Count; lState.mCursor++)
             {
-                EntityBase* lpEntity = (EntityBase*)lState.Entities[lState.Cursor];
-                if (Native.Of<EntityBase.State>(lpEntity).Type == pType)
+                EntityBase* lpEntity = (EntityBase*)lState.mpEntities[lState.mCursor];
+                if (Native.Of<EntityBase.State>(lpEntity).mType == pType)
                 {
                     return lpEntity;
                 }
@@ -51,15 +52,15 @@ namespace Viewer3d
         public static unsafe EntityBase* FindNext(Viewport* ppRenderables)
         {
             Viewport.State lState = Native.Of<Viewport.State>(ppRenderables);
-            if (lState.Cursor >= lState.Entities.Count)
+            if (lState.mCursor >= lState.mpEntities.Count)
             {
                 return null;
             }
-            EntityType.Type lType = Native.Of<EntityBase.State>((EntityBase*)lState.Entities[lState.Cursor]).Type;
-            for (lState.Cursor++; lState.Cursor < lState.Entities.Count; lState.Cursor++)
+            EntityType.Type lType = Native.Of<EntityBase.State>((EntityBase*)lState.mpEntities[lState.mCursor]).mType;
+            for (lState.mCursor++; lState.mCursor < lState.mpEntities.Count; lState.mCursor++)
             {
-                EntityBase* lpEntity = (EntityBase*)lState.Entities[lState.Cursor];
-                if (Native.Of<EntityBase.State>(lpEntity).Type == lType)
+                EntityBase* lpEntity = (EntityBase*)lState.mpEntities[lState.mCursor];
+                if (Native.Of<EntityBase.State>(lpEntity).mType == lType)
                 {
                     return lpEntity;
                 }
@@ -72,17 +73,17 @@ namespace Viewer3d
         /// </summary>
         public static unsafe TriangleModelHeapAllocator* FindNext3dImage(Viewport* ppRenderables)
         {
-            return Native.Of<Viewport.State>(ppRenderables).PositionedImageModel;
+            return Native.Of<Viewport.State>(ppRenderables).mpPositionedImageModel;
         }
 
         public static unsafe TriangleModelHeapAllocator* GetTriangleModel(EntityBase* ppEntity)
         {
-            return Native.Of<EntityBase.State>(ppEntity).TriangleModel;
+            return Native.Of<EntityBase.State>(ppEntity).mpTriangleModel;
         }
 
         public static unsafe bool IsDisplayable(EntityBase* ppEntity)
         {
-            return Native.Of<EntityBase.State>(ppEntity).Displayable;
+            return Native.Of<EntityBase.State>(ppEntity).mDisplayable;
         }
 
         /// <summary>
@@ -92,8 +93,8 @@ namespace Viewer3d
         {
             TriangleModelHeapAllocator.State lSource = Native.Of<TriangleModelHeapAllocator.State>(ppTriangleModel);
             TriangleModelHeapAllocator.State lFlat = Native.Of<TriangleModelHeapAllocator.State>(ppFlatModel);
-            lFlat.TriangleCount = lSource.TriangleCount;
-            lFlat.Texture = lSource.Texture;
+            lFlat.mTriangleCount = lSource.mTriangleCount;
+            lFlat.mpTexture = lSource.mpTexture;
         }
 
         /// <summary>
@@ -123,7 +124,7 @@ namespace Viewer3d
         {
             if (disposing && (mpTriangleModel != null))
             {
-                Native.Free(mpTriangleModel->Handle);
+                Native.Free(mpTriangleModel->mHandle);
                 Marshal.FreeHGlobal((IntPtr)mpTriangleModel);
                 mpTriangleModel = null;
             }

@@ -5,7 +5,7 @@ using System.Resources;
 using System.Diagnostics.CodeAnalysis;
 
 using tvmet;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 using UtilitiesGui;
 
 using ProcessGui;

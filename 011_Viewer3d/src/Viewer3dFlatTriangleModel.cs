@@ -1,5 +1,5 @@
 using System;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 using OpenGl;
 
 namespace Viewer3d

@@ -8,7 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using ProcessGui;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 
 namespace Viewer3d
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using tvmet;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 using System.Resources;
 using UtilitiesGui;
 

@@ -1,6 +1,6 @@
 using System;
 using tvmet;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 using UtilitiesGui;
 
 namespace Viewer3d

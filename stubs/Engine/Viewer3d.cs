@@ -140,19 +140,19 @@ public static unsafe partial class BlockVector
 /// <summary>The scan: what the viewer's draw commands read from it.</summary>
 public unsafe partial struct Scan
 {
-    public IntPtr Handle;
+    public IntPtr mHandle;
 
     public partial class State
     {
         /// <summary>What DoWorkIfNeeded reports (-1: the update failed).</summary>
-        public int WorkResult;
-        public Viewport* Viewport;
-        public ScanCommand.PositioningStatus.Type PositioningStatus;
-        public Set3d* ObservedFeatures;
-        public int SelectedFeatureSetIndex = -1;
+        public int mWorkResult;
+        public Viewport* mpViewport;
+        public ScanCommand.PositioningStatus.Type mPositioningStatus;
+        public Set3d* mpObservedFeatures;
+        public int mSelectedFeatureSetIndex = -1;
         /// <summary>Positioning feature sets by set index.</summary>
-        public List<KeyValuePair<int, IntPtr>> FeatureSets = new List<KeyValuePair<int, IntPtr>>();
-        public int LockCount;
+        public List<KeyValuePair<int, IntPtr>> mpFeatureSets = new List<KeyValuePair<int, IntPtr>>();
+        public int mLockCount;
     }
 
     public static Scan* Create(State pState)
@@ -169,56 +169,56 @@ public unsafe partial struct Scan
     public static int DoWorkIfNeeded(Scan* p, int pMinimum, int pMaximum)
     {
         State s = Of(p);
-        if (s.WorkResult != -1)
+        if (s.mWorkResult != -1)
         {
-            s.LockCount++;
+            s.mLockCount++;
         }
-        return s.WorkResult;
+        return s.mWorkResult;
     }
 
     public static Viewport* GetViewport(Scan* p)
     {
-        return Of(p).Viewport;
+        return Of(p).mpViewport;
     }
 
     public static void UnlockPrimitives(Scan* p)
     {
         State s = Of(p);
-        if (s.LockCount > 0)
+        if (s.mLockCount > 0)
         {
-            s.LockCount--;
+            s.mLockCount--;
         }
     }
 
     public static ScanCommand.PositioningStatus.Type GetPositioningStatus(Scan* p)
     {
-        return Of(p).PositioningStatus;
+        return Of(p).mPositioningStatus;
     }
 
     public static Set3d* GetObservedFeatures(Scan* p)
     {
-        return Of(p).ObservedFeatures;
+        return Of(p).mpObservedFeatures;
     }
 
     public static int GetSelectedFeatureSetIndex(Scan* p)
     {
-        return Of(p).SelectedFeatureSetIndex;
+        return Of(p).mSelectedFeatureSetIndex;
     }
 
     public static int GetNumberOfPositioningFeatureSets(Scan* p)
     {
-        return Of(p).FeatureSets.Count;
+        return Of(p).mpFeatureSets.Count;
     }
 
     /// <summary>The set index of the pPosition-th positioning feature set.</summary>
     public static int GetPositioningFeatureSetIndex(Scan* p, int pPosition)
     {
-        return Of(p).FeatureSets[pPosition].Key;
+        return Of(p).mpFeatureSets[pPosition].Key;
     }
 
     public static ScanSection* GetPositioningFeatureSetPointer(Scan* p, int pIndex)
     {
-        foreach (KeyValuePair<int, IntPtr> lSet in Of(p).FeatureSets)
+        foreach (KeyValuePair<int, IntPtr> lSet in Of(p).mpFeatureSets)
         {
             if (lSet.Key == pIndex)
             {
@@ -231,18 +231,16 @@ public unsafe partial struct Scan
     /// <summary>The non-positioned image model of the scan's viewport.</summary>
     public static TriangleModelHeapAllocator* GetNPImageModel(Viewport* pViewport)
     {
-        return Native.Of<Viewport.State>(pViewport).NPImageModel;
+        return Native.Of<Viewport.State>(pViewport).mpNPImageModel;
     }
 }
 
-/// <summary>A section of a scan (a positioning feature set holder, ...).</summary>
+/// <summary>A section of a scan: here the holder of a positioning feature set.</summary>
 public unsafe partial struct ScanSection
 {
-    public IntPtr Handle;
-
     public partial class State
     {
-        public Set3d* FeatureSet;
+        public Set3d* mpFeatureSet;
     }
 }
 
@@ -251,21 +249,21 @@ public static unsafe partial class Strategy
 {
     public static Set3d* GetFeatureSet(ScanSection* p)
     {
-        return Native.Of<ScanSection.State>(p).FeatureSet;
+        return Native.Of<ScanSection.State>(p).mpFeatureSet;
     }
 }
 
 /// <summary>The renderables of a scan: its entities and its current image models.</summary>
 public unsafe partial struct Viewport
 {
-    public IntPtr Handle;
+    public IntPtr mHandle;
 
     public partial class State
     {
-        public List<IntPtr> Entities = new List<IntPtr>();
-        public int Cursor;
-        public TriangleModelHeapAllocator* NPImageModel;
-        public TriangleModelHeapAllocator* PositionedImageModel;
+        public List<IntPtr> mpEntities = new List<IntPtr>();
+        public int mCursor;
+        public TriangleModelHeapAllocator* mpNPImageModel;
+        public TriangleModelHeapAllocator* mpPositionedImageModel;
     }
 }
 
@@ -283,49 +281,41 @@ public unsafe partial struct ScanCommand
     }
 }
 
-/// <summary>An entity of a scan (triangle model, ...).</summary>
-public unsafe partial struct EntityBase
+namespace Vx.clEntity2
 {
-    public IntPtr Handle;
-
-    public partial class State
+    /// <summary>An entity of a scan: whether it is shown, and its triangle model if it has one.</summary>
+    public unsafe partial struct EntityBase
     {
-        public EntityType.Type Type;
-        public bool Displayable = true;
-        public TriangleModelHeapAllocator* TriangleModel;
-    }
-}
-
-public partial struct EntityType
-{
-    public enum Type
-    {
-        TriangleModel = 0,
+        public unsafe partial class State
+        {
+            public bool mDisplayable = true;
+            public TriangleModelHeapAllocator* mpTriangleModel;
+        }
     }
 }
 
 /// <summary>Base view of a triangle model (same layout as TriangleModelHeapAllocator).</summary>
 public unsafe partial struct TriangleModelBase
 {
-    public IntPtr Handle;
+    public IntPtr mHandle;
 }
 
 /// <summary>A triangle model: its triangle count and texture.</summary>
 public unsafe partial struct TriangleModelHeapAllocator
 {
-    public IntPtr Handle;
+    public IntPtr mHandle;
 
     public partial class State
     {
-        public uint TriangleCount;
-        public TextureArray* Texture;
+        public uint mTriangleCount;
+        public TextureArray* mpTexture;
     }
 }
 
 /// <summary>The octree of a scan: its levels and size.</summary>
 public unsafe partial struct Octree
 {
-    public IntPtr Handle;
+    public IntPtr mHandle;
 
     public partial struct Level
     {
@@ -339,49 +329,49 @@ public unsafe partial struct Octree
 
     public partial class State
     {
-        public double MaxLevel;
-        public Dictionary<Level.Type, int> Levels = new Dictionary<Level.Type, int>();
+        public double mMaxLevel;
+        public Dictionary<Level.Type, int> mpLevels = new Dictionary<Level.Type, int>();
     }
 
     /// <summary>The depth of a level.</summary>
     public int cLevel(Level.Type pLevel)
     {
         int lValue;
-        Native.State<State>(Handle).Levels.TryGetValue(pLevel, out lValue);
+        Native.State<State>(mHandle).mpLevels.TryGetValue(pLevel, out lValue);
         return lValue;
     }
 
     /// <summary>The size of the octree's largest cell.</summary>
     public double kMaxLevel()
     {
-        return Native.State<State>(Handle).MaxLevel;
+        return Native.State<State>(mHandle).mMaxLevel;
     }
 }
 
 /// <summary>A set of 3D features: their positions (x, y, z per feature).</summary>
 public unsafe partial struct Set3d
 {
-    public IntPtr Handle;
+    public IntPtr mHandle;
 
     public partial class State
     {
-        public List<float> Points = new List<float>();
-        public float Radius;
+        public List<float> mpPoints = new List<float>();
+        public float mRadius;
     }
 
     public static float GetRadius(Set3d* p)
     {
-        return Native.Of<State>(p).Radius;
+        return Native.Of<State>(p).mRadius;
     }
 
     public static int GetCount(Set3d* p)
     {
-        return Native.Of<State>(p).Points.Count / 3;
+        return Native.Of<State>(p).mpPoints.Count / 3;
     }
 
     public static void GetPoint(Set3d* p, int pIndex, float* prPoint)
     {
-        List<float> lPoints = Native.Of<State>(p).Points;
+        List<float> lPoints = Native.Of<State>(p).mpPoints;
         prPoint[0] = lPoints[3 * pIndex];
         prPoint[1] = lPoints[3 * pIndex + 1];
         prPoint[2] = lPoints[3 * pIndex + 2];
@@ -391,7 +381,7 @@ public unsafe partial struct Set3d
 /// <summary>The primitive that a texture is projected from: a sphere, a cylinder or a box.</summary>
 public unsafe partial struct TextureProjectionPrimitive
 {
-    public IntPtr Handle;
+    public IntPtr mHandle;
 
     public partial struct ProjectionType
     {
@@ -405,20 +395,20 @@ public unsafe partial struct TextureProjectionPrimitive
 
     public partial class State
     {
-        public ProjectionType.Type Type;
+        public ProjectionType.Type mType;
         /// <summary>Centre, then axes X, Y, Z (three floats each), in native memory so that pointers to it stay put.</summary>
-        public float* Frame = (float*)Marshal.AllocHGlobal(12 * sizeof(float));
-        public float[] Dimensions = new float[3];
+        public float* mpFrame = (float*)Marshal.AllocHGlobal(12 * sizeof(float));
+        public float[] mpDimensions = new float[3];
     }
 
     private State Get()
     {
-        return Native.State<State>(Handle);
+        return Native.State<State>(mHandle);
     }
 
     public ProjectionType.Type GetProjectionType()
     {
-        return Get().Type;
+        return Get().mType;
     }
 
     /// <summary>Three floats; the pointer stays valid while the primitive lives.</summary>
@@ -429,7 +419,7 @@ public unsafe partial struct TextureProjectionPrimitive
 
     public float* GetAxis(int pAxis)
     {
-        return Get().Frame + 3 * (pAxis + 1);
+        return Get().mpFrame + 3 * (pAxis + 1);
     }
 
     public float* GetAxisX() { return GetAxis(0); }
@@ -438,7 +428,7 @@ public unsafe partial struct TextureProjectionPrimitive
 
     public float GetDimension(int pAxis)
     {
-        return Get().Dimensions[pAxis];
+        return Get().mpDimensions[pAxis];
     }
 
     public double GetHalfLengthX() { return GetDimension(0) * 0.5; }
@@ -450,10 +440,10 @@ public unsafe partial struct TextureProjectionPrimitive
         State s = Native.Of<State>(p);
         for (int i = 0; i < 3; i++)
         {
-            s.Frame[i] = (float)pPose->mMatrix[4 * i + 3];
+            s.mpFrame[i] = (float)pPose->mMatrix[4 * i + 3];
             for (int j = 0; j < 3; j++)
             {
-                s.Frame[3 * (j + 1) + i] = (float)pPose->mMatrix[4 * i + j];
+                s.mpFrame[3 * (j + 1) + i] = (float)pPose->mMatrix[4 * i + j];
             }
         }
     }
@@ -462,18 +452,18 @@ public unsafe partial struct TextureProjectionPrimitive
 /// <summary>Aicon feature set (3D): released with destroy.</summary>
 public unsafe partial struct al
 {
-    public IntPtr Handle;
+    public IntPtr mHandle;
 
     public void destroy()
     {
-        Native.Free(Handle);
-        Handle = IntPtr.Zero;
+        Native.Free(mHandle);
+        mHandle = IntPtr.Zero;
     }
 }
 
-public unsafe partial struct aw { public IntPtr Handle; }
-public unsafe partial struct Curves3d { public IntPtr Handle; }
-public unsafe partial struct Curves3dArray { public IntPtr Handle; }
-public unsafe partial struct IndexArray { public IntPtr Handle; }
-public unsafe partial struct PointArray { public IntPtr Handle; }
-public unsafe partial struct TextureArray { public IntPtr Handle; }
+public unsafe partial struct aw { public IntPtr mHandle; }
+public unsafe partial struct Curves3d { public IntPtr mHandle; }
+public unsafe partial struct Curves3dArray { public IntPtr mHandle; }
+public unsafe partial struct IndexArray { public IntPtr mHandle; }
+public unsafe partial struct PointArray { public IntPtr mHandle; }
+public unsafe partial struct TextureArray { public IntPtr mHandle; }

@@ -112,10 +112,10 @@ namespace Program.Tests
         // A scan whose one positioning feature set holds the given points.
         static Scan* ScanWithFeatures(params float[] xyz)
         {
-            var set = Native.New<Set3d>(new Set3d.State { Points = xyz.ToList() });
-            var section = Native.New<ScanSection>(new ScanSection.State { FeatureSet = set });
-            var state = new Scan.State { Viewport = Native.New<Viewport>(new Viewport.State()) };
-            state.FeatureSets.Add(new KeyValuePair<int, IntPtr>(0, (IntPtr)section));
+            var set = Native.New<Set3d>(new Set3d.State { mpPoints = xyz.ToList() });
+            var section = Native.New<ScanSection>(new ScanSection.State { mpFeatureSet = set });
+            var state = new Scan.State { mpViewport = Native.New<Viewport>(new Viewport.State()) };
+            state.mpFeatureSets.Add(new KeyValuePair<int, IntPtr>(0, (IntPtr)section));
             return Scan.Create(state);
         }
 
