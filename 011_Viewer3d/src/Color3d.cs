@@ -32,7 +32,7 @@ namespace Viewer3d {
             {
                 // The default colour is passed as the entry's fallback text, so a missing registry
                 // value should read back as the default.
-                UtilitiesGui.ColorsRegistryEntry entry = mpColorRegistryEntry = new UtilitiesGui.ColorsRegistryEntry(ppRegistrySubPath + "\\" + ppRegistryName, this.ColorToString(mDefaultColor));
+                UtilitiesGui.ColorsRegistryEntry entry = mpColorRegistryEntry = new UtilitiesGui.ColorsRegistryEntry(ppRegistryName, this.ColorToString(mDefaultColor), ppRegistrySubPath);
                 // The stored text overrides the constructor colour, so a saved colour wins over
                 // pColor at startup.
                 Color uColor = this.StringToColor(((UtilitiesGui.RegistryEntryBase)entry).Get());
@@ -52,7 +52,7 @@ namespace Viewer3d {
             mLightSensitive = false;
             if (ppRegistrySubPath != null && ppRegistryName != null)
             {
-                UtilitiesGui.ColorsRegistryEntry entry = mpColorRegistryEntry = new UtilitiesGui.ColorsRegistryEntry(ppRegistrySubPath + "\\" + ppRegistryName, this.ColorToString(mDefaultColor));
+                UtilitiesGui.ColorsRegistryEntry entry = mpColorRegistryEntry = new UtilitiesGui.ColorsRegistryEntry(ppRegistryName, this.ColorToString(mDefaultColor), ppRegistrySubPath);
                 Color uColor = this.StringToColor(((UtilitiesGui.RegistryEntryBase)entry).Get());
                 mColor = uColor;
             }
