@@ -1,5 +1,4 @@
-// Stand-in for the engine's data types that the 3D viewer (011 Viewer3d) reads: poses, boxes, scans, models, feature sets.
-// Native objects are handle structs (Native.cs); poses, boxes, vectors and block vectors are fixed-layout values.
+// Stand-in for the engine's data types that the 3D viewer reads (poses, boxes, scans, models, feature sets): handle structs per Native.cs, plain values for poses, boxes, vectors and block vectors.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
