@@ -11,6 +11,7 @@ namespace ProcessGui
 	abstract public class AcquisitionGuiBase : ProcessGuiBase
 	{
 		public event PreviewModeChangedDelegate PreviewModeChanged;
+		protected void raise_PreviewModeChanged(bool pPreviewActive) { PreviewModeChangedDelegate e = PreviewModeChanged; if (e != null) e(pPreviewActive); }
 
 		abstract unsafe public void AttachProcess(void* ppProcess);
 

@@ -146,7 +146,7 @@ namespace AcquisitionHandyScanGui
 				}
 				
 				mpCameraComboBox.Items.Clear();
-				for (int index = 0; index < AcquisitionHandyScanDLL.GetNumberOfCameras(); index++)
+				for (int index = 0; index < AcquisitionHandyScanNative.GetNumberOfCameras(); index++)
 				{
 					// The custom format "Camera 0" prints the index after the word, so index 2
 					// becomes "Camera 2"; the designer already added "Both Cameras" at position 0,

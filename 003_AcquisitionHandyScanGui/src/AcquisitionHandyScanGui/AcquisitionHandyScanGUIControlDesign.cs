@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using XPExplorerBar;
 using ImageDisplay;
 using ProcessGui;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 
 namespace AcquisitionHandyScanGui
 {

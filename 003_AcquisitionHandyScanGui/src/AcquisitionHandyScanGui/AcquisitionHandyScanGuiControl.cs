@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ProcessGui;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 
 namespace AcquisitionHandyScanGui
 {
@@ -101,7 +101,7 @@ namespace AcquisitionHandyScanGui
                 {
                     // Starts every display on an empty 640x480 image before the first live frame
                     // arrives.
-                    mpCameraImageDisplay[i].RefreshDisplay(0,640,480);
+                    mpCameraImageDisplay[i].RefreshDisplay(null,640,480);
                     mpCameraImageDisplay[i].SetZoomFit(false);
                 }
 
