@@ -11,7 +11,6 @@ namespace ProcessGui
 	abstract public class AcquisitionGuiBase : ProcessGuiBase
 	{
 		public event PreviewModeChangedDelegate PreviewModeChanged;
-		protected void raise_PreviewModeChanged(bool pPreviewActive) { PreviewModeChangedDelegate e = PreviewModeChanged; if (e != null) e(pPreviewActive); }
 
 		abstract unsafe public void AttachProcess(void* ppProcess);
 
