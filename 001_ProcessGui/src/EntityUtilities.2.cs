@@ -1,5 +1,3 @@
-using Vx.clEntity2;
-
 public unsafe partial class EntityUtilities
 {
     /// <summary>
