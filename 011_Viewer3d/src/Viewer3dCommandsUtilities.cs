@@ -5,10 +5,10 @@ using System.Resources;
 using System.Diagnostics.CodeAnalysis;
 
 using tvmet;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 using UtilitiesGui;
 
-using Process_Gui;
+using ProcessGui;
 
 namespace Viewer3d
 {
