@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using Vx.clEntity2; // was: using Utilities; the engine's entity types (Point, EntityBase) stand in Vx.clEntity2
 using UtilitiesGui;
-// using tvmet; (no tvmet type is used here; tvmet.Vector3f is in Viewer3d, which uses ProcessGui)
+using tvmet;
 using System.Resources;
 using System.Reflection;
 
