@@ -30,6 +30,18 @@ namespace UtilitiesGui
 
         #endregion
 
+        public BatteryLevelControl()
+        {
+            InitializeComponent();
+            mpStringManager = new ResourceManager("UtilitiesGui.StringTable", Assembly.GetExecutingAssembly());
+            mpImageManager = new ResourceManager("UtilitiesGui.ImageTable", Assembly.GetExecutingAssembly());
+            // One strip of 22 x 22 frames, picked in UpdateControl.
+            mpMainImage = Utilities.GetBitmapFromStringTable("BatteryLevel", mpImageManager);
+            mBatterySize = new System.Drawing.Size(22, 22);
+            mBatteryLevel = BatteryLevel.NotPresent;
+            ShowText = true;
+        }
+
         #region Public Properties
         [System.ComponentModel.Category("Battery Level Control")]
         [System.ComponentModel.DefaultValue(BatteryLevel.NotPresent)]

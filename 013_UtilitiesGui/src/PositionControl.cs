@@ -283,9 +283,10 @@ namespace UtilitiesGui
 		}
 		void PositionControl_Resize(Object sender, EventArgs e)
 		{
-			// Font size in pixels equals the X label's height, so text grows and shrinks with the
-			// row; every label shares this one font so all rows stay the same size.
-			Font xNewFont = new Font(this.mpXLabel.Font.FontFamily, (float)this.mpXLabel.Height, GraphicsUnit.Pixel);
+			// Font size in pixels follows the X label's height, so text grows and shrinks with the
+			// row; every label shares this one font so all rows stay the same size. It is kept to
+			// 0.8 of the height: Mono draws no text whose line is taller than its label.
+			Font xNewFont = new Font(this.mpXLabel.Font.FontFamily, (float)this.mpXLabel.Height * 0.8f, GraphicsUnit.Pixel);
 			this.mpXLabel.Font = xNewFont;
 			this.mpXValueLabel.Font = xNewFont;
 			this.mpXRotationValueLabel.Font = xNewFont;

@@ -556,6 +556,8 @@ namespace UtilitiesGui
 
                         Bitmap l_Bitmap = new Bitmap(1, 1);
 
+                        // libgdiplus gives new bitmaps a resolution of 0, which SetResolution refuses
+                        if (l_Bitmap.HorizontalResolution > 0)
                         l_BitmapFromRessource.SetResolution(l_Bitmap.HorizontalResolution, l_Bitmap.VerticalResolution);
 
                         l_Bitmap.Dispose();
@@ -652,6 +654,8 @@ namespace UtilitiesGui
 
                         Bitmap l_Bitmap = new Bitmap(1, 1);
 
+                        // libgdiplus gives new bitmaps a resolution of 0, which SetResolution refuses
+                        if (l_Bitmap.HorizontalResolution > 0)
                         l_BitmapFromRessource.SetResolution(l_Bitmap.HorizontalResolution,
                                                            l_Bitmap.VerticalResolution);
 
