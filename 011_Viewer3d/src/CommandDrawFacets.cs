@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using Vx.clEntity2;
 
 namespace Viewer3d
 {
@@ -129,6 +130,17 @@ namespace Viewer3d
             base.Dispose(false);
         }
         #endregion Constructor & destructor
+
+        /// <summary>
+        /// Draws one triangle model of the scan, with this command's lighting, from its flat model
+        /// kept in the cache under the model's key.
+        /// </summary>
+        protected unsafe void InternalExecute(TriangleModelHeapAllocator* ppTriangleModel, int pTriangleModelKey, ViewpointManager ppViewpointManager,
+            Viewer3dPainter ppPainter, Viewer3dMouseManagerBase ppMouseManager, Viewer3dCache ppCache)
+        {
+            ppPainter.EnableLights(mEnableLight);
+            Viewer3dCommandsUtilities.GetFlatTriangleModel(ppTriangleModel, pTriangleModelKey, ppCache, mpFlatCacheKey, mUseColorArray);
+        }
 
     }
 
