@@ -11,6 +11,11 @@ namespace ProcessGui
 	abstract public class AcquisitionGuiBase : ProcessGuiBase
 	{
 		public event PreviewModeChangedDelegate PreviewModeChanged;
+		protected void raise_PreviewModeChanged(bool pPreviewActive){
+			PreviewModeChangedDelegate temp = PreviewModeChanged;
+			if(temp!=null)
+				temp(pPreviewActive);
+		}
 
 		abstract unsafe public void AttachProcess(void* ppProcess);
 

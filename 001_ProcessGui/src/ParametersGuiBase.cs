@@ -20,6 +20,11 @@ namespace ProcessGui
 	public abstract class ParametersGuiBase:IDisposable
 	{
 		public event ParametersChangedDelegate ParametersChanged;
+		protected void raise_ParametersChanged(){
+			ParametersChangedDelegate temp = ParametersChanged;
+			if(temp!=null)
+				temp();
+		}
 		protected GCHandle mHandle;
 		// params gui form for testing
 		private ParametersGuiForm mpParametersGuiForm;

@@ -17,6 +17,21 @@ namespace ProcessGui
 		public event ParametersChangedDelegate ParametersChanged;
 		public event ProcessAbortDelegate ProcessAbort;
 		public event ProcessDoneDelegate ProcessDone;
+		protected void raise_ParametersChanged(){
+			ParametersChangedDelegate temp = ParametersChanged;
+			if(temp!=null)
+				temp();
+		}
+		protected void raise_ProcessAbort(){
+			ProcessAbortDelegate temp = ProcessAbort;
+			if(temp!=null)
+				temp();
+		}
+		protected void raise_ProcessDone(){
+			ProcessDoneDelegate temp = ProcessDone;
+			if(temp!=null)
+				temp();
+		}
 
 		protected ManagedCallback mpProcessResetCallback = null;
 		protected ManagedCallback mpProcessLoopStartedCallback = null;
