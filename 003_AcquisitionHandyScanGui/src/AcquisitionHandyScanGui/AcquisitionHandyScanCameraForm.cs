@@ -345,7 +345,7 @@ namespace AcquisitionHandyScanGui
 			// 
 			mpExposureLabel.Location = new System.Drawing.Point(8, 99);
 			mpExposureLabel.Name = "mpExposureLabel";
-			mpExposureLabel.Size = new System.Drawing.Size(80, 12);
+			mpExposureLabel.Size = new System.Drawing.Size(80, 16); // 16 high (was 12): Mono draws no text in a label lower than its font's line
 			mpExposureLabel.TabIndex = 59;
 			mpExposureLabel.Text = "Exposure (EV)";
 			// 
@@ -353,7 +353,7 @@ namespace AcquisitionHandyScanGui
 			// 
 			mpShutterLabel.Location = new System.Drawing.Point(8, 161);
 			mpShutterLabel.Name = "mpShutterLabel";
-			mpShutterLabel.Size = new System.Drawing.Size(88, 12);
+			mpShutterLabel.Size = new System.Drawing.Size(88, 16);
 			mpShutterLabel.TabIndex = 62;
 			mpShutterLabel.Text = "Shutter (ms)";
 			// 
@@ -361,7 +361,7 @@ namespace AcquisitionHandyScanGui
 			// 
 			mpGainLabel.Location = new System.Drawing.Point(8, 130);
 			mpGainLabel.Name = "mpGainLabel";
-			mpGainLabel.Size = new System.Drawing.Size(88, 12);
+			mpGainLabel.Size = new System.Drawing.Size(88, 16);
 			mpGainLabel.TabIndex = 65;
 			mpGainLabel.Text = "Gain (dB)";
 			// 
@@ -369,7 +369,7 @@ namespace AcquisitionHandyScanGui
 			// 
 			mpBrightnessLabel.Location = new System.Drawing.Point(8, 68);
 			mpBrightnessLabel.Name = "mpBrightnessLabel";
-			mpBrightnessLabel.Size = new System.Drawing.Size(80, 12);
+			mpBrightnessLabel.Size = new System.Drawing.Size(80, 16);
 			mpBrightnessLabel.TabIndex = 68;
 			mpBrightnessLabel.Text = "Brightness (%)";
 			// 
@@ -655,7 +655,7 @@ namespace AcquisitionHandyScanGui
 			// 
 			mpSharpnessLabel.Location = new System.Drawing.Point(8, 192);
 			mpSharpnessLabel.Name = "mpSharpnessLabel";
-			mpSharpnessLabel.Size = new System.Drawing.Size(88, 12);
+			mpSharpnessLabel.Size = new System.Drawing.Size(88, 16);
 			mpSharpnessLabel.TabIndex = 103;
 			mpSharpnessLabel.Text = "Sharpness";
 			// 
@@ -730,7 +730,7 @@ namespace AcquisitionHandyScanGui
 			// 
 			mpRedGainLabel.Location = new System.Drawing.Point(8, 223);
 			mpRedGainLabel.Name = "mpRedGainLabel";
-			mpRedGainLabel.Size = new System.Drawing.Size(88, 12);
+			mpRedGainLabel.Size = new System.Drawing.Size(88, 16);
 			mpRedGainLabel.TabIndex = 110;
 			mpRedGainLabel.Text = "Red Gain";
 			// 
@@ -778,7 +778,7 @@ namespace AcquisitionHandyScanGui
 			// 
 			mpBlueGainLabel.Location = new System.Drawing.Point(8, 254);
 			mpBlueGainLabel.Name = "mpBlueGainLabel";
-			mpBlueGainLabel.Size = new System.Drawing.Size(88, 12);
+			mpBlueGainLabel.Size = new System.Drawing.Size(88, 16);
 			mpBlueGainLabel.TabIndex = 116;
 			mpBlueGainLabel.Text = "Blue Gain";
 			// 
@@ -861,7 +861,7 @@ namespace AcquisitionHandyScanGui
 			// 
 			mpShutterScaleLabel.Location = new System.Drawing.Point(8, 316);
 			mpShutterScaleLabel.Name = "mpShutterScaleLabel";
-			mpShutterScaleLabel.Size = new System.Drawing.Size(88, 12);
+			mpShutterScaleLabel.Size = new System.Drawing.Size(88, 16);
 			mpShutterScaleLabel.TabIndex = 135;
 			mpShutterScaleLabel.Text = "Shutter Scale";
 			// 
@@ -869,7 +869,7 @@ namespace AcquisitionHandyScanGui
 			// 
 			mpGammaLabel.Location = new System.Drawing.Point(8, 285);
 			mpGammaLabel.Name = "mpGammaLabel";
-			mpGammaLabel.Size = new System.Drawing.Size(88, 12);
+			mpGammaLabel.Size = new System.Drawing.Size(88, 16);
 			mpGammaLabel.TabIndex = 137;
 			mpGammaLabel.Text = "Gamma";
 			// 
