@@ -62,7 +62,7 @@ namespace TrackingGui
 		{
 			if (e)
 			{
-				if (mpModelPose != null) mpModelPose.Dispose();
+				mpModelPose.Dispose();
 				if (mpFeaturePosition != null) mpFeaturePosition.Dispose();
 			}
 		}

@@ -17,7 +17,7 @@ namespace TrackingGui
 	/// Panel that stacks one PositionControl per tracked model, top-down, and reports the stack's
 	/// overall width-to-height ratio so the host can size it.
 	/// </summary>
-	public class ModelsPositionControl : VxGenericToolControl
+	public partial class ModelsPositionControl : VxGenericToolControl
 	{
 		public unsafe delegate void UpdateDelegate(TrackingSequence* ppSequence);
 

@@ -156,6 +156,10 @@ namespace TrackingGui
                 // grid selects whole rows, so this is the selected time row.
                 return this.mpDataGridView.Rows.GetFirstRow(DataGridViewElementStates.Selected);
             }
+            set
+            {
+                this.SelectRow(value);
+            }
         }
         #endregion
 
@@ -168,7 +172,7 @@ namespace TrackingGui
         }
         public unsafe void AddNewObject(String ppObjectName, int pModelIndex, [MarshalAs(UnmanagedType.U1)]bool pUpdateGraphics, [MarshalAs(UnmanagedType.U1)]bool pCanUseRotation, int pIndex, TrackingSequence* ppSequence)
         {
-            this.AddNewObject(ppObjectName, pModelIndex, -1, pUpdateGraphics, pCanUseRotation, pIndex == 0 ? false : true, ppSequence);
+            this.AddNewObject(ppObjectName, pModelIndex, -1, false, pUpdateGraphics, pCanUseRotation, pIndex, ppSequence);
         }
         public unsafe void AddNewObject(String ppObjectName, int pModelIndex, [MarshalAs(UnmanagedType.U1)]bool pUpdateGraphics, [MarshalAs(UnmanagedType.U1)]bool pCanUseRotation, TrackingSequence* ppSequence)
         {
