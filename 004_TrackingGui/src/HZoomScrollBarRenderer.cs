@@ -284,6 +284,8 @@ namespace TrackingGui
                     Bitmap bitmap2 = new Bitmap(1, 1);
                     // The bitmap takes the resolution of a new 1x1 bitmap so that DrawImage with a
                     // target size does not rescale it by DPI.
+                    // libgdiplus gives new bitmaps a resolution of 0, which SetResolution refuses
+                    if (bitmap2.HorizontalResolution > 0)
                     bitmap1.SetResolution(bitmap2.HorizontalResolution, bitmap2.VerticalResolution);
                     bitmap2.Dispose();
                     Rectangle rectangle1 = pRectangle;
@@ -429,6 +431,8 @@ namespace TrackingGui
                     // The image is read through the resource manager on every paint.
                     Bitmap bitmap1 = Utilities.GetBitmapFromStringTable("ThumbHandle", spImageManager);
                     Bitmap bitmap2 = new Bitmap(1, 1);
+                    // libgdiplus gives new bitmaps a resolution of 0, which SetResolution refuses
+                    if (bitmap2.HorizontalResolution > 0)
                     bitmap1.SetResolution(bitmap2.HorizontalResolution, bitmap2.VerticalResolution);
                     bitmap2.Dispose();
                     // The image is centred the same way as the grip. A 40x16 rectangle with a 10x8
@@ -622,6 +626,8 @@ namespace TrackingGui
             // The resolution is taken from a new 1x1 bitmap, as for the grip and handle images,
             // and the temporary bitmap is disposed right away.
             Bitmap bitmap2 = new Bitmap(1, 1);
+            // libgdiplus gives new bitmaps a resolution of 0, which SetResolution refuses
+            if (bitmap2.HorizontalResolution > 0)
             bitmap1.SetResolution(bitmap2.HorizontalResolution, bitmap2.VerticalResolution);
             bitmap2.Dispose();
             return (Image)bitmap1;

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 
 namespace TrackingGui
 {
@@ -60,13 +61,17 @@ namespace TrackingGui
 
 		/// <summary>
 		/// Draws the seen positions as a line in the model's colour on the axes pHorizontalAxis and
-		/// pVerticalAxis (0 X, 1 Y, 2 Z), in the world transform already set, and marks the entry
-		/// at pSelectedIndex with a small square of pMarkerSize.
+		/// pVerticalAxis (0 X, 1 Y, 2 Z) through the world transform already set (in pixels, so
+		/// that the pen keeps its width), and marks the entry at pSelectedIndex with a square of
+		/// pMarkerSize pixels.
 		/// </summary>
 		public void Draw(Graphics ppGraphics, int pHorizontalAxis, int pVerticalAxis, int pSelectedIndex, float pMarkerSize)
 		{
 			Color lColor = TrackingUtilities.GetTrackingModelColor((uint)mModelIndex);
-			using (Pen lpPen = new Pen(lColor, 0.0f))
+			Matrix lpTransform = ppGraphics.Transform;
+			ppGraphics.ResetTransform();
+			PointF[] lpPoint = new PointF[1];
+			using (Pen lpPen = new Pen(lColor, 1.0f))
 			{
 				bool lLastVisible = false;
 				PointF lLast = PointF.Empty;
@@ -77,22 +82,20 @@ namespace TrackingGui
 						lLastVisible = false;
 						continue;
 					}
-					PointF lPoint = new PointF(mpPosition.GetPosition(i, pHorizontalAxis), mpPosition.GetPosition(i, pVerticalAxis));
+					lpPoint[0] = new PointF(mpPosition.GetPosition(i, pHorizontalAxis), mpPosition.GetPosition(i, pVerticalAxis));
+					lpTransform.TransformPoints(lpPoint);
 					if (lLastVisible)
-						ppGraphics.DrawLine(lpPen, lLast, lPoint);
-					lLast = lPoint;
+						ppGraphics.DrawLine(lpPen, lLast, lpPoint[0]);
+					if (i == pSelectedIndex)
+					{
+						using (Brush lpBrush = new SolidBrush(lColor))
+							ppGraphics.FillRectangle(lpBrush, lpPoint[0].X - pMarkerSize / 2, lpPoint[0].Y - pMarkerSize / 2, pMarkerSize, pMarkerSize);
+					}
+					lLast = lpPoint[0];
 					lLastVisible = true;
 				}
 			}
-
-			if (pSelectedIndex >= 0 && pSelectedIndex < mpPosition.Count && mpTimeValid.IsVisible(pSelectedIndex))
-			{
-				using (Brush lpBrush = new SolidBrush(lColor))
-				{
-					ppGraphics.FillRectangle(lpBrush, mpPosition.GetPosition(pSelectedIndex, pHorizontalAxis) - pMarkerSize / 2,
-						mpPosition.GetPosition(pSelectedIndex, pVerticalAxis) - pMarkerSize / 2, pMarkerSize, pMarkerSize);
-				}
-			}
+			ppGraphics.Transform = lpTransform;
 		}
 	}
 }

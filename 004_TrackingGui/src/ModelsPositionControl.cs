@@ -37,6 +37,10 @@ namespace TrackingGui
 
 		public ModelsPositionControl()
 		{
+			// Made first: under Mono the layout (UpdateLayout) already runs inside InitializeComponent.
+			mpModelPosition = new ArrayList();
+			mpModelPositionMutex = new Mutex();
+
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 
@@ -52,9 +56,6 @@ namespace TrackingGui
 
 			// Getting aspect ratio
 			mAspectRatio = (float)Width / (float)Height;
-
-			mpModelPosition = new ArrayList();
-			mpModelPositionMutex = new Mutex();
 
 			// The ratio computed just above comes from the designer size; it is replaced on every
 			// layout pass.

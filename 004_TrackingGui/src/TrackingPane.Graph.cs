@@ -183,6 +183,16 @@ namespace TrackingGui
 			ppGraphics.ResetClip();
 		}
 
+		// Draws the path through the transform in pixels, so that the pen keeps its width.
+		private static void DrawPathInPixels(Graphics ppGraphics, Pen ppPen, GraphicsPath ppPath, Matrix ppTransform)
+		{
+			using (GraphicsPath lpPath = (GraphicsPath)ppPath.Clone())
+			{
+				lpPath.Transform(ppTransform);
+				ppGraphics.DrawPath(ppPen, lpPath);
+			}
+		}
+
 		/// <summary>
 		/// Writes the values beside the horizontal grid lines (every 25 pixels from the bottom).
 		/// </summary>

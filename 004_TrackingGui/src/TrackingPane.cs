@@ -802,18 +802,21 @@ namespace TrackingGui
 			Pen pZ = new Pen(mGraphZColor, 0f);
 
 			ScaleTransformGraphics(ppGraphics);
+			// libgdiplus widens a 0-width pen by the scale, so the paths are drawn in pixels
+			Matrix theTransform = ppGraphics.Transform;
+			ppGraphics.ResetTransform();
 
 			GraphicsPath theXGraphicsPath = mpTXPath;
 			if (theXGraphicsPath != null && theXGraphicsPath.PointCount > 0)
-				ppGraphics.DrawPath(pX, mpTXPath);
+				DrawPathInPixels(ppGraphics, pX, mpTXPath, theTransform);
 
 			GraphicsPath theYGraphicsPath = mpTYPath;
 			if (theYGraphicsPath != null && theYGraphicsPath.PointCount > 0)
-				ppGraphics.DrawPath(pY, mpTYPath);
+				DrawPathInPixels(ppGraphics, pY, mpTYPath, theTransform);
 
 			GraphicsPath theZGraphicsPath = mpTZPath;
 			if (theZGraphicsPath != null && theZGraphicsPath.PointCount > 0)
-				ppGraphics.DrawPath(pZ, mpTZPath);
+				DrawPathInPixels(ppGraphics, pZ, mpTZPath, theTransform);
 		}
 
 		/// <summary>

@@ -106,12 +106,17 @@ namespace TrackingGui
 		/// </summary>
 		void DrawProjection(Graphics ppGraphics, int pHorizontalAxis, int pVerticalAxis, float pHCenter, float pVCenter, Color pHAxisColor, Color pVAxisColor)
 		{
-			float lHMinimum = pHCenter - mMaximumRange / 2;
-			float lVMinimum = pVCenter - mMaximumRange / 2;
-			DrawEmptyGraph(ppGraphics, lHMinimum, lHMinimum + mMaximumRange, lVMinimum, lVMinimum + mMaximumRange, pHAxisColor, pVAxisColor);
+			// The scale that UpdateGraphicTransformation will take (the largest range fits the
+			// smaller side), so that the ranges shown on both sides are centred.
+			float lWidth = mGraphicRectangle.Width - GraphMargins.mIHoriz - 1;
+			float lHeight = mGraphicRectangle.Height - GraphMargins.mIVert - 1;
+			float lScale = Math.Min(lWidth, lHeight) / mMaximumRange;
+			float lHMinimum = pHCenter - lWidth / lScale / 2;
+			float lVMinimum = pVCenter - lHeight / lScale / 2;
+			DrawEmptyGraph(ppGraphics, lHMinimum, lHMinimum + lWidth / lScale, lVMinimum, lVMinimum + lHeight / lScale, pHAxisColor, pVAxisColor);
 
 			foreach (ModelPosition lpModelPosition in mpModelPositionArray)
-				lpModelPosition.Draw(ppGraphics, pHorizontalAxis, pVerticalAxis, mSelectedTimeIndex, 6.0f / mHScaleRatio);
+				lpModelPosition.Draw(ppGraphics, pHorizontalAxis, pVerticalAxis, mSelectedTimeIndex, 6.0f);
 
 			ppGraphics.ResetTransform();
 			ppGraphics.ResetClip();
