@@ -173,6 +173,21 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void GraphPaneMenuSplitsTheTranslationIntoOneGraphPerAxis()
+    {
+      TrackingGuiControl graph = Graph();
+      TrackingObjectPane pane = graph.Controls.Find( "mpGraphPanel", false )[0].Controls.OfType<TrackingObjectPane>().Single( p => p.ObjectName == "Model 0" );
+      ToolStripMenuItem group = (ToolStripMenuItem)Field( pane, "mpGroupTransaltionGraphicToolStripMenuItem" );
+      group.PerformClick();
+
+      Assert.Equal( 3, pane.GraphCount );
+      TrackingPane y = (TrackingPane)Field( pane, "mpTranslationYGraphics" );
+      Assert.True( y.Visible );
+      Assert.Equal( 0, ( (GraphicsPath)Field( y, "mpTXPath" ) ).PointCount );
+      Assert.Equal( Enumerable.Range( 0, 20 ).Select( t => 2f * t ), ( (GraphicsPath)Field( y, "mpTYPath" ) ).PathPoints.Select( p => p.Y ).Distinct() );
+    }
+
+    [Fact]
     public void ZoomScrollBarZoomsAndScrollsTheTimeAxis()
     {
       TrackingGuiControl graph = Graph();
