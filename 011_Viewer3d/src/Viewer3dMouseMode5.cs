@@ -6,7 +6,7 @@ namespace Viewer3d
     /// Mouse mode with no spin action and no region zoom. Here Shift and Ctrl select object and
     /// viewpoint moves.
     /// </summary>
-    public class Viewer3dMouseMode5 : Viewer3dMouseManagerBase
+    public unsafe class Viewer3dMouseMode5 : Viewer3dMouseManagerBase
     {
         public Viewer3dMouseMode5(System.Threading.Mutex ppMutex)
             : base(ppMutex)
@@ -27,11 +27,11 @@ namespace Viewer3d
         {
             switch (pKey){
                 case ModifierKey.MoveObject:
-                    return SpecialKey.SHIFT;
+                    return SpecialKey.Shift;
                 case ModifierKey.MoveViewpoint:
-                    return SpecialKey.CTRL;
+                    return SpecialKey.Ctrl;
             }
-            return SpecialKey.NONE;
+            return SpecialKey.None;
         }
 
         /// <summary>
@@ -96,9 +96,9 @@ namespace Viewer3d
             #endregion
             #region case Brushes
             // All brush-like and free-form tools show the same four hints.
-            case SelectionMode.Brush:
-            case SelectionMode.EraserBrush:
-            case SelectionMode.FillHole:
+            case SelectionMode.SmallBrush:
+            case SelectionMode.MediumBrush:
+            case SelectionMode.LargeBrush:
             case SelectionMode.FreeForm:
                 if(mpSelectionFreeFormBrushActionText == null)
                 {
@@ -136,7 +136,7 @@ namespace Viewer3d
                                 mpTransformationsArray.Clear();
                                 // Refreshes the transformations before the arrow hit-test, the
                                 // same as in Mode4.
-                                raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, 0);
+                                raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, null);
                                 IsMouseOverArrows(e.X, e.Y);
                             }
                             break;
@@ -166,6 +166,53 @@ namespace Viewer3d
             }
             mMousePoint = new System.Drawing.PointF(e.X, e.Y);
             mpViewer3dControl.RefreshDisplay();
+        }
+
+        /// <summary>
+        /// A left drag moves the arrows under the press or rotates, a right drag pans; deltas are
+        /// measured from the last stored point, as in Mode4.
+        /// </summary>
+        protected override void MouseMove(System.Windows.Forms.MouseEventArgs e)
+        {
+            double deltaX = (double)e.X - mMousePoint.X;
+            double deltaY = (double)e.Y - mMousePoint.Y;
+            switch(mpViewer3dControl.CurrentMoveMode)
+            {
+                case MoveMode.Move3D:
+                    if(!mMouseDown)
+                    {
+                        return;
+                    }
+                    mpTransformationsArray.Clear();
+                    raise_TransformationObjectRequest(mpTransformationsArray, mpProjectionMatrix, mpModelViewMatrix, null);
+                    switch(UsingMouseButton(e))
+                    {
+                        case MouseButtonUsed.Left :
+                            if(IsArrowManipulated()) {
+                                MoveManipulationArrows(deltaX, deltaY);
+                            }else
+                            {
+                                Rotation(deltaX, deltaY);
+                            }
+                            break;
+                        case MouseButtonUsed.Right :
+                            Translation(deltaX, deltaY);
+                            raise_DisableContextMenuRequested(e.X, e.Y, MouseButtonUsed.Right, true);
+                            break;
+                        default:
+                            return;
+                    }
+                    break;
+                case MoveMode.Move2D:
+                    raise_MouseEventMove(e.X, e.Y, UsingMouseButton(e));
+                    break;
+                default:
+                    return;
+            }
+            if(deltaX != 0 || deltaY != 0){
+                mMousePoint = new System.Drawing.PointF(e.X, e.Y);
+                mpViewer3dControl.RefreshDisplay();
+            }
         }
 
         protected override void MouseUp(System.Windows.Forms.MouseEventArgs e)
