@@ -11,7 +11,7 @@ namespace TrackingGui
 
 		private unsafe static TrackingModel* MT_GetTrackingModelByIndexInScan(Scan* ppScan, int pIndex)
 		{
-			return ppScan->GetTrackingModel(pIndex);
+			return Scan.GetTrackingModel(ppScan, pIndex);
 		}
 
 		private unsafe static char[] MT_GetTrackingSequenceName(TrackingSequence* ppSequence)
@@ -21,7 +21,7 @@ namespace TrackingGui
 
 		private unsafe static TrackingSequence* MT_GetTrackingSequenceByIndexInScan(Scan* ppScan, int pIndex)
 		{
-			return ppScan->GetTrackingSequence(pIndex);
+			return Scan.GetTrackingSequence(ppScan, pIndex);
 		}
 
 		/// <summary>
@@ -35,9 +35,9 @@ namespace TrackingGui
 			{
 				String lpName = lpBaseName + " " + lNumber;
 				bool lUsed = false;
-				for (int i = 0; i < lpScan->GetTrackingModelCount() && !lUsed; i++)
+				for (int i = 0; i < Scan.GetTrackingModelCount(lpScan) && !lUsed; i++)
 				{
-					TrackingModel* lpModel = lpScan->GetTrackingModel(i);
+					TrackingModel* lpModel = Scan.GetTrackingModel(lpScan, i);
 					lUsed = lpModel != ppTrackingModel && lpModel->GetName().Equals(lpName);
 				}
 				if (!lUsed)
@@ -66,9 +66,9 @@ namespace TrackingGui
 			{
 				String lpName = lpBaseName + " " + lNumber;
 				bool lUsed = false;
-				for (int i = 0; i < lpScan->GetTrackingSequenceCount() && !lUsed; i++)
+				for (int i = 0; i < Scan.GetTrackingSequenceCount(lpScan) && !lUsed; i++)
 				{
-					TrackingSequence* lpSequence = lpScan->GetTrackingSequence(i);
+					TrackingSequence* lpSequence = Scan.GetTrackingSequence(lpScan, i);
 					lUsed = lpSequence != ppTrackingSequence && lpSequence->GetName().Equals(lpName);
 				}
 				if (!lUsed)

@@ -261,6 +261,71 @@ public partial class VisibilityTimeArray
 	public void SubtractVisibilityData(int pIndex) { mpVisible.RemoveAt(pIndex); }
 }
 
+/// <summary>
+/// A pose as the tracking views give and read it: translation (millimeters) and rotation angles
+/// (degrees, about X, then Y, then Z).
+/// </summary>
+public unsafe partial struct Pose3d
+{
+	/// <summary>A copy of the pose.</summary>
+	public Pose3d(Pose3d prPose)
+	{
+		this = prPose;
+	}
+
+	public Pose3d(float* pTranslation, float* pRotation)
+	{
+		double lX = pRotation[0] * Math.PI / 180.0, lY = pRotation[1] * Math.PI / 180.0, lZ = pRotation[2] * Math.PI / 180.0;
+		double lCx = Math.Cos(lX), lSx = Math.Sin(lX), lCy = Math.Cos(lY), lSy = Math.Sin(lY), lCz = Math.Cos(lZ), lSz = Math.Sin(lZ);
+		double[] lpMatrix =
+		{
+			lCz * lCy, lCz * lSy * lSx - lSz * lCx, lCz * lSy * lCx + lSz * lSx, pTranslation[0],
+			lSz * lCy, lSz * lSy * lSx + lCz * lCx, lSz * lSy * lCx - lCz * lSx, pTranslation[1],
+			-lSy, lCy * lSx, lCy * lCx, pTranslation[2],
+			0.0, 0.0, 0.0, 1.0
+		};
+		for (int i = 0; i < 16; i++)
+			mMatrix[i] = lpMatrix[i];
+	}
+
+	public void GetTranslation(float* prTranslation)
+	{
+		prTranslation[0] = (float)mMatrix[3];
+		prTranslation[1] = (float)mMatrix[7];
+		prTranslation[2] = (float)mMatrix[11];
+	}
+
+	public void GetRotation(float* prRotation)
+	{
+		prRotation[0] = (float)(Math.Atan2(mMatrix[9], mMatrix[10]) * 180.0 / Math.PI);
+		prRotation[1] = (float)(Math.Asin(Math.Max(-1.0, Math.Min(1.0, -mMatrix[8]))) * 180.0 / Math.PI);
+		prRotation[2] = (float)(Math.Atan2(mMatrix[4], mMatrix[0]) * 180.0 / Math.PI);
+	}
+
+	/// <summary>The pose is a value: nothing to release.</summary>
+	public void Dispose()
+	{
+	}
+}
+
+/// <summary>The scan's tracking models and tracking sequences.</summary>
+public unsafe partial struct Scan
+{
+	public partial class State
+	{
+		public List<IntPtr> mpTrackingModels = new List<IntPtr>();
+		public List<IntPtr> mpTrackingSequences = new List<IntPtr>();
+	}
+
+	public static int GetTrackingModelCount(Scan* p) { return Of(p).mpTrackingModels.Count; }
+	public static TrackingModel* GetTrackingModel(Scan* p, int pIndex) { return (TrackingModel*)Of(p).mpTrackingModels[pIndex]; }
+	public static void AddTrackingModel(Scan* p, TrackingModel* ppModel) { Of(p).mpTrackingModels.Add((IntPtr)ppModel); }
+
+	public static int GetTrackingSequenceCount(Scan* p) { return Of(p).mpTrackingSequences.Count; }
+	public static TrackingSequence* GetTrackingSequence(Scan* p, int pIndex) { return (TrackingSequence*)Of(p).mpTrackingSequences[pIndex]; }
+	public static void AddTrackingSequence(Scan* p, TrackingSequence* ppSequence) { Of(p).mpTrackingSequences.Add((IntPtr)ppSequence); }
+}
+
 namespace TrackingGui
 {
 	/// <summary>
