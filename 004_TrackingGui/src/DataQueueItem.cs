@@ -28,7 +28,8 @@ namespace TrackingGui
 		/// Copies the feature position and the pose into new objects, so the item owns and disposes
 		/// of them.
 		/// </summary>
-		public DataQueueItem(Pose3d prPose, f3 prFeaturePosition, int pModelIndex, int pFeatureIndex, bool pIsCoded, uint pTime, int pFirstColumnIndex, uint pSequenceFirstTime)
+		// The pose comes by reference (in): Mono garbles a struct with a fixed buffer passed by value.
+		public DataQueueItem(in Pose3d prPose, f3 prFeaturePosition, int pModelIndex, int pFeatureIndex, bool pIsCoded, uint pTime, int pFirstColumnIndex, uint pSequenceFirstTime)
 		{
 			mModelIndex = pModelIndex;
 			mFeatureIndex = pFeatureIndex;
@@ -47,7 +48,7 @@ namespace TrackingGui
 		/// <summary>
 		/// Pose-only entry: the feature index is -1 and there is no feature position.
 		/// </summary>
-		public DataQueueItem(Pose3d prPose, int pModelIndex, uint pTime, int pFirstColumnIndex, uint pSequenceFirstTime)
+		public DataQueueItem(in Pose3d prPose, int pModelIndex, uint pTime, int pFirstColumnIndex, uint pSequenceFirstTime)
 		{
 			mModelIndex = pModelIndex;
 			mFeatureIndex = -1;

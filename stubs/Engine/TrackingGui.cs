@@ -268,7 +268,7 @@ public partial class VisibilityTimeArray
 public unsafe partial struct Pose3d
 {
 	/// <summary>A copy of the pose.</summary>
-	public Pose3d(Pose3d prPose)
+	public Pose3d(in Pose3d prPose)
 	{
 		this = prPose;
 	}

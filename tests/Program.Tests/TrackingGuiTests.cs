@@ -227,6 +227,25 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void AnUnnamedModelOrSequenceGetsTheFirstNameNoOtherHas()
+    {
+      Scan* scan = Scan.Create( new Scan.State() );
+      TrackingModel* unnamed = TrackingModel.New( "" );
+      Scan.AddTrackingModel( scan, TrackingModel.New( "Model 1" ) );
+      Scan.AddTrackingModel( scan, unnamed );
+      Scan.AddTrackingSequence( scan, TrackingSequence.New( "Sequence 2" ) );
+      Scan.AddTrackingSequence( scan, sequence );
+
+      Assert.Equal( "Model 2", TrackingUtilities.GetTrackingModelName( 1u, scan ) );
+      Assert.Equal( "Model 2", unnamed->GetName() );
+      TrackingUtilities.RenameTrackingSequence( 1u, "", scan );
+      Assert.Equal( "Sequence 1", TrackingUtilities.GetTrackingSequenceName( 1u, scan ) );
+      TrackingUtilities.RenameTrackingSequence( 0u, "", scan );
+      // its own name is not taken by another
+      Assert.Equal( "Sequence 2", TrackingUtilities.GetTrackingSequenceName( 0u, scan ) );
+    }
+
+    [Fact]
     public void TimesAreWrittenInTheUnitsOfTheirRange()
     {
       Assert.Equal( "1h 30min", TrackingUtilities.TimeValueToStringSmallFormat( 5430000, 3600001 ) );
