@@ -12,7 +12,7 @@ namespace IxviMex
     using PhotoDisplay;
     using ProcessGui;
 
-    using vxfile = UtilitiesGui.VxFile;
+    // using vxfile = UtilitiesGui.VxFile; (no such class here, the alias is not used)
 
     /// <summary>
     /// Parent updater for the deleted facets details panel, holding a single label row.

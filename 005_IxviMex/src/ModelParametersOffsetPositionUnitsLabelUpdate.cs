@@ -3,7 +3,7 @@ using ConfigurationGui;
 using PhotogrammetryGui;
 using TrackerGui;
 using UtilitiesGui;
-using VxDataTypes;
+// using VxDataTypes; (no such library here, nothing of it is used)
 using System.Windows.Forms;
 using XPExplorerBar;
 

@@ -4,7 +4,7 @@ using ConfigurationGui;
 using PhotogrammetryGui;
 using TrackerGui;
 using UtilitiesGui;
-using VxDataTypes;
+// using VxDataTypes; (no such library here, nothing of it is used)
 using XPExplorerBar;
 
 namespace IxviMex

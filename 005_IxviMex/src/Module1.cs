@@ -50,13 +50,13 @@ internal partial class Module1 {
         return __native_dllmain_reason != 1u && __native_dllmain_reason != 0u;
     }
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void _amsg_exit(int p0);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="_amsg_exit", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void _amsg_exit(int p0);
 
     internal static unsafe int KeepAliveCallback(void* cookie) {
         System.GC.KeepAlive(2147483647);
         return 0;
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void _cexit();
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="_cexit", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void _cexit();
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsInitializationNeeded() {
@@ -72,9 +72,9 @@ internal partial class Module1 {
     internal static void ClearAppDomainUninitialized() {
         appDomainUninitialized = 0;
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void gz(string p0, System.Exception p1);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="gz", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void gz(string p0, System.Exception p1);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void gz(string p0);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="gz", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void gz(string p0);
 
     internal static void ClearDomainEntered() {
         domainEntered = false;
@@ -95,7 +95,7 @@ internal partial class Module1 {
     internal static void ResetVtablesState() {
         vtablesState = ((b.Progress.State)0);
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe void* _encode_pointer(void* p0);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="_encode_pointer", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe void* _encode_pointer(void* p0);
 
     /// <summary>
     /// The stage message is stored first, so a failure inside ev is reported with it.
@@ -104,18 +104,18 @@ internal partial class Module1 {
         SetHandleTarget((d*)e, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         ev();
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void ha();
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="ha", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void ha();
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void hb(System.Exception p0, System.Exception p1);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="hb", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void hb(System.Exception p0, System.Exception p1);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void hc(System.EventHandler p0);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="hc", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void hc(System.EventHandler p0);
 
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void RegisterUnloadEvents(b.LanguageSupport* e) {
         SetHandleTarget((d*)e, "The C++ module failed to load during registration for the unload events.\n");
         hc(new System.EventHandler(OnDomainUnload));
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe void* _decode_pointer(void* p0);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="_decode_pointer", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe void* _decode_pointer(void* p0);
 
     internal static void ExitAppDomain() {
         _app_exit_callback();
@@ -139,7 +139,7 @@ internal partial class Module1 {
         return 0;
     }
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe void* _encoded_null();
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="_encoded_null", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe void* _encoded_null();
 
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [System.Runtime.ConstrainedExecution.PrePrepareMethod]
@@ -186,7 +186,7 @@ internal partial class Module1 {
             hb(innerException, null);
         }
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe void delete(void* p0);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="free", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe void delete(void* p0);
 
     /// <summary>
     /// Sets up the module for the current application domain. Any failure is reported through gz
@@ -234,7 +234,7 @@ internal partial class Module1 {
             gz(GetHandleTarget((d*)e), (System.Exception)null);
         }
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe void gx(void* p0);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="gx", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe void gx(void* p0);
 
     /// <summary>
     /// Returns e so the call can be chained. Destruct must later free the handle allocated here.
@@ -262,7 +262,7 @@ internal partial class Module1 {
         gCHandle.Free();
         *(int*)e = 0;
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="__FrameUnwindFilter", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe d* SetHandleTarget(d* e, string t) {
@@ -312,7 +312,7 @@ internal partial class Module1 {
         }
         return result;
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void Sleep(uint p0);
+    [System.Runtime.InteropServices.DllImport("kernel32", EntryPoint="Sleep", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern void Sleep(uint p0);
 
     /// <summary>
     /// Same layout as _initatexit_m, but filled into the application-domain exit list. This one
@@ -344,7 +344,7 @@ internal partial class Module1 {
         }
         return null;
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="__CxxUnregisterExceptionObject", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
     [System.Diagnostics.DebuggerStepThrough]
     internal static System.ModuleHandle GetThisModuleHandle() {
@@ -399,7 +399,7 @@ internal partial class Module1 {
         }
         return result;
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe int __CxxDetectRethrow(void* p0);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="__CxxDetectRethrow", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe int __CxxDetectRethrow(void* p0);
 
     /// <summary>
     /// Together the three parts give version 1.1.1150.
@@ -465,7 +465,7 @@ internal partial class Module1 {
             }
         }
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern int __CxxQueryExceptionSize();
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="__CxxQueryExceptionSize", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern int __CxxQueryExceptionSize();
 
     internal static unsafe void PlacementDelete(void* e, void* m) {
     }
@@ -477,13 +477,13 @@ internal partial class Module1 {
         *(int*)((nint)e + 8) = 0;
         return e;
     }
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint="__CxxRegisterExceptionObject", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe HINSTANCE__* LoadLibraryW(char* p0);
+    [System.Runtime.InteropServices.DllImport("kernel32", EntryPoint="LoadLibraryW", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe HINSTANCE__* LoadLibraryW(char* p0);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe int FreeLibrary(HINSTANCE__* p0);
+    [System.Runtime.InteropServices.DllImport("kernel32", EntryPoint="FreeLibrary", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe int FreeLibrary(HINSTANCE__* p0);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe HINSTANCE__* LoadLibraryExW(char* p0, void* p1, uint p2);
+    [System.Runtime.InteropServices.DllImport("kernel32", EntryPoint="LoadLibraryExW", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe HINSTANCE__* LoadLibraryExW(char* p0, void* p1, uint p2);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe int HeapFree(void* p0, uint p1, void* p2);
+    [System.Runtime.InteropServices.DllImport("kernel32", EntryPoint="HeapFree", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)][System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)][System.Security.SuppressUnmanagedCodeSecurity]public static extern unsafe int HeapFree(void* p0, uint p1, void* p2);
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using UILibrary;
+// using UILibrary; (no such library here, nothing of it is used)
 using System.Drawing.Imaging;
 using XPExplorerBar;
 using UtilitiesGui;

@@ -6,7 +6,7 @@ using TrackerGui;
 using TrackingGui;
 using PhotogrammetryGui;
 using BuildEntityGui;
-using DiversUtilities;
+// using DiversUtilities; (no such library here, nothing of it is used)
 
 namespace IxviMex
 {

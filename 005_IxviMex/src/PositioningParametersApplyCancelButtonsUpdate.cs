@@ -6,8 +6,8 @@ using TrackerGui;
 using TrackingGui;
 using PhotogrammetryGui;
 using BuildEntityGui;
-using DiversUtilities;
-using VxScanner;
+// using DiversUtilities; (no such library here, nothing of it is used)
+// using VxScanner; (no such library here, nothing of it is used)
 
 namespace IxviMex
 {

@@ -6,7 +6,7 @@ using TrackerGui;
 using TrackingGui;
 using PhotogrammetryGui;
 using BuildEntityGui;
-using VxScanner;
+// using VxScanner; (no such library here, nothing of it is used)
 
 namespace IxviMex
 {

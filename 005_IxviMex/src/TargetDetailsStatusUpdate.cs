@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using UILibrary;
+// using UILibrary; (no such library here, nothing of it is used)
 using System.Drawing.Imaging;
 using XPExplorerBar;
 using ConfigurationGui;

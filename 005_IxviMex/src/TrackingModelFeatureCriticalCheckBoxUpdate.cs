@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using PhotoDisplay;
 using XPExplorerBar;
 using ConfigurationGui;
-using ViewerCommands;
+// using ViewerCommands; (no such library here, nothing of it is used)
 
 namespace IxviMex
 {

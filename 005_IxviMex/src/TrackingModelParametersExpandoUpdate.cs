@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using ConfigurationGui;
 using PhotogrammetryGui;
 using TrackerGui;
-using VxDataTypes;
+// using VxDataTypes; (no such library here, nothing of it is used)
 using XPExplorerBar;
 
 namespace IxviMex

@@ -2,7 +2,7 @@ using System;
 using ConfigurationGui;
 using PhotogrammetryGui;
 using TrackerGui;
-using VxDataTypes;
+// using VxDataTypes; (no such library here, nothing of it is used)
 using System.Windows.Forms;
 using XPExplorerBar;
 

@@ -2,7 +2,7 @@
 
 using System;
 using System.Windows.Forms;
-using UILibrary;
+// using UILibrary; (no such library here, nothing of it is used)
 using System.Drawing.Imaging;
 using System.Text;
 using TrackerGui;

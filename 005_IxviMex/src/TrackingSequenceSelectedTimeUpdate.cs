@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using UILibrary;
+// using UILibrary; (no such library here, nothing of it is used)
 using System.Drawing.Imaging;
 using System.Text;
 using TrackerGui;
@@ -8,7 +8,7 @@ using TrackingGui;
 using PhotoDisplay;
 using XPExplorerBar;
 using ConfigurationGui;
-using ViewerCommands;
+// using ViewerCommands; (no such library here, nothing of it is used)
 using System.Resources;
 using System.Windows;
 

@@ -4,7 +4,7 @@ using PhotogrammetryGui;
 using TrackerGui;
 using TrackingGui;
 using UtilitiesGui;
-using ViewerGui;
+// using ViewerGui; (no such library here, nothing of it is used)
 #pragma warning disable 108
 
 namespace IxviMex

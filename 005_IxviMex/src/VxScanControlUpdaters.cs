@@ -539,6 +539,12 @@ namespace IxviMex
 	{
 		private Panel mpPanel;
 
+		public VxCentralMainPanelUpdate(VxScanForm ppVxScanForm, VxCentralPanelManager ppVxCentralPanelManager, Panel ppPanel)
+			: base(ppVxScanForm, ppVxCentralPanelManager)
+		{
+			mpPanel = ppPanel;
+		}
+
 		public override void SetState()
 		{
 			// Each GUI state picks the control for the central area. States without a dedicated
@@ -621,6 +627,12 @@ namespace IxviMex
 	{
 		private Splitter mpSplitter;
 
+		public VxCentralSplitterUpdate(VxScanForm ppVxScanForm, VxCentralPanelManager ppVxCentralPanelManager, Splitter ppSplitter)
+			: base(ppVxScanForm, ppVxCentralPanelManager)
+		{
+			mpSplitter = ppSplitter;
+		}
+
 		/// <summary>
 		/// This condition must stay the same as the one in VxCentralBottomPanelUpdate.SetVisible so
 		/// the splitter and the bottom panel appear and disappear together.
@@ -664,6 +676,12 @@ namespace IxviMex
 	{
 		private Panel mpPanel;
 		bool mShownAtLeastOnce = false;
+
+		public VxCentralBottomPanelUpdate(VxScanForm ppVxScanForm, VxCentralPanelManager ppVxCentralPanelManager, Panel ppPanel)
+			: base(ppVxScanForm, ppVxCentralPanelManager)
+		{
+			mpPanel = ppPanel;
+		}
 
 		/// <summary>
 		/// This logic is kept the same as the splitter's, so the panel and its splitter always
@@ -757,6 +775,20 @@ namespace IxviMex
 	}
 
 
+
+	/// <summary>
+	/// Central panel main updater: the main panel, its splitter and the bottom (tracking) panel.
+	/// </summary>
+	internal class VxCentralControlUpdate : VxCentralControlUpdateBase
+	{
+		public VxCentralControlUpdate(VxScanForm ppVxScanForm, VxCentralPanelManager ppVxCentralPanelManager)
+			: base(ppVxScanForm, ppVxCentralPanelManager)
+		{
+			AddChild(new VxCentralMainPanelUpdate(mpVxScanForm, mpVxCentralPanelManager, mpVxCentralPanelManager.mpMainPanel));
+			AddChild(new VxCentralSplitterUpdate(mpVxScanForm, mpVxCentralPanelManager, mpVxCentralPanelManager.mpSplitter));
+			AddChild(new VxCentralBottomPanelUpdate(mpVxScanForm, mpVxCentralPanelManager, mpVxCentralPanelManager.mpBottomPanel));
+		}
+	}
 
 	/// <summary>
 	/// Tree view control updater.

@@ -11,26 +11,7 @@ namespace IxviMex
 {
 	public partial class VxScanExpando : System.Windows.Forms.UserControl
 	{
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				// Shutdown runs inside try so that base.Dispose still runs if Shutdown throws.
-				try
-				{
-					Shutdown();
-				}
-				finally
-				{
-					base.Dispose( disposing );
-				}
-			}
-			else
-			{
-				// On the finalizer path Shutdown is skipped and only the base class is disposed.
-				base.Dispose( disposing );
-			}
-		}
+		// Dispose(bool): declared once, in VxScanExpando.cs (this copy called a Shutdown that no piece holds)
 		public delegate void ShowAiconFormRequestedDelegate();
 		public delegate void PopMessageBoxOkDelegate( string pMessage, string pTitle );
 		public delegate void OptimizePositioningParametersDelegate();

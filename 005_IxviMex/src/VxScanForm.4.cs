@@ -615,7 +615,7 @@ namespace IxviMex
         // Controls are positioned only after all panels have been added.
         PositionControls();
         
-        mpSelectionCurve = new Geometric.Curve();
+        mpSelectionCurve = ((SelectionCurve*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(SelectionCurve)))->Construct();
         // The timers start last, so their first ticks run against a fully wired form.
         mpQuitTimer.Start();
         mpUpdateTimer.Start();

@@ -6,7 +6,7 @@ namespace IxviMex
 {
     public partial class VxScanForm : Form
     {
-        public delegate void HidingDelegate();
+        // HidingDelegate: declared once, in VxScanForm.cs
         /// <summary>
         /// Holds the single shared form instance; starts null.
         /// </summary>

@@ -60,7 +60,7 @@ namespace IxviMex
 
 		private bool mFacetsSelectTriangleOnlyModeEnabled;
 
-		private unsafe CurveStruct* mpSelectionCurve;
+		private unsafe SelectionCurve* mpSelectionCurve;
 
 		/// <summary>
 		/// Set while an update is running. The mNeedUpdate flags that follow record work requested

@@ -11,18 +11,18 @@ namespace IxviMex
 	using System.Resources;
 
 	using BuildEntityGui;
-	using Configuration;
+	// using Configuration; (no such library here, nothing of it is used)
 	using ConfigurationGui;
-	using Photogrammetry;
+	// using Photogrammetry; (no such library here, nothing of it is used)
 	using System.Text;
-	using Tracking;
-	using TrackerInterface;
+	// using Tracking; (no such library here, nothing of it is used)
+	// using TrackerInterface; (no such library here, nothing of it is used)
 	using UtilitiesGui;
 	using ProcessGui;
 	using PhotoDisplay;
 	using IxviMex;
 	using TrackerGui;
-	using GuiInterface;
+	// using GuiInterface; (no such library here, nothing of it is used)
 
 	#endregion
 	/// <summary>
@@ -39,12 +39,7 @@ namespace IxviMex
 	{
 		#region private Member Variables
 
-		private VxScanToolBarUpdate		mpControlUpdate = null;
-	
-		private VxScanForm				mpVxScanForm = null;
-
-		private ResourceManager			mpStringManager = null;
-		private ResourceManager			mpImageManager = null;
+		// mpControlUpdate, mpVxScanForm, mpStringManager, mpImageManager: declared once, in VxScanToolBar.cs
 
 
 		#endregion

@@ -2,17 +2,18 @@ using System.ComponentModel;
 using System.Drawing.Imaging;
 using System.Resources;
 using System.Windows.Forms;
-using DigitalMetrology;
-using Identifiers;
-using PhotoDisplayLib;
+// using DigitalMetrology; (no such library here, nothing of it is used)
+// using Identifiers; (no such library here, nothing of it is used)
+// using PhotoDisplayLib; (no such library here, nothing of it is used)
 using PhotogrammetryGui;
 using ProcessGui;
-using TrackingClass3dLib;
+using ConfigurationGui;
+// using TrackingClass3dLib; (no such library here, nothing of it is used)
 using TrackingGui;
-using TrackingInterface3dLib;
-using Tracking3dLib;
+// using TrackingInterface3dLib; (no such library here, nothing of it is used)
+// using Tracking3dLib; (no such library here, nothing of it is used)
 using UtilitiesGui;
-using VxScanLib;
+// using VxScanLib; (no such library here, nothing of it is used)
 
 
 namespace IxviMex
@@ -35,8 +36,23 @@ namespace IxviMex
 		public event VxScanToolBar.AddEntityModeMenuClickDelegate          AddEntityModeMenuClick;
 		public event VxScanToolBar.PhotogrammetryDisplayModeMenuClickDelegate  PhotogrammetryDisplayModeMenuClick;
 
+		/// <summary>
+		/// The toolbar buttons whose click is forwarded through ButtonClick.
+		/// </summary>
+		public enum ButtonID
+		{
+			NewSession, OpenSession, SaveSession, ResetProject, ScanMode, Scanning, Probing, Tracking, Aicon, Photogrammetry,
+			DetectFeatures, HighResolution, OpenFeatures, CopyFeatures, SaveFeatures, FeaturesSelection, FeaturesMoveObject,
+			AddEntity, Align, ExportEntity, MoveVolume, CenterVolume, FitVolume, SurfaceSelection, SurfaceMoveObject,
+			SaveFacets, EditFacets, FacetsEditAction, FacetsSelection, FacetsMoveObject,
+			OpenTexture, SaveTexture, ViewTexture, MoveTextureProjectionPrimitive,
+			OpenModel, DetectModel, SaveModel, AddSequence, CopySequence, ExportSequence,
+			PhotogrammetryToggleAcquisition, PhotogrammetryFinalizeModel, PhotogrammetryDisplayMode
+		}
+
 		// Declare the delegates (how event handlers are defined)
-		public delegate void ScanModeMenuClickDelegate               ( VxScanMode                     scanMode                     );
+		public delegate void ButtonClickDelegate                     ( VxScanToolBar.ButtonID         buttonID                     );
+		public delegate void ScanModeMenuClickDelegate               ( ConfigurationGuiForm.ProcessMode scanMode                     );
 		public delegate void FeaturesSelectionMenuClickDelegate      ( SelectionMode                  selectionMode                );
 		/// <summary>
 		/// Carries a depth as well as a mode, unlike the features selection delegate, which takes
@@ -44,7 +60,7 @@ namespace IxviMex
 		/// </summary>
 		public delegate void SurfaceSelectionMenuClickDelegate       ( SelectionMode                  selectionMode,
 		                                                               SelectionDepth                 selectionDepth               );
-		public delegate void SurfaceFitVolumeMenuClickDelegate       ( SurfaceFitVolumeMode           surfaceFitVolumeMode         );
+		public delegate void SurfaceFitVolumeMenuClickDelegate       ( ConfigurationGui.UserParametersBase.FitVolumeMode surfaceFitVolumeMode         );
 		public delegate void FacetsSelectionMenuClickDelegate        ( SelectionMode                  selectionMode,
 		                                                               SelectionDepth                 selectionDepth               );
 		public delegate void FacetsEditModeMenuClickDelegate         ( EditionMode                    editMode                     );
@@ -52,7 +68,7 @@ namespace IxviMex
 		/// <summary>
 		/// Signature of handlers for the PhotogrammetryDisplayModeMenuClick event.
 		/// </summary>
-		public delegate void PhotogrammetryDisplayModeMenuClickDelegate  ( PhotogrammetryDisplayMode  mode                         );
+		public delegate void PhotogrammetryDisplayModeMenuClickDelegate  ( PhotogrammetryControl.PhotogrammetryDisplayMode mode                         );
 
         /// <summary>
         /// These fields are internal rather than private, so other types in the assembly can reach
@@ -298,6 +314,33 @@ namespace IxviMex
 				e(value0);
 			}
 		}    
+
+		protected void raise_ScanModeMenuClick(ConfigurationGuiForm.ProcessMode value0)
+		{
+			VxScanToolBar.ScanModeMenuClickDelegate e = this.ScanModeMenuClick;
+			if (e != null)
+			{
+				e(value0);
+			}
+		}
+
+		protected void raise_SurfaceFitVolumeMenuClick(ConfigurationGui.UserParametersBase.FitVolumeMode value0)
+		{
+			VxScanToolBar.SurfaceFitVolumeMenuClickDelegate e = this.SurfaceFitVolumeMenuClick;
+			if (e != null)
+			{
+				e(value0);
+			}
+		}
+
+		protected void raise_PhotogrammetryDisplayModeMenuClick(PhotogrammetryControl.PhotogrammetryDisplayMode value0)
+		{
+			VxScanToolBar.PhotogrammetryDisplayModeMenuClickDelegate e = this.PhotogrammetryDisplayModeMenuClick;
+			if (e != null)
+			{
+				e(value0);
+			}
+		}
 
 		protected void raise_AddEntityModeMenuClick(AddEntityMode  value0)
 		{
