@@ -17,6 +17,10 @@ namespace ProcessGui
 		public event ParametersChangedDelegate ParametersChanged;
 		public event ProcessAbortDelegate ProcessAbort;
 		public event ProcessDoneDelegate ProcessDone;
+		// The events' raise methods, which the derived process GUIs call.
+		protected void raise_ParametersChanged() { ParametersChangedDelegate e = ParametersChanged; if (e != null) e(); }
+		protected void raise_ProcessAbort() { ProcessAbortDelegate e = ProcessAbort; if (e != null) e(); }
+		protected void raise_ProcessDone() { ProcessDoneDelegate e = ProcessDone; if (e != null) e(); }
 
 		protected ManagedCallback mpProcessResetCallback = null;
 		protected ManagedCallback mpProcessLoopStartedCallback = null;

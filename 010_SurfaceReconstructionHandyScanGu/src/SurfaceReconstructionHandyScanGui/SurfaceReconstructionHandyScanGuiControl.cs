@@ -328,7 +328,7 @@ namespace SurfaceReconstructionHandyScanGui
         private void mpRefreshViewer3dButton_Click(object sender, System.EventArgs e)
         {
             // The viewpoint is reset first, and then Update redraws with it.
-            mpSurfaceReconstructionHandyScanGuiViewer.CreateViewpointScanCommand(ResetViewpoint.VP_RESET);
+            mpSurfaceReconstructionHandyScanGuiViewer.CreateViewpointScanCommand(ResetViewpoint.ToSensorViewpoint);
             mpSurfaceReconstructionHandyScanGuiViewer.Update();
         }
 
@@ -1022,9 +1022,9 @@ namespace SurfaceReconstructionHandyScanGui
             this.mpViewer3dStateComboBox.TabIndex = 91;
             // mpViewer3d
             this.mpViewer3d.BackColor = System.Drawing.SystemColors.ControlDark;
-            this.mpViewer3d.CurrentMoveMode = Viewer3d.MoveMode.Mouse;
+            this.mpViewer3d.CurrentMoveMode = Viewer3d.MoveMode.Move3D;
             this.mpViewer3d.Location = new System.Drawing.Point(4, 4);
-            this.mpViewer3d.ManipulationMode = Viewer3d.TransformationMode.ROTATE;
+            this.mpViewer3d.ManipulationMode = Viewer3d.TransformationMode.MoveViewpoint;
             this.mpViewer3d.Name = "mpViewer3d";
             this.mpViewer3d.Size = new System.Drawing.Size(664, 455);
             this.mpViewer3d.TabIndex = 90;

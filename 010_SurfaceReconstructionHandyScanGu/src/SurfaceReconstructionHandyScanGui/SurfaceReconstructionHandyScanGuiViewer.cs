@@ -21,9 +21,9 @@ namespace SurfaceReconstructionHandyScanGui
 
         internal Boolean mSmoothShading = true;
 
-        internal DrawFacetsBaseCommand.TriangleModelPrimitiveType mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.STL_FACETS;
+        internal DrawFacetsBaseCommand.TriangleModelPrimitiveType mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.Facets;
 
-        internal DrawCurvesCommand.CurvesPrimitive mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.CURVES;
+        internal DrawCurvesCommand.CurvesPrimitive mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.Curves;
 
         internal Boolean mViewPointsOnlyInDebugBoundingBox = false;
 
@@ -359,7 +359,7 @@ namespace SurfaceReconstructionHandyScanGui
                 InitializeColor3d();
 
                 // Set default move mode
-                MoveMode defaultMoveMode = MoveMode.TRACKBALL_MOVE_MODE;
+                MoveMode defaultMoveMode = MoveMode.Move3D;
 
                 if (mpViewer != null)
                 {
@@ -430,7 +430,7 @@ namespace SurfaceReconstructionHandyScanGui
 
                 // Cancel the Move Object mode
 
-                mpViewer.CurrentMoveMode = MoveMode.TRACKBALL_MOVE_MODE;
+                mpViewer.CurrentMoveMode = MoveMode.Move3D;
 
                 switch (pDisplayModeIndex)
                 {
@@ -463,9 +463,9 @@ namespace SurfaceReconstructionHandyScanGui
 
                         // Only index 8 enters area selection. It starts with a new rectangle
                         // selection, which replaces and disposes any existing selection wrapper.
-                        mpViewer.CurrentMoveMode = MoveMode.AREA_SELECTION_MODE;
+                        mpViewer.CurrentMoveMode = MoveMode.Move2D;
 
-                        CreateSelectionWrapper(Viewer3d.SelectionMode.RECTANGLE);
+                        CreateSelectionWrapper(Viewer3d.SelectionMode.Rectangle);
                         break;
                     case 9:
                         aDisplayMode = DisplayMode.ProtectFacets;
@@ -692,7 +692,7 @@ namespace SurfaceReconstructionHandyScanGui
 
             // Update the Viewpoint
 
-            ResetViewpoint aResetViewpoint = ResetViewpoint.NO_RESET;
+            ResetViewpoint aResetViewpoint = ResetViewpoint.None;
 
             // NO_RESET re-applies the viewpoint logic for the new running state without moving the
             // camera back to its default.
@@ -730,7 +730,7 @@ namespace SurfaceReconstructionHandyScanGui
 
             // Update the Viewpoint
 
-            ResetViewpoint aResetViewpoint = ResetViewpoint.NO_RESET;
+            ResetViewpoint aResetViewpoint = ResetViewpoint.None;
 
             CreateViewpointScanCommand(aResetViewpoint);
         }
@@ -743,7 +743,7 @@ namespace SurfaceReconstructionHandyScanGui
 
             // Update the Viewpoint
 
-            ResetViewpoint aResetViewpoint = ResetViewpoint.NO_RESET;
+            ResetViewpoint aResetViewpoint = ResetViewpoint.None;
 
             CreateViewpointScanCommand(aResetViewpoint);
         }
@@ -761,13 +761,13 @@ namespace SurfaceReconstructionHandyScanGui
             {
                 // Start the "Move Object" mode
 
-                mpViewer.ManipulationMode = TransformationMode.OBJECT_MANIPULATION_MODE;
+                mpViewer.ManipulationMode = TransformationMode.MoveObject;
             }
             else
             {
                 // Cancel the "Move Object" mode
 
-                mpViewer.ManipulationMode = TransformationMode.VIEWPOINT_MANIPULATION_MODE;
+                mpViewer.ManipulationMode = TransformationMode.MoveViewpoint;
             }
 
             if (mpViewer != null)
@@ -784,7 +784,7 @@ namespace SurfaceReconstructionHandyScanGui
         /// </summary>
         internal void CreateViewpointScanCommand()
         {
-            ResetViewpoint aResetViewpoint = ResetViewpoint.NO_RESET;
+            ResetViewpoint aResetViewpoint = ResetViewpoint.None;
 
             CreateViewpointScanCommand(aResetViewpoint);
         }
@@ -827,7 +827,7 @@ namespace SurfaceReconstructionHandyScanGui
                         {
                             switch (mpSelection2D.GetSelectionMode())
                             {
-                                case Viewer3d.SelectionMode.RECTANGLE:
+                                case Viewer3d.SelectionMode.Rectangle:
                                     {
                                         spSelection3dCommand = new DrawSelectionCommand(mpSelection2D);
 
@@ -835,7 +835,7 @@ namespace SurfaceReconstructionHandyScanGui
                                     }
                                     break;
 
-                                case Viewer3d.SelectionMode.FREE_FORM:
+                                case Viewer3d.SelectionMode.FreeForm:
                                     {
                                         spSelection3dCommand = new DrawSelectionCommand(mpSelection2D);
 
@@ -843,9 +843,9 @@ namespace SurfaceReconstructionHandyScanGui
                                     }
                                     break;
 
-                                case Viewer3d.SelectionMode.SMALL_BRUSH:
-                                case Viewer3d.SelectionMode.MEDIUM_BRUSH:
-                                case Viewer3d.SelectionMode.LARGE_BRUSH:
+                                case Viewer3d.SelectionMode.SmallBrush:
+                                case Viewer3d.SelectionMode.MediumBrush:
+                                case Viewer3d.SelectionMode.LargeBrush:
                                     {
                                         spSelection3dCommand = new DrawBrushSelectionCommand(mpSelection2D);
 
@@ -900,10 +900,10 @@ namespace SurfaceReconstructionHandyScanGui
         {
             // Close the contextual menu strip
 
-            if (ppSelection.GetSelectionMode() == Viewer3d.SelectionMode.FREE_FORM ||
-                ppSelection.GetSelectionMode() == Viewer3d.SelectionMode.SMALL_BRUSH ||
-                ppSelection.GetSelectionMode() == Viewer3d.SelectionMode.MEDIUM_BRUSH ||
-                ppSelection.GetSelectionMode() == Viewer3d.SelectionMode.LARGE_BRUSH)
+            if (ppSelection.GetSelectionMode() == Viewer3d.SelectionMode.FreeForm ||
+                ppSelection.GetSelectionMode() == Viewer3d.SelectionMode.SmallBrush ||
+                ppSelection.GetSelectionMode() == Viewer3d.SelectionMode.MediumBrush ||
+                ppSelection.GetSelectionMode() == Viewer3d.SelectionMode.LargeBrush)
             {
                 mpViewer.CancelContextMenu();
             }
@@ -1393,16 +1393,16 @@ namespace SurfaceReconstructionHandyScanGui
         {
             if (mCtrlKeyPressed == false)
             {
-                if (mpViewer.ManipulationMode == TransformationMode.OBJECT_MANIPULATION_MODE)
+                if (mpViewer.ManipulationMode == TransformationMode.MoveObject)
                 {
-                    mpViewer.ManipulationMode = TransformationMode.VIEWPOINT_MANIPULATION_MODE;
+                    mpViewer.ManipulationMode = TransformationMode.MoveViewpoint;
 
                     mCtrlMoveViewpointChanged = true;
                 }
 
-                if (mpViewer.CurrentMoveMode == MoveMode.AREA_SELECTION_MODE)
+                if (mpViewer.CurrentMoveMode == MoveMode.Move2D)
                 {
-                    mpViewer.CurrentMoveMode = MoveMode.TRACKBALL_MOVE_MODE;
+                    mpViewer.CurrentMoveMode = MoveMode.Move3D;
 
                     if (mpSelection2D != null)
                     {
@@ -1433,14 +1433,14 @@ namespace SurfaceReconstructionHandyScanGui
             {
                 if (mCtrlMoveViewpointChanged == true)
                 {
-                    mpViewer.ManipulationMode = TransformationMode.OBJECT_MANIPULATION_MODE;
+                    mpViewer.ManipulationMode = TransformationMode.MoveObject;
 
                     mCtrlMoveViewpointChanged = false;
                 }
 
                 if (mCtrlMoveModeChanged == true)
                 {
-                    mpViewer.CurrentMoveMode = MoveMode.AREA_SELECTION_MODE;
+                    mpViewer.CurrentMoveMode = MoveMode.Move2D;
 
                     mCtrlMoveModeChanged = false;
                 }
@@ -1461,7 +1461,7 @@ namespace SurfaceReconstructionHandyScanGui
         /// </summary>
         private void mpResetViewpointToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ResetViewpoint aResetViewpoint = ResetViewpoint.RESET_VIEWPOINT;
+            ResetViewpoint aResetViewpoint = ResetViewpoint.ToSensorViewpoint;
 
             CreateViewpointScanCommand(aResetViewpoint);
         }
@@ -1479,7 +1479,7 @@ namespace SurfaceReconstructionHandyScanGui
 
             // Update the Viewpoint
 
-            ResetViewpoint aResetViewpoint = ResetViewpoint.NO_RESET;
+            ResetViewpoint aResetViewpoint = ResetViewpoint.None;
 
             CreateViewpointScanCommand(aResetViewpoint);
         }
@@ -1497,7 +1497,7 @@ namespace SurfaceReconstructionHandyScanGui
 
             // Update the Viewpoint
 
-            ResetViewpoint aResetViewpoint = ResetViewpoint.NO_RESET;
+            ResetViewpoint aResetViewpoint = ResetViewpoint.None;
 
             CreateViewpointScanCommand(aResetViewpoint);
         }
@@ -1605,7 +1605,7 @@ namespace SurfaceReconstructionHandyScanGui
         /// </summary>
         private void mpCurvesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.CURVES;
+            mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.Curves;
 
             if (mpViewer != null)
             {
@@ -1624,7 +1624,7 @@ namespace SurfaceReconstructionHandyScanGui
 
         private void mpVerticesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.VERTICES;
+            mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.Points;
 
             if (mpViewer != null)
             {
@@ -1647,7 +1647,7 @@ namespace SurfaceReconstructionHandyScanGui
         /// </summary>
         private void mpFacetsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.STL_FACETS;
+            mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.Facets;
 
             if (mpViewer != null)
             {
@@ -1666,7 +1666,7 @@ namespace SurfaceReconstructionHandyScanGui
 
         private void mpWireFrameToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.WIRE_FRAME;
+            mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.Wireframe;
 
             if (mpViewer != null)
             {
@@ -1685,7 +1685,7 @@ namespace SurfaceReconstructionHandyScanGui
 
         private void mpFacetsWireFrameToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.WIRE_FRAME_STL;
+            mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.FacetsAndWireFrame;
 
             if (mpViewer != null)
             {
@@ -1804,7 +1804,7 @@ namespace SurfaceReconstructionHandyScanGui
                 mpViewer.ClearSelectionCommands();
             }
 
-            CreateSelectionWrapper(Viewer3d.SelectionMode.RECTANGLE);
+            CreateSelectionWrapper(Viewer3d.SelectionMode.Rectangle);
 
             if (mpViewer != null)
             {
@@ -1828,7 +1828,7 @@ namespace SurfaceReconstructionHandyScanGui
                 mpViewer.ClearSelectionCommands();
             }
 
-            CreateSelectionWrapper(Viewer3d.SelectionMode.FREE_FORM);
+            CreateSelectionWrapper(Viewer3d.SelectionMode.FreeForm);
 
             if (mpViewer != null)
             {
@@ -1852,7 +1852,7 @@ namespace SurfaceReconstructionHandyScanGui
                 mpViewer.ClearSelectionCommands();
             }
 
-            CreateSelectionWrapper(Viewer3d.SelectionMode.SMALL_BRUSH);
+            CreateSelectionWrapper(Viewer3d.SelectionMode.SmallBrush);
 
             if (mpViewer != null)
             {
@@ -1876,7 +1876,7 @@ namespace SurfaceReconstructionHandyScanGui
                 mpViewer.ClearSelectionCommands();
             }
 
-            CreateSelectionWrapper(Viewer3d.SelectionMode.MEDIUM_BRUSH);
+            CreateSelectionWrapper(Viewer3d.SelectionMode.MediumBrush);
 
             if (mpViewer != null)
             {
@@ -1900,7 +1900,7 @@ namespace SurfaceReconstructionHandyScanGui
                 mpViewer.ClearSelectionCommands();
             }
 
-            CreateSelectionWrapper(Viewer3d.SelectionMode.LARGE_BRUSH);
+            CreateSelectionWrapper(Viewer3d.SelectionMode.LargeBrush);
             if (mpViewer != null)
             {
                 // Must update the context menu before updating the viewer commands

@@ -1,8 +1,8 @@
-using ControlUpdate;
+// using ControlUpdate;
 using ProcessGui;
 using System.Windows.Forms;
 using Viewer3d;
-using Utilities;
+// using Utilities;
 
 namespace SurfaceReconstructionHandyScanGui
 {
@@ -68,7 +68,7 @@ class CurvesMenuItemUpdate : ControlUpdateBase
     // Curves and Vertices act as a pair, both driven by mCurvePrimitive. If the value is neither
     // eCurves nor eVertices, both stay unchecked.
     bool Checked = true;
-    if (mpViewer.mCurvePrimitive == DrawCurvesCommand.CurvesPrimitive.eCurves)
+    if (mpViewer.mCurvePrimitive == DrawCurvesCommand.CurvesPrimitive.Curves)
     {
       ToolStripMenuItem TheMenuItem = mpMenuItem;
       if (TheMenuItem.Checked != Checked)
@@ -103,7 +103,7 @@ class VerticesMenuItemUpdate : ControlUpdateBase
   public override void SetState()
   {
     bool Checked = true;
-    if (mpViewer.mCurvePrimitive == DrawCurvesCommand.CurvesPrimitive.eVertices)
+    if (mpViewer.mCurvePrimitive == DrawCurvesCommand.CurvesPrimitive.Points)
     {
       ToolStripMenuItem TheMenuItem = mpMenuItem;
       if (TheMenuItem.Checked != Checked)
@@ -184,7 +184,7 @@ class FacetsMenuItemUpdate : ControlUpdateBase
     bool Checked = true;
     // Facets, WireFrame and FacetsAndWireFrame form a one-of-three group on mPrimitiveType. Any
     // other primitive type leaves all three unchecked.
-    if (mpViewer.mPrimitiveType == DrawFacetsBaseCommand.TriangleModelPrimitiveType.TriangleModelFacets) 
+    if (mpViewer.mPrimitiveType == DrawFacetsBaseCommand.TriangleModelPrimitiveType.Facets) 
     {
       ToolStripMenuItem TheMenuItem = mpMenuItem;
       if (TheMenuItem.Checked != Checked)
@@ -217,7 +217,7 @@ class WireFrameMenuItemUpdate : ControlUpdateBase
   public override void SetState()
   {
     bool Checked = true;
-    if (mpViewer.mPrimitiveType == DrawFacetsBaseCommand.TriangleModelPrimitiveType.TriangleModelWireFrame)
+    if (mpViewer.mPrimitiveType == DrawFacetsBaseCommand.TriangleModelPrimitiveType.Wireframe)
     {
       ToolStripMenuItem TheMenuItem = mpMenuItem;
       if (TheMenuItem.Checked != Checked)
@@ -250,7 +250,7 @@ class FacetsAndWireFrameMenuItemUpdate : ControlUpdateBase
   public override void SetState()
   {
     bool Checked = true;
-    if (mpViewer.mPrimitiveType == DrawFacetsBaseCommand.TriangleModelPrimitiveType.TriangleModelBoth)
+    if (mpViewer.mPrimitiveType == DrawFacetsBaseCommand.TriangleModelPrimitiveType.FacetsAndWireFrame)
     {
       ToolStripMenuItem TheMenuItem = mpMenuItem;
       if (TheMenuItem.Checked != Checked)
@@ -515,7 +515,7 @@ class MoveObjectMenuItemUpdate : ControlUpdateBase
     ToolStripMenuItem TheMenuItem = mpMenuItem;
     // Move object is the tick shown when no selection tool is active. It and the rectangle,
     // free-form and brush items are all read from the same GetSelectionMode value.
-    bool Checked = (GetSelectionMode() == Viewer3d.SelectionMode.eNone);
+    bool Checked = (GetSelectionMode() == Viewer3d.SelectionMode.NoSelection);
     if (TheMenuItem.Checked != Checked)
     {
       TheMenuItem.Checked = Checked;
@@ -562,7 +562,7 @@ class RectangleSelectionMenuItemUpdate : ControlUpdateBase
   public override void SetState()
   {
     ToolStripMenuItem TheMenuItem = mpMenuItem;
-    bool Checked = (GetSelectionMode() == Viewer3d.SelectionMode.eRectangle);
+    bool Checked = (GetSelectionMode() == Viewer3d.SelectionMode.Rectangle);
     if (TheMenuItem.Checked != Checked)
     {
       TheMenuItem.Checked = Checked;
@@ -607,8 +607,8 @@ class FreeFormSelectionMenuItemUpdate : ControlUpdateBase
   public override void SetState()
   {
     ToolStripMenuItem TheMenuItem = mpMenuItem;
-    // Free-form is matched against efreeFormRectangle exactly as the enum names it.
-    bool Checked = (GetSelectionMode() == Viewer3d.SelectionMode.efreeFormRectangle);
+    // Free-form is matched against FreeForm exactly as the enum names it.
+    bool Checked = (GetSelectionMode() == Viewer3d.SelectionMode.FreeForm);
     if (TheMenuItem.Checked != Checked)
     {
       TheMenuItem.Checked = Checked;
@@ -659,7 +659,7 @@ class SmallBrushSelectionMenuItemUpdate : ControlUpdateBase
     ToolStripMenuItem TheMenuItem = mpMenuItem;
     // Each size maps to one SelectionMode value, so at most one brush size is ticked, and none
     // while a non-brush tool is active.
-    bool Checked = (GetSelectionMode() == Viewer3d.SelectionMode.eSmallBrush);
+    bool Checked = (GetSelectionMode() == Viewer3d.SelectionMode.SmallBrush);
     if (TheMenuItem.Checked != Checked)
     {
       TheMenuItem.Checked = Checked;
@@ -693,7 +693,7 @@ class MediumBrushSelectionMenuItemUpdate : ControlUpdateBase
   public override void SetState()
   {
     ToolStripMenuItem TheMenuItem = mpMenuItem;
-    bool Checked = (GetSelectionMode() == Viewer3d.SelectionMode.eMediumBrush);
+    bool Checked = (GetSelectionMode() == Viewer3d.SelectionMode.MediumBrush);
     if (TheMenuItem.Checked != Checked)
     {
       TheMenuItem.Checked = Checked;
@@ -724,7 +724,7 @@ class LargeBrushSelectionMenuItemUpdate : ControlUpdateBase
   public override void SetState()
   {
     ToolStripMenuItem TheMenuItem = mpMenuItem;
-    bool Checked = (GetSelectionMode() == Viewer3d.SelectionMode.eLargeBrush);
+    bool Checked = (GetSelectionMode() == Viewer3d.SelectionMode.LargeBrush);
     if (TheMenuItem.Checked != Checked)
     {
       TheMenuItem.Checked = Checked;

@@ -1,11 +1,11 @@
 using System.Windows.Forms;
-namespace SurfaceReconstructionPriroBexGui {
+namespace SurfaceReconstructionHandyScanGui {
 	/// <summary>
 	/// Keeps the clear-selection item shown in positioning-features and both facet-editing modes,
 	/// and disabled while processing runs.
 	/// </summary>
 	class ClearSelectionMenuItemUpdate: ControlUpdateBase {
-		public ClearSelectionMenuItemUpdate(SurfaceReconstructionPriroBexGuiViewer ppViewer, ToolStripMenuItem ppMenuItem): base(ppViewer) {
+		public ClearSelectionMenuItemUpdate(SurfaceReconstructionHandyScanGuiViewer ppViewer, ToolStripMenuItem ppMenuItem): base(ppViewer) {
 			mpMenuItem = ppMenuItem;
 		}
 		public override void SetEnabled() {
@@ -14,7 +14,7 @@ namespace SurfaceReconstructionPriroBexGui {
 				mpMenuItem.Enabled = lChangeEnableDisable;
 		}
 		public override void SetAvailable() {
-			SurfaceReconstructionPriroBexGuiViewer lViewer = mpViewer;
+			SurfaceReconstructionHandyScanGuiViewer lViewer = mpViewer;
 			// Shown in one more mode than select-visible: positioning features also allow clearing
 			// a selection.
 			bool lNewAvailable = (lViewer.GetDisplayMode() == DisplayMode.PositioningFeatures) || (lViewer.GetDisplayMode() == DisplayMode.EditFacets) || (lViewer.GetDisplayMode() == DisplayMode.EditFacetsWithSelection);

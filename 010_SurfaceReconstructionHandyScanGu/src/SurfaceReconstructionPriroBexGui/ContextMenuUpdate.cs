@@ -1,11 +1,11 @@
 using System.Windows.Forms;
-namespace SurfaceReconstructionPriroBexGui {
+namespace SurfaceReconstructionHandyScanGui {
 	/// <summary>
 	/// Root updater for the viewer's right-click menu; each child keeps one item or separator in
 	/// step with the viewer.
 	/// </summary>
 	class ContextMenuUpdate: ControlUpdateBase {
-		public ContextMenuUpdate(SurfaceReconstructionPriroBexGuiViewer ppViewer, ContextMenuStrip ppMenu): base(ppViewer) {
+		public ContextMenuUpdate(SurfaceReconstructionHandyScanGuiViewer ppViewer, ContextMenuStrip ppMenu): base(ppViewer) {
 			// Children are added in the menu's visual order, grouped by the separators, so a new
 			// item's updater should go at its matching position.
 			mpContextMenu = ppMenu;

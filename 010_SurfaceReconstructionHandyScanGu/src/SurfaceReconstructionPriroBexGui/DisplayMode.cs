@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Viewer3d;
-namespace SurfaceReconstructionPriroBexGui {
+namespace SurfaceReconstructionHandyScanGui {
 	/// <summary>
 	/// Values are explicit and not in declaration order, so keep each number fixed when adding or
 	/// reordering members.

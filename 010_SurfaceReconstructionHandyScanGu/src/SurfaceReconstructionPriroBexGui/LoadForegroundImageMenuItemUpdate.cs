@@ -1,11 +1,11 @@
 using System.Windows.Forms;
-namespace SurfaceReconstructionPriroBexGui {
+namespace SurfaceReconstructionHandyScanGui {
 	/// <summary>
 	/// Keeps the load-foreground-image item enabled only while no processing runs; it stays
 	/// available in every display mode.
 	/// </summary>
 	class LoadForegroundImageMenuItemUpdate: ControlUpdateBase {
-		public LoadForegroundImageMenuItemUpdate(SurfaceReconstructionPriroBexGuiViewer ppViewer, ToolStripMenuItem ppMenuItem): base(ppViewer) {
+		public LoadForegroundImageMenuItemUpdate(SurfaceReconstructionHandyScanGuiViewer ppViewer, ToolStripMenuItem ppMenuItem): base(ppViewer) {
 			mpMenuItem = ppMenuItem;
 		}
 		public override void SetEnabled() {

@@ -1,15 +1,15 @@
 using System.Windows.Forms;
-namespace SurfaceReconstructionPriroBexGui {
+namespace SurfaceReconstructionHandyScanGui {
 	/// <summary>
 	/// Keeps the remove-foreground-image item enabled only when an image is loaded and no
 	/// processing runs.
 	/// </summary>
 	class RemoveForegroundImageMenuItemUpdate: ControlUpdateBase {
-		public RemoveForegroundImageMenuItemUpdate(SurfaceReconstructionPriroBexGuiViewer ppViewer, ToolStripMenuItem ppMenuItem): base(ppViewer) {
+		public RemoveForegroundImageMenuItemUpdate(SurfaceReconstructionHandyScanGuiViewer ppViewer, ToolStripMenuItem ppMenuItem): base(ppViewer) {
 			mpMenuItem = ppMenuItem;
 		}
 		public override void SetEnabled() {
-			SurfaceReconstructionPriroBexGuiViewer lViewer = mpViewer;
+			SurfaceReconstructionHandyScanGuiViewer lViewer = mpViewer;
 			// A null image disables the item even when idle, so removal is never offered with
 			// nothing to remove.
 			bool lChangeEnableDisable = (lViewer.mpForegroundImage != null) && !lViewer.IsRunning();

@@ -1,11 +1,11 @@
 using System.Windows.Forms;
-namespace SurfaceReconstructionPriroBexGui {
+namespace SurfaceReconstructionHandyScanGui {
 	/// <summary>
 	/// Keeps the reverse-selection item shown in positioning-features and both facet-editing modes,
 	/// and disabled while processing runs.
 	/// </summary>
 	class ReverseSelectionMenuItemUpdate: ControlUpdateBase {
-		public ReverseSelectionMenuItemUpdate(SurfaceReconstructionPriroBexGuiViewer ppViewer, ToolStripMenuItem ppMenuItem): base(ppViewer) {
+		public ReverseSelectionMenuItemUpdate(SurfaceReconstructionHandyScanGuiViewer ppViewer, ToolStripMenuItem ppMenuItem): base(ppViewer) {
 			mpMenuItem = ppMenuItem;
 		}
 		public override void SetEnabled() {
@@ -14,7 +14,7 @@ namespace SurfaceReconstructionPriroBexGui {
 				mpMenuItem.Enabled = lChangeEnableDisable;
 		}
 		public override void SetAvailable() {
-			SurfaceReconstructionPriroBexGuiViewer lViewer = mpViewer;
+			SurfaceReconstructionHandyScanGuiViewer lViewer = mpViewer;
 			// Uses the same three modes as clear selection, so the two items appear and disappear
 			// together.
 			bool lNewAvailable = (lViewer.GetDisplayMode() == DisplayMode.PositioningFeatures) || (lViewer.GetDisplayMode() == DisplayMode.EditFacets) || (lViewer.GetDisplayMode() == DisplayMode.EditFacetsWithSelection);

@@ -1,11 +1,11 @@
 using System.Windows.Forms;
-namespace SurfaceReconstructionPriroBexGui {
+namespace SurfaceReconstructionHandyScanGui {
 	/// <summary>
 	/// Keeps the select-visible item shown only while facets are being edited, and enabled only
 	/// while no processing runs.
 	/// </summary>
 	class SelectVisibleMenuItemUpdate: ControlUpdateBase {
-		public SelectVisibleMenuItemUpdate(SurfaceReconstructionPriroBexGuiViewer ppViewer, ToolStripMenuItem ppMenuItem): base(ppViewer) {
+		public SelectVisibleMenuItemUpdate(SurfaceReconstructionHandyScanGuiViewer ppViewer, ToolStripMenuItem ppMenuItem): base(ppViewer) {
 			mpMenuItem = ppMenuItem;
 		}
 		public override void SetEnabled() {
@@ -16,7 +16,7 @@ namespace SurfaceReconstructionPriroBexGui {
 				mpMenuItem.Enabled = lChangeEnableDisable;
 		}
 		public override void SetAvailable() {
-			SurfaceReconstructionPriroBexGuiViewer lViewer = mpViewer;
+			SurfaceReconstructionHandyScanGuiViewer lViewer = mpViewer;
 			bool lNewAvailable = (lViewer.GetDisplayMode() == DisplayMode.EditFacets) || (lViewer.GetDisplayMode() == DisplayMode.EditFacetsWithSelection);
 			if (mpMenuItem.Available != lNewAvailable)
 				mpMenuItem.Available = lNewAvailable;
