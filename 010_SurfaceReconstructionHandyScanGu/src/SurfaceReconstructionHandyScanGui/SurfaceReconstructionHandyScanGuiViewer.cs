@@ -1917,34 +1917,55 @@ namespace SurfaceReconstructionHandyScanGui
         }
 
         /// <summary>
-        /// These four items only request a redraw. They change no state held in this class.
+        /// These four items change the process's facet selection, or how a selection takes facets,
+        /// then request a redraw. They change no state held in this class.
         /// </summary>
-        private void mpSelectThroughToolStripMenuItem_Click(object sender, EventArgs e)
+        private unsafe void mpSelectThroughToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (mpProcess != null)
+            {
+                SurfaceReconstructionHandyScan.SetSelectThrough(mpProcess, true);
+            }
+
             if (mpViewer != null)
             {
                 mpViewer.RefreshRequested(true);
             }
         }
 
-        private void mpSelectVisibleToolStripMenuItem_Click(object sender, EventArgs e)
+        private unsafe void mpSelectVisibleToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (mpProcess != null)
+            {
+                SurfaceReconstructionHandyScan.SetSelectThrough(mpProcess, false);
+            }
+
             if (mpViewer != null)
             {
                 mpViewer.RefreshRequested(true);
             }
         }
 
-        private void mpClearSelectionToolStripMenuItem_Click(object sender, EventArgs e)
+        private unsafe void mpClearSelectionToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (mpProcess != null)
+            {
+                SurfaceReconstructionHandyScan.ClearFacetsSelection(mpProcess);
+            }
+
             if (mpViewer != null)
             {
                 mpViewer.RefreshRequested(true);
             }
         }
 
-        private void mpReverseSelectionToolStripMenuItem_Click(object sender, EventArgs e)
+        private unsafe void mpReverseSelectionToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (mpProcess != null)
+            {
+                SurfaceReconstructionHandyScan.ReverseFacetsSelection(mpProcess);
+            }
+
             if (mpViewer != null)
             {
                 mpViewer.RefreshRequested(true);
