@@ -26,11 +26,6 @@ namespace SurfaceReconstructionHandyScanGui
 			return mpProcess != null ? SurfaceReconstructionHandyScan.GetTag(mpProcess) : 0;
 		}
 
-		public override unsafe int GetResolutionLevel()
-		{
-			return mpProcess != null ? SurfaceReconstructionHandyScan.GetResolutionLevel(mpProcess) : 0;
-		}
-
 		public override unsafe void SetResolutionLevel(int pResolutionLevel)
 		{
 			if (mpProcess != null)
@@ -39,10 +34,12 @@ namespace SurfaceReconstructionHandyScanGui
 
 		private unsafe void free()
 		{
-			AttachProcess(null);
 			if (mpControl != null)
+			{
+				AttachProcess(null);
 				mpControl.Dispose();
-			mpControl = null;
+				mpControl = null;
+			}
 		}
 	}
 }
