@@ -11,7 +11,7 @@ namespace CurveReconstructionHandyScanGui
 
 		private bool mRunning;
 
-		private unsafe n* mpCurve3dArray;
+		private unsafe Curve3dArray* mpCurve3dArray;
 
 		private Color3d mpBackgroundTopLeftColor3d;
 
@@ -54,7 +54,7 @@ namespace CurveReconstructionHandyScanGui
 			CreateViewpointCommand();
 		}
 
-		public unsafe void AttachCurve3dArray(n* ppCurve3dArray)
+		public unsafe void AttachCurve3dArray(Curve3dArray* ppCurve3dArray)
 		{
 			if (ppCurve3dArray != null)
 			{
@@ -162,7 +162,7 @@ namespace CurveReconstructionHandyScanGui
 		{
 			if ((object)mpViewer != null)
 			{
-				n* ptr = mpCurve3dArray;
+				Curve3dArray* ptr = mpCurve3dArray;
 				if (ptr != null)
 				{
 					// With curves attached the camera fits them; without curves it falls back to a
@@ -178,11 +178,11 @@ namespace CurveReconstructionHandyScanGui
 
 		private unsafe void CreateCurveArrayCommand()
 		{
-			n* ptr = mpCurve3dArray;
+			Curve3dArray* ptr = mpCurve3dArray;
 			if (ptr != null)
 			{
 				// Curves are drawn as connected line strips in the stored line colour.
-				mpViewer.AddCommand(new DrawCurvesArrayCommand(ptr, mpCurvesLineColor3d, DrawCurvesArrayCommand.CurvesPrimitive.cP_LINE_STRIP));
+				mpViewer.AddCommand(new DrawCurvesArrayCommand(ptr, mpCurvesLineColor3d, DrawCurvesArrayCommand.CurvesPrimitive.Curves));
 			}
 		}
 

@@ -4,12 +4,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Viewer3d;
 
-namespace CurveReconstructionPriroBexGui
+namespace CurveReconstructionHandyScanGui
 {
-	public class CurveReconstructionPriroBexGuiControl : UserControl
+	public partial class CurveReconstructionHandyScanGuiControl : UserControl
 	{
 		private ProcessGui.ParametersChangedDelegate mpLocalParametersChanged;
-		private unsafe CurveReconstructionPriroBex* mpProcess;
+		private unsafe CurveReconstructionHandyScan* mpProcess;
 		private XPExplorerBar.TaskPane mpTaskPane;
 		private XPExplorerBar.Expando mpStatusExpando;
 		private Label mpStatusLabel;
@@ -24,7 +24,7 @@ namespace CurveReconstructionPriroBexGui
 		private TabPage mpCurve3dTabPage;
 		private TabPage mpCurve2dTabPage;
 		private Viewer3dControl mpViewer3dControl;
-		private CurveReconstructionPriroBexGuiViewer mpCurveReconstructionPriroBexGuiViewer;
+		private CurveReconstructionHandyScanGuiViewer mpCurveReconstructionPriroBexGuiViewer;
 		private GroupBox mpCurve3d1GroupBox;
 		private Label mpCurve3d1Label;
 		private TextBox mpCurve3d1TextBox;
@@ -128,7 +128,7 @@ namespace CurveReconstructionPriroBexGui
 		/// <summary>
 		/// Passing null detaches the viewer as well as clearing the stored process.
 		/// </summary>
-		public unsafe void AttachProcess(CurveReconstructionPriroBex* ppProcess)
+		public unsafe void AttachProcess(CurveReconstructionHandyScan* ppProcess)
 		{
 			this.mpProcess = ppProcess;
 			if (ppProcess != null) {
@@ -292,9 +292,9 @@ namespace CurveReconstructionPriroBexGui
 			// mpViewer3dControl
 			// 
 			this.mpViewer3dControl.BackColor = System.Drawing.SystemColors.ControlDark;
-			this.mpViewer3dControl.CurrentMoveMode = Viewer3d.MoveMode.None;
+			this.mpViewer3dControl.CurrentMoveMode = Viewer3d.MoveMode.Move3D;
 			this.mpViewer3dControl.Location = new System.Drawing.Point(3, 3);
-			this.mpViewer3dControl.ManipulationMode = Viewer3d.TransformationMode.Rotate;
+			this.mpViewer3dControl.ManipulationMode = Viewer3d.TransformationMode.MoveViewpoint;
 			this.mpViewer3dControl.Name = "mpViewer3dControl";
 			this.mpViewer3dControl.Size = new System.Drawing.Size(666, 496);
 			this.mpViewer3dControl.TabIndex = 2;
