@@ -14,6 +14,16 @@ namespace PhotogrammetryGui
         // display "states":
         ValueType mpExpandoHeight = false;
 
+        public ApplyCancelButtonControlUpdate(UserParametersPhotogrammetryControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui, Button ppApplyButton, Button ppCancelButton, ValueType ppExpandoHeight)
+            : base(ppControl, ppPhotogrammetryGui)
+        {
+            mpApplyButton = ppApplyButton;
+            mpCancelButton = ppCancelButton;
+            mpExpandoHeight = ppExpandoHeight;
+            mpApplyButton.Tag = this;
+            mpCancelButton.Tag = this;
+        }
+
         /// <summary>
         /// Apply and cancel are enabled together, only while the parameters differ from their
         /// applied state.

@@ -9,6 +9,15 @@ namespace PhotogrammetryGui
 		private Button mpApplyConfigurationButton;
 		private Button mpCancelConfigurationButton;
 
+		public ApplyCancelConfigurationButtonUpdate( ConfigureSystemControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui, Button ppApplyButton, Button ppCancelButton )
+			: base( ppControl, ppPhotogrammetryGui )
+		{
+			mpApplyConfigurationButton = ppApplyButton;
+			mpCancelConfigurationButton = ppCancelButton;
+			mpApplyConfigurationButton.Tag = this;
+			mpCancelConfigurationButton.Tag = this;
+		}
+
 		/// <summary>
 		/// Apply and Cancel are enabled only while unapplied changes exist; Enabled is assigned
 		/// only when it differs, to avoid needless control refreshes.

@@ -11,6 +11,29 @@ namespace PhotogrammetryGui
 		private bool mCameraDataFromDatabase;
 
 		/// <summary>
+		/// Makes the 21 rows SetState fills, named in its order; pCameraDataFromDatabase picks the
+		/// database camera rather than the project's.
+		/// </summary>
+		public CameraParametersUpdate( ConfigureSystemControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui, DataGridView ppDataGridView, bool pCameraDataFromDatabase )
+			: base( ppControl, ppPhotogrammetryGui )
+		{
+			mpDataGridView = ppDataGridView;
+			mCameraDataFromDatabase = pCameraDataFromDatabase;
+			mpDataGridView.Tag = this;
+
+			string[] lNames = { "focal_length", "resolution_x", "resolution_y", "film_x", "film_y",
+				"distortion_0", "distortion_1", "distortion_2", "distortion_3", "distortion_4",
+				"distortion_5", "distortion_6", "distortion_7", "distortion_8", "distortion_9",
+				"image_pixel_center_x", "image_pixel_center_y", "film_offset_x", "film_offset_y", "setting", "lens_model" };
+			mpDataGridView.Rows.Clear();
+			mpDataGridView.Rows.Add( lNames.Length );
+			for( int i = 0; i < lNames.Length; ++i )
+			{
+				mpDataGridView.Rows[ i ].Cells[ 0 ].Value = lNames[ i ];
+			}
+		}
+
+		/// <summary>
 		/// Fills column 1 of a grid whose 21 rows must already exist in this fixed order: focal
 		/// length, resolution, film size, ten distortion terms, pixel centre, film offset, setting,
 		/// lens model.

@@ -9,6 +9,13 @@ namespace PhotogrammetryGui
 	{
 		private DataGridView mpDataGridView;
 
+		public ConfigurationDataGridViewUpdate( ConfigureSystemControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui, DataGridView ppDataGridView )
+			: base( ppControl, ppPhotogrammetryGui )
+		{
+			mpDataGridView = ppDataGridView;
+			mpDataGridView.Tag = this;
+		}
+
 		/// <summary>
 		/// Rebuilds the whole read-only grid from the working configuration each time.
 		/// </summary>

@@ -10,5 +10,11 @@ namespace PhotogrammetryGui
     {
         // control:
         protected ConfigureSystemControl mpControl;
+
+        public ConfigureSystemUpdateBase(ConfigureSystemControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui)
+            : base(ppPhotogrammetryGui)
+        {
+            mpControl = ppControl;
+        }
     }
 }

@@ -21,6 +21,14 @@ namespace PhotogrammetryGui
     {
         private Label mpLabel;
 
+        public PoseCountControlUpdate(DetailsPhotogrammetryControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui, Label ppLabel, ValueType ppExpandoHeight)
+            : base(ppControl, ppPhotogrammetryGui)
+        {
+            mpLabel = ppLabel;
+            mpExpandoHeight = ppExpandoHeight;
+            mpLabel.Tag = this;
+        }
+
         public override void SetState()
         {
             int lPoseCount = 0;
@@ -46,19 +54,27 @@ namespace PhotogrammetryGui
     {
         private Label mpLabel;
 
+        public SelectedPoseIdControlUpdate(DetailsPhotogrammetryControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui, Label ppLabel, ValueType ppExpandoHeight)
+            : base(ppControl, ppPhotogrammetryGui)
+        {
+            mpLabel = ppLabel;
+            mpExpandoHeight = ppExpandoHeight;
+            mpLabel.Tag = this;
+        }
+
         public override void SetState()
         {
             int lSelectedPoseId = 0;
             // Both a valid session and a non-null selected image entity are required, otherwise
             // the id stays 0.
             if (mpPhotogrammetryManagerGui.IsSessionValid() &&
-                (nint)mpPhotogrammetryManagerGui.GetPhotogrammetryManager().selected_image_entity != 0)
+                (nint)mpPhotogrammetryManagerGui.GetPhotogrammetryManager()->selected_image_entity != 0)
             {
                 unsafe
                 {
                     // Reads the second int of the selected image entity as the pose id. The
                     // nonzero check above is required, since this dereferences native memory.
-                    lSelectedPoseId = *((int*)mpPhotogrammetryManagerGui.GetPhotogrammetryManager().selected_image_entity + 1);
+                    lSelectedPoseId = *((int*)mpPhotogrammetryManagerGui.GetPhotogrammetryManager()->selected_image_entity + 1);
                 }
             }
 
@@ -76,6 +92,16 @@ namespace PhotogrammetryGui
         private String mpUncodedFeatureName;
         private String mpCodedFeatureName;
 
+        public SelectedEntityIdControlUpdate(DetailsPhotogrammetryControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui, Label ppLabel, ValueType ppExpandoHeight)
+            : base(ppControl, ppPhotogrammetryGui)
+        {
+            mpLabel = ppLabel;
+            mpExpandoHeight = ppExpandoHeight;
+            mpLabel.Tag = this;
+            mpUncodedFeatureName = GetStringManager().GetString("DetailsControlUncodedFeature");
+            mpCodedFeatureName = GetStringManager().GetString("DetailsControlCodedFeature");
+        }
+
         public override void SetState()
         {
             // Resets the label to the bare caption on every call so ids are never appended twice.
@@ -86,9 +112,9 @@ namespace PhotogrammetryGui
                 unsafe
                 {
                     UInt32 lSelectedEntityId;
-                    var lpSelectedEntity = mpPhotogrammetryManagerGui.GetPhotogrammetryManager().selection_list;
+                    var lpSelectedEntity = mpPhotogrammetryManagerGui.GetPhotogrammetryManager()->selection_list;
 
-                    if (mpPhotogrammetryManagerGui.GetPhotogrammetryManager().selection_count == 1 &&
+                    if (mpPhotogrammetryManagerGui.GetPhotogrammetryManager()->selection_count == 1 &&
                         lpSelectedEntity != null)
                     {
                         // Reads the second int of the first selection entry as its id. This runs
@@ -107,7 +133,7 @@ namespace PhotogrammetryGui
 
                     // With several entities selected no single id is shown. An empty selection, or
                     // an invalid single id, shows "-".
-                    if (mpPhotogrammetryManagerGui.GetPhotogrammetryManager().selection_count > 1)
+                    if (mpPhotogrammetryManagerGui.GetPhotogrammetryManager()->selection_count > 1)
                     {
                         mpLabel.Text += "{...}";
                     }

@@ -8,6 +8,13 @@ namespace PhotogrammetryGui
 	{
 		private CheckBox mpToggleButton;
 
+		public DiagnosticModeToggleButtonUpdate( ConfigureSystemControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui, CheckBox ppToggleButton )
+			: base( ppControl, ppPhotogrammetryGui )
+		{
+			mpToggleButton = ppToggleButton;
+			mpToggleButton.Tag = this;
+		}
+
 		/// <summary>
 		/// The label states the action a click will take, so it is the reverse of the current
 		/// diagnostic mode.

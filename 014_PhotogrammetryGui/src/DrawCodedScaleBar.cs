@@ -59,6 +59,29 @@ namespace PhotogrammetryGui
 		/// Native scale bars are freed only on explicit disposal; the finally block still disposes
 		/// the base.
 		/// </summary>
+		/// <summary>
+		/// A line between the two targets of each scale bar, in the selection colour when the bar
+		/// is selected.
+		/// </summary>
+		public override unsafe bool ExecuteCommand(ViewpointManager ppViewpointManager,Viewer3dPainter ppPainter,Viewer3dMouseManagerBase ppMouseManager,Viewer3dCache ppCache)
+		{
+			DeleteFeatures();
+			if(!mpPhotogrammetryManagerGui.IsSessionValid())
+			{
+				return true;
+			}
+			mpScalebar=NativeModule.GetCodedScaleBars(mpPhotogrammetryManagerGui.GetPhotogrammetryManager());
+			ppPainter.EnableLights(mEnableLight);
+			tvmet.f lOffset=new tvmet.f(0,0,0);
+			for(int i=0;i<mpScalebar->size();i++)
+			{
+				ScaleBarToDraw* lpBar=mpScalebar->at(i);
+				Color3d lColor=lpBar->is_selected ? PhotogrammetryManagerGui.GetSelectedColor() : mpTextColor;
+				ppPainter.DrawLine((tvmet.Vector3f*)&lpBar->first,(tvmet.Vector3f*)&lpBar->second,lColor,(tvmet.Vector3f*)&lOffset);
+			}
+			return true;
+		}
+
 		protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] Boolean e)
 		{
 			if(e)

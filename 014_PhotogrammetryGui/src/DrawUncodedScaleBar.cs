@@ -46,6 +46,29 @@ namespace PhotogrammetryGui
 		/// <summary>
 		/// Freed only on explicit disposal; the base is disposed even if freeing throws.
 		/// </summary>
+		/// <summary>
+		/// A line between the two targets of each scale bar, in the selection colour when the bar
+		/// is selected.
+		/// </summary>
+		public override unsafe bool ExecuteCommand(ViewpointManager ppViewpointManager,Viewer3dPainter ppPainter,Viewer3dMouseManagerBase ppMouseManager,Viewer3dCache ppCache)
+		{
+			DeleteFeatures();
+			if(!mpPhotogrammetryManagerGui.IsSessionValid())
+			{
+				return true;
+			}
+			mpScalebar=NativeModule.GetUncodedScaleBars(mpPhotogrammetryManagerGui.GetPhotogrammetryManager());
+			ppPainter.EnableLights(mEnableLight);
+			tvmet.f lOffset=new tvmet.f(0,0,0);
+			for(int i=0;i<mpScalebar->size();i++)
+			{
+				ScaleBarToDraw* lpBar=mpScalebar->at(i);
+				Color3d lColor=lpBar->is_selected ? PhotogrammetryManagerGui.GetSelectedColor() : mpTextColor;
+				ppPainter.DrawLine((tvmet.Vector3f*)&lpBar->first,(tvmet.Vector3f*)&lpBar->second,lColor,(tvmet.Vector3f*)&lOffset);
+			}
+			return true;
+		}
+
 		protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] Boolean e)
 		{
 			if(e)

@@ -265,6 +265,12 @@ namespace PhotogrammetryGui
 
         private void Cleanup()
         {
+            unsafe
+            {
+                // The working configuration was allocated by the constructor.
+                System.Runtime.InteropServices.Marshal.FreeHGlobal( (IntPtr)mpConfiguration );
+                mpConfiguration = null;
+            }
         }
 
 #region IDisposable implementation

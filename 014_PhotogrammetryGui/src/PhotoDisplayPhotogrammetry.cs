@@ -6,7 +6,7 @@ using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using PhotoDisplay;
-using Utilities;
+using UtilitiesGui;
 
 namespace PhotogrammetryGui {
 	/// <summary>

@@ -193,19 +193,19 @@ namespace PhotogrammetryGui
             {
                 if (keyData == Keys.Left)
                 {
-                    mpPhotogrammetryManagerGui.GetPhotogrammetryManager().AdjustCameraPreviousVertex();
+                    mpPhotogrammetryManagerGui.GetPhotogrammetryManager()->AdjustCameraPreviousVertex();
                     return (true);
                 }
                 else
                     if (keyData == Keys.Right)
                     {
-                        mpPhotogrammetryManagerGui.GetPhotogrammetryManager().AdjustCameraNextVertex();
+                        mpPhotogrammetryManagerGui.GetPhotogrammetryManager()->AdjustCameraNextVertex();
                         return (true);
                     }
                     else
                         if (keyData == Keys.Delete)
                         {
-                            mpPhotogrammetryManagerGui.GetPhotogrammetryManager().DeleteCameraVertex();
+                            mpPhotogrammetryManagerGui.GetPhotogrammetryManager()->DeleteCameraVertex();
                             return (true);
                         }
                         else
@@ -305,22 +305,22 @@ namespace PhotogrammetryGui
             mpMainSplitContainer.Panel2.Controls.Clear();
             mpMainSplitContainer.Panel2.Controls.Add(mpViewer3dPhotogrammetry);
 
-            mpPhotoBrowserExpandoControl.AddControl(mpPhotoBrowser, WindowDockingAreas.AllAreas);
-            mpFeaturesTableExpandoControl.AddControl(mpFeaturesTable, WindowDockingAreas.AllAreas);
+            mpPhotoBrowserExpandoControl.AddControl(mpPhotoBrowser, mpPhotoBrowser.Height);
+            mpFeaturesTableExpandoControl.AddControl(mpFeaturesTable, mpFeaturesTable.Height);
         }
 
         private void mpPhotoBrowserExpandoControl_StateChanged()
         {
             // When the browser returns to the floatable state, re-add the browser control so it
             // appears again.
-            if (mpPhotoBrowserExpandoControl.State == StatusFormState.Floatable)
+            if (mpPhotoBrowserExpandoControl.State == StatusFormState.Floating)
             {
-                mpPhotoBrowserExpandoControl.AddControl(mpPhotoBrowser, WindowDockingAreas.AllAreas);
+                mpPhotoBrowserExpandoControl.AddControl(mpPhotoBrowser, mpPhotoBrowser.Height);
             }
 
             // While the features table is not floatable, the bottom panel shrinks to the browser's
             // height plus the table's title bar.
-            if (mpFeaturesTableExpandoControl.State != StatusFormState.Floatable)
+            if (mpFeaturesTableExpandoControl.State != StatusFormState.Floating)
             {
                 mpBottomPanel.Height = mpFeaturesTableExpandoControl.TitleHeight + mpPhotoBrowserExpandoControl.Height;
             }
@@ -328,9 +328,9 @@ namespace PhotogrammetryGui
         }
         private void mpFeaturesTableExpandoControl_StateChanged()
         {
-            if (mpFeaturesTableExpandoControl.State == StatusFormState.Floatable)
+            if (mpFeaturesTableExpandoControl.State == StatusFormState.Floating)
             {
-                mpFeaturesTableExpandoControl.AddControl(mpFeaturesTable, WindowDockingAreas.AllAreas);
+                mpFeaturesTableExpandoControl.AddControl(mpFeaturesTable, mpFeaturesTable.Height);
 
                 // The splitter can resize the bottom area only while the features table is
                 // floatable. In other states the bottom height is fixed by the rule below.
@@ -362,7 +362,7 @@ namespace PhotogrammetryGui
         {
             // While the features table is floatable, hold the bottom panel at MinSize or more (300
             // in the designer).
-            if (mpBottomPanel.Height < mpBottomTopSplitter.MinSize && mpFeaturesTableExpandoControl.State == StatusFormState.Floatable)
+            if (mpBottomPanel.Height < mpBottomTopSplitter.MinSize && mpFeaturesTableExpandoControl.State == StatusFormState.Floating)
             {
                 mpBottomPanel.Height = mpBottomTopSplitter.MinSize;
             }

@@ -61,10 +61,10 @@ namespace PhotogrammetryGui
          mpUserParametersControl = null;
          mpUserParametersControlForm = null;
 
-         mPhotoBrowserState = StatusFormState.Hide;
-         mFeaturesTableState = StatusFormState.Hide;
-         mDetailsPhotogrammetyState = StatusFormState.Hide;
-         mUserParametersControlState = StatusFormState.Hide;
+         mPhotoBrowserState = StatusFormState.Hidden;
+         mFeaturesTableState = StatusFormState.Hidden;
+         mDetailsPhotogrammetyState = StatusFormState.Hidden;
+         mUserParametersControlState = StatusFormState.Hidden;
 
          mpWaitingForm = null;
          mpProgressUpdateForm = null;
@@ -683,11 +683,11 @@ namespace PhotogrammetryGui
          if (mInPhotogrammetryMode && mDetailsPhotogrammetyState != pState)
          {
             mDetailsPhotogrammetyState = pState;
-            if (mDetailsPhotogrammetyState == StatusFormState.Dock)
+            if (mDetailsPhotogrammetyState == StatusFormState.Docked)
             {
                if (mpDetailsPhotogrammetryForm == null)
                {
-                  mpDetailsPhotogrammetryForm = new VxGenericToolForm(VxGenericToolForm.Mode.Background, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_PhotogrammetryDetailsControl);
+                  mpDetailsPhotogrammetryForm = new VxGenericToolForm(VxGenericToolForm.Mode.StateWindow, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_PhotogrammetryDetailsControl);
                   mpDetailsPhotogrammetryForm.VxGenericToolFormClosed += new VxGenericToolForm.VxGenericToolFormClosedDelegate(mpDetailsPhotogrammetryFormFormClosed_Notification);
                }
                mpDetailsPhotogrammetryForm.AddControl(GetDetailsPhotogrammetryControl());
@@ -724,11 +724,11 @@ namespace PhotogrammetryGui
          if (mInPhotogrammetryMode && mUserParametersControlState != pState)
          {
             mUserParametersControlState = pState;
-            if (mUserParametersControlState == StatusFormState.Dock)
+            if (mUserParametersControlState == StatusFormState.Docked)
             {
                if (mpUserParametersControlForm == null)
                {
-                  mpUserParametersControlForm = new VxGenericToolForm(VxGenericToolForm.Mode.Background, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_PhotogrammetryUserParamtersControl);
+                  mpUserParametersControlForm = new VxGenericToolForm(VxGenericToolForm.Mode.StateWindow, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_PhotogrammetryUserParamtersControl);
                   mpUserParametersControlForm.VxGenericToolFormClosed += new VxGenericToolForm.VxGenericToolFormClosedDelegate(mpUserParametersControlFormFormClosed_Notification);
                }
                mpUserParametersControlForm.AddControl(GetUserParametersControl());
@@ -856,11 +856,11 @@ namespace PhotogrammetryGui
          if (mInPhotogrammetryMode && mPhotoBrowserState != pState)
          {
             mPhotoBrowserState = pState;
-            if (mPhotoBrowserState == StatusFormState.Dock)
+            if (mPhotoBrowserState == StatusFormState.Docked)
             {
                if (mpPhotoBrowserForm == null)
                {
-                  mpPhotoBrowserForm = new VxGenericToolForm(VxGenericToolForm.Mode.MainControl, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_PhotogrammetryPhotoBrowser);
+                  mpPhotoBrowserForm = new VxGenericToolForm(VxGenericToolForm.Mode.NormalWindow, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_PhotogrammetryPhotoBrowser);
                   mpPhotoBrowserForm.VxGenericToolFormClosed += new VxGenericToolForm.VxGenericToolFormClosedDelegate(mpPhotoBrowserFormFormClosed_Notification);
 						mpPhotoBrowserForm.Text = mpStringManager.GetString("PhotogrammetryGuiPhotoBrowserFormTitle");
                }
@@ -892,11 +892,11 @@ namespace PhotogrammetryGui
          if (mInPhotogrammetryMode && mFeaturesTableState != pState)
          {
             mFeaturesTableState = pState;
-            if (mFeaturesTableState == StatusFormState.Dock)
+            if (mFeaturesTableState == StatusFormState.Docked)
             {
                if (mpFeaturesTableForm == null)
                {
-                  mpFeaturesTableForm = new VxGenericToolForm(VxGenericToolForm.Mode.MainControl, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_PhotogrammetryFeaturesTable);
+                  mpFeaturesTableForm = new VxGenericToolForm(VxGenericToolForm.Mode.NormalWindow, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_PhotogrammetryFeaturesTable);
                   mpFeaturesTableForm.VxGenericToolFormClosed += new VxGenericToolForm.VxGenericToolFormClosedDelegate(mpFeaturesTableFormFormClosed_Notification);
 						mpFeaturesTableForm.Text = mpStringManager.GetString("PhotogrammetryGuiFeaturesTableFormTitle");
                }
@@ -929,7 +929,7 @@ namespace PhotogrammetryGui
 				if ((IntPtr)Photogrammetry.cpp.PhotogrammetryManager_GetPhotogrammetrySession(mpPhotogrammetryManager) != IntPtr.Zero)
 				{
                IWin32Window parentForm;
-					if (mPhotoBrowserState == StatusFormState.Dock)
+					if (mPhotoBrowserState == StatusFormState.Docked)
                   parentForm = mpPhotoBrowserForm;
 					else
                   parentForm = (mpParentForm != null) ? (IWin32Window)mpParentForm : mpParentNativeWindow;
@@ -952,7 +952,7 @@ namespace PhotogrammetryGui
 				if ((IntPtr)Photogrammetry.cpp.PhotogrammetryManager_GetPhotogrammetrySession(mpPhotogrammetryManager) != IntPtr.Zero)
 				{
                IWin32Window parentForm;
-					if (mPhotoBrowserState == StatusFormState.Dock)
+					if (mPhotoBrowserState == StatusFormState.Docked)
                   parentForm = mpPhotoBrowserForm;
 					else
                   parentForm = (mpParentForm != null) ? (IWin32Window)mpParentForm : mpParentNativeWindow;
@@ -1214,26 +1214,26 @@ namespace PhotogrammetryGui
       /// </summary>
       void mpPhotoBrowserFormFormClosed_Notification()
       {
-         if (mPhotoBrowserState == StatusFormState.Dock)
-            SetPhotoBrowserState(StatusFormState.Hide);
+         if (mPhotoBrowserState == StatusFormState.Docked)
+            SetPhotoBrowserState(StatusFormState.Hidden);
       }
 
       void mpFeaturesTableFormFormClosed_Notification()
       {
-         if (mFeaturesTableState == StatusFormState.Dock)
-            SetFeaturesTableState(StatusFormState.Hide);
+         if (mFeaturesTableState == StatusFormState.Docked)
+            SetFeaturesTableState(StatusFormState.Hidden);
       }
 
       void mpDetailsPhotogrammetryFormFormClosed_Notification()
       {
-         if (mDetailsPhotogrammetyState == StatusFormState.Dock)
-            SetDetailsPhotogrammetryControlState(StatusFormState.Hide);
+         if (mDetailsPhotogrammetyState == StatusFormState.Docked)
+            SetDetailsPhotogrammetryControlState(StatusFormState.Hidden);
       }
 
       void mpUserParametersControlFormFormClosed_Notification()
       {
-         if (mUserParametersControlState == StatusFormState.Dock)
-            SetUserParametersControlState(StatusFormState.Hide);
+         if (mUserParametersControlState == StatusFormState.Docked)
+            SetUserParametersControlState(StatusFormState.Hidden);
       }
 
       void mpUserParametersPhotogrammetry_UpdateTemplateWithConfigurationRequested()

@@ -14,5 +14,34 @@ namespace PhotogrammetryGui
 
         // display "states":
         ValueType mpExpandoHeight = false;
+
+        public ReferenceFrameComboBoxControlUpdate(UserParametersPhotogrammetryControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui, ComboBox ppComboBox, ValueType ppExpandoHeight)
+            : base(ppControl, ppPhotogrammetryGui)
+        {
+            mpComboBox = ppComboBox;
+            mpExpandoHeight = ppExpandoHeight;
+            mpComboBox.Tag = this;
+        }
+
+        /// <summary>
+        /// One item per frame of the parameters' id list (entry 0 is the project's own frame), then
+        /// the item that makes a new frame; the selected frame is selected.
+        /// </summary>
+        public override void SetState()
+        {
+            System.Collections.ArrayList lIds = mpControl.mpParameters.GetReferenceFrameId();
+            mpComboBox.Items.Clear();
+            foreach (int lId in lIds)
+            {
+                if (lId == 0)
+                    mpComboBox.Items.Add(GetStringManager().GetString("ParametersPhotogrammetryDefaultReferenceFrame"));
+                else
+                    mpComboBox.Items.Add(String.Format(GetStringManager().GetString("ParametersPhotogrammetryReferenceFrame"), lId));
+            }
+            mpComboBox.Items.Add(GetStringManager().GetString("ParametersPhotogrammetryNewReferenceFrame"));
+
+            int lIndex = mpControl.mpParameters.GetSelectedReferenceFrameIndex();
+            mpComboBox.SelectedIndex = (lIndex < lIds.Count) ? lIndex : -1;
+        }
      }
 }

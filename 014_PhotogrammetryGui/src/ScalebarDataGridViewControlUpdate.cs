@@ -17,6 +17,14 @@ namespace PhotogrammetryGui
         // display "states":
         ValueType mpExpandoHeight = false;
 
+        public ScalebarDataGridViewControlUpdate(UserParametersPhotogrammetryControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui, DataGridView ppDataGridView, ValueType ppExpandoHeight)
+            : base(ppControl, ppPhotogrammetryGui)
+        {
+            mpDataGridView = ppDataGridView;
+            mpExpandoHeight = ppExpandoHeight;
+            mpDataGridView.Tag = this;
+        }
+
         public override void SetState()
         {
             // A pending edit skips one rebuild, so the grid does not overwrite the cell being

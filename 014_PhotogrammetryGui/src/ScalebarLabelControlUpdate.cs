@@ -14,5 +14,13 @@ namespace PhotogrammetryGui
 
         // display "states":
         ValueType mpExpandoHeight = false;
+
+        public ScalebarLabelControlUpdate(UserParametersPhotogrammetryControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui, Label ppLabel, ValueType ppExpandoHeight)
+            : base(ppControl, ppPhotogrammetryGui)
+        {
+            mpLabel = ppLabel;
+            mpExpandoHeight = ppExpandoHeight;
+            mpLabel.Tag = this;
+        }
      }
 }

@@ -8,6 +8,13 @@ namespace PhotogrammetryGui
 	internal class TempFolderTextBoxUpdate : ConfigureSystemUpdateBase
 	{
 		private TextBox mpTextBox;
+
+		public TempFolderTextBoxUpdate( ConfigureSystemControl ppControl, PhotogrammetryManagerGui ppPhotogrammetryGui, TextBox ppTextBox )
+			: base( ppControl, ppPhotogrammetryGui )
+		{
+			mpTextBox = ppTextBox;
+			mpTextBox.Tag = this;
+		}
 		/// <summary>
 		/// The text box keeps its old text when there is no valid session.
 		/// </summary>

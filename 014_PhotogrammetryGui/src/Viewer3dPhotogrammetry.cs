@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using cpe;
+using static cpe;
 using Viewer3d;
 using ProcessGui;
 

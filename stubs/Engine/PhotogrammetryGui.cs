@@ -101,6 +101,14 @@ namespace Engine
             if (e != null) e->observation_count++;
         }
 
+        /// <summary>Adds a reference frame (origin, then three unit axes as rows) to the project and its configuration.</summary>
+        public void AddReferenceFrame(int pId, float[] ppOrigin, float[] ppAxes)
+        {
+            ReferenceFrames.Add(new ReferenceFrameState { Id = pId, Origin = ppOrigin, Axes = ppAxes });
+            cpe.configuration* c = &Glue->config;
+            if (c->reference_frame_count < cpe.MaxReferenceFrames) c->reference_frame_id[c->reference_frame_count++] = pId;
+        }
+
         public cpe.entity_t* FindEntity(int pId)
         {
             foreach (IntPtr p in Entities)
@@ -421,6 +429,15 @@ public unsafe partial class cpe
 
     public static entity_t* database_find_entity(database* ppDatabase, int pId) { return State(ppDatabase).FindEntity(pId); }
 
+    public static pose_t* database_find_pose(database* ppDatabase, int pId) { return State(ppDatabase).FindPose(pId); }
+
+    /// <summary>The photos of the database, by index; null past the end.</summary>
+    public static pose_t* database_get_pose(database* ppDatabase, int pIndex)
+    {
+        List<IntPtr> l = State(ppDatabase).Poses;
+        return pIndex < l.Count ? (pose_t*)l[pIndex] : null;
+    }
+
     public static void configuration_glue_replace_and_reset(configuration* ppDestination, configuration_glue* ppGlue) { *ppDestination = ppGlue->config; }
 
     /// <summary>Applies a configuration to the project: the engine resets the photogrammetry around it.</summary>
@@ -573,6 +590,28 @@ namespace Photogrammetry
         public static void Photogrammetry_SetIsOffline(session* s, bool pOffline) { State(s).IsOffline = pOffline; }
         public static void Photogrammetry_SetProgressIndicator(session* s, void* ppIndicator) { State(s).ProgressIndicator = ppIndicator; }
 
+        /// <summary>Makes a reference frame from the first three selected targets (origin, x towards the second, xy plane through the third); -1 without three.</summary>
+        public static int Photogrammetry_AddReferenceFrame(session* s)
+        {
+            PhotogrammetrySessionState st = State(s);
+            if (st.Selection.Count < 3) return -1;
+            tvmet.f a = ((entity_t*)st.Selection[0])->position, b = ((entity_t*)st.Selection[1])->position, c = ((entity_t*)st.Selection[2])->position;
+            float[] x = Unit(b.x - a.x, b.y - a.y, b.z - a.z);
+            float[] w = { c.x - a.x, c.y - a.y, c.z - a.z };
+            float[] z = Unit(x[1] * w[2] - x[2] * w[1], x[2] * w[0] - x[0] * w[2], x[0] * w[1] - x[1] * w[0]);
+            float[] y = { z[1] * x[2] - z[2] * x[1], z[2] * x[0] - z[0] * x[2], z[0] * x[1] - z[1] * x[0] };
+            int lId = 1;
+            foreach (ReferenceFrameState f in st.ReferenceFrames) lId = Math.Max(lId, f.Id + 1);
+            st.AddReferenceFrame(lId, new[] { a.x, a.y, a.z }, new[] { x[0], x[1], x[2], y[0], y[1], y[2], z[0], z[1], z[2] });
+            return lId;
+        }
+
+        static float[] Unit(float pX, float pY, float pZ)
+        {
+            float n = (float)Math.Sqrt(pX * pX + pY * pY + pZ * pZ);
+            return n == 0 ? new float[] { 0, 0, 0 } : new[] { pX / n, pY / n, pZ / n };
+        }
+
         public static void Photogrammetry_DeselectAll(session* s) { NativeMethods.SetSelection(State(s), new List<IntPtr>()); }
 
         public static void Photogrammetry_ReverseSelection(session* s)
@@ -588,11 +627,20 @@ namespace Photogrammetry
             pose_t* p = st.FindPose((int)pPoseId);
             if (p == null) return;
             st.Poses.Remove((IntPtr)p);
+            foreach (ObservationState o in st.Observations)
+            {
+                entity_t* e = o.PoseId == (int)pPoseId ? st.FindEntity(o.EntityId) : null;
+                if (e != null) e->observation_count--;
+            }
             st.Observations.RemoveAll(o => o.PoseId == (int)pPoseId);
             if (st.SelectedPose == p) { st.SelectedPose = null; st.Notify("SelectedPoseChanged", 0); }
         }
 
-        public static void Photogrammetry_RemovePose(session* s, id_t* prPoseId) { Photogrammetry_RemovePose(s, prPoseId->value); }
+        /// <summary>Removes several poses: the ids run until cpg.ENTITY_INVALID_ID.</summary>
+        public static void Photogrammetry_RemovePose(session* s, id_t* prPoseId)
+        {
+            for (id_t* p = prPoseId; p->value != cpg.ENTITY_INVALID_ID; p++) Photogrammetry_RemovePose(s, p->value);
+        }
     }
 }
 
@@ -822,7 +870,8 @@ public static unsafe partial class NativeModule
     {
         PhotogrammetrySessionState s = S(p);
         cpe.configuration* c = &s.Glue->config;
-        int lActiveId = c->reference_frame_selected < c->reference_frame_count ? c->reference_frame_id[c->reference_frame_selected] : -1;
+        // Index 0 of the frame choice is the project's own frame; index k is reference_frame_id[k - 1].
+        int lActiveId = (c->reference_frame_selected > 0 && c->reference_frame_selected <= c->reference_frame_count) ? c->reference_frame_id[c->reference_frame_selected - 1] : -1;
         List<ReferenceFrameToDraw> l = new List<ReferenceFrameToDraw>();
         foreach (ReferenceFrameState f in s.ReferenceFrames)
         {
