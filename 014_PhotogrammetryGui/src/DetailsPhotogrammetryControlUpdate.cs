@@ -62,7 +62,7 @@ namespace PhotogrammetryGui
             mpLabel.Tag = this;
         }
 
-        public override void SetState()
+        public override unsafe void SetState()
         {
             int lSelectedPoseId = 0;
             // Both a valid session and a non-null selected image entity are required, otherwise

@@ -101,7 +101,7 @@ namespace PhotogrammetryGui
 			switch (((ColumnTag)mpFeatureDataGridView.Columns[e.ColumnIndex].Tag).Property)
 			{
 				case FeaturesTable.PropertyType.FeatureType:
-					e.Value = Utilities.GetBitmapFromStringTable(GetFeatureTypeImageName(lpEntity->type), mpPhotogrammetryManagerGui.GetImageManager());
+					e.Value = UtilitiesGui.Utilities.GetBitmapFromStringTable(GetFeatureTypeImageName(lpEntity->type), mpPhotogrammetryManagerGui.GetImageManager());
 					break;
 				case FeaturesTable.PropertyType.Id:
 					e.Value = lpEntity->id;

@@ -150,7 +150,7 @@ namespace PhotogrammetryGui
                         }
                     case 17:
                         {
-                            SpecialKeyUp(SpecialKey.Control);
+                            SpecialKeyUp(SpecialKey.Ctrl);
                             break;
                         }
                     case 18:
@@ -160,7 +160,7 @@ namespace PhotogrammetryGui
                         }
                     case 27:
                         {
-                            SpecialKeyUp(SpecialKey.Escape);
+                            SpecialKeyUp(SpecialKey.Esc);
                             break;
                         }
                 }
@@ -168,7 +168,7 @@ namespace PhotogrammetryGui
 
             return (base.PreProcessMessage(ref m));
         }
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        protected override unsafe bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Without a valid session, all keys get default handling, so the arrows and Delete do
             // not move or delete vertices.
@@ -221,7 +221,7 @@ namespace PhotogrammetryGui
                                     }
                                 case 17:
                                     {
-                                        SpecialKeyDown(SpecialKey.Control);
+                                        SpecialKeyDown(SpecialKey.Ctrl);
                                         break;
                                     }
                                 case 18:
@@ -252,7 +252,7 @@ namespace PhotogrammetryGui
                         }
                     case 17:
                         {
-                            SpecialKeyUp(SpecialKey.Control);
+                            SpecialKeyUp(SpecialKey.Ctrl);
                             break;
                         }
                     case 18:
@@ -262,7 +262,7 @@ namespace PhotogrammetryGui
                         }
                     case 27:
                         {
-                            SpecialKeyUp(SpecialKey.Escape);
+                            SpecialKeyUp(SpecialKey.Esc);
                             break;
                         }
                 }
@@ -274,7 +274,7 @@ namespace PhotogrammetryGui
         {
             // Escape clears the selection instead of reaching the viewer, which tracks only Shift,
             // Control and Alt.
-            if (pKey == SpecialKey.Escape)
+            if (pKey == SpecialKey.Esc)
             {
                 mpPhotogrammetryManagerGui.ClearSelection();
             }

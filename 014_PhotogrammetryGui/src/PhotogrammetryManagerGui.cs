@@ -638,7 +638,7 @@ namespace PhotogrammetryGui
             return mpViewer3dPhotogrammetry.GetFeaturesSelectionMode();
 
          // With no viewer, this reports Reject.
-         return  Viewer3d.SelectionMode.Reject;
+         return  Viewer3d.SelectionMode.NoSelection;
       }
 
       public void ClearSelection()
@@ -665,7 +665,7 @@ namespace PhotogrammetryGui
       public void GetCurrentViewpoint(float* ppFrom, float* ppTo, float* ppUp, double* prFovY)
       {
          if (mpViewer3dPhotogrammetry != null)
-            mpViewer3dPhotogrammetry.GetViewpointManager().GetViewpoint(ppFrom, ppTo, ppUp, prFovY);
+            mpViewer3dPhotogrammetry.GetViewpointManager().GetViewpoint((tvmet.Vector3f*)ppFrom, (tvmet.Vector3f*)ppTo, (tvmet.Vector3f*)ppUp, prFovY);
       }
 
       public StatusFormState GetDetailsPhotogrammetryControlState()

@@ -9,6 +9,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using static cpe;
+using SelectionMode = Viewer3d.SelectionMode;
 using Viewer3d;
 using ProcessGui;
 
@@ -33,7 +34,7 @@ namespace PhotogrammetryGui
             // mode is chosen.
             mMoveObjetEnabled = true;
             mMoveFromSpecialKey = false;
-            mSelectionMode = SelectionMode.DefaultSelection;
+            mSelectionMode = SelectionMode.Rectangle;
 
             mpPhotogrammetryManagerGui = ppPhotogrammetryManagerGui;
 
@@ -345,7 +346,7 @@ namespace PhotogrammetryGui
         /// </summary>
         public void SetSpecialKeyUp(SpecialKey pKey)
         {
-            if (pKey == mpViewer3dControl.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.Shift))
+            if (pKey == mpViewer3dControl.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.ZoomOnRegion))
             {
                 if (mMoveFromSpecialKey)
                 {
@@ -368,7 +369,7 @@ namespace PhotogrammetryGui
         {
             // Pressing Shift while in selection mode temporarily enables move mode. The recorded
             // origin is what lets the key-up handler restore selection mode.
-            if (pKey == mpViewer3dControl.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.Shift))
+            if (pKey == mpViewer3dControl.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.ZoomOnRegion))
             {
                 if (!mMoveObjetEnabled)
                 {
@@ -459,7 +460,7 @@ namespace PhotogrammetryGui
                 }
                 mpViewer3dControl.Cursor = Cursors.Default;
 
-                mpViewer3dControl.CurrentMoveMode = Viewer3d.MoveMode.MoveObject;
+                mpViewer3dControl.CurrentMoveMode = Viewer3d.MoveMode.Move3D;
             } // Mode selection
             else
             {
@@ -470,15 +471,15 @@ namespace PhotogrammetryGui
                 // share the brush cursor.
                 switch (mSelectionMode)
                 {
-                    case SelectionMode.DefaultSelection:
+                    case SelectionMode.Rectangle:
                         lStream = lAssembly.GetManifestResourceStream("select.cur");
                         break;
-                    case SelectionMode.FreeSelection:
+                    case SelectionMode.FreeForm:
                         lStream = lAssembly.GetManifestResourceStream("fselect.cur");
                         break;
-                    case SelectionMode.BrushSelection:
-                    case SelectionMode.NegativeBrushSelection:
-                    case SelectionMode.ExclusiveSelection:
+                    case SelectionMode.SmallBrush:
+                    case SelectionMode.MediumBrush:
+                    case SelectionMode.LargeBrush:
                         lStream = lAssembly.GetManifestResourceStream("bselect.cur");
                         break;
                     default:
@@ -498,7 +499,7 @@ namespace PhotogrammetryGui
 
                 // Setting the move mode to selection routes mouse drags to the selection wrapper
                 // instead of moving the view.
-                mpViewer3dControl.CurrentMoveMode = Viewer3d.MoveMode.SelectionFeatureGroup;
+                mpViewer3dControl.CurrentMoveMode = Viewer3d.MoveMode.Move2D;
             }
         }
 
@@ -553,18 +554,18 @@ namespace PhotogrammetryGui
             // behavior unchanged.
             switch (mSelectionMode)
             {
-                case SelectionMode.DefaultSelection:
+                case SelectionMode.Rectangle:
                     ClosePathSelectionConfirmed();
                     break;
-                case SelectionMode.FreeSelection:
+                case SelectionMode.FreeForm:
                     ClosePathSelectionConfirmed();
 
                     // Cancel context menu on mouse up
                     mpViewer3dControl.CancelContextMenu();
                     break;
-                case SelectionMode.BrushSelection:
-                case SelectionMode.NegativeBrushSelection:
-                case SelectionMode.ExclusiveSelection:
+                case SelectionMode.SmallBrush:
+                case SelectionMode.MediumBrush:
+                case SelectionMode.LargeBrush:
                     // Brush selections are applied while the brush moves, so confirmation has
                     // nothing left to compute.
                     BrushSelectionConfirmed();
