@@ -239,7 +239,8 @@ namespace PhotogrammetryGui
 		}
 
 		/// <summary>
-		/// Compares the column's property; equal values fall back to the id so the order is stable.
+		/// Compares the column's property in the chosen direction; equal values fall back to the id,
+		/// then the type, in ascending order, so that the order is total.
 		/// </summary>
 		public unsafe int Compare(object x, object y)
 		{
@@ -282,11 +283,12 @@ namespace PhotogrammetryGui
 					lResult = 0;
 					break;
 			}
-			if (lResult == 0)
+			if (lResult != 0)
 			{
-				lResult = a->id.CompareTo(b->id);
+				return mAscending ? lResult : -lResult;
 			}
-			return mAscending ? lResult : -lResult;
+			lResult = a->id.CompareTo(b->id);
+			return (lResult != 0) ? lResult : ((int)a->type).CompareTo((int)b->type);
 		}
 	}
 }

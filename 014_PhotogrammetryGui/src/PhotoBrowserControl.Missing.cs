@@ -56,6 +56,16 @@ namespace PhotogrammetryGui
 			mpImageListView.EndUpdate();
 
 			SelectImage(PhotogrammetryNative.GetSelectedPose(PhotogrammetryNative.GetPoseController(mpPhotogrammetryManagerGui.GetPhotogrammetryManager())));
+			// The worker hands its thumbnails to the UI thread through the control's handle.
+			if (IsHandleCreated)
+			{
+				RestartThumbnailWorker();
+			}
+		}
+
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
 			RestartThumbnailWorker();
 		}
 

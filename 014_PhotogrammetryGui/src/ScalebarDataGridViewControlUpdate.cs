@@ -23,6 +23,14 @@ namespace PhotogrammetryGui
             mpDataGridView = ppDataGridView;
             mpExpandoHeight = ppExpandoHeight;
             mpDataGridView.Tag = this;
+
+            // Mono removes and adds the grid's new row again when the grid's handle is made or its
+            // binding context changes; both happen here, as an update, so the control does not
+            // take that for the user's rows (a binding context of its own stays when parented).
+            mCurrentlyUpdating = true;
+            mpDataGridView.BindingContext = new BindingContext();
+            IntPtr lHandle = mpDataGridView.Handle;
+            mCurrentlyUpdating = false;
         }
 
         public override void SetState()

@@ -73,6 +73,8 @@ namespace PhotogrammetryGui
 		{
 			mpParameters.ParametersChanged-=new UserParametersPhotogrammetry.ParametersChangedDelegate(mpParameters_ParametersChanged);
 			mpParameters.ParametersUpdated-=new UserParametersPhotogrammetry.ParametersUpdatedDelegate(mpParameters_ParametersUpdated);
+			// Mono empties the grid when it is disposed: those rows are not the user's to remove.
+			mpScalebarDataGridView.RowsRemoved-=new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.mpScalebarDataGridView_RowsRemoved);
 
 			// Clean up any resources being used.
 			if( components != null )

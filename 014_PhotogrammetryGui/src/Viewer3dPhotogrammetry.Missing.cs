@@ -20,7 +20,8 @@ namespace PhotogrammetryGui
         /// </summary>
         public unsafe void UpdateViewpointCommand(bool pResetToDefault, bool pResetToSelectedPose, bool pResetToSelectedEntity)
         {
-            SetPhotoAcquisitionViewpointCommand lpPrevious = mpViewer3dControl.GetViewpointManager().GetViewpointCommand() as SetPhotoAcquisitionViewpointCommand;
+            // Before its first paint the viewer has no viewpoint manager, hence no previous command.
+            SetPhotoAcquisitionViewpointCommand lpPrevious = (mpViewer3dControl.GetViewpointManager() == null) ? null : mpViewer3dControl.GetViewpointManager().GetViewpointCommand() as SetPhotoAcquisitionViewpointCommand;
             if (lpPrevious != null)
             {
                 lpPrevious.AddUnusedReset(&pResetToDefault, &pResetToSelectedPose, &pResetToSelectedEntity);

@@ -90,6 +90,18 @@ namespace Engine
             e->length = pLength;
             e->is_coded = pCoded;
             ScaleBars.Add((IntPtr)e);
+            // The project's configuration lists it too (selected, named by its id).
+            cpe.configuration* c = &Glue->config;
+            if (c->scale_bar_count < cpe.MaxScaleBars)
+            {
+                int i = c->scale_bar_count++;
+                c->scale_bar_id[i] = pId;
+                c->scale_bar_first[i] = pFirstId;
+                c->scale_bar_second[i] = pSecondId;
+                c->scale_bar_length[i] = pLength;
+                c->scale_bar_selected[i] = 1;
+                c->SetScaleBarName(i, "Bar " + pId);
+            }
             return e;
         }
 
