@@ -166,7 +166,7 @@ namespace Viewer3d
         /// <summary>
         /// Recentres the view on the 3D point under the pointer, if any.
         /// </summary>
-        private void CenterOnCoordinate(int pX, int pY)
+        public void CenterOnCoordinate(int pX, int pY)
         {
             float* lpPoint = stackalloc float[3];
             if (GetPoint3dAt(pX, pY, lpPoint))
