@@ -65,7 +65,7 @@ namespace IxviMex
             // Unlike the strip itself, the menu is available whenever the show-menu option is set,
             // whatever the display mode.
             bool lAvailable = GetShowMenuInSimpleMode() ||
-                              (GetDisplayMode() == VxScanForm.DisplayMode.Full);
+                              (GetDisplayMode() == DisplayMode.Full);
 
             if (mpMenu.Available != lAvailable)
             {

@@ -61,7 +61,7 @@ namespace IxviMex
 			XPExplorerBar.Expando lpExpando = mpExpando;
 
 			// Shown only in the facet editing display mode.
-			bool lbVisible = ( GetDisplayMode() == VxScanForm.DisplayMode.EditFacetsWithParameters );
+			bool lbVisible = ( GetDisplayMode() == DisplayMode.EditFacetsWithParameters );
 
 			if( lpExpando.Visible != lbVisible )
 			{

@@ -43,7 +43,7 @@ namespace IxviMex
         {
             // Shown in the summary display or while editing a reference with parameters.
             Boolean leExpandoVisible = (Boolean)(GetDisplayType() == ConfigurationGui.DisplayType.kDisplaySummary) ||
-                (GetDisplayMode() == VxScanForm.DisplayMode.EditReferenceWithParameters);
+                (GetDisplayMode() == DisplayMode.EditReferenceWithParameters);
 
             // A valid scan is always required. Otherwise the all display shows this panel only for
             // unsupported scans, where the surface and point panels stay hidden.

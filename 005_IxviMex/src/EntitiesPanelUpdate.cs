@@ -69,7 +69,7 @@ namespace IxviMex
          bool pVisible = (GetDisplayType() == DisplayType.Analysis) ||
             (GetDisplayType() == DisplayType.Components);
          pVisible &= GetConfigurationGuiForm().IsScanValid();
-         pVisible &= (GetDisplayMode() == DisplayMode.Normal) ||
+         pVisible &= (GetDisplayMode() == DisplayMode.Full) ||
             (GetDisplayMode() == DisplayMode.EditReference) ||
             (GetDisplayMode() == DisplayMode.EditReferenceWithParameters) ?
             true : false;

@@ -90,27 +90,27 @@ namespace IxviMex
                 {
                     case EditionMode.Recycle:
                         mpButton.AttachButtonImage("mpRecycleFacets32", GetImageManager());
-                        mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.RecycleFacets);
+                        mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeRecycle);
                         break;
                     case EditionMode.Delete:
                         mpButton.AttachButtonImage("mpDeleteFacets32", GetImageManager());
-                        mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.DeleteFacets);
+                        mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeDelete);
                         break;
                     case EditionMode.IncreaseResolution:
                         mpButton.AttachButtonImage("mpIncreaseResolution32", GetImageManager());
-                        mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.IncreaseResolution);
+                        mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeIncrease);
                         break;
                     case EditionMode.DecreaseResolution:
                         mpButton.AttachButtonImage("mpDecreaseResolution32", GetImageManager());
-                        mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.DecreaseResolution);
+                        mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeDecrease);
                         break;
                     case EditionMode.ProtectFacets:
                         mpButton.AttachButtonImage("mpProtectFacets32", GetImageManager());
-                        mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.ProtectFacets);
+                        mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeExclude);
                         break;
                     case EditionMode.UnprotectFacets:
                         mpButton.AttachButtonImage("mpUnprotectFacets32", GetImageManager());
-                        mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.UnprotectFacets);
+                        mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeInclude);
                         break;
                     // Any other mode keeps the icon and caption already attached.
                     default:

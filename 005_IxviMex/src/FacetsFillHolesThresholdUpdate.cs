@@ -63,7 +63,7 @@ namespace IxviMex
         {
             // The row appears only in the no-editions, edit-with-parameters and
             // protect-with-parameters display modes, and is hidden in every other mode.
-            bool isEnabled = (GetDisplayMode() == DisplayMode.NoEditions) || (GetDisplayMode() == DisplayMode.EditFacetsWithParameters) || (GetDisplayMode() == DisplayMode.ProtectFacetsWithParameters);
+            bool isEnabled = (GetDisplayMode() == DisplayMode.Full) || (GetDisplayMode() == DisplayMode.EditFacetsWithParameters) || (GetDisplayMode() == DisplayMode.ProtectFacetsWithParameters);
             if (isEnabled)
             {
                 mpExpando.ShowControl(mpTrackBar);

@@ -97,31 +97,31 @@ namespace IxviMex
                     mpButton.VxScanButtonPushed = (!lbIsFacetsMoveObjectModeEnabled);
                     mpButton.VxScanButtonEnabledMainButton = lbIsFacetsMoveObjectModeEnabled;
                     mpButton.AttachButtonImage("mpRectangleSelection32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetSelectRectangle);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeRectangle);
                     break;
                 case SelectionMode.FreeForm:
                     mpButton.VxScanButtonPushed = (!lbIsFacetsMoveObjectModeEnabled);
                     mpButton.VxScanButtonEnabledMainButton = lbIsFacetsMoveObjectModeEnabled;
                     mpButton.AttachButtonImage("mpFreeFormSelection32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetSelectFreeForm);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeFreeForm);
                     break;
                 case SelectionMode.SmallBrush:
                     mpButton.VxScanButtonPushed = (!lbIsFacetsMoveObjectModeEnabled);
                     mpButton.VxScanButtonEnabledMainButton = lbIsFacetsMoveObjectModeEnabled;
                     mpButton.AttachButtonImage("mpSmallBrush32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetSelectSmallBrush);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeSmallBrush);
                     break;
                 case SelectionMode.MedBrush:
                     mpButton.VxScanButtonPushed = (!lbIsFacetsMoveObjectModeEnabled);
                     mpButton.VxScanButtonEnabledMainButton = lbIsFacetsMoveObjectModeEnabled;
                     mpButton.AttachButtonImage("mpMediumBrush32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetSelectMediumBrush);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeMediumBrush);
                     break;
                 case SelectionMode.LargeBrush:
                     mpButton.VxScanButtonPushed = (!lbIsFacetsMoveObjectModeEnabled);
                     mpButton.VxScanButtonEnabledMainButton = lbIsFacetsMoveObjectModeEnabled;
                     mpButton.AttachButtonImage("mpLargeBrush32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetSelectLargeBrush);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeLargeBrush);
                     // Any other selection mode, such as the brush item's mode if it has one, falls
                     // through with no change, leaving the pushed state, icon and caption as they
                     // were.

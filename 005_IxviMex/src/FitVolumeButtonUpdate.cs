@@ -54,12 +54,12 @@ namespace IxviMex
          if (GetConfigurationGuiForm().IsFitVolumeToSelectionSupported())
          {
             mpButton.VxScanToolBarButtonStyle =
-               VxScanToolBarButton.ButtonStyle.DropDownButton;
+               VxScanToolBarButton.ButtonStyle.DropDown;
          }
          else
          {
             mpButton.VxScanToolBarButtonStyle =
-               VxScanToolBarButton.ButtonStyle.PushButton;
+               VxScanToolBarButton.ButtonStyle.Push;
          }
       }
 

@@ -191,31 +191,31 @@ namespace IxviMex
                     mpButton.VxScanButtonPushed = !lbIsSurfaceMoveObjectMode;
                     mpButton.VxScanButtonEnabledMainButton = lbIsSurfaceMoveObjectMode;
                     mpButton.AttachButtonImage("mpRectangleSelection32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SurfaceRectangleSelectionMode);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeRectangle);
                     break;
                 case SelectionMode.FreeForm:
                     mpButton.VxScanButtonPushed = !lbIsSurfaceMoveObjectMode;
                     mpButton.VxScanButtonEnabledMainButton = lbIsSurfaceMoveObjectMode;
                     mpButton.AttachButtonImage("mpFreeFormSelection32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SurfaceFreeFormSelectionMode);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeFreeForm);
                     break;
                 case SelectionMode.SmallBrush:
                     mpButton.VxScanButtonPushed = !lbIsSurfaceMoveObjectMode;
                     mpButton.VxScanButtonEnabledMainButton = lbIsSurfaceMoveObjectMode;
                     mpButton.AttachButtonImage("mpSmallBrush32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SurfaceSmallBrushSelectionMode);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeSmallBrush);
                     break;
                 case SelectionMode.MedBrush:
                     mpButton.VxScanButtonPushed = !lbIsSurfaceMoveObjectMode;
                     mpButton.VxScanButtonEnabledMainButton = lbIsSurfaceMoveObjectMode;
                     mpButton.AttachButtonImage("mpMediumBrush32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SurfaceMedBrushSelectionMode);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeMediumBrush);
                     break;
                 case SelectionMode.LargeBrush:
                     mpButton.VxScanButtonPushed = !lbIsSurfaceMoveObjectMode;
                     mpButton.VxScanButtonEnabledMainButton = lbIsSurfaceMoveObjectMode;
                     mpButton.AttachButtonImage("mpLargeBrush32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SurfaceLargeBrushSelectionMode);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeLargeBrush);
                     break;
             }
         }
@@ -268,7 +268,7 @@ namespace IxviMex
             mpPanelHeight = ppPanelHeight;
 
             // Starts at Invalid. No code in this class changes it afterwards.
-            mSelectionMode = SelectionMode.Invalid;
+            mSelectionMode = SelectionMode.NotSet;
 
             mpButton.Enabled = false;
             mpButton.Visible = false;
@@ -378,7 +378,7 @@ namespace IxviMex
             bool lbVisible =    (GetConfigurationGuiForm().IsScanValid() &&
                                 (GetDisplayType() == DisplayType.SuperSurface) &&
                                 (GetSurfaceParameters().GetUseAutomaticOctree() == false) &&
-                                (    (GetDisplayMode() == DisplayMode.Idle) ||
+                                (    (GetDisplayMode() == DisplayMode.Full) ||
                                     (GetDisplayMode() == DisplayMode.EditVolume) ||
                                     (GetDisplayMode() == DisplayMode.EditVolumeWithParameters) ||
                                     (GetDisplayMode() == DisplayMode.MoveVolume) ||
@@ -534,7 +534,7 @@ namespace IxviMex
             // Visible only in the Idle and EditFacetsWithParameters display modes. It is hidden in
             // the plain EditFacets mode, in protect mode, and while an entity is being created.
             bool lbVisible =    GetConfigurationGuiForm().IsFacetsEditingSupported() &&
-                                ((GetDisplayMode() == DisplayMode.Idle) || (GetDisplayMode() == DisplayMode.EditFacetsWithParameters)) &&
+                                ((GetDisplayMode() == DisplayMode.Full) || (GetDisplayMode() == DisplayMode.EditFacetsWithParameters)) &&
                                 (IsProtectFacetsModeEnabled() == false) &&
                                 (GetCreatingEntity() == false);
             if(mpButton.Visible != lbVisible)

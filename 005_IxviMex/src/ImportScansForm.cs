@@ -600,9 +600,9 @@ namespace IxviMex {
             // mpViewer3d
             // 
             this.mpViewer3d.BackColor = System.Drawing.SystemColors.ControlDark;
-            this.mpViewer3d.CurrentMoveMode = Viewer3d.MoveMode.SIMPLE;
+            this.mpViewer3d.CurrentMoveMode = Viewer3d.MoveMode.Move3D;
             resources.ApplyResources(this.mpViewer3d, "mpViewer3d");
-            this.mpViewer3d.ManipulationMode = Viewer3d.TransformationMode.ROTATION;
+            this.mpViewer3d.ManipulationMode = Viewer3d.TransformationMode.MoveViewpoint;
             this.mpViewer3d.Name = "mpViewer3d";
             // 
             // mpAddSessionButton

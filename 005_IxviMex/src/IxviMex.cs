@@ -165,7 +165,7 @@ namespace IxviMex
 			// The state is always copied to the control, but the position grid is added only when
 			// the state is Good. Any other state leaves the control showing only its status.
 			mpVxExpandoControl.State = GetTrackerManagerGui().GetTrackingModelsPositionState();
-			if (GetTrackerManagerGui().GetTrackingModelsPositionState() == UtilitiesGui.StatusFormState.Good)
+			if (GetTrackerManagerGui().GetTrackingModelsPositionState() == UtilitiesGui.StatusFormState.Docked)
 			{
 				mpVxExpandoControl.AddControl(GetTrackerManagerGui().GetTrackingModelsPositionControl());
 			}
@@ -506,7 +506,7 @@ namespace IxviMex
 			}
 			else
 			{
-				mpColorMapControl.ReadColorMapValue(ProcessGui.ColorMapControl.ValueType.Measurement);
+				mpColorMapControl.ReadColorMapValue(ProcessGui.ColorMapControl.ValueType.None);
 			}
 		}
 	}

@@ -484,7 +484,7 @@ namespace IxviMex
                     mpButton.VxScanButtonEnabledMainButton = vLocalState;
 
                     mpButton.AttachButtonImage("mpFreeFormSelection32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FreeFormSelection);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeFreeForm);
 
                     break;
 
@@ -493,7 +493,7 @@ namespace IxviMex
                     mpButton.VxScanButtonEnabledMainButton = vLocalState;
 
                     mpButton.AttachButtonImage("mpRectangleSelection32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.RectangleSelection);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeRectangle);
                     break;
             }
         }

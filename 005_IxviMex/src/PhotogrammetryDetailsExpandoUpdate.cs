@@ -37,7 +37,7 @@ namespace IxviMex
 		{
 			// The control is placed only once its state is INITIALIZED. In any other state the
 			// panel is emptied of all its controls.
-			if( GetPhotogrammetryManagerGui().GetDetailsPhotogrammetryControlState() == StatusFormState.INITIALIZED )
+			if( GetPhotogrammetryManagerGui().GetDetailsPhotogrammetryControlState() == StatusFormState.Docked )
 			{
 				// The offset of 16 by 32 leaves room under the panel header.
 				mpControl.Location = new Point(16,32);
@@ -53,7 +53,7 @@ namespace IxviMex
 			// parameters are INITIALIZED.
 			bool lVisible = GetConfigurationGuiForm().IsPhotogrammetrySupported();
 			lVisible &= GetPhotogrammetryManagerGui().IsPhotogrammetryStarted();
-			lVisible &= GetTrackerManagerGui().GetUserParametersTrackingState() == StatusFormState.INITIALIZED;
+			lVisible &= GetTrackerManagerGui().GetUserParametersTrackingState() == StatusFormState.Docked;
 
 
 			Expando pExpando = mpExpando; if( pExpando.Visible!=lVisible ) pExpando.Visible = lVisible;
@@ -61,7 +61,7 @@ namespace IxviMex
 
 		public override void SetLocation( )
 		{
-			if( GetPhotogrammetryManagerGui().GetDetailsPhotogrammetryControlState() == StatusFormState.INITIALIZED )
+			if( GetPhotogrammetryManagerGui().GetDetailsPhotogrammetryControlState() == StatusFormState.Docked )
 			{
 				// The expanded height is the control height plus 36. For example, a 200 pixel
 				// control gives 236, which covers the 32 pixel top offset and a margin.

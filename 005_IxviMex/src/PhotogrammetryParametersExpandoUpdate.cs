@@ -41,7 +41,7 @@ namespace IxviMex
 		{
 			// The control is attached at 16 by 32 only while INITIALIZED. Otherwise Controls.Clear
 			// removes everything in the panel.
-			if( GetPhotogrammetryManagerGui().GetUserParametersControlState() == StatusFormState.INITIALIZED )
+			if( GetPhotogrammetryManagerGui().GetUserParametersControlState() == StatusFormState.Docked )
 			{
 				mpControl.Location = new Point(16,32);
 				mpExpando.Controls.Add(mpControl);
@@ -56,14 +56,14 @@ namespace IxviMex
 			// INITIALIZED tracking parameters.
 			bool lVisible = GetConfigurationGuiForm().IsPhotogrammetrySupported();
 			lVisible &= GetPhotogrammetryManagerGui().IsPhotogrammetryStarted();
-			lVisible &= GetTrackerManagerGui().GetUserParametersTrackingState() == StatusFormState.INITIALIZED;
+			lVisible &= GetTrackerManagerGui().GetUserParametersTrackingState() == StatusFormState.Docked;
 
 			Expando pExpando = mpExpando; if( pExpando.Visible!=lVisible ) pExpando.Visible = lVisible;
 		}
 
 		public override void SetLocation( )
 		{
-			if( GetPhotogrammetryManagerGui().GetUserParametersControlState() == StatusFormState.INITIALIZED )
+			if( GetPhotogrammetryManagerGui().GetUserParametersControlState() == StatusFormState.Docked )
 			{
 				// The height is set to control height plus 36, for example 150 gives 186. It is
 				// left unchanged while the control is not initialized.

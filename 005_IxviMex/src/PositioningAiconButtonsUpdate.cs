@@ -49,8 +49,8 @@ namespace IxviMex
             Boolean leButtonVisible = GetConfigurationGuiForm().IsAiconSupported();
             leButtonVisible = (Boolean)(leButtonVisible && (!GetCreatingEntity()));
 
-            leButtonVisible = (Boolean)((leButtonVisible) && (GetDisplayMode() != VxScanForm.DisplayMode.EditFeatures));
-            leButtonVisible = (Boolean)((leButtonVisible) && (GetDisplayMode() != VxScanForm.DisplayMode.EditFeaturesWithParameters));
+            leButtonVisible = (Boolean)((leButtonVisible) && (GetDisplayMode() != DisplayMode.EditFeatures));
+            leButtonVisible = (Boolean)((leButtonVisible) && (GetDisplayMode() != DisplayMode.EditFeaturesWithParameters));
 
             // Visibility goes through the panel's ShowControl and HideControl, so the panel can
             // handle its own layout.

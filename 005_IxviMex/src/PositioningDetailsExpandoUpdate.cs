@@ -82,9 +82,9 @@ namespace IxviMex
 
 			// Either parameter display mode forces the panel visible even when the scan is invalid
 			// or features are unsupported.
-			lbVisible |= ( GetDisplayMode() == VxScanForm.DisplayMode.EditFeaturesWithParameters );
+			lbVisible |= ( GetDisplayMode() == DisplayMode.EditFeaturesWithParameters );
 			
-			lbVisible |= ( GetDisplayMode() == VxScanForm.DisplayMode.ScanWithParameters );
+			lbVisible |= ( GetDisplayMode() == DisplayMode.ScanWithParameters );
 
 			if( lpExpando.Visible != lbVisible )
 			{

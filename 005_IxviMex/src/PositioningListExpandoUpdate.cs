@@ -74,7 +74,7 @@ namespace IxviMex
 			XPExplorerBar.Expando lpExpando = mpExpando;
 
 			// Shown only in the feature editing display mode.
-			bool lbVisible = ( GetDisplayMode() == VxScanForm.DisplayMode.EditFeaturesWithParameters );
+			bool lbVisible = ( GetDisplayMode() == DisplayMode.EditFeaturesWithParameters );
 
 			if( lpExpando.Visible != lbVisible )
 			{

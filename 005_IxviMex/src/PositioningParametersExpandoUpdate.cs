@@ -62,7 +62,7 @@ namespace IxviMex
             // The ORed term comes after the scan and feature type checks, so editing features with
             // parameters shows the panel even without a valid scan or any supported type.
             leExpandoVisible = (Boolean)((leExpandoVisible) ||
-                GetDisplayMode() == VxScanForm.DisplayMode.EditFeaturesWithParameters);
+                GetDisplayMode() == DisplayMode.EditFeaturesWithParameters);
 
             if (mpExpando.Visible != leExpandoVisible)
                 mpExpando.Visible = leExpandoVisible;

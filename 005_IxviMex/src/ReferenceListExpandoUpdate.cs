@@ -72,7 +72,7 @@ namespace IxviMex
 			XPExplorerBar.Expando lpExpando = mpExpando;
 
 			// Shown only in the reference editing display mode.
-			bool lbVisible = ( GetDisplayMode() == VxScanForm.DisplayMode.EditReferenceWithParameters );
+			bool lbVisible = ( GetDisplayMode() == DisplayMode.EditReferenceWithParameters );
 
 			if( lpExpando.Visible != lbVisible )
 			{

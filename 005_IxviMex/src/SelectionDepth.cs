@@ -11,6 +11,7 @@ namespace IxviMex
 		/// than only what is visible.
 		/// </summary>
 		Visible			= 1,
-		Through			= 0
+		Through			= 0,
+		NotSet			= -1 // no depth given (a shape-only menu item)
 	};
 }

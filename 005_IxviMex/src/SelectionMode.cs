@@ -13,6 +13,7 @@ namespace IxviMex
 		MedBrush		= 3, // MedBrushSelectionMode
 		SmallBrush		= 2, // SmallBrushSelectionMode
 		FreeForm		= 1, // FreeFormSelectionMode
-		Rectangle		= 0  // RectangleSelectionMode
+		Rectangle		= 0, // RectangleSelectionMode
+		NotSet			= -1 // no shape given (a depth-only menu item)
 	}
 }

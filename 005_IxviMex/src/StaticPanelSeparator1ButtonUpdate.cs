@@ -35,7 +35,7 @@ namespace IxviMex
 
         public override void SetVisible()
         {
-            bool lVisible = GetDisplayMode() == VxScanForm.DisplayMode.Full;
+            bool lVisible = GetDisplayMode() == DisplayMode.Full;
 
             if (mpButton.Visible != lVisible)
             {

@@ -56,14 +56,14 @@ namespace IxviMex
           mpButton.VxScanButtonPushed = true;
           mpButton.AttachButtonImage("mpStopPhoto32", mpToolBar.mpImageManager);
           mpButton.VxScanButtonToolTip = GetResourceManager().GetString("VxScanToolBarStopPhotoAcquisitionButtonToolTip");
-          mpButton.SetCurrentTextWithPossibleText(ProcessGui.VxScanToolBarButton.SelectableTextElement.ElementType.INTERACTIVITY);
+          mpButton.SetCurrentTextWithPossibleText(ProcessGui.VxScanToolBarButton.SelectableTextElement.ElementType.Running);
         }
         else
         {
           mpButton.VxScanButtonPushed = false;
           mpButton.AttachButtonImage("mpPlayPhoto32", mpToolBar.mpImageManager);
           mpButton.VxScanButtonToolTip = GetResourceManager().GetString("VxScanToolBarStartPhotoAcquisitionButtonToolTip");
-          mpButton.SetCurrentTextWithPossibleText(ProcessGui.VxScanToolBarButton.SelectableTextElement.ElementType.ACQUISITION);
+          mpButton.SetCurrentTextWithPossibleText(ProcessGui.VxScanToolBarButton.SelectableTextElement.ElementType.Stopped);
         }
       }
 

@@ -32,7 +32,7 @@ namespace IxviMex
 		public override void SetState()
 		{
 			// Display UserParametersTrackingControl when user is in tracking results parameters state
-			if (this.GetTrackerManagerGui().GetUserParametersTrackingState() == StatusFormState.COMPLETE)
+			if (this.GetTrackerManagerGui().GetUserParametersTrackingState() == StatusFormState.Docked)
 			{
 				// Places the control below the section header; the offset of 32 matches the header
 				// height used by the other sections.
@@ -59,7 +59,7 @@ namespace IxviMex
 			lVisible = this.GetConfigurationGuiForm().IsScanValid() & lVisible;
 			// The section is hidden unless the parameters state is complete, matching the state in
 			// which SetState adds the control.
-			lVisible = lVisible & (this.GetTrackerManagerGui().GetUserParametersTrackingState() == StatusFormState.COMPLETE);
+			lVisible = lVisible & (this.GetTrackerManagerGui().GetUserParametersTrackingState() == StatusFormState.Docked);
 			
 			if (this.mpExpando.Visible != lVisible)
 			{
@@ -68,7 +68,7 @@ namespace IxviMex
 		}
 		public override void SetLocation()
 		{
-			if (this.GetTrackerManagerGui().GetUserParametersTrackingState() == StatusFormState.COMPLETE)
+			if (this.GetTrackerManagerGui().GetUserParametersTrackingState() == StatusFormState.Docked)
 			{
 				// Adds 36 to the control height to leave room for the header above it; a 200 pixel
 				// control gives an expanded height of 236.

@@ -201,7 +201,7 @@ namespace IxviMex
         {
             bool lState = true;
 
-            if (GetVxScanViewer().mCurvePrimitive == DrawCurvesCommand.CurvesPrimitive.Vertices)
+            if (GetVxScanViewer().mCurvePrimitive == DrawCurvesCommand.CurvesPrimitive.Points)
             {
                 if (mpMenuItem.Checked != lState)
                     mpMenuItem.Checked = true;
@@ -275,7 +275,7 @@ namespace IxviMex
 
             // Facet, WireFrame and FacetAndWireFrame each test their own value of mPrimitiveType.
             // At most one of the three is ticked.
-            if (GetVxScanViewer().mPrimitiveType == DrawFacetsBaseCommand.TriangleModelPrimitiveType.Facet)
+            if (GetVxScanViewer().mPrimitiveType == DrawFacetsBaseCommand.TriangleModelPrimitiveType.Facets)
             {
                 if (mpMenuItem.Checked != lState)
                     mpMenuItem.Checked = true;
@@ -305,7 +305,7 @@ namespace IxviMex
         {
             bool lState = true;
 
-            if (GetVxScanViewer().mPrimitiveType == DrawFacetsBaseCommand.TriangleModelPrimitiveType.WireFrame)
+            if (GetVxScanViewer().mPrimitiveType == DrawFacetsBaseCommand.TriangleModelPrimitiveType.Wireframe)
             {
                 if (mpMenuItem.Checked != lState)
                     mpMenuItem.Checked = true;
@@ -335,7 +335,7 @@ namespace IxviMex
         {
             bool lState = true;
 
-            if (GetVxScanViewer().mPrimitiveType == DrawFacetsBaseCommand.TriangleModelPrimitiveType.FacetAndWireFrame)
+            if (GetVxScanViewer().mPrimitiveType == DrawFacetsBaseCommand.TriangleModelPrimitiveType.FacetsAndWireFrame)
             {
                 if (mpMenuItem.Checked != lState)
                     mpMenuItem.Checked = true;

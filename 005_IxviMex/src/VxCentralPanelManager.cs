@@ -41,9 +41,9 @@ namespace IxviMex	{
 				mpViewer3d = new Viewer3d.Viewer3dControl();
 				mpViewer3d.BackColor = System.Drawing.SystemColors.ControlDark;
 				mpViewer3d.Dock = System.Windows.Forms.DockStyle.Fill;
-				mpViewer3d.CurrentMoveMode = Viewer3d.MoveMode.Model;
+				mpViewer3d.CurrentMoveMode = Viewer3d.MoveMode.Move3D;
 				mpViewer3d.Location = new System.Drawing.Point(0, 4);
-				mpViewer3d.ManipulationMode = Viewer3d.TransformationMode.PointSelect;
+				mpViewer3d.ManipulationMode = Viewer3d.TransformationMode.MoveViewpoint;
 				mpViewer3d.Name = "mpViewer3d";
 				mpViewer3d.Size = new System.Drawing.Size(308, 398);
 				mpViewer3d.TabIndex = 0;

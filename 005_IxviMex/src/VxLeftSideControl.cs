@@ -211,8 +211,8 @@ namespace IxviMex
 			{
 				// Labels are rebuilt only while the parent is collapsed or forced collapsed,
 				// because they are shown only in that state.
-				if( ( mpCollapsingParent.ControlShowState == CollapsingControl.ShowState.Collapsed ) ||
-					( mpCollapsingParent.ForcedShowState == CollapsingControl.ShowState.Collapsed ) )
+				if( ( mpCollapsingParent.ControlShowState == CollapsingControl.ShowState.ShowCollapsed ) ||
+					( mpCollapsingParent.ForcedShowState == CollapsingControl.ShowState.ShowCollapsed ) )
 				{
 					// Begin the edit.
 					mpCollapsingParent.BeginVerticalLabelEdit();
@@ -360,7 +360,7 @@ namespace IxviMex
 					// Update the selection.
 					mpVxScanForm.GetSelectionManager().SetDisplayType( pType );
 
-					mpVxScanForm.GetVxScanViewer().UpdateViewpointScanCommand( ResetViewpoint.Selection );
+					mpVxScanForm.GetVxScanViewer().UpdateViewpointScanCommand( ResetViewpoint.FitToScreeen );
 				}
 				else
 				{

@@ -187,8 +187,8 @@ namespace IxviMex
 		/// </summary>
 		internal void UpdateVerticalLabels() 
 		{
-			if (mpCollapsingParent.ControlShowState == CollapsingControl.ShowState.Expanded || 
-				mpCollapsingParent.ForcedShowState == CollapsingControl.ShowState.Expanded) 
+			if (mpCollapsingParent.ControlShowState == CollapsingControl.ShowState.ShowExtended || 
+				mpCollapsingParent.ForcedShowState == CollapsingControl.ShowState.ShowExtended) 
 			{
 				mpCollapsingParent.BeginVerticalLabelEdit();
 				foreach (XPExplorerBar.Expando lExpando in this.mpRightSideTaskPane.Expandos)
@@ -244,9 +244,9 @@ namespace IxviMex
 		/// </summary>
 		private void mpCollapsingParent_VerticalLabelMouseClick(Object ppTag) 
 		{
-			if (mpCollapsingParent != null && mpCollapsingParent.ControlShowState == CollapsingControl.ShowState.Expanded) 
+			if (mpCollapsingParent != null && mpCollapsingParent.ControlShowState == CollapsingControl.ShowState.ShowExtended) 
 			{
-				mpCollapsingParent.ControlShowState = CollapsingControl.ShowState.Collapsed;
+				mpCollapsingParent.ControlShowState = CollapsingControl.ShowState.ShowCollapsed;
 			}
 		}
 

@@ -216,7 +216,7 @@ namespace IxviMex
             mpVxExpandoControl.State = GetTrackerManagerGui().GetReferenceDetectionStatusState();
             // The detection status control is placed inside the expando only while its state is
             // Reduced. In other states only the state is set.
-            if (GetTrackerManagerGui().GetReferenceDetectionStatusState() == StatusFormState.Reduced)
+            if (GetTrackerManagerGui().GetReferenceDetectionStatusState() == StatusFormState.Docked)
             {
                 mpVxExpandoControl.AddControl(GetTrackerManagerGui().GetReferenceDetectionStatusControl());
             }
@@ -312,7 +312,7 @@ namespace IxviMex
                 // When the process mode is Saved, the detection status control is not added, even
                 // if the state is Reduced.
                 if((GetConfigurationGuiForm().GetProcessMode() != ConfigurationGuiForm.ProcessMode.Saved)
-                    && GetConfigurationGuiForm().GetPositioningGui().GetScannerDetectionStatusState() == StatusFormState.Reduced)
+                    && GetConfigurationGuiForm().GetPositioningGui().GetScannerDetectionStatusState() == StatusFormState.Docked)
                 {
                     mpVxExpandoControl.AddControl(GetConfigurationGuiForm().GetPositioningGui().GetScannerDetectionStatusControl());
                 }
@@ -728,7 +728,7 @@ namespace IxviMex
             this.mpVxExpandoControl.TitleText = this.GetResourceManager().GetString("mpProbingExpandoProbePositionGroupBoxText") + " - " + UnitsManager.LengthUnitSymbol();
             mpVxExpandoControl.State = GetTrackerManagerGui().GetProbePositionState();
             // The position control is placed in the expando only in the Reduced state.
-            if (GetTrackerManagerGui().GetProbePositionState() == StatusFormState.Reduced)
+            if (GetTrackerManagerGui().GetProbePositionState() == StatusFormState.Docked)
             {
                 mpVxExpandoControl.AddControl(GetTrackerManagerGui().GetProbePositionControl());
             }
@@ -770,7 +770,7 @@ namespace IxviMex
         {
             mpVxExpandoControl.State = GetTrackerManagerGui().GetProbeDetectionStatusState();
             // The detection status control is added only while the state is Reduced.
-            if (GetTrackerManagerGui().GetProbeDetectionStatusState() == StatusFormState.Reduced)
+            if (GetTrackerManagerGui().GetProbeDetectionStatusState() == StatusFormState.Docked)
             {
                 mpVxExpandoControl.AddControl(GetTrackerManagerGui().GetProbeDetectionStatusControl());
             }

@@ -652,14 +652,14 @@ namespace IxviMex
 			// checks above.
 			switch(mpVxCentralPanelManager.mSequenceShowMode)
 			{
-				case TrackingSequenceShowMode.Graph:
-					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingGraphControlState() == StatusFormState.Show);
+				case TrackingSequenceShowMode.Graphics:
+					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingGraphControlState() == StatusFormState.Docked);
 					break;
 				case TrackingSequenceShowMode.Table:
-					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingTableControlState() == StatusFormState.Show);
+					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingTableControlState() == StatusFormState.Docked);
 					break;
 				case TrackingSequenceShowMode.Projection:
-					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingProjectionControlState() == StatusFormState.Show);
+					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingProjectionControlState() == StatusFormState.Docked);
 					break;
 			}
 
@@ -698,14 +698,14 @@ namespace IxviMex
 			lVisible &= (mpVxScanForm.GetConfigurationGuiForm().GetScan() != IntPtr.Zero);
 			switch(mpVxCentralPanelManager.mSequenceShowMode)
 			{
-				case TrackingSequenceShowMode.Graph:
-					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingGraphControlState() == StatusFormState.Show);
+				case TrackingSequenceShowMode.Graphics:
+					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingGraphControlState() == StatusFormState.Docked);
 					break;
 				case TrackingSequenceShowMode.Table:
-					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingTableControlState() == StatusFormState.Show);
+					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingTableControlState() == StatusFormState.Docked);
 					break;
 				case TrackingSequenceShowMode.Projection:
-					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingProjectionControlState() == StatusFormState.Show);
+					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingProjectionControlState() == StatusFormState.Docked);
 					break;
 			}
 
@@ -723,7 +723,7 @@ namespace IxviMex
 			{
 				switch(mpVxCentralPanelManager.mSequenceShowMode)
 				{
-					case TrackingSequenceShowMode.Graph:
+					case TrackingSequenceShowMode.Graphics:
 						{
 							TrackerManagerGui lTrackerManagerGui = mpVxScanForm.GetTrackerManagerGui();
 							PutControlInPanel(lTrackerManagerGui.GetTrackingGraphControl());

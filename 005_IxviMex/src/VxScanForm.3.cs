@@ -273,7 +273,7 @@ public partial class VxScanForm : System.Windows.Forms.Form
 
 	public void ApplyCurrentViewPoint()
 	{
-		GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.ForceApplyCurrentViewpoint);
+		GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.ToCurrentViewpoint);
 		GetVxScanViewer().RefreshViewer3d();
 	}
 
@@ -773,7 +773,7 @@ public partial class VxScanForm : System.Windows.Forms.Form
 		// After probing is toggled either way, the viewpoint is switched to show entities.
 		if (GetVxScanViewer() != null)
 		{
-			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.ShowEntities);
+			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.FitToScreeen);
 		}
 	}
 }

@@ -267,13 +267,13 @@ namespace IxviMex
         case GUI_STATE.PHOTOGRAMMETRY_READY:
         case GUI_STATE.PHOTOGRAMMETRY_BUSY:
           // Photogrammetry always forces the right panel to be shown.
-          mpRightCollapsingControl.ForcedShowState = UtilitiesGui.CollapsingControl.ShowState.SHOWN;
+          mpRightCollapsingControl.ForcedShowState = UtilitiesGui.CollapsingControl.ShowState.ShowExtended;
           break;
         case GUI_STATE.ERROR:
         case GUI_STATE.CORRUPTED:
         // ERROR, CORRUPTED and any state not listed above hide the panel.
         default:
-          mpRightCollapsingControl.ForcedShowState = UtilitiesGui.CollapsingControl.ShowState.HIDDEN;
+          mpRightCollapsingControl.ForcedShowState = UtilitiesGui.CollapsingControl.ShowState.ShowCollapsed;
           break;
         }
       }
@@ -596,7 +596,7 @@ namespace IxviMex
         mpRightCollapsingControl.AttachMainControl(mpVxRightSideControl); 
         // The right panel starts hidden. UpdateRightCollapsingControl leaves it alone until it is
         // made visible.
-        mpRightCollapsingControl.ControlShowState = UtilitiesGui.CollapsingControl.ShowState.HIDDEN;
+        mpRightCollapsingControl.ControlShowState = UtilitiesGui.CollapsingControl.ShowState.ShowCollapsed;
   
         
         // This applies the mouse mode read by ReadRegistry.

@@ -324,7 +324,7 @@ namespace IxviMex
 			SetShowEntityColorMap(false);
 
 			// Reset current viewpoint
-			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.UNCHANGED);
+			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.None);
 
 			// Enable form
 			Enabled = true;
@@ -391,7 +391,7 @@ namespace IxviMex
 			}
 
 			// Reset current viewpoint
-			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.UNCHANGED);
+			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.None);
 
 			// Update display
 			Update();
@@ -419,7 +419,7 @@ namespace IxviMex
 			GetVxScanViewer().ClearViewer3d();
 
 			// Reset and center viewpoint
-			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.ON);
+			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.ToSensorViewpoint);
 
 			// Update display
 			Update();
@@ -595,7 +595,7 @@ namespace IxviMex
 			}
 
 			// Reset current viewpoint
-			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.UNCHANGED);
+			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.None);
 
 			// Update display
 			Update();
@@ -604,7 +604,7 @@ namespace IxviMex
 		internal void TrackerManagerGui_ProbingStopped()
 		{
 			// Reset current viewpoint
-			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.UNCHANGED);
+			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.None);
 
 			// Update display
 			Update();
@@ -713,7 +713,7 @@ namespace IxviMex
 					// Refresh display
 					if (mpConfigurationGuiForm.IsScanValid())
 					{
-						GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.CENTER);
+						GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.FitToScreeen);
 						GetSelectionManager().SetDisplayType(DisplayType.Model);
 					}
 				}
@@ -747,7 +747,7 @@ namespace IxviMex
 				// Update display if file has been loaded
 				if (mShowPositioningInTree && mpConfigurationGuiForm.IsScanValid())
 				{
-					GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.FIT);
+					GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.FitToScreeen);
 					GetSelectionManager().SetDisplayType(DisplayType.FeaturesData);
 				}
 			}
@@ -812,7 +812,7 @@ namespace IxviMex
 			// Reset current viewpoint
 			if (GetVxScanViewer() != null)
 			{
-				GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.UNCHANGED);
+				GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.None);
 			}
 		}
 

@@ -41,7 +41,7 @@ namespace IxviMex
             // alike.
             if (GetVxScanViewer() != null)
             {
-                GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.Disabled);
+                GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.None);
             }
         }
 
@@ -244,7 +244,7 @@ namespace IxviMex
                 if (mpConfigurationGuiForm.IsDeleteFacetsSupported() == false)
                 {
                     // If the first mode is selected, we change the mode
-                    if ((mFacetsEditionMode == EditionMode.Delete) || (mFacetsEditionMode == EditionMode.NO_EDITION))
+                    if ((mFacetsEditionMode == EditionMode.Delete) || (mFacetsEditionMode == EditionMode.Recycle))
                     {
                         // We do this to be sure that the method that is called corresponds
                         // to the mode displayed in the command panel
@@ -409,19 +409,19 @@ namespace IxviMex
                 switch (pSelectionMode)
                 {
                     case SelectionMode.Rectangle:
-                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.RECTANGLE);
+                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.Rectangle);
                         break;
                     case SelectionMode.FreeForm:
-                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.FREE_FORM);
+                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.FreeForm);
                         break;
                     case SelectionMode.SmallBrush:
-                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.SMALL_BRUSH);
+                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.SmallBrush);
                         break;
                     case SelectionMode.MedBrush:
-                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.MEDIUM_BRUSH);
+                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.MediumBrush);
                         break;
                     case SelectionMode.LargeBrush:
-                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.LARGE_BRUSH);
+                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.LargeBrush);
                         break;
                 }
             }

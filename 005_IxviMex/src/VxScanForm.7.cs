@@ -519,7 +519,7 @@ namespace IxviMex
 				this.DisableSurfaceMoveObjectMode();
 				this.SetSurfaceSelectionMode(pMode);
 			}
-			else if (pDepth == IxviMex.SelectionDepth.Surface || pDepth == IxviMex.SelectionDepth.Visible)
+			else if (pDepth == IxviMex.SelectionDepth.Through || pDepth == IxviMex.SelectionDepth.Visible)
 			{
 				this.SetSurfaceSelectionDepth(pDepth);
 			}
@@ -553,7 +553,7 @@ namespace IxviMex
 				this.DisableFacetsMoveObjectMode();
 				this.SetFacetsSelectionMode(pMode);
 			}
-			else if (pDepth == IxviMex.SelectionDepth.Surface || pDepth == IxviMex.SelectionDepth.Visible)
+			else if (pDepth == IxviMex.SelectionDepth.Through || pDepth == IxviMex.SelectionDepth.Visible)
 			{
 				this.SetFacetsSelectionDepth(pDepth);
 			}
@@ -753,15 +753,15 @@ namespace IxviMex
 				// Marks Control as released in the viewer's mouse manager after a Ctrl shortcut.
 				// This keeps the viewer from treating Control as still held once the action
 				// returns. The same call follows the other Control-based shortcuts below.
-				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.SpecialKeyControl);
+				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
 			case ShortcutManagerBase.Function.OpenSession:
 				this.OpenSession();
-				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.SpecialKeyControl);
+				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
 			case ShortcutManagerBase.Function.SaveSession:
 				this.SaveSession();
-				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.SpecialKeyControl);
+				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
 			case ShortcutManagerBase.Function.Record:
 				this.RecordScan();
@@ -771,18 +771,18 @@ namespace IxviMex
 				break;
 			case ShortcutManagerBase.Function.Save:
 				this.SaveFacetsData();
-				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.SpecialKeyControl);
+				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
 			case ShortcutManagerBase.Function.Add:
 				this.AddProject();
 				break;
 			case ShortcutManagerBase.Function.Close:
 				this.RemoveProject();
-				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.SpecialKeyControl);
+				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
 			case ShortcutManagerBase.Function.Reset:
 				this.ResetProject();
-				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.SpecialKeyControl);
+				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
 			case ShortcutManagerBase.Function.LockViewpoint:
 			{
@@ -830,11 +830,11 @@ namespace IxviMex
 				break;
 			case ShortcutManagerBase.Function.FacetsEditionMode:
 				this.FacetsEditionMode();
-				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.SpecialKeyControl);
+				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
 			case ShortcutManagerBase.Function.Configuration:
 				this.ShowConfigureSensor();
-				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.SpecialKeyControl);
+				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
 			case ShortcutManagerBase.Function.Origin:
 				this.GetVxScanViewer().ResetViewpointToSensorViewpoint();
@@ -1019,7 +1019,7 @@ namespace IxviMex
 			if (this.Visible)
 			{
 				this.Update();
-				this.GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.ResetViewpointScan);
+				this.GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.ToSensorViewpoint);
 				this.Activate();
 			}
 		}

@@ -199,7 +199,7 @@ namespace IxviMex
         {
             // Hidden outside full display mode; enabling is handled separately, so the menu can be
             // visible yet disabled.
-            bool mState = (GetDisplayMode() == (ProcessGui.DisplayMode.DisplayModeFull));
+            bool mState = (GetDisplayMode() == (DisplayMode.Full));
 
             if (mpMenu.Available != mState)
             {
@@ -227,7 +227,7 @@ namespace IxviMex
         }
         public override void SetAvailable()
         {
-            bool mState = (GetDisplayMode() == (ProcessGui.DisplayMode.DisplayModeFull));
+            bool mState = (GetDisplayMode() == (DisplayMode.Full));
 
             if (mpMenu.Available != mState)
             {
@@ -256,7 +256,7 @@ namespace IxviMex
         }
         public override void SetAvailable()
         {
-            bool mState = (GetDisplayMode() == (ProcessGui.DisplayMode.DisplayModeFull));
+            bool mState = (GetDisplayMode() == (DisplayMode.Full));
 
             if (mpMenu.Available != mState)
             {
@@ -300,7 +300,7 @@ namespace IxviMex
             // The separator shows only if some entry that can follow it exists: a tracker, at
             // least one supported positioning feature type, or photogrammetry support. Otherwise
             // it would sit next to nothing.
-            bool mState = ((GetConfigurationGuiForm().IsTrackerCreated() || (GetFeaturesParameters().GetSupportedPositioningFeatureTypeCount() > 0) || GetConfigurationGuiForm().IsPhotogrammetrySupported()) && (GetDisplayMode() == (ProcessGui.DisplayMode.DisplayModeFull)));
+            bool mState = ((GetConfigurationGuiForm().IsTrackerCreated() || (GetFeaturesParameters().GetSupportedPositioningFeatureTypeCount() > 0) || GetConfigurationGuiForm().IsPhotogrammetrySupported()) && (GetDisplayMode() == (DisplayMode.Full)));
 
             if (mpMenu.Available != mState)
             {
@@ -403,7 +403,7 @@ namespace IxviMex
         {
             // Zero supported positioning feature types hides the scan-mode submenu, since only
             // surface mode would remain to choose.
-            bool mState = ((GetDisplayMode() == (ProcessGui.DisplayMode.DisplayModeFull)) && (GetFeaturesParameters().GetSupportedPositioningFeatureTypeCount() > 0));
+            bool mState = ((GetDisplayMode() == (DisplayMode.Full)) && (GetFeaturesParameters().GetSupportedPositioningFeatureTypeCount() > 0));
 
             if (mpMenu.Available != mState)
             {
@@ -424,7 +424,7 @@ namespace IxviMex
         {
             // Tied to scan support, matching the scanning item's own availability, so the
             // separator does not stay visible alone when scanning is hidden.
-            bool mState = (GetConfigurationGuiForm().IsScanSupported() && (GetDisplayMode() == (ProcessGui.DisplayMode.DisplayModeFull)));
+            bool mState = (GetConfigurationGuiForm().IsScanSupported() && (GetDisplayMode() == (DisplayMode.Full)));
 
             if (mpMenu.Available != mState)
             {

@@ -205,9 +205,9 @@ namespace IxviMex
       this.mpLeftCollapsingControl.ButtonHeight = 25;
       this.mpLeftCollapsingControl.CollapsedWidth = 25;
       this.mpLeftCollapsingControl.ControlCollapsingSide = UtilitiesGui.CollapsingControl.CollapsingSide.Left;
-      this.mpLeftCollapsingControl.ControlShowState = UtilitiesGui.CollapsingControl.ShowState.Middle;
+      this.mpLeftCollapsingControl.ControlShowState = UtilitiesGui.CollapsingControl.ShowState.Initializing;
       resources.ApplyResources(this.mpLeftCollapsingControl, "mpLeftCollapsingControl");
-      this.mpLeftCollapsingControl.ForcedShowState = UtilitiesGui.CollapsingControl.ShowState.Middle;
+      this.mpLeftCollapsingControl.ForcedShowState = UtilitiesGui.CollapsingControl.ShowState.Initializing;
       this.mpLeftCollapsingControl.FullWidth = 284;
       this.mpLeftCollapsingControl.Name = "mpLeftCollapsingControl";
       // 
@@ -232,9 +232,9 @@ namespace IxviMex
       this.mpRightCollapsingControl.ButtonHeight = 25;
       this.mpRightCollapsingControl.CollapsedWidth = 25;
       this.mpRightCollapsingControl.ControlCollapsingSide = UtilitiesGui.CollapsingControl.CollapsingSide.Right;
-      this.mpRightCollapsingControl.ControlShowState = UtilitiesGui.CollapsingControl.ShowState.Middle;
+      this.mpRightCollapsingControl.ControlShowState = UtilitiesGui.CollapsingControl.ShowState.Initializing;
       resources.ApplyResources(this.mpRightCollapsingControl, "mpRightCollapsingControl");
-      this.mpRightCollapsingControl.ForcedShowState = UtilitiesGui.CollapsingControl.ShowState.Middle;
+      this.mpRightCollapsingControl.ForcedShowState = UtilitiesGui.CollapsingControl.ShowState.Initializing;
       this.mpRightCollapsingControl.FullWidth = 184;
       this.mpRightCollapsingControl.Name = "mpRightCollapsingControl";
       // 

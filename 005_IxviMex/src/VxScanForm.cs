@@ -549,7 +549,7 @@ namespace IxviMex
 				{
 					// KEEP_VIEWPOINT refreshes the scan in the viewer without moving the camera.
 					// Shading display and the help provider are set only after that refresh.
-					GetVxScanViewer().UpdateViewpointScanCommand(ResetViewpoint.KEEP_VIEWPOINT);
+					GetVxScanViewer().UpdateViewpointScanCommand(ResetViewpoint.None);
 					GetSelectionManager().SetDisplayType(DisplayType.ShadingType);
 					UpdateHelpProvider();
 					flag = true;
@@ -598,7 +598,7 @@ namespace IxviMex
 					}
 					else
 					{
-						GetVxScanViewer().UpdateViewpointScanCommand(ResetViewpoint.KEEP_VIEWPOINT);
+						GetVxScanViewer().UpdateViewpointScanCommand(ResetViewpoint.None);
 						GetSelectionManager().SetDisplayType(DisplayType.ShadingType);
 						UpdateHelpProvider();
 						flag = true;

@@ -48,7 +48,7 @@ namespace IxviMex
         public override void SetAvailable()
         {
             bool lAvailable = GetShowMenuInSimpleMode() ||
-                              (GetDisplayMode() == VxScanForm.DisplayMode.Full);
+                              (GetDisplayMode() == DisplayMode.Full);
 
             if (mpMenu.Available != lAvailable)
             {

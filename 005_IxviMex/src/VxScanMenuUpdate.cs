@@ -30,8 +30,8 @@ namespace IxviMex
             // The strip shows in Full mode always, and in Simple mode only when the show-menu
             // option is set.
             bool lVisible = (GetShowMenuInSimpleMode()
-                            && GetDisplayMode() == VxScanForm.DisplayMode.Simple)
-                            || GetDisplayMode() == VxScanForm.DisplayMode.Full;
+                            && GetDisplayMode() == DisplayMode.Simple)
+                            || GetDisplayMode() == DisplayMode.Full;
 
             // Writing only on change avoids needless relayout of the strip on every refresh.
             if (mpMenu.Visible != lVisible)

@@ -142,8 +142,8 @@ namespace IxviMex
 				mpFeaturesSelectionButton.SetPossibleText(
 					new VxScanToolBarButton.SelectableTextElement[]
 					{
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonRectangle"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionRectangle),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonFreeForm"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionFreeForm)
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonRectangle"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeRectangle),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonFreeForm"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeFreeForm)
 					}
 				);
 
@@ -153,22 +153,22 @@ namespace IxviMex
 				mpSurfaceSelectionButton.SetPossibleText(
 					new VxScanToolBarButton.SelectableTextElement[]
 					{
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonRectangle"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionRectangle),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonFreeForm"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionFreeForm),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonSmallBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionSmallBrush),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonMedBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionMediumBrush),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonLargeBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionLargeBrush)
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonRectangle"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeRectangle),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonFreeForm"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeFreeForm),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonSmallBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeSmallBrush),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonMedBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeMediumBrush),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonLargeBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeLargeBrush)
 					}
 				);
 
 				mpFacetsSelectionButton.SetPossibleText(
 					new VxScanToolBarButton.SelectableTextElement[]
 					{
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonRectangle"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionRectangle),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonFreeForm"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionFreeForm),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonSmallBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionSmallBrush),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonMedBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionMediumBrush),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonLargeBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionLargeBrush)
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonRectangle"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeRectangle),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonFreeForm"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeFreeForm),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonSmallBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeSmallBrush),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonMedBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeMediumBrush),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonLargeBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeLargeBrush)
 					}
 				);
 
@@ -178,12 +178,12 @@ namespace IxviMex
 				mpFacetsEditModeButton.SetPossibleText(
 					new VxScanToolBarButton.SelectableTextElement[]
 					{
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonRecycle"), VxScanToolBarButton.SelectableTextElement.ElementType.EditDisable),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonDelete"), VxScanToolBarButton.SelectableTextElement.ElementType.EditDelete),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonIncreaseResolution"), VxScanToolBarButton.SelectableTextElement.ElementType.EditIncreaseResolution),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonDecreaseResolution"), VxScanToolBarButton.SelectableTextElement.ElementType.EditDecreaseResolution),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonProtectFacets"), VxScanToolBarButton.SelectableTextElement.ElementType.EditProtectEdits),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonUnprotectFacets"), VxScanToolBarButton.SelectableTextElement.ElementType.EditUnprotectEdits)
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonRecycle"), VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeRecycle),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonDelete"), VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeDelete),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonIncreaseResolution"), VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeIncrease),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonDecreaseResolution"), VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeDecrease),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonProtectFacets"), VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeExclude),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonUnprotectFacets"), VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeInclude)
 					}
 				);
 
@@ -218,8 +218,8 @@ namespace IxviMex
 				mpPhotogrammetryAcquisitionButton.SetPossibleText(
 					new VxScanToolBarButton.SelectableTextElement[]
 					{
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarStartPhotoAcquisition"), VxScanToolBarButton.SelectableTextElement.ElementType.StartPhotoAcquisition),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarStopPhotoAcquisition"), VxScanToolBarButton.SelectableTextElement.ElementType.StopPhotoAcquisition)
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarStartPhotoAcquisition"), VxScanToolBarButton.SelectableTextElement.ElementType.Stopped),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarStopPhotoAcquisition"), VxScanToolBarButton.SelectableTextElement.ElementType.Running)
 					}
 				);
 
@@ -227,9 +227,9 @@ namespace IxviMex
 				mpPhotogrammetryDisplayModeButton.SetPossibleText(
 					new VxScanToolBarButton.SelectableTextElement[]
 					{
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarPhotogrammetryDisplayMode3D"), VxScanToolBarButton.SelectableTextElement.ElementType.PhotogrammetryDisplay3d),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarPhotogrammetryDisplayMode2D"), VxScanToolBarButton.SelectableTextElement.ElementType.PhotogrammetryDisplay2d),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarPhotogrammetryDisplayModeCombined"), VxScanToolBarButton.SelectableTextElement.ElementType.PhotogrammetryDisplayBoth)
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarPhotogrammetryDisplayMode3D"), VxScanToolBarButton.SelectableTextElement.ElementType.PhotogrammetryDisplayMode3D),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarPhotogrammetryDisplayMode2D"), VxScanToolBarButton.SelectableTextElement.ElementType.PhotogrammetryDisplayMode2D),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarPhotogrammetryDisplayModeCombined"), VxScanToolBarButton.SelectableTextElement.ElementType.PhotogrammetryDisplayModeCombined)
 					}
 				);
 

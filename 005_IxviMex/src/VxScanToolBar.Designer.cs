@@ -178,9 +178,9 @@ namespace IxviMex {
             this.mpPhotogrammetryButton.Font = null;
             this.mpPhotogrammetryButton.Name = "mpPhotogrammetryButton";
             this.mpPhotogrammetryButton.VxScanButtonShowText = true;
-            this.mpPhotogrammetryButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpPhotogrammetryButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpPhotogrammetryButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpPhotogrammetryButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpPhotogrammetryButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpPhotogrammetryButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpAiconButton
             // 
@@ -191,9 +191,9 @@ namespace IxviMex {
             this.mpAiconButton.Font = null;
             this.mpAiconButton.Name = "mpAiconButton";
             this.mpAiconButton.VxScanButtonShowText = true;
-            this.mpAiconButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpAiconButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpAiconButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpAiconButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpAiconButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpAiconButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpTrackingButton
             // 
@@ -204,9 +204,9 @@ namespace IxviMex {
             this.mpTrackingButton.Font = null;
             this.mpTrackingButton.Name = "mpTrackingButton";
             this.mpTrackingButton.VxScanButtonShowText = true;
-            this.mpTrackingButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpTrackingButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpTrackingButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpTrackingButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpTrackingButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpTrackingButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpNewSessionButton
             // 
@@ -217,9 +217,9 @@ namespace IxviMex {
             this.mpNewSessionButton.Font = null;
             this.mpNewSessionButton.Name = "mpNewSessionButton";
             this.mpNewSessionButton.VxScanButtonShowText = true;
-            this.mpNewSessionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpNewSessionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpNewSessionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpNewSessionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpNewSessionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpNewSessionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpOpenSessionButton
             // 
@@ -230,9 +230,9 @@ namespace IxviMex {
             this.mpOpenSessionButton.Font = null;
             this.mpOpenSessionButton.Name = "mpOpenSessionButton";
             this.mpOpenSessionButton.VxScanButtonShowText = true;
-            this.mpOpenSessionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpOpenSessionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpOpenSessionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpOpenSessionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpOpenSessionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpOpenSessionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpSaveSessionButton
             // 
@@ -243,9 +243,9 @@ namespace IxviMex {
             this.mpSaveSessionButton.Font = null;
             this.mpSaveSessionButton.Name = "mpSaveSessionButton";
             this.mpSaveSessionButton.VxScanButtonShowText = true;
-            this.mpSaveSessionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpSaveSessionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpSaveSessionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpSaveSessionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpSaveSessionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpSaveSessionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpStaticPanelSeparator1
             // 
@@ -256,9 +256,9 @@ namespace IxviMex {
             this.mpStaticPanelSeparator1.Font = null;
             this.mpStaticPanelSeparator1.Name = "mpStaticPanelSeparator1";
             this.mpStaticPanelSeparator1.VxScanButtonShowText = true;
-            this.mpStaticPanelSeparator1.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpStaticPanelSeparator1.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpStaticPanelSeparator1.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleVertialSeparator;
+            this.mpStaticPanelSeparator1.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpStaticPanelSeparator1.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpStaticPanelSeparator1.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Separator;
             // 
             // mpResetProjectButton
             // 
@@ -269,9 +269,9 @@ namespace IxviMex {
             this.mpResetProjectButton.Font = null;
             this.mpResetProjectButton.Name = "mpResetProjectButton";
             this.mpResetProjectButton.VxScanButtonShowText = true;
-            this.mpResetProjectButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpResetProjectButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpResetProjectButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpResetProjectButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpResetProjectButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpResetProjectButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpScanButton
             // 
@@ -282,9 +282,9 @@ namespace IxviMex {
             this.mpScanButton.Font = null;
             this.mpScanButton.Name = "mpScanButton";
             this.mpScanButton.VxScanButtonShowText = true;
-            this.mpScanButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpScanButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpScanButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleContextMenu;
+            this.mpScanButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpScanButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpScanButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.DropDownToggle;
             // 
             // mpProbingButton
             // 
@@ -295,9 +295,9 @@ namespace IxviMex {
             this.mpProbingButton.Font = null;
             this.mpProbingButton.Name = "mpProbingButton";
             this.mpProbingButton.VxScanButtonShowText = true;
-            this.mpProbingButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpProbingButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpProbingButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpProbingButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpProbingButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpProbingButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpDetectModelButton
             // 
@@ -308,9 +308,9 @@ namespace IxviMex {
             this.mpDetectModelButton.Font = null;
             this.mpDetectModelButton.Name = "mpDetectModelButton";
             this.mpDetectModelButton.VxScanButtonShowText = true;
-            this.mpDetectModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpDetectModelButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpDetectModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpDetectModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpDetectModelButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpDetectModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpOpenModelButton
             // 
@@ -321,9 +321,9 @@ namespace IxviMex {
             this.mpOpenModelButton.Font = null;
             this.mpOpenModelButton.Name = "mpOpenModelButton";
             this.mpOpenModelButton.VxScanButtonShowText = true;
-            this.mpOpenModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpOpenModelButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpOpenModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpOpenModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpOpenModelButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpOpenModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpFeaturesPanel
             // 
@@ -349,9 +349,9 @@ namespace IxviMex {
             this.mpOpenFeaturesButton.Font = null;
             this.mpOpenFeaturesButton.Name = "mpOpenFeaturesButton";
             this.mpOpenFeaturesButton.VxScanButtonShowText = true;
-            this.mpOpenFeaturesButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpOpenFeaturesButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpOpenFeaturesButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpOpenFeaturesButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpOpenFeaturesButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpOpenFeaturesButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpCopyFeaturesButton
             // 
@@ -362,9 +362,9 @@ namespace IxviMex {
             this.mpCopyFeaturesButton.Font = null;
             this.mpCopyFeaturesButton.Name = "mpCopyFeaturesButton";
             this.mpCopyFeaturesButton.VxScanButtonShowText = true;
-            this.mpCopyFeaturesButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpCopyFeaturesButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpCopyFeaturesButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpCopyFeaturesButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpCopyFeaturesButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpCopyFeaturesButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpSaveFeaturesButton
             // 
@@ -375,9 +375,9 @@ namespace IxviMex {
             this.mpSaveFeaturesButton.Font = null;
             this.mpSaveFeaturesButton.Name = "mpSaveFeaturesButton";
             this.mpSaveFeaturesButton.VxScanButtonShowText = true;
-            this.mpSaveFeaturesButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpSaveFeaturesButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpSaveFeaturesButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpSaveFeaturesButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpSaveFeaturesButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpSaveFeaturesButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpFeaturesSelectionButton
             // 
@@ -388,9 +388,9 @@ namespace IxviMex {
             this.mpFeaturesSelectionButton.Font = null;
             this.mpFeaturesSelectionButton.Name = "mpFeaturesSelectionButton";
             this.mpFeaturesSelectionButton.VxScanButtonShowText = true;
-            this.mpFeaturesSelectionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpFeaturesSelectionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpFeaturesSelectionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleContextMenu;
+            this.mpFeaturesSelectionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpFeaturesSelectionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpFeaturesSelectionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.DropDownToggle;
             // 
             // mpFeaturesMoveObjectButton
             // 
@@ -401,9 +401,9 @@ namespace IxviMex {
             this.mpFeaturesMoveObjectButton.Font = null;
             this.mpFeaturesMoveObjectButton.Name = "mpFeaturesMoveObjectButton";
             this.mpFeaturesMoveObjectButton.VxScanButtonShowText = true;
-            this.mpFeaturesMoveObjectButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpFeaturesMoveObjectButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpFeaturesMoveObjectButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpFeaturesMoveObjectButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpFeaturesMoveObjectButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpFeaturesMoveObjectButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpDetectFeaturesButton
             // 
@@ -414,9 +414,9 @@ namespace IxviMex {
             this.mpDetectFeaturesButton.Font = null;
             this.mpDetectFeaturesButton.Name = "mpDetectFeaturesButton";
             this.mpDetectFeaturesButton.VxScanButtonShowText = true;
-            this.mpDetectFeaturesButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpDetectFeaturesButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpDetectFeaturesButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpDetectFeaturesButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpDetectFeaturesButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpDetectFeaturesButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpCTrackPanel
             // 
@@ -439,9 +439,9 @@ namespace IxviMex {
             this.mpHighResolutionButton.Font = null;
             this.mpHighResolutionButton.Name = "mpHighResolutionButton";
             this.mpHighResolutionButton.VxScanButtonShowText = true;
-            this.mpHighResolutionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpHighResolutionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpHighResolutionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpHighResolutionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpHighResolutionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpHighResolutionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpReferencingModeButton
             // 
@@ -453,9 +453,9 @@ namespace IxviMex {
             this.mpReferencingModeButton.Name = "mpReferencingModeButton";
             this.mpReferencingModeButton.VxScanButtonEnabledMainButton = false;
             this.mpReferencingModeButton.VxScanButtonShowText = true;
-            this.mpReferencingModeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpReferencingModeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpReferencingModeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSplit;
+            this.mpReferencingModeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpReferencingModeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpReferencingModeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.DropDown;
             // 
             // mpEntitiesPanel
             // 
@@ -479,9 +479,9 @@ namespace IxviMex {
             this.mpExportEntityButton.Font = null;
             this.mpExportEntityButton.Name = "mpExportEntityButton";
             this.mpExportEntityButton.VxScanButtonShowText = true;
-            this.mpExportEntityButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpExportEntityButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpExportEntityButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpExportEntityButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpExportEntityButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpExportEntityButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpAddEntityButton
             // 
@@ -492,9 +492,9 @@ namespace IxviMex {
             this.mpAddEntityButton.Font = null;
             this.mpAddEntityButton.Name = "mpAddEntityButton";
             this.mpAddEntityButton.VxScanButtonShowText = true;
-            this.mpAddEntityButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpAddEntityButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpAddEntityButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSplit;
+            this.mpAddEntityButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpAddEntityButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpAddEntityButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.DropDown;
             // 
             // mpAlignButton
             // 
@@ -505,9 +505,9 @@ namespace IxviMex {
             this.mpAlignButton.Font = null;
             this.mpAlignButton.Name = "mpAlignButton";
             this.mpAlignButton.VxScanButtonShowText = true;
-            this.mpAlignButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpAlignButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpAlignButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpAlignButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpAlignButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpAlignButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpPointsPanel
             // 
@@ -542,9 +542,9 @@ namespace IxviMex {
             this.mpSurfaceSelectionButton.Font = null;
             this.mpSurfaceSelectionButton.Name = "mpSurfaceSelectionButton";
             this.mpSurfaceSelectionButton.VxScanButtonShowText = true;
-            this.mpSurfaceSelectionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpSurfaceSelectionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpSurfaceSelectionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleContextMenu;
+            this.mpSurfaceSelectionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpSurfaceSelectionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpSurfaceSelectionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.DropDownToggle;
             // 
             // mpSurfaceMoveObjectButton
             // 
@@ -555,9 +555,9 @@ namespace IxviMex {
             this.mpSurfaceMoveObjectButton.Font = null;
             this.mpSurfaceMoveObjectButton.Name = "mpSurfaceMoveObjectButton";
             this.mpSurfaceMoveObjectButton.VxScanButtonShowText = true;
-            this.mpSurfaceMoveObjectButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpSurfaceMoveObjectButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpSurfaceMoveObjectButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpSurfaceMoveObjectButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpSurfaceMoveObjectButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpSurfaceMoveObjectButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpFitVolumeButton
             // 
@@ -568,9 +568,9 @@ namespace IxviMex {
             this.mpFitVolumeButton.Font = null;
             this.mpFitVolumeButton.Name = "mpFitVolumeButton";
             this.mpFitVolumeButton.VxScanButtonShowText = true;
-            this.mpFitVolumeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpFitVolumeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpFitVolumeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSplit;
+            this.mpFitVolumeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpFitVolumeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpFitVolumeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.DropDown;
             // 
             // mpMoveVolumeButton
             // 
@@ -581,9 +581,9 @@ namespace IxviMex {
             this.mpMoveVolumeButton.Font = null;
             this.mpMoveVolumeButton.Name = "mpMoveVolumeButton";
             this.mpMoveVolumeButton.VxScanButtonShowText = true;
-            this.mpMoveVolumeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpMoveVolumeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpMoveVolumeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpMoveVolumeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpMoveVolumeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpMoveVolumeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpCenterVolumeButton
             // 
@@ -594,9 +594,9 @@ namespace IxviMex {
             this.mpCenterVolumeButton.Font = null;
             this.mpCenterVolumeButton.Name = "mpCenterVolumeButton";
             this.mpCenterVolumeButton.VxScanButtonShowText = true;
-            this.mpCenterVolumeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpCenterVolumeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpCenterVolumeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpCenterVolumeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpCenterVolumeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpCenterVolumeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpFacetsPanel
             // 
@@ -622,9 +622,9 @@ namespace IxviMex {
             this.mpSaveFacetsButton.Font = null;
             this.mpSaveFacetsButton.Name = "mpSaveFacetsButton";
             this.mpSaveFacetsButton.VxScanButtonShowText = true;
-            this.mpSaveFacetsButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpSaveFacetsButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpSaveFacetsButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpSaveFacetsButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpSaveFacetsButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpSaveFacetsButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpEditFacetsButton
             // 
@@ -635,9 +635,9 @@ namespace IxviMex {
             this.mpEditFacetsButton.Font = null;
             this.mpEditFacetsButton.Name = "mpEditFacetsButton";
             this.mpEditFacetsButton.VxScanButtonShowText = true;
-            this.mpEditFacetsButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpEditFacetsButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpEditFacetsButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpEditFacetsButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpEditFacetsButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpEditFacetsButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpFacetsEditModeButton
             // 
@@ -648,9 +648,9 @@ namespace IxviMex {
             this.mpFacetsEditModeButton.Font = null;
             this.mpFacetsEditModeButton.Name = "mpFacetsEditModeButton";
             this.mpFacetsEditModeButton.VxScanButtonShowText = true;
-            this.mpFacetsEditModeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpFacetsEditModeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpFacetsEditModeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSplit;
+            this.mpFacetsEditModeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpFacetsEditModeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpFacetsEditModeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.DropDown;
             // 
             // mpFacetsSelectionButton
             // 
@@ -661,9 +661,9 @@ namespace IxviMex {
             this.mpFacetsSelectionButton.Font = null;
             this.mpFacetsSelectionButton.Name = "mpFacetsSelectionButton";
             this.mpFacetsSelectionButton.VxScanButtonShowText = true;
-            this.mpFacetsSelectionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpFacetsSelectionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpFacetsSelectionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleContextMenu;
+            this.mpFacetsSelectionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpFacetsSelectionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpFacetsSelectionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.DropDownToggle;
             // 
             // mpFacetsMoveObjectButton
             // 
@@ -674,9 +674,9 @@ namespace IxviMex {
             this.mpFacetsMoveObjectButton.Font = null;
             this.mpFacetsMoveObjectButton.Name = "mpFacetsMoveObjectButton";
             this.mpFacetsMoveObjectButton.VxScanButtonShowText = true;
-            this.mpFacetsMoveObjectButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpFacetsMoveObjectButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpFacetsMoveObjectButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpFacetsMoveObjectButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpFacetsMoveObjectButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpFacetsMoveObjectButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpScanModeContextMenuStrip
             // 
@@ -1175,9 +1175,9 @@ namespace IxviMex {
             this.mpMoveTextureProjectionPrimitiveButton.Font = null;
             this.mpMoveTextureProjectionPrimitiveButton.Name = "mpMoveTextureProjectionPrimitiveButton";
             this.mpMoveTextureProjectionPrimitiveButton.VxScanButtonShowText = true;
-            this.mpMoveTextureProjectionPrimitiveButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpMoveTextureProjectionPrimitiveButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpMoveTextureProjectionPrimitiveButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpMoveTextureProjectionPrimitiveButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpMoveTextureProjectionPrimitiveButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpMoveTextureProjectionPrimitiveButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpViewTextureButton
             // 
@@ -1188,9 +1188,9 @@ namespace IxviMex {
             this.mpViewTextureButton.Font = null;
             this.mpViewTextureButton.Name = "mpViewTextureButton";
             this.mpViewTextureButton.VxScanButtonShowText = true;
-            this.mpViewTextureButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpViewTextureButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpViewTextureButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleToggle;
+            this.mpViewTextureButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpViewTextureButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpViewTextureButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Toggle;
             // 
             // mpSeparatorTexture2
             // 
@@ -1201,9 +1201,9 @@ namespace IxviMex {
             this.mpSeparatorTexture2.Font = null;
             this.mpSeparatorTexture2.Name = "mpSeparatorTexture2";
             this.mpSeparatorTexture2.VxScanButtonShowText = true;
-            this.mpSeparatorTexture2.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpSeparatorTexture2.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpSeparatorTexture2.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleVertialSeparator;
+            this.mpSeparatorTexture2.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpSeparatorTexture2.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpSeparatorTexture2.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Separator;
             // 
             // mpSeparatorTexture1
             // 
@@ -1214,9 +1214,9 @@ namespace IxviMex {
             this.mpSeparatorTexture1.Font = null;
             this.mpSeparatorTexture1.Name = "mpSeparatorTexture1";
             this.mpSeparatorTexture1.VxScanButtonShowText = true;
-            this.mpSeparatorTexture1.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpSeparatorTexture1.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpSeparatorTexture1.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleVertialSeparator;
+            this.mpSeparatorTexture1.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpSeparatorTexture1.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpSeparatorTexture1.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Separator;
             // 
             // mpSaveTextureButton
             // 
@@ -1227,9 +1227,9 @@ namespace IxviMex {
             this.mpSaveTextureButton.Font = null;
             this.mpSaveTextureButton.Name = "mpSaveTextureButton";
             this.mpSaveTextureButton.VxScanButtonShowText = true;
-            this.mpSaveTextureButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpSaveTextureButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpSaveTextureButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpSaveTextureButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpSaveTextureButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpSaveTextureButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpOpenTextureButton
             // 
@@ -1240,9 +1240,9 @@ namespace IxviMex {
             this.mpOpenTextureButton.Font = null;
             this.mpOpenTextureButton.Name = "mpOpenTextureButton";
             this.mpOpenTextureButton.VxScanButtonShowText = true;
-            this.mpOpenTextureButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpOpenTextureButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpOpenTextureButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpOpenTextureButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpOpenTextureButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpOpenTextureButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpAddEntityContextMenuStrip
             // 
@@ -1417,9 +1417,9 @@ namespace IxviMex {
             this.mpSaveModelButton.Font = null;
             this.mpSaveModelButton.Name = "mpSaveModelButton";
             this.mpSaveModelButton.VxScanButtonShowText = true;
-            this.mpSaveModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpSaveModelButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpSaveModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpSaveModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpSaveModelButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpSaveModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpTrackingSequencePanel
             // 
@@ -1442,9 +1442,9 @@ namespace IxviMex {
             this.mpCopySequenceButton.Font = null;
             this.mpCopySequenceButton.Name = "mpCopySequenceButton";
             this.mpCopySequenceButton.VxScanButtonShowText = true;
-            this.mpCopySequenceButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpCopySequenceButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpCopySequenceButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpCopySequenceButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpCopySequenceButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpCopySequenceButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpExportSequenceButton
             // 
@@ -1455,9 +1455,9 @@ namespace IxviMex {
             this.mpExportSequenceButton.Font = null;
             this.mpExportSequenceButton.Name = "mpExportSequenceButton";
             this.mpExportSequenceButton.VxScanButtonShowText = true;
-            this.mpExportSequenceButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpExportSequenceButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpExportSequenceButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpExportSequenceButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpExportSequenceButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpExportSequenceButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpAddSequenceButton
             // 
@@ -1468,9 +1468,9 @@ namespace IxviMex {
             this.mpAddSequenceButton.Font = null;
             this.mpAddSequenceButton.Name = "mpAddSequenceButton";
             this.mpAddSequenceButton.VxScanButtonShowText = true;
-            this.mpAddSequenceButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpAddSequenceButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpAddSequenceButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpAddSequenceButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpAddSequenceButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpAddSequenceButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpPhotogrammetryPanel
             // 
@@ -1493,9 +1493,9 @@ namespace IxviMex {
             this.mpPhotogrammetryDisplayModeButton.Font = null;
             this.mpPhotogrammetryDisplayModeButton.Name = "mpPhotogrammetryDisplayModeButton";
             this.mpPhotogrammetryDisplayModeButton.VxScanButtonShowText = true;
-            this.mpPhotogrammetryDisplayModeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpPhotogrammetryDisplayModeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpPhotogrammetryDisplayModeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSplit;
+            this.mpPhotogrammetryDisplayModeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpPhotogrammetryDisplayModeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpPhotogrammetryDisplayModeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.DropDown;
             // 
             // mpPhotogrammetryFinalizeButton
             // 
@@ -1506,9 +1506,9 @@ namespace IxviMex {
             this.mpPhotogrammetryFinalizeButton.Font = null;
             this.mpPhotogrammetryFinalizeButton.Name = "mpPhotogrammetryFinalizeButton";
             this.mpPhotogrammetryFinalizeButton.VxScanButtonShowText = true;
-            this.mpPhotogrammetryFinalizeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpPhotogrammetryFinalizeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpPhotogrammetryFinalizeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpPhotogrammetryFinalizeButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpPhotogrammetryFinalizeButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpPhotogrammetryFinalizeButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpPhotogrammetryAcquisitionButton
             // 
@@ -1519,9 +1519,9 @@ namespace IxviMex {
             this.mpPhotogrammetryAcquisitionButton.Font = null;
             this.mpPhotogrammetryAcquisitionButton.Name = "mpPhotogrammetryAcquisitionButton";
             this.mpPhotogrammetryAcquisitionButton.VxScanButtonShowText = true;
-            this.mpPhotogrammetryAcquisitionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.ImageAlignCenter;
-            this.mpPhotogrammetryAcquisitionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.TextAlignTop;
-            this.mpPhotogrammetryAcquisitionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.ButtonStyleSimple;
+            this.mpPhotogrammetryAcquisitionButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
+            this.mpPhotogrammetryAcquisitionButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Top;
+            this.mpPhotogrammetryAcquisitionButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpPhotogrammetryDisplayModeContextMenuStrip
             // 

@@ -582,7 +582,7 @@ namespace IxviMex
             mpAddProjectButton.VxButtonLayout = VxToolBarButton.ImageTextAlign
                 .ImageAboveText;
             mpAddProjectButton.VxToolBarButtonStyle = VxToolBarButton
-                .ButtonStyle.NoHover;
+                .ButtonStyle.Push;
             mpAddProjectButton.AttachButtonImage("mpAddProject22",
                 mpImageManager);
             mpAddProjectButton.VxButtonText = mpStringManager
@@ -599,7 +599,7 @@ namespace IxviMex
             mpRemoveProjectButton.VxButtonLayout = VxToolBarButton.ImageTextAlign
                 .ImageAboveText;
             mpRemoveProjectButton.VxToolBarButtonStyle = VxToolBarButton
-                .ButtonStyle.NoHover;
+                .ButtonStyle.Push;
             mpRemoveProjectButton.AttachButtonImage("mpRemoveProject22",
                 mpImageManager);
             mpRemoveProjectButton.VxButtonText = mpStringManager

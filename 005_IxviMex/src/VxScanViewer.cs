@@ -151,8 +151,8 @@ namespace IxviMex
 			mpForegroundImage = null;
 			mShowVolumeBoundingBox = true;
 			mSmoothShading = true;
-			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.SHADED_FACES;
-			mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.CURVES;
+			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.Facets;
+			mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.Curves;
 			mShowTexture = true;
 			mShowProjectionPrimitive = true;
 			mUpdateCommandsRequested = false;
@@ -305,7 +305,7 @@ namespace IxviMex
 
 		public void ResetViewpointToSensorViewpoint()
 		{
-			this.UpdateViewpointScanCommand(ResetViewpoint.SENSOR_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.ToSensorViewpoint);
 			if (mpViewer != null)
 			{
 				mpViewer.RefreshRequested(true);
@@ -315,7 +315,7 @@ namespace IxviMex
 
 		public void ChangeViewpointToFitScreen()
 		{
-			this.UpdateViewpointScanCommand(ResetViewpoint.FIT_TO_SCREEN_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.FitToScreeen);
 			if (mpViewer != null)
 			{
 				mpViewer.RefreshRequested(true);
@@ -337,7 +337,7 @@ namespace IxviMex
 		{
 			mpLockViewpointToolStripMenuItem.Checked = pLock;
 			mpLockZoomToolStripMenuItem.Checked = false;
-			this.UpdateViewpointScanCommand(ResetViewpoint.KEEP_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.None);
 		}
 
 
@@ -355,7 +355,7 @@ namespace IxviMex
 		{
 			mpLockZoomToolStripMenuItem.Checked = pLock;
 			mpLockViewpointToolStripMenuItem.Checked = false;
-			this.UpdateViewpointScanCommand(ResetViewpoint.KEEP_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.None);
 		}
 
 
@@ -400,7 +400,7 @@ namespace IxviMex
 
 		internal void UpdateViewpointScanCommand()
 		{
-			this.UpdateViewpointScanCommand(ResetViewpoint.KEEP_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.None);
 		}
 
 
@@ -1191,28 +1191,28 @@ namespace IxviMex
 				{
 					switch (lpSelectionWrapper.GetSelectionMode())
 					{
-						case Viewer3d.SelectionMode.SINGLE:
+						case Viewer3d.SelectionMode.Rectangle:
 							// The cursors are read from embedded resources by name. A missing
 							// resource gives a null stream, which makes the Cursor constructor
 							// fail.
 							cursorStream = assembly.GetManifestResourceStream("select.cur");
 							mpViewer.Cursor = new Cursor(cursorStream);
 							mpViewer.AddSelectionCommand(new DrawSelectionCommand(lpSelectionWrapper));
-							mpViewer.CurrentMoveMode = MoveMode.DISABLE;
+							mpViewer.CurrentMoveMode = MoveMode.Move2D;
 							break;
-						case Viewer3d.SelectionMode.FREE_FORM:
+						case Viewer3d.SelectionMode.FreeForm:
 							cursorStream = assembly.GetManifestResourceStream("fselect.cur");
 							mpViewer.Cursor = new Cursor(cursorStream);
 							mpViewer.AddSelectionCommand(new DrawSelectionCommand(lpSelectionWrapper));
-							mpViewer.CurrentMoveMode = MoveMode.DISABLE;
+							mpViewer.CurrentMoveMode = MoveMode.Move2D;
 							break;
-						case Viewer3d.SelectionMode.SMALL_BRUSH:
-						case Viewer3d.SelectionMode.MED_BRUSH:
-						case Viewer3d.SelectionMode.LARGE_BRUSH:
+						case Viewer3d.SelectionMode.SmallBrush:
+						case Viewer3d.SelectionMode.MediumBrush:
+						case Viewer3d.SelectionMode.LargeBrush:
 							cursorStream = assembly.GetManifestResourceStream("bselect.cur");
 							mpViewer.Cursor = new Cursor(cursorStream);
 							mpViewer.AddSelectionCommand(new DrawBrushSelectionCommand(lpSelectionWrapper));
-							mpViewer.CurrentMoveMode = MoveMode.DISABLE;
+							mpViewer.CurrentMoveMode = MoveMode.Move2D;
 							break;
 						// The default case leaves CurrentMoveMode as it was before.
 						default:
@@ -1223,7 +1223,7 @@ namespace IxviMex
 				else
 				{
 					mpViewer.Cursor = Cursors.Default;
-					mpViewer.CurrentMoveMode = MoveMode.ENABLE;
+					mpViewer.CurrentMoveMode = MoveMode.Move3D;
 					// Click events are enabled whenever a non-empty scan is shown outside the
 					// running state. Otherwise they are enabled only while a rigid body is being
 					// created in move-object mode on a feature or tracking model display.
@@ -1271,10 +1271,10 @@ namespace IxviMex
 						switch (lSelectionMode)
 						{
 							case SelectionMode.Rectangle:
-								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SINGLE, mpViewer.Width, mpViewer.Height);
+								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.Rectangle, mpViewer.Width, mpViewer.Height);
 								break;
 							case SelectionMode.FreeForm:
-								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FREE_FORM, mpViewer.Width, mpViewer.Height);
+								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FreeForm, mpViewer.Width, mpViewer.Height);
 								break;
 						}
 						mpFeaturesSelection2D.SelectionConfirmed += new Selection2dWrapper.SelectionConfirmedDelegate(this.mpSelection2D_SelectionConfirmed);
@@ -1294,10 +1294,10 @@ namespace IxviMex
 						switch (lSelectionMode)
 						{
 							case SelectionMode.Rectangle:
-								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SINGLE, mpViewer.Width, mpViewer.Height);
+								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.Rectangle, mpViewer.Width, mpViewer.Height);
 								break;
 							case SelectionMode.FreeForm:
-								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FREE_FORM, mpViewer.Width, mpViewer.Height);
+								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FreeForm, mpViewer.Width, mpViewer.Height);
 								break;
 						}
 						mpFeaturesSelection2D.SelectionConfirmed += new Selection2dWrapper.SelectionConfirmedDelegate(this.mpSelection2D_SelectionConfirmed);
@@ -1315,19 +1315,19 @@ namespace IxviMex
 						switch (lSelectionMode)
 						{
 							case SelectionMode.Rectangle:
-								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SINGLE, mpViewer.Width, mpViewer.Height);
+								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.Rectangle, mpViewer.Width, mpViewer.Height);
 								break;
 							case SelectionMode.FreeForm:
-								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FREE_FORM, mpViewer.Width, mpViewer.Height);
+								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FreeForm, mpViewer.Width, mpViewer.Height);
 								break;
 							case SelectionMode.SmallBrush:
-								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SMALL_BRUSH, mpViewer.Width, mpViewer.Height);
+								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SmallBrush, mpViewer.Width, mpViewer.Height);
 								break;
 							case SelectionMode.MedBrush:
-								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.MED_BRUSH, mpViewer.Width, mpViewer.Height);
+								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.MediumBrush, mpViewer.Width, mpViewer.Height);
 								break;
 							case SelectionMode.LargeBrush:
-								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.LARGE_BRUSH, mpViewer.Width, mpViewer.Height);
+								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.LargeBrush, mpViewer.Width, mpViewer.Height);
 								break;
 						}
 						mpSurfaceSelection2D.SelectionConfirmed += new Selection2dWrapper.SelectionConfirmedDelegate(this.mpSelection2D_SelectionConfirmed);
@@ -1343,19 +1343,19 @@ namespace IxviMex
 					switch (lSelectionMode)
 					{
 						case SelectionMode.Rectangle:
-							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SINGLE, mpViewer.Width, mpViewer.Height);
+							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.Rectangle, mpViewer.Width, mpViewer.Height);
 							break;
 						case SelectionMode.FreeForm:
-							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FREE_FORM, mpViewer.Width, mpViewer.Height);
+							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FreeForm, mpViewer.Width, mpViewer.Height);
 							break;
 						case SelectionMode.SmallBrush:
-							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SMALL_BRUSH, mpViewer.Width, mpViewer.Height);
+							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SmallBrush, mpViewer.Width, mpViewer.Height);
 							break;
 						case SelectionMode.MedBrush:
-							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.MED_BRUSH, mpViewer.Width, mpViewer.Height);
+							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.MediumBrush, mpViewer.Width, mpViewer.Height);
 							break;
 						case SelectionMode.LargeBrush:
-							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.LARGE_BRUSH, mpViewer.Width, mpViewer.Height);
+							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.LargeBrush, mpViewer.Width, mpViewer.Height);
 							break;
 					}
 					mpFacetsSelection2D.SelectionConfirmed += new Selection2dWrapper.SelectionConfirmedDelegate(this.mpSelection2D_SelectionConfirmed);
@@ -1423,16 +1423,16 @@ namespace IxviMex
 			// release that ends these tools would otherwise open the menu.
 			switch (ppSelection.GetSelectionMode())
 			{
-				case Viewer3d.SelectionMode.SINGLE:
+				case Viewer3d.SelectionMode.Rectangle:
 					this.ClosePathSelectionConfirmed(ppSelection);
 					break;
-				case Viewer3d.SelectionMode.FREE_FORM:
+				case Viewer3d.SelectionMode.FreeForm:
 					this.ClosePathSelectionConfirmed(ppSelection);
 					mpViewer.CancelContextMenu();
 					break;
-				case Viewer3d.SelectionMode.SMALL_BRUSH:
-				case Viewer3d.SelectionMode.MED_BRUSH:
-				case Viewer3d.SelectionMode.LARGE_BRUSH:
+				case Viewer3d.SelectionMode.SmallBrush:
+				case Viewer3d.SelectionMode.MediumBrush:
+				case Viewer3d.SelectionMode.LargeBrush:
 					this.BrushSelectionConfirmed(ppSelection);
 					mpViewer.CancelContextMenu();
 					break;
@@ -1482,7 +1482,7 @@ namespace IxviMex
 			bool lVolumeManipultaionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY ? true : false;
 			lVolumeManipultaionEnabled = mpVxScanForm.GetSurfaceParameters().IsMovingVolume() && lVolumeManipultaionEnabled;
 			int lFlag0;
-			if (mpViewer.GetViewerMouseManager().GetSpecialKeyPressed() == mpViewer.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.FEATURES_MANIPULATION_MODEL))
+			if (mpViewer.GetViewerMouseManager().GetSpecialKeyPressed() == mpViewer.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.MoveObject))
 			{
 				lFlag0 = 0;
 			}
@@ -1522,26 +1522,26 @@ namespace IxviMex
 			{
 				if (lClippingPlaneManipulationEnabled)
 				{
-					mpViewer.ManipulationMode = TransformationMode.DISABLE;
+					mpViewer.ManipulationMode = TransformationMode.MoveViewpoint;
 				}
 				else
 				{
-					mpViewer.ManipulationMode = TransformationMode.BOUNDING_BOX;
+					mpViewer.ManipulationMode = TransformationMode.MoveObject;
 				}
 			}
 			else
 			{
 				if (lClippingPlaneManipulationEnabled)
 				{
-					mpViewer.ManipulationMode = TransformationMode.CLIPPING_PLANE;
+					mpViewer.ManipulationMode = TransformationMode.MoveObject;
 				}
 				else if (lTextureProjectionPrimitiveManipulationEnabled)
 				{
-					mpViewer.ManipulationMode = TransformationMode.TEXTURE_PROJECTION_PRIMITIVE;
+					mpViewer.ManipulationMode = TransformationMode.MoveObject;
 				}
 				else
 				{
-					mpViewer.ManipulationMode = TransformationMode.DISABLE;
+					mpViewer.ManipulationMode = TransformationMode.MoveViewpoint;
 				}
 			}
 		}
@@ -1551,7 +1551,7 @@ namespace IxviMex
 		{
 			bool lUpdateGui = false;
 			int lFlag;
-			if (mpViewer.GetViewerMouseManager().GetSpecialKeyPressed() == mpViewer.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.FEATURES_MANIPULATION_MODEL))
+			if (mpViewer.GetViewerMouseManager().GetSpecialKeyPressed() == mpViewer.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.MoveObject))
 			{
 				lFlag = 1;
 			}
@@ -1675,7 +1675,7 @@ namespace IxviMex
 			}
 			// Zooming changes the screen projection. Any 2D selection drawn while navigation is
 			// disabled is reset, leaving its wrapper in place.
-			if (mpViewer.CurrentMoveMode == MoveMode.DISABLE)
+			if (mpViewer.CurrentMoveMode == MoveMode.Move2D)
 			{
 				this.ClearSelection(false);
 			}
@@ -1817,7 +1817,7 @@ namespace IxviMex
 		{
 			// Shift's release is not forwarded to the mouse manager. It only resets the current 2D
 			// selection.
-			if (pKey != SpecialKey.SHIFT)
+			if (pKey != SpecialKey.Shift)
 			{
 				mpViewer.GetViewerMouseManager().SetSpecialKeyUp(pKey);
 			}
@@ -1830,7 +1830,7 @@ namespace IxviMex
 
 		private void mpResetViewpointToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			this.UpdateViewpointScanCommand(ResetViewpoint.SENSOR_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.ToSensorViewpoint);
 			if (mpViewer != null)
 			{
 				mpViewer.RefreshRequested(true);
@@ -1843,7 +1843,7 @@ namespace IxviMex
         /// </summary>
         private void mpFitToScreenToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			this.UpdateViewpointScanCommand(ResetViewpoint.FIT_TO_SCREEN_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.FitToScreeen);
 			if (mpViewer != null)
 			{
 				mpViewer.RefreshRequested(true);
@@ -1960,35 +1960,35 @@ namespace IxviMex
 
 		private void mpCurvesToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.CURVES;
+			mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.Curves;
 			this.Update();
 		}
 
 
 		private void mpVerticesToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.VERTICES;
+			mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.Points;
 			this.Update();
 		}
 
 
 		private void mpFacetsToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.SHADED_FACES;
+			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.Facets;
 			this.Update();
 		}
 
 
 		private void mpWireFrameToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.WIRE_FRAME;
+			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.Wireframe;
 			this.Update();
 		}
 
 
 		private void mpFacetsWireFrameToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.SHADED_FACES_WITH_WIRE_FRAME;
+			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.FacetsAndWireFrame;
 			this.Update();
 		}
 
