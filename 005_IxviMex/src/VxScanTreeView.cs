@@ -21,6 +21,25 @@ namespace IxviMex
             RemoveProject
         }
 
+        /// <summary>
+        /// The node images of the designer's image stream, in its order; the images added in
+        /// InitializeImageList follow them.
+        /// </summary>
+        public enum ImageIndex
+        {
+            ProjectIndex,
+            FeaturesClosedIndex,
+            AliveFeaturesIndex,
+            DeadFeaturesIndex,
+            EntitiesIndex,
+            PointsIndex,
+            SurfaceIndex,
+            FacetsIndex,
+            EmptyRecycleBinIndex,
+            FullRecycleBinIndex,
+            TextureIndex
+        }
+
         public delegate void TreeViewButtonClickDelegate(ButtonID pButtonID);
         public event TreeViewButtonClickDelegate TreeViewButtonClick;
 
