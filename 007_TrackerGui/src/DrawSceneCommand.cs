@@ -37,7 +37,7 @@ namespace TrackerGui
         *prNeedRefresh;
       *prNeedRefresh = *prNeedRefresh | 
         (mpTrackerManagerGui.GetProbingMode() == 
-        TrackerManagerCS.ProbingMode.OpticalProbing);
+        ProbingMode.OpticalProbing);
       *prNeedRefresh = mpTrackerManagerGui.IsSceneChanged() & 
         *prNeedRefresh;
     }

@@ -56,7 +56,13 @@ namespace TrackerGui
         ProbeActivatedCalibrateTip = 11,
         //////////////////////////////////////////////////////////////////////////
         // / Probe is connected, and selected.
-        ProbeActivatedTipCalibrated = 12
+        ProbeActivatedTipCalibrated = 12,
+        //////////////////////////////////////////////////////////////////////////
+        // / Probe is connected, and selected tip is not calibrated.
+        ProbeActivatedTipNotCalibrated = 13,
+        // States the legacy interface reports.
+        NotAvailable, NotCalibrated, NotDetected, Healthy, Parked, PartiallyParked, MissingMarkers,
+        TooCloseToToolshed, LowAccuracy, TooCloseToSensor, TooCloseToTracker, Controlled, DebugData
     }
 
     //-----------------------------------------------------------------------------

@@ -33,7 +33,22 @@ namespace TrackerGui
         /// Options from the options dialog are used to create markers and so on
         /// when clicking on the image in this mode.
         /// </summary>
-        OpticalProbing = 0
+        OpticalProbing = 0,
+
+        /// <summary>
+        /// No probing: the probe is not used.
+        /// </summary>
+        NoProbing = 2,
+
+        /// <summary>
+        /// The probe scans continuously.
+        /// </summary>
+        ScanningProbing = 3,
+
+        // Names the other parts use for these modes.
+        PROBING_MODE_STANDARD = TouchProbing,
+        Master = 4,
+        Slave = 5
     }
     //-----------------------------------------------------------------------
 }

@@ -20,7 +20,13 @@ namespace TrackerGui
         /// Used when this form is used to detect is used to select features 
         /// for an existing model.
         /// </summary>
-        DetectModel
+        DetectModel,
+
+        // Names the code uses for these modes: a message (feature) detection or a model detection.
+        Message = DetectFeatures,
+        Point = DetectFeatures,
+        CREATE = DetectFeatures,
+        Surface = DetectModel
     }
 
 }

@@ -14,7 +14,7 @@ namespace TrackerGui
         internal Button mpRemoveButton;
         internal Button mpCalibrateButton;
 
-        public override void SetEnabled()
+        public override unsafe void SetEnabled()
         {
             ProbesAndTipsForm lForm = mpForm;
 
@@ -34,7 +34,7 @@ namespace TrackerGui
             bool lCalibrationEnabled = lForm.mpProbingManager != null;
             // The && stops this call when there is no probing manager; calibration needs more than
             // one probing method available.
-            lCalibrationEnabled = lCalibrationEnabled && lForm.mpProbingManager.GetNumberOfProbingMethodAvailables() > 1;
+            lCalibrationEnabled = lCalibrationEnabled && lForm.mpProbingManager->GetNumberOfProbingMethodAvailables() > 1;
 
             mpCalibrateButton.Enabled = lCalibrationEnabled;
         }

@@ -23,7 +23,7 @@ namespace TrackerGui
 		/// A user edit sets mCurrentlyEditing; the first refresh after it only clears the flag, so
 		/// the selection the user just made is not overwritten.
 		/// </summary>
-		public override void SetState()
+		public override unsafe void SetState()
 		{
 			if (mCurrentlyEditing == true) {
 
@@ -37,7 +37,7 @@ namespace TrackerGui
 
 				// The selected index follows the mode order: black and white 0, highlighted 1,
 				// rainbow 2. A mode outside these three leaves the selection as it is.
-				CTrackManager.ViewImageMode.Mode lImageMode = mpCTrackManagerForm.mpCTrackManager.GetViewImageMode();
+				CTrackManager.ViewImageMode.Mode lImageMode = mpCTrackManagerForm.mpCTrackManager->GetViewImageMode();
 
 				switch (lImageMode)
 				{
@@ -67,12 +67,12 @@ namespace TrackerGui
 
 	internal partial class CameraPhotoDisplayControlUpdate : TrackerViewImagesUpdateBase
 	{
-		public override void SetState()
+		public override unsafe void SetState()
 		{
 			// Gray level is shown only in plain black and white mode. The highlighted and rainbow
 			// modes turn it off on both cameras alike.
-			mpCamera0PhotoDisplay.ShowGrayLevel = (mpCTrackManagerForm.mpCTrackManager.GetViewImageMode() == CTrackManager.ViewImageMode.Mode.BW_MODE);
-			mpCamera1PhotoDisplay.ShowGrayLevel = (mpCTrackManagerForm.mpCTrackManager.GetViewImageMode() == CTrackManager.ViewImageMode.Mode.BW_MODE);
+			mpCamera0PhotoDisplay.ShowGrayLevel = (mpCTrackManagerForm.mpCTrackManager->GetViewImageMode() == CTrackManager.ViewImageMode.Mode.BW_MODE);
+			mpCamera1PhotoDisplay.ShowGrayLevel = (mpCTrackManagerForm.mpCTrackManager->GetViewImageMode() == CTrackManager.ViewImageMode.Mode.BW_MODE);
 		}
 
 		//members
