@@ -43,6 +43,26 @@ namespace TrackerGui
         }
 
         /// <summary>
+        /// Offers the coded features the tracker observes, in code order
+        /// </summary>
+        private unsafe void InitializeFeatureList()
+        {
+            CTrackManager* pCTrackManager = mpTrackerManagerGui.GetCTrackManager();
+            if (pCTrackManager != null)
+            {
+                for (int i = 0; i < TrackerNative.GetObservedCodedFeatureCount(pCTrackManager); i++)
+                {
+                    CodedFeatureItem item = new CodedFeatureItem(TrackerNative.GetObservedCodedFeature(pCTrackManager, i));
+                    if (!mpCodedFeatureList.Contains(item))
+                    {
+                        mpCodedFeatureList.Add(item);
+                    }
+                }
+            }
+            mpCodedFeatureList.Sort();
+        }
+
+        /// <summary>
         /// Fills both list boxes from the feature list according to the selection state
         /// </summary>
         private void PopulateListBox()

@@ -4,11 +4,19 @@ namespace TrackerGui
 {
     class ButtonPanelUpdate : ProbesAndTipsUpdateBase
     {
+        public ButtonPanelUpdate(TrackerManagerGui ppTrackerGui, ProbesAndTipsForm ppForm, Panel ppPanel, Button ppOkButton, Button ppCancelButton)
+            : base(ppTrackerGui, ppForm)
+        {
+            mpPanel = ppPanel;
+            mpOkButton = ppOkButton;
+            mpCancelButton = ppCancelButton;
+        }
+
         internal Panel mpPanel;
         internal Button mpOkButton;
         internal Button mpCancelButton;
 
-        public override void SetEnabled()
+        public override unsafe void SetEnabled()
         {
             ProbesAndTipsForm lForm = mpForm;
 

@@ -133,7 +133,7 @@ public class CreateModelControl : System.Windows.Forms.UserControl {
     private void mpModelListDataGridView_SelectionChanged(object sender, System.EventArgs e) {
     }
     
-    private void mpModelListDataGridView_CurrentCellDirtyStateChanged(object sender, System.EventArgs e) {
+    private unsafe void mpModelListDataGridView_CurrentCellDirtyStateChanged(object sender, System.EventArgs e) {
         // The dirty-state event also fires while the updater is filling the grid; skipping it then
         // keeps programmatic refreshes from being written back as user choices. GetUpdater returns
         // null when the grid's Tag is unset, so the grid must carry an updater before edits can

@@ -41,6 +41,17 @@ namespace TrackerGui
 		private Viewer3d.Color3d mpHandyColor;
 
         /// <summary>
+        /// Draws the probe of the calibration; active from construction until pTimeOutMs elapses.
+        /// </summary>
+        unsafe public DrawHandyProbeModelCommand( InternalProbeCalibration* ppProbeCalibration, ResourceManager ppModelManager, bool pFlat, int pTimeOutMs ) : base ( true )
+        {
+            mpProbeCalibration = ppProbeCalibration;
+            mFlat = pFlat;
+            mTimeout = pTimeOutMs;
+            mActiveCommand = true;
+        }
+
+        /// <summary>
         /// After mTimeout ms the command deactivates and requests exactly one more redraw; it stays
         /// inactive afterwards unless something reactivates it.
         /// </summary>

@@ -29,6 +29,20 @@ namespace TrackerGui
 		private Viewer3d.Color3d mpShadowInColor;
 
         /// <summary>
+        /// Draws the probe's shadow of the calibration; active from construction until pTimeOutMs
+        /// elapses.
+        /// </summary>
+        unsafe public DrawHandyProbeShadowModelCommand( InternalProbeCalibration* ppProbeCalibration, ResourceManager ppModelManager, Viewer3d.Color3d ppShadowInColor, Viewer3d.Color3d ppShadowOutColor, bool pFlat, int pTimeOutMs ) : base ( true )
+        {
+            mpProbeCalibration = ppProbeCalibration;
+            mpShadowInColor = ppShadowInColor;
+            mpShadowOutColor = ppShadowOutColor;
+            mFlat = pFlat;
+            mTimeout = pTimeOutMs;
+            mActiveCommand = true;
+        }
+
+        /// <summary>
         /// Deactivates once the elapsed time passes mTimeout and requests a single final redraw.
         /// </summary>
         public override unsafe void NeedRefresh( TimeSpan pEllapsedTime, bool *prNeedRefresh ) 

@@ -50,6 +50,17 @@ namespace TrackerGui
       /// Returns true when the point lies inside the visible area. Otherwise mX and mY are clamped
       /// to 150 units inside the crossed edge, and an axis not crossed keeps its previous value.
       /// </summary>
+      /// <summary>
+      /// Whether the helper box centre, where the scale bar must go, is in view; when it is not,
+      /// mX and mY hold where the arrow points.
+      /// </summary>
+      [return: MarshalAs(UnmanagedType.U1)]
+      unsafe private bool IsHelperBoxVisible(ViewpointManager ppViewpointManager, Viewer3dPainter ppPainter)
+      {
+         float* lpCenter = mpSensorCalibration->GetHelperBoxCenter();
+         return IsPoint3DVisible(lpCenter[0], lpCenter[1], ppViewpointManager, ppPainter);
+      }
+
       [return: MarshalAs(UnmanagedType.U1)]
       unsafe private bool IsPoint3DVisible(
          double pX,

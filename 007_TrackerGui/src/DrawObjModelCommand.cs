@@ -18,6 +18,16 @@ namespace TrackerGui
 
 		private Viewer3d.Color3d mpColor;
 
+        /// <summary>
+        /// Draws the named model of the model table in one colour, flat shaded when asked.
+        /// </summary>
+        public DrawObjModelCommand(System.Resources.ResourceManager ppModelManager, string ppModelToDraw, Viewer3d.Color3d ppColor, bool pFlat) : base(true)
+        {
+            mpModelToDraw = ppModelToDraw;
+            mpColor = ppColor;
+            mFlat = pFlat;
+        }
+
         #region Dispose
 		/// <summary>
 		/// Intentionally empty; deleting the model here would free memory that ModelManager still

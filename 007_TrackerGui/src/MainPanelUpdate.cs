@@ -8,6 +8,13 @@ namespace TrackerGui
     /// </summary>
     class MainPanelUpdate : ProbesAndTipsUpdateBase
     {
+        public MainPanelUpdate(TrackerManagerGui ppTrackerGui, ProbesAndTipsForm ppForm, Panel ppMainPanel, ValueType ppPanelHeight)
+            : base(ppTrackerGui, ppForm)
+        {
+            mpMainPanel = ppMainPanel;
+            mpPanelHeight = ppPanelHeight;
+        }
+
         internal ValueType mpPanelHeight;
         internal Panel mpMainPanel;
 

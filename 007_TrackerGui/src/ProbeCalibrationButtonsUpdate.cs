@@ -6,6 +6,15 @@ namespace TrackerGui
 {
   internal class ProbeCalibrationButtonsUpdate : ProbeCalibrationControlUpdateBase
   {
+    public ProbeCalibrationButtonsUpdate(TrackerManagerGui ppTrackerGui, ProbeCalibrationControl ppControl, ValueType ppPanelBoxHeight)
+      : base(ppTrackerGui, ppControl)
+    {
+      mpResetButton = ppControl.mpResetButton;
+      mpSuspendButton = ppControl.mpSuspendButton;
+      mpCancelButton = ppControl.mpCancelButton;
+      mpPanelBoxHeight = ppPanelBoxHeight;
+    }
+
     /// <summary>
     /// Without a calibration no button state changes, so the buttons keep whatever was set last.
     /// </summary>

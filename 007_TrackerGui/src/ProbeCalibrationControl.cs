@@ -64,9 +64,9 @@ namespace TrackerGui
 
 				mpViewer3dControl.Dock = DockStyle.Fill;            // fill parent
 				mpViewer3dControl.BackColor = SystemColors.ControlDark;
-				mpViewer3dControl.CurrentMoveMode = Viewer3d.MoveMode.Manipulator;
+				mpViewer3dControl.CurrentMoveMode = Viewer3d.MoveMode.Move3D;
 				mpViewer3dControl.DrawAxisSystem = true;
-				mpViewer3dControl.ManipulationMode = Viewer3d.TransformationMode.None;
+				mpViewer3dControl.ManipulationMode = Viewer3d.TransformationMode.MoveViewpoint;
 				mpViewer3dControl.Name = "mpViewer3dControl";
 				this.mpViewerPanel.Controls.Add( mpViewer3dControl );
 			

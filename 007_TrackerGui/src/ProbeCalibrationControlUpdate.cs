@@ -70,6 +70,20 @@ namespace TrackerGui
     internal class ProbeCalibrationControlUpdate : ProbeCalibrationControlUpdateBase
     {
         /// <summary>
+        /// Root updater of the probe calibration panel; the status box goes below the buttons, whose
+        /// bottom is boxed once for the children.
+        /// </summary>
+        public ProbeCalibrationControlUpdate(ProbeCalibrationControl ppControl) : base(ppControl.mpTrackerManagerGui, ppControl)
+        {
+            mpControlPanel = ppControl.mpControlPanel;
+            mBottomPanelHeight = ppControl.mpSuspendButton.Bottom;
+
+            AddChild(new ProbeCalibrationButtonsUpdate(mpTrackerManagerGui, ppControl, mBottomPanelHeight));
+            AddChild(new ProbeCalibrationStatusUpdate(mpTrackerManagerGui, ppControl, mBottomPanelHeight));
+            AddChild(new ProbeCalibrationViewer3dUpdate(mpTrackerManagerGui, ppControl));
+        }
+
+        /// <summary>
         /// Panel of the probe calibration control, and the height of its bottom panel held as a
         /// boxed value.
         /// </summary>

@@ -11,6 +11,13 @@ namespace TrackerGui
   /// </summary>
   internal class ProbeCalibrationStatusUpdate : ProbeCalibrationControlUpdateBase
   {
+    public ProbeCalibrationStatusUpdate(TrackerManagerGui ppTrackerGui, ProbeCalibrationControl ppControl, ValueType ppPanelBoxHeight)
+      : base(ppTrackerGui, ppControl)
+    {
+      mpStatusTextBox = ppControl.mpCalibrationStatusTextBox;
+      mpPanelBoxHeight = ppPanelBoxHeight;
+    }
+
     unsafe public override void SetState()
     {
       // The updating flag is raised for the whole method so updates triggered by the text change

@@ -6,6 +6,12 @@ namespace TrackerGui
 {
   internal class ProbeCalibrationViewer3dUpdate : ProbeCalibrationControlUpdateBase
   {
+    public ProbeCalibrationViewer3dUpdate(TrackerManagerGui ppTrackerGui, ProbeCalibrationControl ppControl)
+      : base(ppTrackerGui, ppControl)
+    {
+      mpViewer3dControl = ppControl.mpViewer3dControl;
+    }
+
     /// <summary>
     /// The viewer keeps its designer position; nothing is moved here.
     /// </summary>

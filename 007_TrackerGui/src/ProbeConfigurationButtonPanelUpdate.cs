@@ -4,6 +4,15 @@ namespace TrackerGui
 {
   internal class ProbeConfigurationButtonPanelUpdate : ProbeConfigurationUpdateBase
   {
+    public ProbeConfigurationButtonPanelUpdate(TrackerManagerGui ppTrackerGui, ProbeConfigurationForm ppForm,
+      Panel ppPanel, Button ppApplyButton, Button ppOkButton, Button ppCancelButton) : base(ppTrackerGui, ppForm)
+    {
+      mpPanel = ppPanel;
+      mpApplyButton = ppApplyButton;
+      mpOkButton = ppOkButton;
+      mpCancelButton = ppCancelButton;
+    }
+
     /// <summary>
     /// Updating the panel changes nothing on these buttons.
     /// </summary>

@@ -17,7 +17,7 @@ namespace TrackerGui
             // Created unowned; the first WaitOne takes ownership for the calling thread.
             mpImageMutex = new Mutex();
 
-            mState = StatusFormState.StatusFormStateSmall;
+            mState = StatusFormState.Docked;
             mControlInfo = new ControlInfo();
 
             // If initialization throws, the partly built control is disposed before the exception
@@ -76,7 +76,7 @@ namespace TrackerGui
         {
             mState = pState;
 
-            if (pState == StatusFormState.StatusFormStateBig)
+            if (pState == StatusFormState.Floating)
             {
                 mpMainTableLayoutPanel.RowStyles[0] = new RowStyle(SizeType.Percent, 73.0f);
                 mpMainTableLayoutPanel.RowStyles[1] = new RowStyle(SizeType.Percent, 27.0f);
@@ -134,7 +134,7 @@ namespace TrackerGui
         public override void UpdateControl()
         {
             // Nothing is redrawn while the form is closed, and no call is queued for later.
-            if (mState != StatusFormState.StatusFormStateClosed)
+            if (mState != StatusFormState.Hidden)
             {
                 // Labels and the background image may only be touched on the UI thread, so calls
                 // from other threads are posted and run later with the data current at that time.

@@ -6,6 +6,12 @@ namespace TrackerGui
 {
   internal class ProbeTextBoxUpdate : ProbeConfigurationUpdateBase
   {
+    public ProbeTextBoxUpdate(TrackerManagerGui ppTrackerGui, ProbeConfigurationForm ppForm, TextBox ppTextBox)
+      : base(ppTrackerGui, ppForm)
+    {
+      mpTextBox = ppTextBox;
+    }
+
     unsafe public override void SetState()
     {
       // Without a probing manager the text is left as it was; without an active probe connection

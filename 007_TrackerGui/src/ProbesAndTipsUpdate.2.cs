@@ -4,6 +4,21 @@ namespace TrackerGui
 {
     class ProbesAndTipsUpdate : ProbesAndTipsUpdateBase
     {
+        /// <summary>
+        /// Root updater of the probes and tips form; the panel height is boxed once and shared by the
+        /// children.
+        /// </summary>
+        public ProbesAndTipsUpdate(ProbesAndTipsForm ppForm) : base(ppForm.mpTrackerGui, ppForm)
+        {
+            System.ValueType lPanelHeight = 0;
+
+            AddChild(new MainPanelUpdate(mpTrackerManagerGui, ppForm, ppForm.mpMainPanel, lPanelHeight));
+            AddChild(new TipInformationUpdate(mpTrackerManagerGui, ppForm, lPanelHeight));
+            AddChild(new TipDataGridViewUpdate(mpTrackerManagerGui, ppForm, ppForm.mpTipsDataGridView, lPanelHeight));
+            AddChild(new TipButtonsUpdate(mpTrackerManagerGui, ppForm, ppForm.mpAddTipButton, ppForm.mpRemoveTipButton, ppForm.mpCalibrateTipButton, lPanelHeight));
+            AddChild(new ButtonPanelUpdate(mpTrackerManagerGui, ppForm, ppForm.mpButtonPanel, ppForm.mpOkButton, ppForm.mpCancelButton));
+        }
+
         public override void SetState()
         {
             ProbesAndTipsForm lForm = mpForm;

@@ -32,6 +32,26 @@ namespace TrackerGui
 	//------------------------------------------------------------------------------
 	internal class TipInformationUpdate : ProbesAndTipsUpdateBase
 	{
+		/// <summary>
+		/// The entry fields carry this updater in their Tag, so their change handlers can mark them as
+		/// edited.
+		/// </summary>
+		public TipInformationUpdate(TrackerManagerGui ppTrackerGui, ProbesAndTipsForm ppForm, ValueType ppPanelHeight) : base(ppTrackerGui, ppForm)
+		{
+			mpNameLabel = ppForm.mpTipNameLabel;
+			mpNameTextBox = ppForm.mpTipNameTextBox;
+			mpDiameterLabel = ppForm.mpTipDiameterLabel;
+			mpDiameterTextBox = ppForm.mpTipDiameterTextBox;
+			mpStraightRadioButton = ppForm.mpTipStraightRadioButton;
+			mpBendedRadioButton = ppForm.mpTipBendedRadioButton;
+			mpPanelHeight = ppPanelHeight;
+
+			mpNameTextBox.Tag = this;
+			mpDiameterTextBox.Tag = this;
+			mpStraightRadioButton.Tag = this;
+			mpBendedRadioButton.Tag = this;
+		}
+
 		//Attributes
 		//Pointers
 		internal System.Windows.Forms.Label mpNameLabel;
@@ -95,6 +115,31 @@ namespace TrackerGui
 	//------------------------------------------------------------------------------
 	internal class TipDataGridViewUpdate : ProbesAndTipsUpdateBase
 	{
+		public TipDataGridViewUpdate(TrackerManagerGui ppTrackerGui, ProbesAndTipsForm ppForm, DataGridView ppDataGridView, ValueType ppPanelHeight) : base(ppTrackerGui, ppForm)
+		{
+			mpDataGridView = ppDataGridView;
+			mpPanelHeight = ppPanelHeight;
+			mpDataGridView.Tag = this;
+		}
+
+		/// <summary>
+		/// Lists the tips in tip order, the selected one highlighted.
+		/// </summary>
+		public override unsafe void SetState()
+		{
+			mpDataGridView.Rows.Clear();
+			if (mpForm.mpProbingManager != null) {
+				for (int tIndex = 0; tIndex < mpForm.mpProbingManager->mTipArray.Size; tIndex++) {
+					ProbeTip* tpProbeTip = ProbingManagerLibrary.GetProbeTipPointerAtIndex(mpForm.mpProbingManager, tIndex);
+					AddTipsRowInDataGridView(new String(ProbeTipLibrary.mName(tpProbeTip)), ProbeTipLibrary.mDiameter(tpProbeTip), ProbeTipLibrary.IsBended(tpProbeTip), ProbingManager_Bridge.ProbeTip_IsCalibrated(tpProbeTip, mpForm.mpProbingManager->mpActiveProbe));
+				}
+			}
+			mpDataGridView.ClearSelection();
+			if (mpForm.mSelectedProbeTipIndex >= 0 && mpForm.mSelectedProbeTipIndex < mpDataGridView.Rows.Count) {
+				mpDataGridView.Rows[mpForm.mSelectedProbeTipIndex].Selected = true;
+			}
+		}
+
 		//Attributes
 		//Pointers
 		internal System.Windows.Forms.DataGridView mpDataGridView;

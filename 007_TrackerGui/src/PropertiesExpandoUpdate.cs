@@ -10,6 +10,12 @@ namespace TrackerGui
     // Helper class.
     internal class PropertiesExpandoUpdate : TrackerViewImagesUpdateBase
     {
+        public PropertiesExpandoUpdate(TrackerManagerGui ppTrackerGui, TrackerViewImagesForm ppForm, Expando ppExpando)
+            : base(ppTrackerGui, ppForm)
+        {
+            mpExpando = ppExpando;
+        }
+
         /// <summary>
         /// Expando panel whose contents this updater refreshes for the tracker image views.
         /// </summary>

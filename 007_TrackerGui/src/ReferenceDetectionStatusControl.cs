@@ -51,7 +51,7 @@ namespace TrackerGui
 
             mpImageMutex = new System.Threading.Mutex();
 
-            mState = StatusFormState.Opened;
+            mState = StatusFormState.Docked;
 
             mControlInfo = new ControlInfo();
 
@@ -110,7 +110,7 @@ namespace TrackerGui
         public void SetControlState(UtilitiesGui.StatusFormState pState)
         {
             mState = pState;
-            if (pState == UtilitiesGui.StatusFormState.ViewerMinimize)
+            if (pState == UtilitiesGui.StatusFormState.Floating)
             {
                 // Minimized viewer: the project name row takes 27% of the height.
                 mpMainTableLayoutPanel.RowStyles[0] = new RowStyle(SizeType.Percent, 73);
@@ -182,7 +182,7 @@ namespace TrackerGui
         public override void UpdateControl()
         {
             // Nothing is drawn once the viewer is closed.
-            if (mState != StatusFormState.CloseViewer)
+            if (mState != StatusFormState.Hidden)
             {
                 if (this.InvokeRequired)
                 {

@@ -8,6 +8,15 @@ namespace TrackerGui
     /// </summary>
     class TipButtonsUpdate : ProbesAndTipsUpdateBase
     {
+        public TipButtonsUpdate(TrackerManagerGui ppTrackerGui, ProbesAndTipsForm ppForm, Button ppAddButton, Button ppRemoveButton, Button ppCalibrateButton, ValueType ppPanelHeight)
+            : base(ppTrackerGui, ppForm)
+        {
+            mpAddButton = ppAddButton;
+            mpRemoveButton = ppRemoveButton;
+            mpCalibrateButton = ppCalibrateButton;
+            mpPanelHeight = ppPanelHeight;
+        }
+
         internal ValueType mpPanelHeight;
 
         internal Button mpAddButton;
@@ -19,7 +28,7 @@ namespace TrackerGui
             ProbesAndTipsForm lForm = mpForm;
 
             // Add needs a tip name being edited, a name not already in use, and a probing manager.
-            bool lAddEnabled = ControlUpdateBase.GetUpdater(lForm.mpTipNameTextBox).mCurrentlyEditing == true;
+            bool lAddEnabled = ControlUpdateBase.GetUpdater(lForm.mpTipNameTextBox).IsCurrentlyEditing() == true;
 
             lAddEnabled &= !lForm.IsProbeTipAlreadyExist();
 

@@ -272,18 +272,18 @@ namespace TrackerGui
         {
             mpFrontViewer3dControl = new Viewer3dControl();
             mpFrontViewer3dControl.BackColor = System.Drawing.SystemColors.ControlDark;
-            mpFrontViewer3dControl.CurrentMoveMode = MoveMode.CapMoveModeNone;
+            mpFrontViewer3dControl.CurrentMoveMode = MoveMode.Move3D;
             mpFrontViewer3dControl.Dock = System.Windows.Forms.DockStyle.Fill;
             mpFrontViewer3dControl.DrawAxisSystem = true;
-            mpFrontViewer3dControl.ManipulationMode = TransformationMode.CapTransFormationMovement;
+            mpFrontViewer3dControl.ManipulationMode = TransformationMode.MoveViewpoint;
             mpFrontViewer3dControl.Name = "mpFrontViewer3dControl";
             mpFrontViewerPanel.Controls.Add(mpFrontViewer3dControl);
             mpTopViewer3dControl = new Viewer3dControl();
             mpTopViewer3dControl.BackColor = System.Drawing.SystemColors.ControlDark;
-            mpTopViewer3dControl.CurrentMoveMode = MoveMode.CapMoveModeNone;
+            mpTopViewer3dControl.CurrentMoveMode = MoveMode.Move3D;
             mpTopViewer3dControl.Dock = System.Windows.Forms.DockStyle.Fill;
             mpTopViewer3dControl.DrawAxisSystem = true;
-            mpTopViewer3dControl.ManipulationMode = TransformationMode.CapTransFormationMovement;
+            mpTopViewer3dControl.ManipulationMode = TransformationMode.MoveViewpoint;
             mpTopViewer3dControl.Name = "mpTopViewer3dControl";
             mpTopViewerPanel.Controls.Add(mpTopViewer3dControl);
             UpdateControl();

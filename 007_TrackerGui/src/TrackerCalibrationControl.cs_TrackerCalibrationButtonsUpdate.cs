@@ -5,6 +5,14 @@ namespace TrackerGui
 
     internal class TrackerCalibrationButtonsUpdate : TrackerCalibrationUpdateBase
     {
+        public TrackerCalibrationButtonsUpdate(TrackerManagerGui ppTrackerGui, TrackerCalibrationControl ppControl, Button ppResetButton, Button ppSuspendButton, Button ppCancelButton)
+            : base(ppTrackerGui, ppControl)
+        {
+            this.mpResetButton = ppResetButton;
+            this.mpSuspendButton = ppSuspendButton;
+            this.mpCancelButton = ppCancelButton;
+        }
+
         private Button mpResetButton;
         private Button mpSuspendButton;
         private Button mpCancelButton;

@@ -5,6 +5,14 @@ namespace TrackerGui
 
     internal class TrackerCalibrationPanelUpdate : TrackerCalibrationUpdateBase
     {
+        public TrackerCalibrationPanelUpdate(TrackerManagerGui ppTrackerGui, TrackerCalibrationControl ppControl, Panel ppViewerPanel, Panel ppTopViewerPanel, Panel ppFrontViewerPanel)
+            : base(ppTrackerGui, ppControl)
+        {
+            this.mpViewerPanel = ppViewerPanel;
+            this.mpTopViewerPanel = ppTopViewerPanel;
+            this.mpFrontViewerPanel = ppFrontViewerPanel;
+        }
+
         private Panel mpViewerPanel;
         private Panel mpTopViewerPanel;
         private Panel mpFrontViewerPanel;

@@ -5,6 +5,12 @@ namespace TrackerGui
 
     internal class TrackerCalibrationStatusUpdate : TrackerCalibrationUpdateBase
     {
+        public TrackerCalibrationStatusUpdate(TrackerManagerGui ppTrackerGui, TrackerCalibrationControl ppControl, TextBox ppStatusTextBox)
+            : base(ppTrackerGui, ppControl)
+        {
+            this.mpStatusTextBox = ppStatusTextBox;
+        }
+
         private TextBox mpStatusTextBox;
 
         /// <summary>

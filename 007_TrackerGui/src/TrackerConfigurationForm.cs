@@ -642,6 +642,7 @@ namespace TrackerGui
 			resources.ApplyResources(this.mpIpAddressControl, "mpIpAddressControl");
 			this.mpIpAddressControl.Name = "mpIpAddressControl";
 			this.mpIpAddressControl.Value = "127.0.0.1";
+			this.mpIpAddressControl.IpAddressControl_ValueChanged += new UtilitiesGui.IpAddressControl.IpAddressControl_ValueChangedDelegate(this.mpIpAddressControl_ValueChanged);
 			// 
 			// mpCTrackTabPage
 			// 

@@ -74,14 +74,14 @@ namespace TrackerGui
 
             mProbingMode = ProbingMode.TouchProbing;
 
-            mProbePositionState = UtilitiesGui.StatusFormState.Integrated;
-            mProbeDetectionStatusState = UtilitiesGui.StatusFormState.Integrated;
-            mReferenceDetectionStatusState = UtilitiesGui.StatusFormState.Integrated;
-            mTrackingModelsPositionState = UtilitiesGui.StatusFormState.Integrated;
-            mUserParametersTrackingState = UtilitiesGui.StatusFormState.Integrated;
-            mTrackingGraphControlState = UtilitiesGui.StatusFormState.Integrated;
-            mTrackingTableControlState = UtilitiesGui.StatusFormState.Integrated;
-            mTrackingProjectionControlState = UtilitiesGui.StatusFormState.Integrated;
+            mProbePositionState = UtilitiesGui.StatusFormState.Docked;
+            mProbeDetectionStatusState = UtilitiesGui.StatusFormState.Docked;
+            mReferenceDetectionStatusState = UtilitiesGui.StatusFormState.Docked;
+            mTrackingModelsPositionState = UtilitiesGui.StatusFormState.Docked;
+            mUserParametersTrackingState = UtilitiesGui.StatusFormState.Docked;
+            mTrackingGraphControlState = UtilitiesGui.StatusFormState.Docked;
+            mTrackingTableControlState = UtilitiesGui.StatusFormState.Docked;
+            mTrackingProjectionControlState = UtilitiesGui.StatusFormState.Docked;
 
             mShowPopUps = true;
             mInControllerUpdate = false;
@@ -1164,29 +1164,29 @@ namespace TrackerGui
           // Check
           if ((mpProbeEmulatorForm != null) && mpProbeEmulatorForm.Visible)
           {
-              return BatteryLevel.Level0;
+              return BatteryLevel.Empty;
           }
           else if (mpTrackerManager != null && IsProbeActive())
           {
               switch (ProbingManager_Bridge.ProbingManager_GetBatteryLevel(mpTrackerManager->pProbingManager))
               {
                   case Probe.BatteryLevel.Type.BATTERY_LEVEL_0:
-                      return BatteryLevel.Level0;
+                      return BatteryLevel.Empty;
 
                   case Probe.BatteryLevel.Type.BATTERY_LEVEL_1:
-                      return BatteryLevel.Level1;
+                      return BatteryLevel.Low;
 
                   case Probe.BatteryLevel.Type.BATTERY_LEVEL_2:
-                      return BatteryLevel.Level2;
+                      return BatteryLevel.Ok;
 
                   case Probe.BatteryLevel.Type.BATTERY_LEVEL_3:
-                      return BatteryLevel.Level3;
+                      return BatteryLevel.Good;
 
                   case Probe.BatteryLevel.Type.BATTERY_LEVEL_4:
-                      return BatteryLevel.Level4;
+                      return BatteryLevel.Full;
 
                   case Probe.BatteryLevel.Type.BATTERY_UNAVAILABLE:
-                      return BatteryLevel.Unavailable;
+                      return BatteryLevel.NotPresent;
 
                   default:
                       break;
@@ -1194,7 +1194,7 @@ namespace TrackerGui
           }
 
           // by default
-          return BatteryLevel.Unknown;
+          return BatteryLevel.NotPresent;
         }
 
         /// <summary>
@@ -1616,7 +1616,7 @@ namespace TrackerGui
                 if (mpUserParametersTrackingForm == null)
                 {
                     // Create form
-                    mpUserParametersTrackingForm = new UtilitiesGui.VxGenericToolForm(UtilitiesGui.VxGenericToolForm.Mode.ModelList, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_UserParametersTracking);
+                    mpUserParametersTrackingForm = new UtilitiesGui.VxGenericToolForm(UtilitiesGui.VxGenericToolForm.Mode.NormalWindow, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_UserParametersTracking);
                     mpUserParametersTrackingForm.VxGenericToolFormClosed += new UtilitiesGui.VxGenericToolForm.VxGenericToolFormClosedDelegate(mpUserParametersTrackingFormClosed_Notification);
 
                     // Set title
@@ -1624,7 +1624,7 @@ namespace TrackerGui
                 }
 
                 // Update following state
-                if (mUserParametersTrackingState == UtilitiesGui.StatusFormState.Popup)
+                if (mUserParametersTrackingState == UtilitiesGui.StatusFormState.Floating)
                 {
                     // Add control
                     mpUserParametersTrackingForm.AddControl(GetUserParametersTrackingControl());
@@ -2090,14 +2090,14 @@ namespace TrackerGui
                 if (mpProbingPositionForm == null)
                 {
                     // Create form
-                    mpProbingPositionForm = new UtilitiesGui.VxGenericToolForm(UtilitiesGui.VxGenericToolForm.Mode.PositionList, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_ProbePosition);
+                    mpProbingPositionForm = new UtilitiesGui.VxGenericToolForm(UtilitiesGui.VxGenericToolForm.Mode.StateWindow, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_ProbePosition);
                     mpProbingPositionForm.VxGenericToolFormClosed += new UtilitiesGui.VxGenericToolForm.VxGenericToolFormClosedDelegate(mpProbingPositionFormClosed_Notification);
                     // Force topmost as managed resources does not know WS_TOPMOST style for Pop-Up window
                     mpProbingPositionForm.TopMost = true;
                 }
 
                 // Update following state
-                if (mProbePositionState == UtilitiesGui.StatusFormState.Popup)
+                if (mProbePositionState == UtilitiesGui.StatusFormState.Floating)
                 {
                     // Add control
                     mpProbingPositionForm.AddControl(mpProbePositionControl);
@@ -2152,7 +2152,7 @@ namespace TrackerGui
                 if (mpProbeDetectionStatusForm == null)
                 {
                     // Create form
-                    mpProbeDetectionStatusForm = new UtilitiesGui.VxGenericToolForm(UtilitiesGui.VxGenericToolForm.Mode.Status, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_ProbeStatus);
+                    mpProbeDetectionStatusForm = new UtilitiesGui.VxGenericToolForm(UtilitiesGui.VxGenericToolForm.Mode.StateWindow, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_ProbeStatus);
                     mpProbeDetectionStatusForm.VxGenericToolFormClosed += new UtilitiesGui.VxGenericToolForm.VxGenericToolFormClosedDelegate(mpProbeDetectionStatusFormClosed_Notification);
                     // Force topmost as managed resources does not know WS_TOPMOST style for Pop-Up window
                     mpProbeDetectionStatusForm.TopMost = true;
@@ -2162,7 +2162,7 @@ namespace TrackerGui
                 mpProbeDetectionStatusControl.SetControlState(mProbeDetectionStatusState);
 
                 // Update following state
-                if (mProbeDetectionStatusState == UtilitiesGui.StatusFormState.Popup)
+                if (mProbeDetectionStatusState == UtilitiesGui.StatusFormState.Floating)
                 {
                     // Add control
                     mpProbeDetectionStatusForm.AddControl(mpProbeDetectionStatusControl);
@@ -2213,7 +2213,7 @@ namespace TrackerGui
                 if (mpReferenceStatusForm == null)
                 {
                     // Create form
-                    mpReferenceStatusForm = new UtilitiesGui.VxGenericToolForm(UtilitiesGui.VxGenericToolForm.Mode.Status, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_Reference);
+                    mpReferenceStatusForm = new UtilitiesGui.VxGenericToolForm(UtilitiesGui.VxGenericToolForm.Mode.StateWindow, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_Reference);
                     mpReferenceStatusForm.VxGenericToolFormClosed += new UtilitiesGui.VxGenericToolForm.VxGenericToolFormClosedDelegate(mpReferenceStatusFormClosed_Notification);
                     // Force topmost as managed resources does not know WS_TOPMOST style for Pop-Up window
                     mpReferenceStatusForm.TopMost = true;
@@ -2223,7 +2223,7 @@ namespace TrackerGui
                 mpReferenceDetectionStatusControl.SetControlState(mReferenceDetectionStatusState);
 
                 // Update following state
-                if (mReferenceDetectionStatusState == UtilitiesGui.StatusFormState.Popup)
+                if (mReferenceDetectionStatusState == UtilitiesGui.StatusFormState.Floating)
                 {
                     // Add control
                     mpReferenceStatusForm.AddControl(mpReferenceDetectionStatusControl);
@@ -2281,14 +2281,14 @@ namespace TrackerGui
                 if (mpTrackingModelsPositionForm == null)
                 {
                     // Create form
-                    mpTrackingModelsPositionForm = new UtilitiesGui.VxGenericToolForm(UtilitiesGui.VxGenericToolForm.Mode.ModelList, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_TrackingModelsPosition);
+                    mpTrackingModelsPositionForm = new UtilitiesGui.VxGenericToolForm(UtilitiesGui.VxGenericToolForm.Mode.NormalWindow, UtilitiesGui.RegistryManager.Instance.StatusFormPosition_TrackingModelsPosition);
                     mpTrackingModelsPositionForm.VxGenericToolFormClosed += new UtilitiesGui.VxGenericToolForm.VxGenericToolFormClosedDelegate(mpTrackingModelsPositionFormClosed_Notification);
                     // Force topmost as managed resources does not know WS_TOPMOST style for Pop-Up window
                     mpTrackingModelsPositionForm.TopMost = true;
                 }
 
                 // Update following state
-                if (mTrackingModelsPositionState == UtilitiesGui.StatusFormState.Popup)
+                if (mTrackingModelsPositionState == UtilitiesGui.StatusFormState.Floating)
                 {
                     // Add control
                     mpTrackingModelsPositionForm.AddControl(GetTrackingModelsPositionControl());
@@ -2374,6 +2374,8 @@ namespace TrackerGui
                 int lReferenceTemplateCount                     = 0;
                 int lReferencePresenceCount                     = 0;
                 bool lReferenceSeen                             = false;
+                ReferencingMode.Mode lMode                      = ReferencingMode.Mode.Static;
+                double lCalibrationVolume                       = 0.0;
 
                 // Retrieve data from the sdk
                 if ((mpTrackerManager != null) && (mpTrackerManager->pCTrackManager != null))
@@ -2385,10 +2387,12 @@ namespace TrackerGui
                     lReferenceTemplateCount = (int)CTrackManager_Bridge.CTrackManager_GetReferenceTemplatesCount(mpTrackerManager->pCTrackManager);
                     lReferencePresenceCount = (int)CTrackManager_Bridge.CTrackManager_GetReferenceCount(mpTrackerManager->pCTrackManager);
                     lReferenceSeen          = CTrackManager_Bridge.CTrackManager_GetReferenceTemplateSeen(mpTrackerManager->pCTrackManager);
+                    lMode                   = CTrackManager_Bridge.CTrackManager_GetReferencingMode(mpTrackerManager->pCTrackManager);
+                    lCalibrationVolume      = CTrackManager_Bridge.CTrackManager_GetCalibrationVolume(mpTrackerManager->pCTrackManager);
                 }
 
                 // Set control data
-                mpReferenceDetectionStatusControl.UpdateData(lStatus, lFailureRatio, lpReferenceTemplateName, lReferenceTemplateCount, lReferencePresenceCount, lReferenceSeen);
+                mpReferenceDetectionStatusControl.UpdateData(lMode, lStatus, lCalibrationVolume, lpReferenceTemplateName, lReferencePresenceCount, lReferenceTemplateCount, true);
             }
         }
      
@@ -3418,10 +3422,10 @@ namespace TrackerGui
         private void mpUserParametersTrackingFormClosed_Notification()
         {
             // if form opened in popup mode, position and tracking params tracking to same state
-            if (mUserParametersTrackingState == StatusFormState.Popup)
+            if (mUserParametersTrackingState == StatusFormState.Floating)
             {
                 // Change status of user parameters to integrated
-                SetUserParametersTrackingState(StatusFormState.Integrated);
+                SetUserParametersTrackingState(StatusFormState.Docked);
             }
             else
             {

@@ -106,6 +106,43 @@ namespace TrackerGui
 			}
 		}
 
+		/// <summary>
+		/// Writes every option to the tracking manager, clears the changed flag and raises
+		/// ParametersUpdated. Unchanged options are reported as identical and written nowhere.
+		/// </summary>
+		public UpdateResults ApplyParameters()
+		{
+			UpdateResults lResult = ValidateParameters();
+			if(lResult != UpdateResults.ParametersValid)
+			{
+				return lResult;
+			}
+			if(!mParametersChanged)
+			{
+				return UpdateResults.ParametersIdentical;
+			}
+			if(mpTrackingManager != null)
+			{
+				TrackingManagerFunctions.SetTriggerType(mpTrackingManager, mTriggerType);
+				TrackingManagerFunctions.SetTriggerPolarityType(mpTrackingManager, mTriggerPolarityType);
+				TrackingManagerFunctions.SetAcquisitionRate(mpTrackingManager, mAcquisitionRate);
+				TrackingManagerFunctions.SetSamplingFactor(mpTrackingManager, mSamplingFactor);
+				TrackingManagerFunctions.SetFilterSize(mpTrackingManager, mFilterSize);
+
+				TrackingManagerFunctions.SetLimitSequenceLength(mpTrackingManager, mLimitSequenceLength);
+				TrackingManagerFunctions.SetMaximumSequenceLength(mpTrackingManager, mMaximumSequenceLength);
+				TrackingManagerFunctions.SetStopAfterMaximumSequenceLengthReached(mpTrackingManager, mStopAfterMaximumSequenceLengthReached);
+			}
+
+			SetParametersChanged(false);
+
+			if(ParametersUpdated != null)
+			{
+				ParametersUpdated();
+			}
+			return lResult;
+		}
+
 		//********TriggerType************************************************************
 		public TriggerType.Type GetTriggerType()
 		{

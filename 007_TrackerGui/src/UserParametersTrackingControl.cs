@@ -135,6 +135,28 @@ namespace TrackerGui
 			Utilities.NumericOnly(e, false, true);
 		}
 
+		private void mpTrackingParametersAcquisitionRateTextBox_TextChanged(object sender, System.EventArgs e)
+		{
+			// The box shows the rate through the length unit, so the typed value goes back the same
+			// way; text that does not parse changes nothing.
+			double lValue;
+			if (ControlUpdateBase.GetUpdater(mpTrackingParametersAcquisitionRateTextBox).IsCurrentlyUpdating() == false
+				&& double.TryParse(mpTrackingParametersAcquisitionRateTextBox.Text, out lValue)) {
+				ControlUpdateBase.GetUpdater(mpTrackingParametersAcquisitionRateTextBox).SetCurrentlyEditing(true);
+				this.mpParameters.SetAcquisitionRate((float)UnitsManager.LengthUnitToMillimeter(lValue));
+			}
+		}
+
+		private void mpVolatilePoseCountTextBox_TextChanged(object sender, System.EventArgs e)
+		{
+			int lValue;
+			if (ControlUpdateBase.GetUpdater(mpVolatilePoseCountTextBox).IsCurrentlyUpdating() == false
+				&& int.TryParse(mpVolatilePoseCountTextBox.Text, out lValue)) {
+				ControlUpdateBase.GetUpdater(mpVolatilePoseCountTextBox).SetCurrentlyEditing(true);
+				this.mpParameters.SetMaximumSequenceLength(lValue);
+			}
+		}
+
 		private void mpTrackingParametersFilterSizeVxTrackBarControl_VxTrackBarControl_ValueChanged()
 		{
 			if (ControlUpdateBase.GetUpdater(mpTrackingParametersFilterSizeVxTrackBarControl).IsCurrentlyUpdating() == false) {

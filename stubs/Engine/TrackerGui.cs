@@ -192,6 +192,10 @@ public unsafe partial struct CTrackManager
         public ViewImageMode.Mode mViewImageMode;
         public CImage*[] mpImages = new CImage*[2];
         public Scan* mpScan;
+        public List<int> mpObservedCodedFeatures = new List<int>();
+        public DateTime mLastCalibrationDate = DateTime.Now.Date;
+        public double mCalibrationVolume;
+        public string mpDiagnosticArchivePath;
         public float[] mpViewPoint = { 0, 0, 1000, 0, 0, 0, 0, 1, 0 };
     }
 
@@ -275,7 +279,6 @@ public unsafe partial struct ProbeTip
         public bool mCalibrated;
         public DateTime mCalibrationDate;
         public double mMad;
-        public IntPtr mpNameBuffer;
     }
 
     public static State Of(ProbeTip* ppTip)
@@ -373,7 +376,7 @@ public unsafe partial struct ProbingManager
         public bool mMeasureValidity;
         public List<int> mpRigidBodyAnchors = new List<int>();
         public bool mRigidBodyAnchorReversed;
-        public Dictionary<int, Positioning3dFeatureType.Type> mpFeatureTypes = new Dictionary<int, Positioning3dFeatureType.Type>();
+        public List<Positioning3dFeatureType.Type> mpFeatureTypes = new List<Positioning3dFeatureType.Type>();
 
         /// <summary>Keeps the manager's fields (active tip, tip count) in step with the tip list.</summary>
         public void Refresh()
@@ -555,6 +558,7 @@ public unsafe partial struct InternalSensorCalibration
         public uint mScaleBarOrientation;
         public string mpErrorMessage = "";
         public IntPtr mpErrorBuffer;
+        public float* mpHelperBoxCenter = (float*)Marshal.AllocHGlobal(3 * sizeof(float));
 
         /// <summary>Moves to a state and reports it through the status callback.</summary>
         public void SetState(cts.PublicSensorCalib.State pState)
@@ -595,6 +599,7 @@ public unsafe partial struct InternalSensorCalibration
     public cts.PublicSensorCalib.State GetTrackerState() { return Get().mState; }
     public bool CanStart() { return Get().mState == cts.PublicSensorCalib.State.StateInitializing; }
     public uint GetScaleBarOrientation() { return Get().mScaleBarOrientation; }
+    public float* GetHelperBoxCenter() { return Get().mpHelperBoxCenter; }
 
     public CollectDataRun GetCollectDataRun()
     {
@@ -811,6 +816,16 @@ public static unsafe partial class CTrackManager_Bridge
     public static uint CTrackManager_GetReferenceCount(CTrackManager* ppManager) { return CTrackManager.Of(ppManager).mReferenceCount; }
     public static bool CTrackManager_GetReferenceTemplateSeen(CTrackManager* ppManager) { return CTrackManager.Of(ppManager).mReferenceTemplateSeen; }
     public static ReferencingMode.Mode CTrackManager_GetReferencingMode(CTrackManager* ppManager) { return CTrackManager.Of(ppManager).mReferencingMode; }
+    public static double CTrackManager_GetCalibrationVolume(CTrackManager* ppManager) { return CTrackManager.Of(ppManager).mCalibrationVolume; }
+    public static DateTime CTrackManager_GetLastCalibrationDate(CTrackManager* ppManager) { return CTrackManager.Of(ppManager).mLastCalibrationDate; }
+
+    /// <summary>Ends the diagnostic mode; the archive goes to the path given.</summary>
+    public static void CTrackManager_DisableDiagnosticMode(CTrackManager* ppManager, string ppArchivePath)
+    {
+        CTrackManager.Of(ppManager).mDiagnosticMode = false;
+        CTrackManager.Of(ppManager).mpDiagnosticArchivePath = ppArchivePath;
+    }
+
     public static bool CTrackManager_CalibrationPossible(CTrackManager* ppManager) { return CTrackManager.Of(ppManager).mConnected && !CTrackManager.Of(ppManager).mCalibrationStarted; }
     public static bool CTrackManager_CalibrationStarted(CTrackManager* ppManager) { return CTrackManager.Of(ppManager).mCalibrationStarted; }
 
@@ -854,6 +869,10 @@ public static unsafe partial class TrackerNative
     public static Dictionary<IntPtr, List<int>> spCodedFeatures = new Dictionary<IntPtr, List<int>>();
 
     public static Scan* GetScan(CTrackManager* ppManager) { return CTrackManager.Of(ppManager).mpScan; }
+
+    /// <summary>The coded features the tracker observes.</summary>
+    public static int GetObservedCodedFeatureCount(CTrackManager* ppManager) { return CTrackManager.Of(ppManager).mpObservedCodedFeatures.Count; }
+    public static int GetObservedCodedFeature(CTrackManager* ppManager, int pIndex) { return CTrackManager.Of(ppManager).mpObservedCodedFeatures[pIndex]; }
 
     public static void AddCodedFeature(Scan* ppScan, int pCode)
     {
@@ -924,6 +943,12 @@ public static unsafe partial class ProbingManager_Bridge
         lpState.Refresh();
     }
 
+    /// <summary>Builds the rigid body from the detected features: it works when there is one.</summary>
+    public static bool ProbingManager_CreateRigidBody(ProbingManager* ppManager, ProgressIndicator* ppIndicator)
+    {
+        return ProbingManager.Of(ppManager).mpFeatureTypes.Count > 0;
+    }
+
     public static void ProbingManager_AssociateProbe(ProbingManager* ppManager)
     {
         ProbingManager.Of(ppManager).mProbeStatus = ProbingManager.ProbeStatus.Status.Associating;
@@ -959,6 +984,9 @@ public static unsafe partial class ProbingManager_Bridge
     }
 
     public static sbyte* ProbeTip_GetName(ProbeTip* ppTip) { return ProbeTipLibrary.mName(ppTip); }
+    public static void ProbeTip_SetName(ProbeTip* ppTip, string ppName) { ProbeTip.Of(ppTip).mpName = ppName; }
+    public static DateTime ProbeTip_GetCalibrationDate(ProbeTip* ppTip) { return ProbeTip.Of(ppTip).mCalibrationDate; }
+    public static double ProbeTip_GetMad(ProbeTip* ppTip) { return ProbeTip.Of(ppTip).mMad; }
     public static float ProbeTip_GetDiameter(ProbeTip* ppTip) { return ProbeTip.Of(ppTip).mDiameter; }
     public static bool ProbeTip_IsCalibrated(ProbeTip* ppTip, Probe* ppProbe) { return ProbeTip.Of(ppTip).mCalibrated; }
 }
@@ -988,7 +1016,15 @@ public static unsafe partial class ProbingManagerLibrary
 
 public static unsafe partial class ProbingFunctions
 {
-    public static void SetFeatureType(ProbingManager* ppManager, int pIndex, Positioning3dFeatureType.Type pType) { ProbingManager.Of(ppManager).mpFeatureTypes[pIndex] = pType; }
+    /// <summary>The features detected during rigid-body creation, and their types.</summary>
+    public static int GetFeatureCount(ProbingManager* ppManager) { return ProbingManager.Of(ppManager).mpFeatureTypes.Count; }
+    public static Positioning3dFeatureType.Type GetFeatureType(ProbingManager* ppManager, int pIndex) { return ProbingManager.Of(ppManager).mpFeatureTypes[pIndex]; }
+
+    public static void SetFeatureType(ProbingManager* ppManager, int pIndex, Positioning3dFeatureType.Type pType)
+    {
+        List<Positioning3dFeatureType.Type> lpTypes = ProbingManager.Of(ppManager).mpFeatureTypes;
+        if (pIndex >= 0 && pIndex < lpTypes.Count) lpTypes[pIndex] = pType;
+    }
 }
 
 public static unsafe partial class TrackingManager_Bridge
