@@ -179,7 +179,7 @@ namespace TrackerGui
 			tDataGridViewRow.Cells.Add(tIconCell);
 			tDataGridViewRow.Cells.Add(tNameCell);
 			tDataGridViewRow.Cells.Add(tDiameterCell);
-			tDataGridViewRow.Selected = false;
+			// A new row is unselected; Mono refuses Selected on a row not yet in a grid, so it is not set.
 			
 			// Rows.Add returns the new row's index, which equals the tip's index only while rows
 			// are added in tip order into an emptied grid.

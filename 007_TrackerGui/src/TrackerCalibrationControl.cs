@@ -417,6 +417,7 @@ namespace TrackerGui
             {
                 mpTrackerCalibrationModelControl.StatusChanged();
             }
+            UpdateControl();
             raise_UpdateRequestedEvent();
         }
 

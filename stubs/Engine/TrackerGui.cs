@@ -640,9 +640,8 @@ public unsafe partial struct InternalProbeCalibration
         {
             STATUS_NOT_STARTED = 0, STATUS_RUNNING, STATUS_SUSPENDED, STATUS_DIRECTION_STARTING, STATUS_DIRECTION_RUNNING,
             STATUS_COMPUTING, STATUS_SUCCESS, STATUS_FAILED, STATUS_ERROR,
-            WAITING_FOR_START = STATUS_NOT_STARTED, ACQUIRING = STATUS_RUNNING, ON_HOLD = STATUS_SUSPENDED,
-            WAITING_FOR_BEND_START = STATUS_DIRECTION_STARTING, ACQUIRING_BEND = STATUS_DIRECTION_RUNNING,
-            COMPLETED = STATUS_SUCCESS
+            WAITING_FOR_START = STATUS_NOT_STARTED, WAITING_FOR_BEND_START = STATUS_RUNNING, ON_HOLD = STATUS_SUSPENDED,
+            ACQUIRING_BEND = STATUS_DIRECTION_STARTING, ACQUIRING = STATUS_DIRECTION_RUNNING, COMPLETED = STATUS_SUCCESS
         }
     }
 
@@ -713,7 +712,7 @@ public static unsafe partial class Lib_Probe_Calibration
     {
         InternalProbeCalibration.State lpState = InternalProbeCalibration.Of(ppCalibration);
         lpState.mSuspended = false;
-        lpState.SetStatus(InternalProbeCalibration.CalibrationStatus.Status.ACQUIRING);
+        lpState.SetStatus(InternalProbeCalibration.CalibrationStatus.Status.WAITING_FOR_BEND_START);
     }
 
     public static void Suspend(InternalProbeCalibration* ppCalibration)
