@@ -82,10 +82,10 @@ namespace TrackerGui
 
          // Converts the visible width at the look distance into a per-pixel scale, using half the
          // viewport height in pixels.
-         viewport_wwidth /= (ppPainter.GetViewport()->mHeight / 2);
+         viewport_wwidth /= (ppPainter.GetViewport()[3] / 2);
 
-         vp_width_2 = ppPainter.GetViewport()->mWidth * viewport_wwidth;
-         vp_height_2 = ppPainter.GetViewport()->mHeight * viewport_wwidth;
+         vp_width_2 = ppPainter.GetViewport()[2] * viewport_wwidth;
+         vp_height_2 = ppPainter.GetViewport()[3] * viewport_wwidth;
 
          double p_vp_height_0_5 = vp_height_2 * 0.5;
          double n_vp_height_0_5 = vp_height_2 * -0.5;
