@@ -231,6 +231,34 @@ namespace TrackerGui
             }
         }
 
+        /// <summary>
+        /// Hands a 2D selection of the 3D view (a polygon, or a rectangle given by its size,
+        /// centre and axes) to the probing manager, whose features inside it become anchors of the
+        /// rigid body.
+        /// </summary>
+        public unsafe void AddRigidBodyAnchors(System.Drawing.PointF[] ppSelectionPointArray, float pWidth, float pHeight, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY, bool pClearPreviousSelection, bool pTogglePreviousSelection)
+        {
+            if (mpTrackerManager != null)
+            {
+                ProbingManager_Bridge.ProbingManager_SelectRigidBodyAnchors(mpTrackerManager->pProbingManager, ppSelectionPointArray, pWidth, pHeight, pCenterX, pCenterY, pAxisX, pAxisY, pClearPreviousSelection, pTogglePreviousSelection, false);
+                // Force update
+                if (UpdateRequestedEvent != null) UpdateRequestedEvent();
+            }
+        }
+
+        /// <summary>
+        /// Takes the features inside a 2D selection out of the rigid body's anchors.
+        /// </summary>
+        public unsafe void RemoveRigidBodyAnchors(System.Drawing.PointF[] ppSelectionPointArray, float pWidth, float pHeight, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY)
+        {
+            if (mpTrackerManager != null)
+            {
+                ProbingManager_Bridge.ProbingManager_SelectRigidBodyAnchors(mpTrackerManager->pProbingManager, ppSelectionPointArray, pWidth, pHeight, pCenterX, pCenterY, pAxisX, pAxisY, false, false, true);
+                // Force update
+                if (UpdateRequestedEvent != null) UpdateRequestedEvent();
+            }
+        }
+
         // TRACKING
         public TrackingGui.ModelsPositionControl GetTrackingModelsPositionControl()
         {

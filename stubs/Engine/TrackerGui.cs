@@ -375,6 +375,7 @@ public unsafe partial struct ProbingManager
         public float* mpMeasurePosition = NewVector();
         public bool mMeasureValidity;
         public List<int> mpRigidBodyAnchors = new List<int>();
+        public List<Selection> mpSelections = new List<Selection>();
         public bool mRigidBodyAnchorReversed;
         public List<Positioning3dFeatureType.Type> mpFeatureTypes = new List<Positioning3dFeatureType.Type>();
 
@@ -386,7 +387,15 @@ public unsafe partial struct ProbingManager
         }
     }
 
-    private static float* NewVector()
+    /// <summary>A selection made in the 3D view for rigid-body creation.</summary>
+    public partial class Selection
+    {
+        public System.Drawing.PointF[] mpPoints;
+        public float mWidth, mHeight, mCenterX, mCenterY;
+        public bool mToggle, mRemove;
+    }
+
+    internal static float* NewVector()
     {
         float* lpVector = (float*)Marshal.AllocHGlobal(3 * sizeof(float));
         lpVector[0] = lpVector[1] = lpVector[2] = 0;
@@ -558,7 +567,7 @@ public unsafe partial struct InternalSensorCalibration
         public uint mScaleBarOrientation;
         public string mpErrorMessage = "";
         public IntPtr mpErrorBuffer;
-        public float* mpHelperBoxCenter = (float*)Marshal.AllocHGlobal(3 * sizeof(float));
+        public float* mpHelperBoxCenter = ProbingManager.NewVector();
 
         /// <summary>Moves to a state and reports it through the status callback.</summary>
         public void SetState(cts.PublicSensorCalib.State pState)
@@ -977,9 +986,21 @@ public static unsafe partial class ProbingManager_Bridge
         ProbingManager.Of(ppManager).mRigidBodyAnchorReversed = !ProbingManager.Of(ppManager).mRigidBodyAnchorReversed;
     }
 
+    /// <summary>
+    /// A 2D selection of the view made for rigid-body creation: the stand-in has no scene to pick
+    /// features in, so it keeps the selections it is given (cleared first when asked).
+    /// </summary>
+    public static void ProbingManager_SelectRigidBodyAnchors(ProbingManager* ppManager, System.Drawing.PointF[] ppSelection, float pWidth, float pHeight, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY, bool pClearPrevious, bool pTogglePrevious, bool pRemove)
+    {
+        ProbingManager.State lpState = ProbingManager.Of(ppManager);
+        if (pClearPrevious) lpState.mpSelections.Clear();
+        lpState.mpSelections.Add(new ProbingManager.Selection { mpPoints = ppSelection, mWidth = pWidth, mHeight = pHeight, mCenterX = pCenterX, mCenterY = pCenterY, mToggle = pTogglePrevious, mRemove = pRemove });
+    }
+
     public static void ProbingManager_ClearRigidBodyAnchors(ProbingManager* ppManager)
     {
         ProbingManager.Of(ppManager).mpRigidBodyAnchors.Clear();
+        ProbingManager.Of(ppManager).mpSelections.Clear();
     }
 
     public static sbyte* ProbeTip_GetName(ProbeTip* ppTip) { return ProbeTipLibrary.mName(ppTip); }
