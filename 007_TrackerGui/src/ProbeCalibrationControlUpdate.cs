@@ -56,13 +56,33 @@ namespace TrackerGui
         ProbeActivatedCalibrateTip = 11,
         //////////////////////////////////////////////////////////////////////////
         // / Probe is connected, and selected.
-        ProbeActivatedTipCalibrated = 12
+        ProbeActivatedTipCalibrated = 12,
+        //////////////////////////////////////////////////////////////////////////
+        // / Probe is connected, and selected tip is not calibrated.
+        ProbeActivatedTipNotCalibrated = 13,
+        // States the legacy interface reports.
+        NotAvailable, NotCalibrated, NotDetected, Healthy, Parked, PartiallyParked, MissingMarkers,
+        TooCloseToToolshed, LowAccuracy, TooCloseToSensor, TooCloseToTracker, Controlled, DebugData
     }
 
     //-----------------------------------------------------------------------------
     // helper class
     internal class ProbeCalibrationControlUpdate : ProbeCalibrationControlUpdateBase
     {
+        /// <summary>
+        /// Root updater of the probe calibration panel; the status box goes below the buttons, whose
+        /// bottom is boxed once for the children.
+        /// </summary>
+        public ProbeCalibrationControlUpdate(ProbeCalibrationControl ppControl) : base(ppControl.mpTrackerManagerGui, ppControl)
+        {
+            mpControlPanel = ppControl.mpControlPanel;
+            mBottomPanelHeight = ppControl.mpSuspendButton.Bottom;
+
+            AddChild(new ProbeCalibrationButtonsUpdate(mpTrackerManagerGui, ppControl, mBottomPanelHeight));
+            AddChild(new ProbeCalibrationStatusUpdate(mpTrackerManagerGui, ppControl, mBottomPanelHeight));
+            AddChild(new ProbeCalibrationViewer3dUpdate(mpTrackerManagerGui, ppControl));
+        }
+
         /// <summary>
         /// Panel of the probe calibration control, and the height of its bottom panel held as a
         /// boxed value.
