@@ -64,14 +64,14 @@ namespace IxviMex
       {
          // Enabled requires a valid scan and a GUI state of Idle, Tracking or Editing. For
          // example, Editing with an invalid scan leaves the button disabled.
-         bool pEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle) ?
+         bool pEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ?
             true : false;
          pEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.
             Tracking) ? true : false;
 
          // On bools, the non-short-circuit & always calls IsScanValid, whatever the state.
          pEnabled = GetConfigurationGuiForm().IsScanValid() & (pEnabled |
-            ((GetGuiState() == ConfigurationGuiForm.GuiState.Editing) ?
+            ((GetGuiState() == ConfigurationGuiForm.GuiState.EntityCreation) ?
             true : false));
 
          if (mpButton.Enabled != pEnabled)

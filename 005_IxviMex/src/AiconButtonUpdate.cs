@@ -44,8 +44,8 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.Session;
+			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
 			lbEnable = this.GetConfigurationGuiForm().IsAiconSupported() & lbEnable;
 

@@ -52,7 +52,7 @@ namespace IxviMex
       {
          // Enabled requires a valid surface and a GUI state of Idle or Tracking. Unlike the
          // add-entity button, Editing does not enable it.
-         bool pEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle) ?
+         bool pEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ?
             true : false;
 
          pEnabled = GetConfigurationGuiForm().IsSurfaceValid() & (pEnabled |

@@ -288,7 +288,7 @@ namespace IxviMex
 			mpPrimarySection->SetDisplayIfNoneDisplayed();
 			mpVxScanForm.SetCreatingEntity(false);
 			mpVxScanForm.GetVxScanTreeView().RefreshEntitiesChildNodes();
-			mpVxScanForm.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.DataDisplay);
+			mpVxScanForm.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Project);
 			mpVxScanForm.GetViewer3dControl().RefreshDisplay();
 			mpVxScanForm.GetConfigurationGuiForm().SetGuiState(mVxScanFormGuiStateBeforeWizard);
 		}

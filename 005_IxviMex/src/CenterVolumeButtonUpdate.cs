@@ -48,7 +48,7 @@ namespace IxviMex
       {
          // Enabled requires a GUI state of Idle or Tracking, and curves present or automatic
          // positioning unused.
-         bool pEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle) 
+         bool pEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) 
             ? true : false;
          pEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.
             Tracking) ? true : false;

@@ -27,7 +27,7 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lEnabled = !( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.READY );
+			bool lEnabled = !( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped );
 			if ( mpMenuItem.Enabled != lEnabled )
 			{
 				mpMenuItem.Enabled = lEnabled;

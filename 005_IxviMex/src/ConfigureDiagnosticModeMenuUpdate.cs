@@ -46,8 +46,8 @@ namespace IxviMex
 		{
 			// Only the ready and session calibrated states qualify, and then only with a ready
 			// scanner or a created tracker.
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.eReady);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eSessionCalibrated);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			// The &= clears any state match when neither device is available, as there is nothing
 			// to diagnose.
 			lEnabled &= (GetConfigurationGuiForm().IsScannerReady() || GetConfigurationGuiForm().IsTrackerCreated());

@@ -43,11 +43,11 @@ namespace IxviMex
             // Enabled only in SETUP, READY, CONNECTED, CALIBRATION or DIAGNOSTIC and while no
             // volume, texture projection primitive, facet edit or texture view is in progress.
             bool lEnabled =
-                (GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.CONNECTED ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.CALIBRATION ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.DIAGNOSTIC) &&
+                (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled) &&
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !IsMovingTextureProjectionPrimitive() &&
                 !IsFacetsEditionModeEnabled() &&

@@ -29,8 +29,8 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Enabled only in the ready and session calibrated states.
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.eReady);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eSessionCalibrated);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 
 			if (mpMenu.Enabled != lEnabled)
 			{

@@ -31,8 +31,8 @@ namespace IxviMex
 		{
 			// Only the ready and session calibrated states allow toggling the emulator; every
 			// other state disables it.
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.eReady);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eSessionCalibrated);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 
 			if (mpMenu.Enabled != lEnabled)
 			{

@@ -39,11 +39,11 @@ namespace IxviMex
 		{
 			// Besides ready and session calibrated, the tracker connected, tracker calibrated and
 			// view image states also allow it.
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.eReady);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eSessionCalibrated);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eTrackerConnected);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eTrackerCalibrated);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eViewImage);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Tracking);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 
 			if (mpMenu.Enabled != lEnabled)
 			{

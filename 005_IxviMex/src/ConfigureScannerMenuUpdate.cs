@@ -30,9 +30,9 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Memorize the state
-			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.EditionFacets);
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			// Needs the scanner ready on top of an accepted state; otherwise the item stays
 			// disabled.
 			vEnabled &= GetConfigurationGuiForm().IsScannerReady();
@@ -82,9 +82,9 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Memorize the state
-			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.EditionFacets);
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			// Same rule as scanner configuration: free, project or facet edition state, and a
 			// ready scanner.
 			vEnabled &= GetConfigurationGuiForm().IsScannerReady();

@@ -53,9 +53,9 @@ namespace IxviMex
 		{
 			// Ready, session calibrated and photogrammetry states allow it, but never while a
 			// photogrammetry acquisition is running.
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.eReady);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eSessionCalibrated);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.ePhotogrammetry);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Photogrammetry);
 			// The &= overrides every state match, so starting an acquisition disables the submenu
 			// even in an allowed state.
 			lEnabled &= !GetPhotogrammetryManagerGui().IsPhotogrammetryAcquisitionStarted();

@@ -33,11 +33,11 @@ namespace IxviMex
 			// Besides ready and session calibrated, a missing scanner or tracker and the
 			// photogrammetry state keep it enabled, so the system can be configured while a device
 			// is not connected.
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.eReady);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eSessionCalibrated);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eScannerNotConnected);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eTrackerNotConnected);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.ePhotogrammetry);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Photogrammetry);
 
 			if (mpMenu.Enabled != lEnabled)
 			{

@@ -31,10 +31,10 @@ namespace IxviMex
 		{
 			// Ready, session calibrated, tracker connected or tracker calibrated are the states
 			// that permit calibration.
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.eReady);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eSessionCalibrated);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eTrackerConnected);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eTrackerCalibrated);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Tracking);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration);
 
 			// The tracker manager has the final say: when calibration is not possible the item is
 			// disabled whatever the state.

@@ -30,9 +30,9 @@ namespace IxviMex
 		{
 			// Enabled in the ready, session calibrated and tracker connected states only; unlike
 			// calibration it stays disabled once the tracker is calibrated.
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.eReady);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eSessionCalibrated);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eTrackerConnected);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Tracking);
 
 			if (mpMenu.Enabled != lEnabled)
 			{

@@ -31,10 +31,10 @@ namespace IxviMex
 		{
 			// Allowed in the ready, session calibrated, tracker connected and tracker calibrated
 			// states.
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.eReady);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eSessionCalibrated);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eTrackerConnected);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.eTrackerCalibrated);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Tracking);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration);
 
 			// Even in an allowed state the item stays disabled unless the tracker manager reports
 			// that viewing images is possible.

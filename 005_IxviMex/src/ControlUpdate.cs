@@ -25,10 +25,10 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool myState = (GetGuiState()==ConfigurationGuiForm.GuiState.Idle);
+			bool myState = (GetGuiState()==ConfigurationGuiForm.GuiState.Stopped);
 			// Non-short-circuit | and & evaluate every query each time. Idle or MachineBlocked
 			// allows it, and any busy mode vetoes it.
-			myState = myState | (GetGuiState()==ConfigurationGuiForm.GuiState.MachineBlocked);
+			myState = myState | (GetGuiState()==ConfigurationGuiForm.GuiState.AllEnabled);
 			myState = myState & (!GetSurfaceParameters().IsMovingVolume());
 			myState = myState & (!IsMovingTextureProjectionPrimitive());
 			myState = myState & (!IsFacetsEditionModeEnabled());
@@ -64,8 +64,8 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool myState = (GetGuiState()==ConfigurationGuiForm.GuiState.Idle);
-			myState = myState | (GetGuiState()==ConfigurationGuiForm.GuiState.MachineBlocked);
+			bool myState = (GetGuiState()==ConfigurationGuiForm.GuiState.Stopped);
+			myState = myState | (GetGuiState()==ConfigurationGuiForm.GuiState.AllEnabled);
 			myState = myState & (!GetSurfaceParameters().IsMovingVolume());
 			myState = myState & (!IsMovingTextureProjectionPrimitive());
 			myState = myState & (!IsFacetsEditionModeEnabled());

@@ -53,9 +53,9 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-							this.GetGuiState() == ConfigurationGuiForm.GuiState.Session ||
-							this.GetGuiState() == ConfigurationGuiForm.GuiState.RigidBodySession;
+			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+							this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+							this.GetGuiState() == ConfigurationGuiForm.GuiState.RigidBodyCreation;
 
 			lbEnable = this.GetConfigurationGuiForm().IsScanValid() & lbEnable;
 			lbEnable = !this.GetCreatingEntity() & lbEnable;
@@ -71,8 +71,8 @@ namespace IxviMex
 		/// </summary>
 		public override void SetVisible()
 		{
-			bool lbVisible = this.GetDisplayType() == DisplayType.EntityCreation ||
-				this.GetDisplayType() == DisplayType.EntityOrientationReference;
+			bool lbVisible = this.GetDisplayType() == DisplayType.Features ||
+				this.GetDisplayType() == DisplayType.Feature;
 			lbVisible = lbVisible & (this.GetConfigurationGuiForm().IsProbingSupported() |
 				this.GetConfigurationGuiForm().IsTrackingSupported());
 			lbVisible = lbVisible & (this.GetDisplayMode() == DisplayMode.Full ||

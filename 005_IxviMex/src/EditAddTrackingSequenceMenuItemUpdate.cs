@@ -26,13 +26,13 @@ namespace IxviMex
 		{
 			// unless already inserting an entity, we can only do it if we
 			// are in idle state.
-			bool lbEnabled = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Idle;
+			bool lbEnabled = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped;
 
 			// ok also during facets edition providing the user is really editing after
 			// he has selected facets therefore ensuring that we have not already 
 			// created the entity
 			lbEnabled = (lbEnabled || GetGuiState() ==
-						ConfigurationGui.ConfigurationGuiForm.GuiState.FacetsEditionModeStarted) &&
+						ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled) &&
 						(!GetCreatingEntity());
 
 			// and then only if we currently have a valid scan
@@ -53,13 +53,13 @@ namespace IxviMex
 		{
 			// we can insert that entity when displaying the surface, the wireframe, both
 			// or the mass center
-			bool lbAvailable = GetDisplayType() == ConfigurationGui.DisplayType.TrackingSurface;
+			bool lbAvailable = GetDisplayType() == ConfigurationGui.DisplayType.TrackingSequences;
 
-			lbAvailable = lbAvailable || GetDisplayType() == ConfigurationGui.DisplayType.TrackingWireframe;
+			lbAvailable = lbAvailable || GetDisplayType() == ConfigurationGui.DisplayType.TrackingSequence;
 
-			lbAvailable = lbAvailable || GetDisplayType() == ConfigurationGui.DisplayType.TrackingSurfaceAndWireframe;
+			lbAvailable = lbAvailable || GetDisplayType() == ConfigurationGui.DisplayType.TrackingSequenceModel;
 
-			lbAvailable = lbAvailable || GetDisplayType() == ConfigurationGui.DisplayType.TrackingPoint;
+			lbAvailable = lbAvailable || GetDisplayType() == ConfigurationGui.DisplayType.TrackingSequenceModelFeature;
 
 			// Needs tracking support even when one of the tracking display types is active.
 			lbAvailable = GetConfigurationGuiForm().IsTrackingSupported() && lbAvailable;

@@ -42,7 +42,7 @@ namespace IxviMex
         public override void SetAvailable()
         {
             // available only when displaying the facets subdivision level while editing or protecting facets
-            bool lbAvailable = GetDisplayType() == ConfigurationGui.DisplayType.FacetsSubdivisionLevel;
+            bool lbAvailable = GetDisplayType() == ConfigurationGui.DisplayType.Facets;
 
             // Either mode is enough; the children then pick which items to show.
             lbAvailable = lbAvailable && (IsFacetsEditionModeEnabled() || IsProtectFacetsModeEnabled());

@@ -38,15 +38,15 @@ namespace IxviMex
         public override void SetEnabled()
         {
 			// we can only do it if we are in idle state.
-			bool lbEnabled = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Idle;
+			bool lbEnabled = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped;
 
 			// ok also during facets edition
 			lbEnabled = lbEnabled || GetGuiState() ==
-						ConfigurationGui.ConfigurationGuiForm.GuiState.FacetsEditionModeStarted;
+						ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled;
 
 			// ok also during photogrammetry, providing there is something to work on
 			lbEnabled = (lbEnabled || GetGuiState() ==
-						ConfigurationGui.ConfigurationGuiForm.GuiState.PhotogrammetryStarted) &&
+						ConfigurationGui.ConfigurationGuiForm.GuiState.Photogrammetry) &&
 						((GetConfigurationGuiForm().IsCurrentScanEmpty() == false) ||
 						 (GetPhotogrammetryManagerGui().IsPhotogrammetryStarted()));
 
@@ -70,13 +70,13 @@ namespace IxviMex
         public override void SetAvailable()
         {
             // we can update a copy only when displaying surface or wireframe
-            bool lbAvailable = GetDisplayType() == ConfigurationGui.DisplayType.Surface;
+            bool lbAvailable = GetDisplayType() == ConfigurationGui.DisplayType.Features;
 
-            lbAvailable = lbAvailable || GetDisplayType() == ConfigurationGui.DisplayType.Wireframe;
+            lbAvailable = lbAvailable || GetDisplayType() == ConfigurationGui.DisplayType.Feature;
 
             lbAvailable = mpVxScanForm.GetFeaturesSelection().IsFeaturesSelectionSupported() &&
                 (lbAvailable || GetDisplayType() ==
-                    ConfigurationGui.DisplayType.DigitalPhoto);
+                    ConfigurationGui.DisplayType.Photogrammetry);
 
             if (mpMenu.Available != lbAvailable)
             {

@@ -27,12 +27,12 @@ namespace IxviMex
 			if (GetConfigurationGuiForm().GetScan() != null)
 			{
 				// we can only do it if we are in idle state.
-				lbEnabled = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Idle;
+				lbEnabled = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped;
 
 				// Allowed while idle or once photogrammetry has started, but never while an entity
 				// is being created.
 				lbEnabled = (lbEnabled || GetGuiState() == 
-						   ConfigurationGui.ConfigurationGuiForm.GuiState.PhotogrammetryStarted) && (!GetCreatingEntity());
+						   ConfigurationGui.ConfigurationGuiForm.GuiState.Photogrammetry) && (!GetCreatingEntity());
 
 				lbEnabled = GetConfigurationGuiForm().IsScanValid() && lbEnabled;
 			}
@@ -51,7 +51,7 @@ namespace IxviMex
 		{
 			bool lbAvailable = GetConfigurationGuiForm().IsPhotogrammetrySupported() &&
 				(GetDisplayType() ==
-						ConfigurationGui.DisplayType.DigitalPhoto);
+						ConfigurationGui.DisplayType.Photogrammetry);
 
 			// this menu is not available in mass center mode
 			lbAvailable = lbAvailable && (GetDisplayMode() == DisplayMode.Full);

@@ -301,9 +301,9 @@ namespace IxviMex
         {
             // The submenu is enabled only when the scan is valid and the GUI is in Ready, Align or
             // Scan. For example, Scan with an invalid scan gives false.
-            bool lbIsEnabled = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Ready);
-            lbIsEnabled = ((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Align) || lbIsEnabled);
-            lbIsEnabled = ((GetConfigurationGuiForm().IsScanValid()) && (lbIsEnabled || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Scan)));
+            bool lbIsEnabled = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
+            lbIsEnabled = ((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled) || lbIsEnabled);
+            lbIsEnabled = ((GetConfigurationGuiForm().IsScanValid()) && (lbIsEnabled || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)));
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;
 
@@ -317,8 +317,8 @@ namespace IxviMex
         {
             // The submenu is shown only for the Surface3dView3d or SurfaceXyView3d display, and
             // only when entity creation is supported.
-            bool lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.Surface3dView3d);
-            lbIsAvailable = ((GetDisplayType() == ConfigurationGui.DisplayType.SurfaceXyView3d) || lbIsAvailable);
+            bool lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.Entities);
+            lbIsAvailable = ((GetDisplayType() == ConfigurationGui.DisplayType.Entity) || lbIsAvailable);
             lbIsAvailable = ((GetConfigurationGuiForm().IsEntityCreationSupported()) && lbIsAvailable);
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;
@@ -350,9 +350,9 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool lbIsEnabled = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Ready);
+            bool lbIsEnabled = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
             // Enabled only when the surface is valid and the GUI is in Ready or Align.
-            lbIsEnabled = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsEnabled || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Align)));
+            lbIsEnabled = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsEnabled || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled)));
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;
 
@@ -364,9 +364,9 @@ namespace IxviMex
         }
         public override void SetAvailable()
         {
-            bool lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.Surface3dView3d);
+            bool lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.Entities);
             // Shown only for the two surface views, and only when alignment is supported.
-            lbIsAvailable = ((GetDisplayType() == ConfigurationGui.DisplayType.SurfaceXyView3d) || lbIsAvailable);
+            lbIsAvailable = ((GetDisplayType() == ConfigurationGui.DisplayType.Entity) || lbIsAvailable);
             lbIsAvailable = ((GetConfigurationGuiForm().IsAlignSupported()) && lbIsAvailable);
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;
@@ -495,9 +495,9 @@ namespace IxviMex
         {
             // Uses the same Ready, Align and Scan rule with a valid scan as the add-entity
             // submenu, and then excludes the Base and Target referencing modes.
-            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Ready);
-            lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Align) || lbIsAvailable;
-            lbIsAvailable = (GetConfigurationGuiForm().IsScanValid()) && (lbIsAvailable || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Scan));
+            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
+            lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled) || lbIsAvailable;
+            lbIsAvailable = (GetConfigurationGuiForm().IsScanValid()) && (lbIsAvailable || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped));
             lbIsAvailable = (GetReferencingMode() != ReferencingMode.Mode.Base) && lbIsAvailable;
             lbIsAvailable = (GetReferencingMode() != ReferencingMode.Mode.Target) && lbIsAvailable;
 
@@ -555,8 +555,8 @@ namespace IxviMex
         public override void SetEnabled()
         {
             // Enabled only when the surface is valid and the GUI is in Ready or Align.
-            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Ready);
-            lbIsAvailable = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsAvailable || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Align)));
+            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
+            lbIsAvailable = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsAvailable || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled)));
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;
 
@@ -570,7 +570,7 @@ namespace IxviMex
         {
             // Shown only for the triangle-mesh 3D view when the automatic octree is off. The
             // volume commands apply only to a manually placed volume.
-            bool lbIsEnabled = (GetDisplayType() == ConfigurationGui.DisplayType.TriangleMesh3dView3d);
+            bool lbIsEnabled = (GetDisplayType() == ConfigurationGui.DisplayType.Surface);
             lbIsEnabled = (((!GetSurfaceParameters().GetUseAutomaticOctree())
             ) && lbIsEnabled);
 
@@ -604,8 +604,8 @@ namespace IxviMex
         }
         public override void SetEnabled()
         {
-            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Ready);
-            lbIsAvailable = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsAvailable || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Align)));
+            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
+            lbIsAvailable = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsAvailable || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled)));
             // This check is applied after the GUI-state and surface checks; in the result it acts
             // as a plain AND with them.
             lbIsAvailable = ((!GetSurfaceParameters().IsMovingVolume())) && lbIsAvailable;
@@ -622,7 +622,7 @@ namespace IxviMex
         {
             // Shown under the same condition as the move-volume item: the mesh view with the
             // automatic octree off.
-            bool lbIsEnabled = (GetDisplayType() == ConfigurationGui.DisplayType.TriangleMesh3dView3d);
+            bool lbIsEnabled = (GetDisplayType() == ConfigurationGui.DisplayType.Surface);
             lbIsEnabled = (((!GetSurfaceParameters().GetUseAutomaticOctree())
             ) && lbIsEnabled);
 
@@ -656,8 +656,8 @@ namespace IxviMex
         }
         public override void SetEnabled()
         {
-            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Ready);
-            lbIsAvailable = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsAvailable || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Align)));
+            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
+            lbIsAvailable = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsAvailable || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled)));
             lbIsAvailable = ((!GetSurfaceParameters().IsMovingVolume())) && lbIsAvailable;
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;
@@ -671,7 +671,7 @@ namespace IxviMex
         public override void SetAvailable()
         {
             // Shown under the same condition as the move and centre volume items.
-            bool lbIsEnabled = (GetDisplayType() == ConfigurationGui.DisplayType.TriangleMesh3dView3d);
+            bool lbIsEnabled = (GetDisplayType() == ConfigurationGui.DisplayType.Surface);
             lbIsEnabled = (((!GetSurfaceParameters().GetUseAutomaticOctree())
             ) && lbIsEnabled);
 
@@ -714,8 +714,8 @@ namespace IxviMex
         }
         public override void SetEnabled()
         {
-            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Ready);
-            lbIsAvailable = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsAvailable || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Align)));
+            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
+            lbIsAvailable = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsAvailable || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled)));
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;
 
@@ -729,9 +729,9 @@ namespace IxviMex
         {
             // The item is shown for the FacetSurface 2d, 3d or Xy view, only when facet editing is
             // supported, and is hidden while protect-facets mode is on.
-            bool lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.FacetSurface2dView3d);
-            lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.FacetSurface3dView3d) || lbIsAvailable;
-            lbIsAvailable = (GetConfigurationGuiForm().IsFacetsEditingSupported()) && (lbIsAvailable || (GetDisplayType() == ConfigurationGui.DisplayType.FacetSurfaceXyView3d));
+            bool lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.Facets);
+            lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.Boundary) || lbIsAvailable;
+            lbIsAvailable = (GetConfigurationGuiForm().IsFacetsEditingSupported()) && (lbIsAvailable || (GetDisplayType() == ConfigurationGui.DisplayType.Boundary));
             lbIsAvailable = ((!IsProtectFacetsModeEnabled())) && lbIsAvailable;
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;
@@ -772,8 +772,8 @@ namespace IxviMex
         }
         public override void SetEnabled()
         {
-            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Ready);
-            lbIsAvailable = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsAvailable || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Align)));
+            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
+            lbIsAvailable = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsAvailable || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled)));
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;
 
@@ -787,7 +787,7 @@ namespace IxviMex
         {
             // Shown only for the TextureSurface3dView3d display, and only when texture is
             // supported.
-            bool lbIsAvailable = (GetConfigurationGuiForm().IsTextureSupported()) && (GetDisplayType() == ConfigurationGui.DisplayType.TextureSurface3dView3d);
+            bool lbIsAvailable = (GetConfigurationGuiForm().IsTextureSupported()) && (GetDisplayType() == ConfigurationGui.DisplayType.Texture);
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;
 
@@ -826,8 +826,8 @@ namespace IxviMex
         }
         public override unsafe void SetEnabled()
         {
-            bool lbIsEnabled = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Ready);
-            lbIsEnabled = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsEnabled || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Align)));
+            bool lbIsEnabled = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
+            lbIsEnabled = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsEnabled || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled)));
             // Only Cube, Sphere and Cylinder projection primitives can be moved. Any other type
             // leaves the item disabled.
             lbIsEnabled = ((TextureProjectionPrimitive.GetType(GetTextureParameters().GetTextureProjectionPrimitive())) == TextureProjectionPrimitive.ProjectionType.Type.Cube
@@ -857,7 +857,7 @@ namespace IxviMex
         public override void SetAvailable()
         {
             // Shown under the same condition as the view-texture item.
-            bool lbIsAvailable = GetConfigurationGuiForm().IsTextureSupported() && (GetDisplayType() == ConfigurationGui.DisplayType.TextureSurface3dView3d);
+            bool lbIsAvailable = GetConfigurationGuiForm().IsTextureSupported() && (GetDisplayType() == ConfigurationGui.DisplayType.Texture);
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;
 
@@ -890,9 +890,9 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Ready);
-            lbIsAvailable = ((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Align) || lbIsAvailable);
-            lbIsAvailable = ((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Template3dRead) || lbIsAvailable);
+            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
+            lbIsAvailable = ((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled) || lbIsAvailable);
+            lbIsAvailable = ((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped) || lbIsAvailable);
             lbIsAvailable = ((GetConfigurationGuiForm().IsScanValid()) && lbIsAvailable);
             lbIsAvailable = ((GetTrackerManagerGui().IsTrackerReady())) && lbIsAvailable;
             // Disabled while an entity is being created, so detection does not start in the middle
@@ -913,8 +913,8 @@ namespace IxviMex
             // Shown only for the IcpRefinement or Dialog display, only when probing or tracking is
             // supported, and only in the Full, EditFeatures or EditFeaturesWithParameters display
             // mode.
-            bool lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.IcpRefinement);
-            lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.Dialog) || lbIsAvailable;
+            bool lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.Pose);
+            lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.SubSensor) || lbIsAvailable;
             lbIsAvailable = (GetConfigurationGuiForm().IsProbingSupported() || GetConfigurationGuiForm().IsTrackingSupported()) && lbIsAvailable;
             lbIsAvailable = ((GetDisplayMode() == DisplayMode.Full) || (GetDisplayMode() == DisplayMode.EditFeatures) || (GetDisplayMode() == DisplayMode.EditFeaturesWithParameters)) && lbIsAvailable;
 
@@ -947,8 +947,8 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Ready);
-            lbIsAvailable = ((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Align) || lbIsAvailable);
+            bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
+            lbIsAvailable = ((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled) || lbIsAvailable);
             lbIsAvailable = ((GetConfigurationGuiForm().IsScanValid()) && lbIsAvailable);
             lbIsAvailable = ((GetTrackerManagerGui().IsTrackerReady())) && lbIsAvailable;
             lbIsAvailable = ((!GetCreatingEntity())) && lbIsAvailable;
@@ -966,8 +966,8 @@ namespace IxviMex
         {
             // Shown for the TemplateDetect or TemplateRead display, only when tracking is
             // supported, and only in Full display mode.
-            bool lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.TemplateDetect);
-            lbIsAvailable = (GetConfigurationGuiForm().IsTrackingSupported()) && (lbIsAvailable || (GetDisplayType() == ConfigurationGui.DisplayType.TemplateRead));
+            bool lbIsAvailable = (GetDisplayType() == ConfigurationGui.DisplayType.TrackingModels);
+            lbIsAvailable = (GetConfigurationGuiForm().IsTrackingSupported()) && (lbIsAvailable || (GetDisplayType() == ConfigurationGui.DisplayType.TrackingModel));
             lbIsAvailable = (GetDisplayMode()==DisplayMode.Full) && lbIsAvailable;
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;

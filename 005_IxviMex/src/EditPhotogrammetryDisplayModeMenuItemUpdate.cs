@@ -27,11 +27,11 @@ namespace IxviMex
 			if(GetConfigurationGuiForm().GetScan() != null)
 			{
 				// we can only do it if we are in idle state.
-				lbEnabled = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Idle;
+				lbEnabled = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped;
 
 				// Idle or photogrammetry started, and only when no entity is being created.
 				lbEnabled = (lbEnabled || GetGuiState() == 
-						   ConfigurationGui.ConfigurationGuiForm.GuiState.PhotogrammetryStarted) && (!GetCreatingEntity());
+						   ConfigurationGui.ConfigurationGuiForm.GuiState.Photogrammetry) && (!GetCreatingEntity());
 
 				lbEnabled = GetConfigurationGuiForm().IsScanValid() && lbEnabled;
 			}
@@ -50,7 +50,7 @@ namespace IxviMex
 		{
 			bool lbAvailable = GetConfigurationGuiForm().IsPhotogrammetrySupported() &&
 				(GetDisplayType() ==
-					ConfigurationGui.DisplayType.DigitalPhoto);
+					ConfigurationGui.DisplayType.Photogrammetry);
 
 			// this menu is not available in mass center mode
 			lbAvailable = lbAvailable && (GetDisplayMode() == DisplayMode.Full);

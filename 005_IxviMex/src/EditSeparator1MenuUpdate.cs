@@ -23,19 +23,19 @@ namespace IxviMex
         /// </summary>
         public override void SetAvailable()
         {
-            bool lbAvailable = GetDisplayType() == ConfigurationGui.DisplayType.Surface;
+            bool lbAvailable = GetDisplayType() == ConfigurationGui.DisplayType.Features;
 
-            lbAvailable = lbAvailable || GetDisplayType() == ConfigurationGui.DisplayType.Wireframe;
+            lbAvailable = lbAvailable || GetDisplayType() == ConfigurationGui.DisplayType.Feature;
 
             lbAvailable = GetConfigurationGuiForm().IsFeaturesCopySupported() && 
-                (lbAvailable || GetDisplayType() == ConfigurationGui.DisplayType.DigitalPhoto);
+                (lbAvailable || GetDisplayType() == ConfigurationGui.DisplayType.Photogrammetry);
 
             lbAvailable = mpVxScanForm.GetFeaturesSelection().IsFeaturesSelectionSupported() && lbAvailable;
 
             // The facets branch is added after the feature checks, so it does not need feature
             // copy or selection support.
             lbAvailable = lbAvailable || (IsFacetsEditionModeEnabled() && 
-                (GetDisplayType() == ConfigurationGui.DisplayType.FacetsSubdivisionLevel));
+                (GetDisplayType() == ConfigurationGui.DisplayType.Facets));
 
             // Protect-facets mode hides the separator whatever the earlier result.
             lbAvailable = lbAvailable && !IsProtectFacetsModeEnabled();

@@ -31,9 +31,9 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            Boolean leExpandoEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.kGuiScanning);
+            Boolean leExpandoEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
-            leExpandoEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.kGuiSessionOpen;
+            leExpandoEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             if (mpExpando.Enabled != leExpandoEnabled)
                 mpExpando.Enabled = leExpandoEnabled;
@@ -42,13 +42,13 @@ namespace IxviMex
         public override void SetVisible()
         {
             // Shown in the summary display or while editing a reference with parameters.
-            Boolean leExpandoVisible = (Boolean)(GetDisplayType() == ConfigurationGui.DisplayType.kDisplaySummary) ||
+            Boolean leExpandoVisible = (Boolean)(GetDisplayType() == ConfigurationGui.DisplayType.Entities) ||
                 (GetDisplayMode() == DisplayMode.EditReferenceWithParameters);
 
             // A valid scan is always required. Otherwise the all display shows this panel only for
             // unsupported scans, where the surface and point panels stay hidden.
             leExpandoVisible = (Boolean)((GetConfigurationGuiForm().IsScanValid()) &&
-                (leExpandoVisible || (!GetConfigurationGuiForm().IsScanSupported() && GetDisplayType() == ConfigurationGui.DisplayType.kDisplayAll)));
+                (leExpandoVisible || (!GetConfigurationGuiForm().IsScanSupported() && GetDisplayType() == ConfigurationGui.DisplayType.Project)));
 
             if (mpExpando.Visible != leExpandoVisible)
                 mpExpando.Visible = leExpandoVisible;

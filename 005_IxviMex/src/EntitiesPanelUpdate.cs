@@ -66,8 +66,8 @@ namespace IxviMex
          // The panel is visible only when all of these hold: the display type is Analysis or
          // Components, the scan is valid, and the display mode is Normal, EditReference or
          // EditReferenceWithParameters.
-         bool pVisible = (GetDisplayType() == DisplayType.Analysis) ||
-            (GetDisplayType() == DisplayType.Components);
+         bool pVisible = (GetDisplayType() == DisplayType.Entities) ||
+            (GetDisplayType() == DisplayType.Entity);
          pVisible &= GetConfigurationGuiForm().IsScanValid();
          pVisible &= (GetDisplayMode() == DisplayMode.Full) ||
             (GetDisplayMode() == DisplayMode.EditReference) ||

@@ -254,7 +254,7 @@ namespace IxviMex
                     // we set mpVxScanForm.CanSelectEntityInEntityCreation() to true only if we have to.
                     // This way, when we return to BuildingEntity.Construction we know that
                     // we had a selection displayed.
-                    byte NewShowSelection = (mpVxScanForm.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.DisplaySelection) ? (byte) 1 : (byte) 0;
+                    byte NewShowSelection = (mpVxScanForm.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.Entity) ? (byte) 1 : (byte) 0;
                     mpVxScanForm.SetCanSelectEntityInEntityCreation(NewShowSelection != 0);
                     mpNextButton.Text = mpEntityFrameWizardResource.GetString("mpNextButton.Text");
                     // Accept is disabled only when the method is back at its first state.
@@ -538,7 +538,7 @@ namespace IxviMex
             // To ensure that the Viper is displayed correctly (ie: all mesh shown)
             // before we refresh the treeview and the list selection
             mpVxScanForm.GetVxScanTreeView().RefreshEntitiesChildNodes();
-            mpVxScanForm.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.DisplayFacets);
+            mpVxScanForm.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Facets);
 
             // Restore previously saved state
             mpVxScanForm.GetConfigurationGuiForm().SetGuiState(this.mVxScanFormGuiStateBeforeWizard);

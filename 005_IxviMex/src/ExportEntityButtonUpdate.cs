@@ -49,7 +49,7 @@ namespace IxviMex
       {
          // Enabled requires a valid scan and a GUI state of Idle or Tracking. Editing disables it,
          // which differs from the add-entity button.
-         bool pEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle) ?
+         bool pEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ?
             true : false;
 
          pEnabled = GetConfigurationGuiForm().IsScanValid() & (pEnabled |

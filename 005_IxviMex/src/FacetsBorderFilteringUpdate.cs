@@ -83,7 +83,7 @@ namespace IxviMex
         public override void SetEnabled()
         {
             // Protect-facets mode does not disable this row; only the GUI state does.
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) || (GetGuiState() == ConfigurationGuiForm.GuiState.EditingScanFacets);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             {
                 Label withBlock = mpTitleLabel;
                 if (withBlock.Enabled != isEnabled)

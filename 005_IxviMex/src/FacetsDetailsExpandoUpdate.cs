@@ -44,8 +44,8 @@ namespace IxviMex
       /// </summary>
       public override void SetEnabled ()
       {
-         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Scanning) ? true : false;
-         lState = lState || (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Imported);
+         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Running) ? true : false;
+         lState = lState || (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
 
          Expando lExpando = this.mpExpando;
          if (lExpando.Enabled != lState)

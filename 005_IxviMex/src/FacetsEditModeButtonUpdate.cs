@@ -57,8 +57,8 @@ namespace IxviMex
         public override void SetVisible()
         {
             bool lbCheck = (GetDisplayType() == DisplayType.Facets);
-            lbCheck |= (GetDisplayType() == DisplayType.FacetSurface);
-            lbCheck |= (GetDisplayType() == DisplayType.FacetMeasurements);
+            lbCheck |= (GetDisplayType() == DisplayType.Facets);
+            lbCheck |= (GetDisplayType() == DisplayType.Boundary);
             // Shown only for the three facet display types, and only while facets edition mode is
             // on.
             lbCheck = IsFacetsEditionModeEnabled() && lbCheck;
@@ -121,8 +121,8 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.LightEngine);
-            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.Cad);
+            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             lbCheck |= IsProtectFacetsModeEnabled();
             // The protect-facets mode can enable the button outside the LightEngine and Cad
             // states, but only while the display type is Facets.

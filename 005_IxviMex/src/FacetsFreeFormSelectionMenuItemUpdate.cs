@@ -31,7 +31,7 @@ namespace IxviMex
 
 		public override void SetEnabled ()
 		{
-			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.State_NoData);
+			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.AllDisabled);
 			if (mpMenuItem.Enabled != enabled) {
 				mpMenuItem.Enabled = enabled;
 			}

@@ -40,8 +40,8 @@ namespace IxviMex
         {
             bool lbCheck =
                 (GetDisplayType() == DisplayType.Facets)
-                || (GetDisplayType() == DisplayType.FacetSurface)
-                || (GetDisplayType() == DisplayType.FacetMeasurements);
+                || (GetDisplayType() == DisplayType.Facets)
+                || (GetDisplayType() == DisplayType.Boundary);
             // Needs facets editing support on top of the selection button's visibility rules.
             lbCheck = (GetConfigurationGuiForm().IsFacetsEditingSupported()) && lbCheck;
             lbCheck = (IsFacetsEditionModeEnabled() || IsFacetsSelectTriangleOnlyModeEnabled()) && lbCheck;
@@ -77,9 +77,9 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.LightEngine);
+            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             lbCheck = GetCreatingEntity() || IsProtectFacetsModeEnabled() || lbCheck;
-            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.Cad);
+            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             // Same enabling rule as the selection button, so the two are enabled or disabled
             // together.
             lbCheck = (GetDisplayType() == DisplayType.Facets) && lbCheck;

@@ -54,8 +54,8 @@ namespace IxviMex
         {
             bool lbCheck = (GetDisplayMode() == DisplayMode.Simple);
             lbCheck |= (GetDisplayType() == DisplayType.Facets);
-            lbCheck |= (GetDisplayType() == DisplayType.FacetSurface);
-            lbCheck |= (GetDisplayType() == DisplayType.FacetMeasurements);
+            lbCheck |= (GetDisplayType() == DisplayType.Facets);
+            lbCheck |= (GetDisplayType() == DisplayType.Boundary);
             // Simple mode or a facet display type shows the panel, but ScanWithParameters always
             // hides it, and so does a scan that is not valid.
             lbCheck = (GetDisplayMode() != DisplayMode.ScanWithParameters) && lbCheck;

@@ -25,7 +25,7 @@ namespace IxviMex
 		{
 			// Both buttons are live only while a facet parameter change is pending and no
 			// operation is running.
-			bool lEnable = GetFacetsParametersChange() && GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING;
+			bool lEnable = GetFacetsParametersChange() && GetGuiState() != ConfigurationGuiForm.GuiState.Running;
 			if (mpApplyButton.Enabled != lEnable)
 				mpApplyButton.Enabled = lEnable;
 			if (mpCancelButton.Enabled != lEnable)

@@ -31,7 +31,7 @@ namespace IxviMex
 		{
 			bool lEnable = true;
 			// Editing is possible only in the ready or facet-editing state.
-			bool lEditGuiState = GetGuiState() == ConfigurationGuiForm.GuiState.READY || GetGuiState() == ConfigurationGuiForm.GuiState.EDITING_FACETS;
+			bool lEditGuiState = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 			// False while facet edition mode is on, which keeps the panel disabled then.
 			bool lMovingClippingPlanesMode = !IsFacetsEditionModeEnabled();
 			lEnable = lEditGuiState && lMovingClippingPlanesMode;
@@ -54,8 +54,8 @@ namespace IxviMex
 		{
 			// Shown for editing or running display types, or whenever facets are edited with
 			// parameters.
-			bool lVisible =	GetDisplayType() == DisplayType.EDITING ||
-							GetDisplayType() == DisplayType.RUNNING ||
+			bool lVisible =	GetDisplayType() == DisplayType.Facets ||
+							GetDisplayType() == DisplayType.Boundary ||
 							GetDisplayMode() == DisplayMode.EditFacetsWithParameters;		// Always display if in Edit Facets mode is entered
 
 			// Hidden in scan-with-parameters mode even if the conditions above hold.

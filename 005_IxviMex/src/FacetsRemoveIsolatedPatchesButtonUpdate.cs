@@ -43,13 +43,13 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.READY;
+			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			// Needs a valid surface and either the ready or facet-editing state; a valid surface
 			// alone is not enough.
-			lEnable = GetConfigurationGuiForm().IsSurfaceValid() && (lEnable || GetGuiState() == ConfigurationGuiForm.GuiState.EDITING_FACETS);
+			lEnable = GetConfigurationGuiForm().IsSurfaceValid() && (lEnable || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			// Toggle button should always be active in Protect Facets mode, allowing the user to 
 			// toggle back out after selecting a protected region
-			lEnable = lEnable || (IsProtectFacetsModeEnabled() && GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING);
+			lEnable = lEnable || (IsProtectFacetsModeEnabled() && GetGuiState() != ConfigurationGuiForm.GuiState.Running);
 			// Assigning only on change avoids needless Enabled events and repaints on each
 			// refresh.
 			if (mpCheckBox.Enabled != lEnable)

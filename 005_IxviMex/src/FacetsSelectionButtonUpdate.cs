@@ -61,8 +61,8 @@ namespace IxviMex
         {
             bool lbCheck =
                 (GetDisplayType() == DisplayType.Facets)
-                || (GetDisplayType() == DisplayType.FacetSurface)
-                || (GetDisplayType() == DisplayType.FacetMeasurements);
+                || (GetDisplayType() == DisplayType.Facets)
+                || (GetDisplayType() == DisplayType.Boundary);
             // Shown for the three facet display types when either edition mode or the
             // triangle-only selection mode is on, unlike the edit-mode button, which needs edition
             // mode.
@@ -132,11 +132,11 @@ namespace IxviMex
         public override void SetEnabled()
         {
 
-            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.LightEngine);
+            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             // Creating an entity or the protect-facets mode also enables the button, as does the
             // LightEngine state.
             lbCheck = GetCreatingEntity() || IsProtectFacetsModeEnabled() || lbCheck;
-            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.Cad);
+            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             // The display type must be Facets in every case; FacetSurface and FacetMeasurements
             // show the button but keep it disabled.
             lbCheck = (GetDisplayType() == DisplayType.Facets) && lbCheck;

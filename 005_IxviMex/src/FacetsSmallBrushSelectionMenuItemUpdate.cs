@@ -35,7 +35,7 @@ namespace IxviMex
 		public override void SetEnabled ()
 		{
 			// Disabled only while no data is loaded.
-			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.State_NoData);
+			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.AllDisabled);
 			if (mpMenuItem.Enabled != enabled) {
 				mpMenuItem.Enabled = enabled;
 			}

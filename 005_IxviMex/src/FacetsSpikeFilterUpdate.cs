@@ -106,7 +106,7 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) || (GetGuiState() == ConfigurationGuiForm.GuiState.EditingScanFacets);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             // In protect-facets mode all four controls are greyed out even when the GUI state
             // would otherwise allow editing.
             isEnabled = isEnabled && (IsProtectFacetsModeEnabled() == false);

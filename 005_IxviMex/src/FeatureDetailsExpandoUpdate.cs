@@ -41,7 +41,7 @@ namespace IxviMex
         {
             // The panel is usable only in the Normal state or while scan facets are being edited;
             // in any other state it is greyed out.
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) || (GetGuiState() == ConfigurationGuiForm.GuiState.EditingScanFacets);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             {
                 Expando withBlock = mpExpando;
                 if (withBlock.Enabled != isEnabled)
@@ -55,7 +55,7 @@ namespace IxviMex
         {
             // The panel is shown only for a valid scan in the features-and-sensors display, and
             // only when positioning is also shown in the tree.
-            bool isVisible = (GetConfigurationGuiForm().IsScanValid() == true) && (GetDisplayType() == DisplayType.FeaturesAndSensors);
+            bool isVisible = (GetConfigurationGuiForm().IsScanValid() == true) && (GetDisplayType() == DisplayType.Feature);
             isVisible = GetShowPositioningInTree() && isVisible;
             {
                 Expando withBlock = mpExpando;

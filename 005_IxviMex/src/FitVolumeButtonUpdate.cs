@@ -67,7 +67,7 @@ namespace IxviMex
       {
          // Enabled requires a GUI state of Idle or Tracking and at least one curve, whether or not
          // automatic positioning is used.
-         bool pEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle) 
+         bool pEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) 
             ? true : false;
          pEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.
             Tracking) ? true : false;

@@ -163,8 +163,8 @@ namespace IxviMex
         /// </summary>
         public override void SetVisible()
         {
-            bool lbVisible =    (GetDisplayType() == DisplayType.SuperSurface) &&
-                                (GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.Automatic);
+            bool lbVisible =    (GetDisplayType() == DisplayType.Surface) &&
+                                (GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves);
             if(mpButton.Visible != lbVisible)
             {
                 mpButton.Visible = lbVisible;
@@ -225,9 +225,9 @@ namespace IxviMex
             // Disabled while the volume or the clipping planes are being moved, so a selection
             // cannot start in the middle of a drag. Also disabled when there are no curves to
             // select on, or when the GUI is in any state other than Idle or Edit.
-            bool lbEnabled =    ((GetGuiState() == ConfigurationGuiForm.GuiState.Idle) ||
-                                (GetGuiState() == ConfigurationGuiForm.GuiState.Edit)) &&
-                                (GetDisplayType() == DisplayType.SuperSurface) &&
+            bool lbEnabled =    ((GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ||
+                                (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled)) &&
+                                (GetDisplayType() == DisplayType.Surface) &&
                                 (GetConfigurationGuiForm().IsCurveArrayEmpty() == false) &&
                                 (GetSurfaceParameters().IsMovingVolume() == false) &&
                                 (GetSurfaceParameters().IsMovingClippingPlanes() == false);
@@ -278,8 +278,8 @@ namespace IxviMex
 
         public override void SetVisible()
         {
-            bool lbVisible =    (GetDisplayType() == DisplayType.SuperSurface) &&
-                                (GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.Automatic);
+            bool lbVisible =    (GetDisplayType() == DisplayType.Surface) &&
+                                (GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves);
             if(mpButton.Visible != lbVisible)
             {
                 mpButton.Visible = lbVisible;
@@ -309,9 +309,9 @@ namespace IxviMex
         {
             // Same enabling rule as SurfaceSelectionButtonUpdate.SetEnabled. Keep the two in step,
             // or one of the paired buttons could be clickable while the other is not.
-            bool lbEnabled =    ((GetGuiState() == ConfigurationGuiForm.GuiState.Idle) ||
-                                (GetGuiState() == ConfigurationGuiForm.GuiState.Edit)) &&
-                                (GetDisplayType() == DisplayType.SuperSurface) &&
+            bool lbEnabled =    ((GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ||
+                                (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled)) &&
+                                (GetDisplayType() == DisplayType.Surface) &&
                                 (GetConfigurationGuiForm().IsCurveArrayEmpty() == false) &&
                                 (GetSurfaceParameters().IsMovingVolume() == false) &&
                                 (GetSurfaceParameters().IsMovingClippingPlanes() == false);
@@ -376,7 +376,7 @@ namespace IxviMex
             // It is hidden in every display mode not listed here, for example the facet editing
             // and protecting modes.
             bool lbVisible =    (GetConfigurationGuiForm().IsScanValid() &&
-                                (GetDisplayType() == DisplayType.SuperSurface) &&
+                                (GetDisplayType() == DisplayType.Surface) &&
                                 (GetSurfaceParameters().GetUseAutomaticOctree() == false) &&
                                 (    (GetDisplayMode() == DisplayMode.Full) ||
                                     (GetDisplayMode() == DisplayMode.EditVolume) ||
@@ -455,7 +455,7 @@ namespace IxviMex
         {
             // Saving needs a valid surface and a GUI state of Idle or Edit.
             bool lbEnabled =    (GetConfigurationGuiForm().IsSurfaceValid()) &&
-                                ((GetGuiState() == ConfigurationGuiForm.GuiState.Idle) || (GetGuiState() == ConfigurationGuiForm.GuiState.Edit));
+                                ((GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled));
 
             // In protect mode the button is forced disabled, whatever lbEnabled says. SetVisible
             // already hides it in that mode, so it cannot be clicked if it is shown again before
@@ -546,7 +546,7 @@ namespace IxviMex
         public override void SetEnabled()
         {
             bool lbEnabled =    (      (GetConfigurationGuiForm().IsSurfaceValid()) 
-                                    &&  ((GetGuiState() == ConfigurationGuiForm.GuiState.Idle) || (GetGuiState() == ConfigurationGuiForm.GuiState.Edit))   );
+                                    &&  ((GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled))   );
 
             // As in SaveFacetsButtonUpdate, protect mode overrides the surface and GUI state
             // checks and always disables the button.

@@ -59,9 +59,9 @@ namespace IxviMex
         public override void SetEnabled()
         {
             // conditions for the button to be enabled
-            bool vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) ||
-                            (GetGuiState() == ConfigurationGuiForm.GuiState.Scanning) ||
-                            (GetGuiState() == ConfigurationGuiForm.GuiState.DropRate);
+            bool vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ||
+                            (GetGuiState() == ConfigurationGuiForm.GuiState.Running) ||
+                            (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
             // disable the button if there's no scan
             vEnabled = GetConfigurationGuiForm().IsScanValid() && vEnabled;
@@ -76,8 +76,8 @@ namespace IxviMex
         {
             // Shown in the scanning display or in the DropRate GUI state, and then only when a
             // scanner exists and multi-resolution is supported.
-            bool vVisible = (GetDisplayType() == DisplayType.Scanning) ||
-                            (GetGuiState() == ConfigurationGuiForm.GuiState.DropRate);
+            bool vVisible = (GetDisplayType() == DisplayType.Project) ||
+                            (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
             // conditions to be visible is scanner is created and high resolution is supported
             vVisible = GetConfigurationGuiForm().IsScannerCreated() && vVisible;

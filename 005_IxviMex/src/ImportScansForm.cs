@@ -27,7 +27,7 @@ namespace IxviMex {
             // Must run before SetGuiState below, otherwise the saved state would already be
             // GUI_3D_OPERATION and closing would not restore the caller's state.
             mVxScanFormGuiStateBeforeWizard = mpConfigurationGuiForm.GetGuiState();
-            mpConfigurationGuiForm.SetGuiState(ConfigurationGuiForm.GuiState.GUI_3D_OPERATION);
+            mpConfigurationGuiForm.SetGuiState(ConfigurationGuiForm.GuiState.EntityCreation);
             mpMainTriangleModel = ppMainTriangleModel;
             mpMainModelVisible = ppMainModelVisible;
             mpMainTriangleRow = null;

@@ -39,16 +39,16 @@ namespace IxviMex
 			bool flag2;
 			switch (GetGuiState())
 			{
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.Idle:
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.Ready:
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.ConfigureMeasurementVolume:
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.OnMachine:
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.OnToolTable:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.TrackerCalibration:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.Probing:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.ProbeCalibration:
 			{
 				flag2 = true;
 				break;
 			}
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.ActiveTracking:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.Tracking:
 			{
 				flag2 = GetTrackerManagerGui().IsProbingStarted();
 				break;
@@ -78,15 +78,15 @@ namespace IxviMex
 		{
 			// The non-short-circuit & is used here, so both the support check and the state check
 			// always run.
-			bool flag2 = GetConfigurationGuiForm().IsProbingSupported() & GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Ready;
+			bool flag2 = GetConfigurationGuiForm().IsProbingSupported() & GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled;
 			bool num;
 			switch (GetDisplayType())
 			{
-			case ConfigurationGui.DisplayType.Probe:
-			case ConfigurationGui.DisplayType.ProbeDetectionStatus:
-			case ConfigurationGui.DisplayType.ProbePosition:
-			case ConfigurationGui.DisplayType.ProbeCustomPositionSelection:
-			case ConfigurationGui.DisplayType.Scan:
+			case ConfigurationGui.DisplayType.Feature:
+			case ConfigurationGui.DisplayType.Features:
+			case ConfigurationGui.DisplayType.Entities:
+			case ConfigurationGui.DisplayType.Entity:
+			case ConfigurationGui.DisplayType.Project:
 			{
 				num = true;
 				break;
@@ -101,9 +101,9 @@ namespace IxviMex
 			bool num2;
 			switch (GetGuiState())
 			{
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.ConfigureMeasurementVolume:
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.OnMachine:
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.OnToolTable:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.TrackerCalibration:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.Probing:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.ProbeCalibration:
 			{
 				num2 = true;
 				break;
@@ -116,7 +116,7 @@ namespace IxviMex
 			}
 			// The configuration states force the panel visible even when probing is not supported.
 			flag2 = flag2 | num2;
-			bool flag = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.ActiveTracking && GetTrackerManagerGui().IsProbingStarted();
+			bool flag = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Tracking && GetTrackerManagerGui().IsProbingStarted();
 			flag2 = flag2 | flag;
 			global::XPExplorerBar.Expando expando = mpExpando;
 			if (expando.Visible != flag2)
@@ -200,9 +200,9 @@ namespace IxviMex
 			bool flag2;
 			switch (GetGuiState())
 			{
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.Idle:
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.Ready:
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.ConfigureTrackingModels:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.RigidBodyCreation:
 			{
 				flag2 = true;
 				break;
@@ -225,9 +225,9 @@ namespace IxviMex
 			bool flag2;
 			switch (GetGuiState())
 			{
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.Idle:
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.Ready:
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.ConfigureTrackingModels:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.RigidBodyCreation:
 			{
 				flag2 = true;
 				break;
@@ -243,8 +243,8 @@ namespace IxviMex
 			{
 			case ConfigurationGui.DisplayType.TrackingModel:
 			case ConfigurationGui.DisplayType.TrackingModels:
-			case ConfigurationGui.DisplayType.TrackingModels2d:
-			case ConfigurationGui.DisplayType.TrackingModels3d:
+			case ConfigurationGui.DisplayType.TrackingModelFeature:
+			case ConfigurationGui.DisplayType.TrackingSequenceModelFeature:
 			{
 				flag3 = true;
 				break;
@@ -295,7 +295,7 @@ namespace IxviMex
 			{
 				// The byte cast inside checked cannot overflow because the value is always 0 or 1,
 				// so this is simply the state test.
-				bool visible = (byte)((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.OnMachine) ? 1 : 0) != 0;
+				bool visible = (byte)((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Probing) ? 1 : 0) != 0;
 				global::XPExplorerBar.Expando expando = mpExpando;
 				if (expando.Visible != visible)
 				{
@@ -353,8 +353,8 @@ namespace IxviMex
 		public VxRightSideControlUpdate(VxScanForm ppVxScanForm, VxRightSideControl ppVxRightSideControl)
 			: base(ppVxScanForm, ppVxRightSideControl)
 		{
-            mpRightSideControl.Visible = true;
-			VxRightSideControl vxRightSideControl = mpRightSideControl;
+            mpVxRightSideControl.Visible = true;
+			VxRightSideControl vxRightSideControl = mpVxRightSideControl;
 			AddChild(new RightSideTaskPaneUpdate(ppVxScanForm, vxRightSideControl, vxRightSideControl.mpRightSideTaskPane));
 		}
 
@@ -367,7 +367,7 @@ namespace IxviMex
             bool flag = true;
             GetConfigurationGuiForm().IsProbingSupported();
             GetConfigurationGuiForm().IsTrackingSupported();
-			VxRightSideControl vxRightSideControl = mpRightSideControl;
+			VxRightSideControl vxRightSideControl = mpVxRightSideControl;
 			if (vxRightSideControl.Visible != flag)
 			{
 				vxRightSideControl.Visible = true;
@@ -376,7 +376,7 @@ namespace IxviMex
 
 		public override void SetState()
 		{
-			mpRightSideControl.UpdateVerticalLabels();
+			mpVxRightSideControl.UpdateVerticalLabels();
 		}
 	}
 
@@ -531,8 +531,8 @@ namespace IxviMex
 			bool flag2;
 			switch (GetGuiState())
 			{
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.Idle:
-			case ConfigurationGui.ConfigurationGuiForm.GuiState.Ready:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped:
+			case ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled:
 			{
 				flag2 = true;
 				break;
@@ -556,7 +556,7 @@ namespace IxviMex
 		/// </summary>
 		public override void SetVisible()
 		{
-			bool flag = GetDisplayType() == ConfigurationGui.DisplayType.Scan;
+			bool flag = GetDisplayType() == ConfigurationGui.DisplayType.Project;
 			bool visible = GetConfigurationGuiForm().IsScanValid() & flag;
 			global::XPExplorerBar.Expando expando = mpExpando;
 			if (expando.Visible != visible)

@@ -1134,8 +1134,8 @@ namespace IxviMex
     public override void SetEnabled()
     {
       bool lNextEnabled =
-        GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Idle ||
-        GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Reloading;
+        GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped ||
+        GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllDisabled;
 
       // Locked while a volume or clipping plane drag is in progress, so the positioning mode
       // cannot change underneath the move.

@@ -33,7 +33,7 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Both buttons share one flag, so they are always enabled or disabled together.
-			bool lEnabled = this.GetModelParametersChange() & (this.GetGuiState() != ConfigurationGuiForm.GuiState.CALCULATING);
+			bool lEnabled = this.GetModelParametersChange() & (this.GetGuiState() != ConfigurationGuiForm.GuiState.AllDisabled);
 			if (this.mpApplyButton.Enabled != lEnabled)
 			{
 				this.mpApplyButton.Enabled = lEnabled;

@@ -31,7 +31,7 @@ namespace IxviMex
 		{
 			// The combo box can be used only in the INITIAL or COMPLETE state; any other state,
 			// such as calculating, disables it.
-			bool lEnabled = ((this.GetGuiState() == ConfigurationGuiForm.GuiState.INITIAL) || (this.GetGuiState() == ConfigurationGuiForm.GuiState.COMPLETE));
+			bool lEnabled = ((this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (this.GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled));
 			if (this.mpComboBox.Enabled != lEnabled)
 			{
 				this.mpComboBox.Enabled = lEnabled;

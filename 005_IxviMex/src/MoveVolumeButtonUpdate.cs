@@ -58,7 +58,7 @@ namespace IxviMex
          // Enabled requires a GUI state of Idle or Tracking and curves present or automatic volume
          // positioning unused, and no clipping-plane move in progress. The &= applies to the whole
          // || expression.
-         bool pEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle) 
+         bool pEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) 
             ? true : false;
          pEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.
             Tracking) ? true : false;

@@ -46,8 +46,8 @@ namespace IxviMex
         {
             // Allowed only in SETUP or READY, with no edit in progress and diagnostic mode off.
             bool lEnabled =
-                (GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY) &&
+                (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) &&
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !GetSurfaceParameters().IsMovingClippingPlanes() &&
                 !IsMovingTextureProjectionPrimitive() &&

@@ -47,8 +47,8 @@ namespace IxviMex
             // Diagnostic mode must be off, as for a new session, in addition to SETUP or READY and
             // no ongoing edit.
             bool lEnabled =
-                (GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY) &&
+                (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) &&
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !GetSurfaceParameters().IsMovingClippingPlanes() &&
                 !IsMovingTextureProjectionPrimitive() &&

@@ -60,8 +60,8 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.LightEngine)
-                || (GetGuiState() == ConfigurationGuiForm.GuiState.Cad);
+            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled)
+                || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             lbCheck = GetConfigurationGuiForm().IsSurfaceValid() && lbCheck;
             // Kept disabled while a texture projection primitive is being moved.
             lbCheck = !IsMovingTextureProjectionPrimitive() && lbCheck;

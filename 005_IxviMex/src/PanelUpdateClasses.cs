@@ -110,8 +110,8 @@ namespace IxviMex
         {
             // Enabled only in the Normal or Scanning GUI state and only while the session is
             // valid; every other state disables it.
-            bool vEnabled = ((GetGuiState() == ConfigurationGuiForm.GuiState.Normal) ||
-                             (GetGuiState() == ConfigurationGuiForm.GuiState.Scanning)) &&
+            bool vEnabled = ((GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ||
+                             (GetGuiState() == ConfigurationGuiForm.GuiState.Running)) &&
                             (GetConfigurationGuiForm().IsSessionValid());
 
             VxScanToolBarButton vSet = mpButton;
@@ -122,8 +122,8 @@ namespace IxviMex
         //SetStandardVisible
         public override void SetVisible()
         {
-            bool vVisible = ((GetDisplayType() == DisplayType.EditTracking) ||
-                             (GetDisplayType() == DisplayType.EditProbing)) &&
+            bool vVisible = ((GetDisplayType() == DisplayType.Features) ||
+                             (GetDisplayType() == DisplayType.Feature)) &&
                             (!GetCreatingEntity()) &&
                             (GetDisplayMode() != DisplayMode.EditFeatures) &&
                             (GetDisplayMode() != DisplayMode.EditFeaturesWithParameters);
@@ -171,8 +171,8 @@ namespace IxviMex
         //SetStandardEnabled
         public override void SetEnabled()
         {
-            bool vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) ||
-                            (GetGuiState() == ConfigurationGuiForm.GuiState.Scanning);
+            bool vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ||
+                            (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
             // An empty current scan leaves nothing to copy, so the button stays disabled even in
             // an allowed GUI state.
@@ -192,8 +192,8 @@ namespace IxviMex
         //SetStandardVisible
         public override void SetVisible()
         {
-            bool vVisible = ((GetDisplayType() == DisplayType.EditTracking) ||
-                             (GetDisplayType() == DisplayType.EditProbing)) &&
+            bool vVisible = ((GetDisplayType() == DisplayType.Features) ||
+                             (GetDisplayType() == DisplayType.Feature)) &&
                             (!GetCreatingEntity()) &&
                             (GetDisplayMode() != DisplayMode.EditFeatures) &&
                             (GetDisplayMode() != DisplayMode.EditFeaturesWithParameters);
@@ -241,8 +241,8 @@ namespace IxviMex
         //SetStandardEnabled
         public override void SetEnabled()
         {
-            bool vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) ||
-                            (GetGuiState() == ConfigurationGuiForm.GuiState.Scanning);
+            bool vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ||
+                            (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
             // Saving needs a non-empty current scan, as copying does, but is not blocked by
             // diagnostic mode.
@@ -258,8 +258,8 @@ namespace IxviMex
         //SetStandardVisible
         public override void SetVisible()
         {
-            bool vVisible = ( ( GetDisplayType() == DisplayType.EditTracking ) ||
-                              ( GetDisplayType() == DisplayType.EditProbing  ) ) &&
+            bool vVisible = ( ( GetDisplayType() == DisplayType.Features ) ||
+                              ( GetDisplayType() == DisplayType.Feature  ) ) &&
                             ( ! GetCreatingEntity() )                        &&
                             ( GetDisplayMode() != DisplayMode.EditFeatures ) &&
                             ( GetDisplayMode() != DisplayMode.EditFeaturesWithParameters );
@@ -418,9 +418,9 @@ namespace IxviMex
         //SetStandardEnabled
         public override void SetEnabled()
         {
-            bool vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) ||
-                            (GetGuiState() == ConfigurationGuiForm.GuiState.Scanning) ||
-                            (GetGuiState() == ConfigurationGuiForm.GuiState.FeaturesSelection);
+            bool vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ||
+                            (GetGuiState() == ConfigurationGuiForm.GuiState.Running) ||
+                            (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			
 			// Creating an entity enables the button regardless of GUI state or scan contents.
 			vEnabled = GetCreatingEntity() ||
@@ -443,13 +443,13 @@ namespace IxviMex
         //SetStandardVisible
         public override void SetVisible()
         {
-            bool vVisible = (GetDisplayType() == DisplayType.EditTracking) ||
-                            (GetDisplayType() == DisplayType.EditProbing);
+            bool vVisible = (GetDisplayType() == DisplayType.Features) ||
+                            (GetDisplayType() == DisplayType.Feature);
 
             // The photogrammetry display also shows the button, unless its own display mode is
             // PhotogrammetryNone.
             if (GetDisplayType() == DisplayType.Photogrammetry &&
-                GetPhotogrammetryManagerGui().GetPhotogrammetryControl().GetDisplayMode() != PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.PhotogrammetryNone)
+                GetPhotogrammetryManagerGui().GetPhotogrammetryControl().GetDisplayMode() != PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.Viewer2d)
                 vVisible = true;
 
             vVisible = GetTrackerManagerGui().IsRigidBodyCreationStarted() || vVisible;
@@ -532,9 +532,9 @@ namespace IxviMex
         //SetStandardEnabled
         public override void SetEnabled()
         {
-            bool vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) ||
-                            (GetGuiState() == ConfigurationGuiForm.GuiState.Scanning) ||
-                            (GetGuiState() == ConfigurationGuiForm.GuiState.FeaturesSelection);
+            bool vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ||
+                            (GetGuiState() == ConfigurationGuiForm.GuiState.Running) ||
+                            (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			
 			vEnabled = GetCreatingEntity() ||
                         (vEnabled && (GetConfigurationGuiForm().IsCurrentScanEmpty() == false) );
@@ -552,11 +552,11 @@ namespace IxviMex
         //SetStandardVisible
         public override void SetVisible()
         {
-            bool vVisible = (GetDisplayType() == DisplayType.EditTracking) ||
-                            (GetDisplayType() == DisplayType.EditProbing);
+            bool vVisible = (GetDisplayType() == DisplayType.Features) ||
+                            (GetDisplayType() == DisplayType.Feature);
 
             if (GetDisplayType() == DisplayType.Photogrammetry &&
-                GetPhotogrammetryManagerGui().GetPhotogrammetryControl().GetDisplayMode() != PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.PhotogrammetryNone)
+                GetPhotogrammetryManagerGui().GetPhotogrammetryControl().GetDisplayMode() != PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.Viewer2d)
                 vVisible = true;
 
             vVisible = GetTrackerManagerGui().IsRigidBodyCreationStarted() || vVisible;
@@ -632,10 +632,10 @@ namespace IxviMex
         {
             // Unlike the individual buttons, the panel also shows in the two creation display
             // types and in the photogrammetry display.
-            bool vVisible = (GetDisplayType() == DisplayType.EditTracking) ||
-                            (GetDisplayType() == DisplayType.EditProbing) ||
-                            (GetDisplayType() == DisplayType.EditTrackingCreation) ||
-                            (GetDisplayType() == DisplayType.EditProbingCreation) ||
+            bool vVisible = (GetDisplayType() == DisplayType.Features) ||
+                            (GetDisplayType() == DisplayType.Feature) ||
+                            (GetDisplayType() == DisplayType.TrackingModels) ||
+                            (GetDisplayType() == DisplayType.TrackingModel) ||
                             (GetDisplayType() == DisplayType.Photogrammetry);
 
             vVisible = GetConfigurationGuiForm().IsFeaturesSupported() && (vVisible);

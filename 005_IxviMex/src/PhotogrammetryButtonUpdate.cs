@@ -53,9 +53,9 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.Session ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.PhotogrammetrySession;
+			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Photogrammetry;
 
 			lbEnable = this.GetConfigurationGuiForm().IsPhotogrammetrySupported() & lbEnable;
 			// Turned off while an acquisition is running, even in PhotogrammetrySession.

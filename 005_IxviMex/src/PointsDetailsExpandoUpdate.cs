@@ -35,9 +35,9 @@ namespace IxviMex
         {
             // Enabled only in the scanning or session open GUI states, as for the other detail
             // panels.
-            Boolean leExpandoEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.kGuiScanning);
+            Boolean leExpandoEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
-            leExpandoEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.kGuiSessionOpen;
+            leExpandoEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             if (mpExpando.Enabled != leExpandoEnabled)
                 mpExpando.Enabled = leExpandoEnabled;
@@ -46,10 +46,10 @@ namespace IxviMex
         public override void SetVisible()
         {
             // In the all display, a scan name is required; in the points display, it is not.
-            Boolean leExpandoVisible = (Boolean)(GetDisplayType() == ConfigurationGui.DisplayType.kDisplayAll) &&
+            Boolean leExpandoVisible = (Boolean)(GetDisplayType() == ConfigurationGui.DisplayType.Project) &&
                 (GetConfigurationGuiForm().GetScanName() != null);
 
-            leExpandoVisible = (Boolean)(leExpandoVisible || (GetDisplayType() == ConfigurationGui.DisplayType.kDisplayPoints));
+            leExpandoVisible = (Boolean)(leExpandoVisible || (GetDisplayType() == ConfigurationGui.DisplayType.Points));
 
             // The tree setting, a valid scan and a supported scan must all hold, or the panel is
             // hidden in either display.

@@ -31,9 +31,9 @@ namespace IxviMex
         public override void SetEnabled()
         {
             // Needs the scanning or session open state and also a valid session.
-            Boolean leButtonEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.kGuiScanning);
+            Boolean leButtonEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
-            leButtonEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.kGuiSessionOpen;
+            leButtonEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             leButtonEnabled = (Boolean)(GetConfigurationGuiForm().IsSessionValid() &&
                 (leButtonEnabled));

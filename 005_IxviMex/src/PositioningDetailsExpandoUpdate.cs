@@ -47,9 +47,9 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lbEnabled = ( GetGuiState() == global::ConfigurationGui.ConfigurationGuiForm.GuiState.Standby );
+			bool lbEnabled = ( GetGuiState() == global::ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped );
 
-			lbEnabled |= ( GetGuiState() == global::ConfigurationGui.ConfigurationGuiForm.GuiState.ValidationPanelActive );
+			lbEnabled |= ( GetGuiState() == global::ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled );
 
 			// Setting the property only on change avoids needless relayout of the explorer bar.
 			if( mpExpando.Enabled != lbEnabled )
@@ -68,10 +68,10 @@ namespace IxviMex
 			XPExplorerBar.Expando lpExpando = mpExpando;
 
 			// A current scan counts only once it has a name.
-			bool lbVisible = ( ( GetDisplayType() == global::ConfigurationGui.DisplayType.CurrentScan )&&
+			bool lbVisible = ( ( GetDisplayType() == global::ConfigurationGui.DisplayType.Project )&&
 				               ( GetConfigurationGuiForm().GetScanName() != null ) );
 
-			lbVisible |= ( GetDisplayType() == global::ConfigurationGui.DisplayType.Scan );
+			lbVisible |= ( GetDisplayType() == global::ConfigurationGui.DisplayType.Project );
 
 			lbVisible &= GetShowPositioningInTree();
 

@@ -59,9 +59,9 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lbEnabled = ( GetGuiState() == global::ConfigurationGui.ConfigurationGuiForm.GuiState.Standby );
+			bool lbEnabled = ( GetGuiState() == global::ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped );
 			
-			lbEnabled |= ( GetGuiState() == global::ConfigurationGui.ConfigurationGuiForm.GuiState.ValidationPanelActive );
+			lbEnabled |= ( GetGuiState() == global::ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled );
 
 			if( mpExpando.Enabled != lbEnabled )
 			{

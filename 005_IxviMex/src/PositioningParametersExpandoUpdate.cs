@@ -42,9 +42,9 @@ namespace IxviMex
         public override void SetEnabled()
         {
             // Enabled only while scanning or while a session is open.
-            Boolean leExpandoEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.kGuiScanning);
+            Boolean leExpandoEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
-            leExpandoEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.kGuiSessionOpen;
+            leExpandoEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             if (mpExpando.Enabled != leExpandoEnabled)
                 mpExpando.Enabled = leExpandoEnabled;
@@ -54,7 +54,7 @@ namespace IxviMex
         {
             // In the features display it needs a valid scan and at least one supported positioning
             // feature type.
-            Boolean leExpandoVisible = (Boolean)(GetDisplayType() == ConfigurationGui.DisplayType.kDisplayFeatures);
+            Boolean leExpandoVisible = (Boolean)(GetDisplayType() == ConfigurationGui.DisplayType.Features);
 
             leExpandoVisible = (Boolean)((GetConfigurationGuiForm().IsScanValid() && 
                 (leExpandoVisible) && (GetFeaturesParameters().GetSupportedPositioningFeatureTypeCount() != 0)));

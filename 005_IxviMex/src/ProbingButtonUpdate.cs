@@ -52,9 +52,9 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.Session ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.ReferenceSession;
+			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
 			lbEnable = this.GetTrackerManagerGui().IsProbingReady() & lbEnable;
 			// OR'd last so a started probe always keeps the button enabled, whatever the GUI

@@ -45,9 +45,9 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Memorize the state
-			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.EditionFacets);
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			// A valid scan is required in addition to one of the three accepted states.
 			vEnabled &= GetConfigurationGuiForm().IsScanValid();
 		    
@@ -65,8 +65,8 @@ namespace IxviMex
 			ToolStripMenuItem		vMenu		= mpMenu;
 			// Visible in the project view or while editing facets, and then only if a scanner
 			// exists and supports multi resolution; both are required.
-			bool						vAvailable	= (GetDisplayType() == DisplayType.DisplayNone);
-			vAvailable |= (GetGuiState() == ConfigurationGuiForm.GuiState.EditionFacets);
+			bool						vAvailable	= (GetDisplayType() == DisplayType.Project);
+			vAvailable |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			vAvailable &= GetConfigurationGuiForm().IsScannerCreated() &&
 										  GetConfigurationGuiForm().IsSoftwareMultiResolutionSupported();
 			if (vMenu.Available != vAvailable) vMenu.Available = vAvailable;

@@ -51,10 +51,10 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Memorize the state
-			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			// The project state is not accepted here, unlike the photogrammetry item, so
 			// acquisition cannot be toggled from plain project mode.
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.SessionPhotogrammetry);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Photogrammetry);
 
 			// Without photogrammetry support the item stays disabled even in a matching state.
 			vEnabled &= GetConfigurationGuiForm().IsPhotogrammetrySupported();

@@ -49,11 +49,11 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Memorize the state
-			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			// Enabled only in the free, project or photogrammetry session states; any other
 			// session state leaves it disabled.
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.SessionPhotogrammetry);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Photogrammetry);
 
 			// Hardware support is applied last with AND, so an unsupported device disables the
 			// item whatever the state.

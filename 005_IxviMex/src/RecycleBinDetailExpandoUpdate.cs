@@ -34,7 +34,7 @@ namespace IxviMex
         {
             // The panel is enabled in the Normal state and while scan facets are being edited, and
             // disabled in every other state.
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) || (GetGuiState() == ConfigurationGuiForm.GuiState.EditingScanFacets);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             {
                 Expando withBlock = mpExpando;
                 if (withBlock.Enabled != isEnabled)
@@ -47,7 +47,7 @@ namespace IxviMex
         public override void SetVisible()
         {
             // The panel is shown only for a valid scan in the edited features display.
-            bool isVisible = (GetConfigurationGuiForm().IsScanValid() == true) && (GetDisplayType() == DisplayType.EditedFeatures);
+            bool isVisible = (GetConfigurationGuiForm().IsScanValid() == true) && (GetDisplayType() == DisplayType.RecycleBin);
             {
                 Expando withBlock = mpExpando;
                 if (withBlock.Visible != isVisible)

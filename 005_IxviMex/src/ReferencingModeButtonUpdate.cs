@@ -70,9 +70,9 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.Session ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.ReferenceSession;
+			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
 			lbEnable = this.GetConfigurationGuiForm().IsScanValid() & lbEnable;
 			// Both sensor modes disable the button, even though SetState still shows the sensor

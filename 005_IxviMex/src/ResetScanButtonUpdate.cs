@@ -50,9 +50,9 @@ namespace IxviMex
             // Needs SETUP, READY or DIAGNOSTIC, no edit or clipping-plane move, no running
             // acquisition, and something to discard.
             bool lEnabled =
-                (GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.DIAGNOSTIC) &&
+                (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled) &&
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !GetSurfaceParameters().IsMovingClippingPlanes() &&
                 !IsMovingTextureProjectionPrimitive() &&

@@ -47,8 +47,8 @@ namespace IxviMex
             // Unlike new and open, diagnostic mode is not checked, but the current scan must be
             // valid.
             bool lEnabled =
-                (GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY) &&
+                (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) &&
                     !GetSurfaceParameters().IsMovingVolume() &&
                     !GetSurfaceParameters().IsMovingClippingPlanes() &&
                 !IsMovingTextureProjectionPrimitive() &&

@@ -57,8 +57,8 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateNormal ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateMovingTextureProjectionPrimitive;
+			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 			lpEnabled = GetConfigurationGuiForm().IsSurfaceValid() && lpEnabled && !IsMovingTextureProjectionPrimitive();
 
 			// Protect-facets mode always disables the button, overriding the state and surface

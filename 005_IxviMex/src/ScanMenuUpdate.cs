@@ -47,12 +47,12 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Memorize the state
-			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.SessionScanning);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.SessionScanningPause);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.SessionPhotogrammetry);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.EditionFacets);
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Suspended);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Photogrammetry);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 
 			// Any one of these conditions disables the whole menu, even in an accepted state:
 			// moving volume, moving texture projection primitive, facet edition mode, texture

@@ -32,7 +32,7 @@ namespace IxviMex
 		{
 			// Checked only while the scan mode is Calibration, so it is cleared whenever another
 			// scan mode is selected.
-			bool lbChecked = this.GetScanMode() == ConfigurationGuiForm.ProcessMode.Calibration;
+			bool lbChecked = this.GetScanMode() == ConfigurationGuiForm.ProcessMode.CalibrationTarget;
 			if (this.mpMenu.Checked != lbChecked)
 				this.mpMenu.Checked = lbChecked;
 		}

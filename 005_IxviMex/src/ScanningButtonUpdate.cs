@@ -41,9 +41,9 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.Session ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.ScanSession;
+			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
 			lbEnable = lbEnable & !this.GetSurfaceParameters().IsMovingVolume() &
 				!this.GetSurfaceParameters().IsMovingClippingPlanes() &

@@ -37,7 +37,7 @@ namespace IxviMex
 
 		public override void SetEnabled ()
 		{
-			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.State_NoData);
+			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.AllDisabled);
 			if (mpMenuItem.Enabled != enabled) {
 				mpMenuItem.Enabled = enabled;
 			}
@@ -48,7 +48,7 @@ namespace IxviMex
 			// Available if either the surface rule or the facet rule of the selection tools holds,
 			// so this entry shows whenever any tool group does.
 			bool available = (GetDisplayType () == DisplayType.Surface) &&
-				(GetSurfaceParameters ().GetFitVolumeMode () == UserParametersBase.FitVolumeMode.Monument);
+				(GetSurfaceParameters ().GetFitVolumeMode () == UserParametersBase.FitVolumeMode.FitSelection);
 
 			available |= (GetDisplayType () == DisplayType.Facets) &&
 				(IsFacetsEditionModeEnabled () || IsFacetsSelectTriangleOnlyModeEnabled ());

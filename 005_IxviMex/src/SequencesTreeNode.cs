@@ -55,7 +55,7 @@ namespace IxviMex
 				{
 					SequenceTreeNode lSequenceTreeNode = new SequenceTreeNode(TrackingUtilities.GetTrackingSequenceName(uiSequenceIndex, lpScan));
 					lSequenceTreeNode.Data = (int)uiSequenceIndex;
-					lSequenceTreeNode.Type = ConfigurationGui.DisplayType.Sequence;
+					lSequenceTreeNode.Type = ConfigurationGui.DisplayType.TrackingSequence;
 					Nodes.Add(lSequenceTreeNode);
 				}
 			}

@@ -40,7 +40,7 @@ namespace IxviMex
 
 		public override void SetEnabled ()
 		{
-			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.State_NoData);
+			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.AllDisabled);
 			if (mpMenuItem.Enabled != enabled) {
 				mpMenuItem.Enabled = enabled;
 			}
@@ -53,7 +53,7 @@ namespace IxviMex
 			bool available =
 			(GetDisplayType () == DisplayType.Surface) &&
 				(GetSurfaceParameters ().GetFitVolumeMode () ==
-				 UserParametersBase.FitVolumeMode.Monument);
+				 UserParametersBase.FitVolumeMode.FitSelection);
 			if (mpMenuItem.Available != available) {
 				mpMenuItem.Available = available;
 			}

@@ -41,9 +41,9 @@ namespace IxviMex
         {
             // The panel is enabled only while scanning or while a session is open; every other GUI
             // state disables it.
-            Boolean leExpandoEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.kGuiScanning);
+            Boolean leExpandoEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
-            leExpandoEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.kGuiSessionOpen;
+            leExpandoEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             // The property is written only when it differs, so repeated refresh passes do not set
             // Enabled again for nothing.
@@ -55,10 +55,10 @@ namespace IxviMex
         {
             // In the all display, the panel needs a named scan; in the surfaces display, the name
             // check is skipped.
-            Boolean leExpandoVisible = (Boolean)(GetDisplayType() == ConfigurationGui.DisplayType.kDisplayAll) &&
+            Boolean leExpandoVisible = (Boolean)(GetDisplayType() == ConfigurationGui.DisplayType.Project) &&
                 (GetConfigurationGuiForm().GetScanName() != null);
 
-            leExpandoVisible = (Boolean)(leExpandoVisible || (GetDisplayType() == ConfigurationGui.DisplayType.kDisplaySurfaces));
+            leExpandoVisible = (Boolean)(leExpandoVisible || (GetDisplayType() == ConfigurationGui.DisplayType.Surface));
 
             // The later checks are ANDed in, so the tree setting, scan validity and scan support
             // can each hide the panel whatever the display type.

@@ -35,7 +35,7 @@ namespace IxviMex
 		public override void SetEnabled ()
 		{
 			// Disabled only in the no-data state.
-			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.State_NoData);
+			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.AllDisabled);
 			if (mpMenuItem.Enabled != enabled) {
 				mpMenuItem.Enabled = enabled;
 			}

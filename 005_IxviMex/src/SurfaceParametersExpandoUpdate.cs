@@ -72,8 +72,8 @@ namespace IxviMex
         override public void SetEnabled()
         {
             bool lbEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
             
             // The control is disabled when automatic volume positioning has no curves to position
             // from, and while the volume or the clipping planes are being moved interactively.
@@ -151,8 +151,8 @@ namespace IxviMex
         override public void SetEnabled()
         {
             bool lbEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
             
             lbEnabled = lbEnabled &&
                 !(GetConfigurationGuiForm().IsCurveArrayEmpty() && GetAutomaticVolumePositioningUsed()) &&
@@ -206,8 +206,8 @@ namespace IxviMex
         override public void SetEnabled()
         {
             bool lbEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
             
             lbEnabled = lbEnabled &&
                 !GetSurfaceParameters().IsMovingVolume() &&
@@ -328,8 +328,8 @@ namespace IxviMex
         override public void SetEnabled()
         {
             bool lbEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
             
             lbEnabled = lbEnabled &&
                 !(GetConfigurationGuiForm().IsCurveArrayEmpty() && GetAutomaticVolumePositioningUsed());
@@ -385,8 +385,8 @@ namespace IxviMex
         override public void SetEnabled()
         {
             bool lbEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
             
             // Refining requires a valid surface, in addition to the idle state and no interactive
             // move in progress.
@@ -455,8 +455,8 @@ namespace IxviMex
         override public void SetVisible()
         {
             bool lbVisible =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             unsafe
             {
@@ -518,8 +518,8 @@ namespace IxviMex
         override public void SetVisible()
         {
             bool lbVisible =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             unsafe
             {
@@ -621,8 +621,8 @@ namespace IxviMex
         override public void SetEnabled()
         {
             bool lbEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             if (mpExpando.Enabled != lbEnabled)
             {
@@ -636,7 +636,7 @@ namespace IxviMex
             // The panel is shown only for a valid scan while the display is set to surface
             // parameters.
             bool lbVisible = GetConfigurationGuiForm().IsScanValid() 
-                && GetDisplayType() == DisplayType.SURFACE_PARAMETERS;
+                && GetDisplayType() == DisplayType.Surface;
             
             if(mpExpando.Visible != lbVisible)
             {

@@ -34,7 +34,7 @@ namespace IxviMex
 		{
 			// The item stays greyed out only while no data is loaded; every other GUI state
 			// enables it.
-			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.State_NoData);
+			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.AllDisabled);
 			if (mpMenuItem.Enabled != enabled) {
 				mpMenuItem.Enabled = enabled;
 			}
@@ -47,7 +47,7 @@ namespace IxviMex
 			bool available =
 			(GetDisplayType () == DisplayType.Surface) &&
 				(GetSurfaceParameters ().GetFitVolumeMode () ==
-				 UserParametersBase.FitVolumeMode.Monument);
+				 UserParametersBase.FitVolumeMode.FitSelection);
 			// Writing only on change avoids needless property sets and the repaint they may cause
 			// on each update pass.
 			if (mpMenuItem.Available != available) {

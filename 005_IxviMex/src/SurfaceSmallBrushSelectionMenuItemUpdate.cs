@@ -35,7 +35,7 @@ namespace IxviMex
 		public override void SetEnabled ()
 		{
 			// Enabled follows only whether data is loaded, independent of the parent item's state.
-			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.State_NoData);
+			bool enabled = (GetGuiState () != ConfigurationGuiForm.GuiState.AllDisabled);
 			if (mpMenuItem.Enabled != enabled) {
 				mpMenuItem.Enabled = enabled;
 			}

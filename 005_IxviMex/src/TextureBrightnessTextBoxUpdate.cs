@@ -39,7 +39,7 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.READY || GetGuiState() == ConfigurationGuiForm.GuiState.EDITING_FACETS;
+			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 			// Same enabling rule as the brightness track bar, so both halves of the control agree.
 			lEnable = lEnable && IsMovingTextureProjectionPrimitive() == false;
 			if (mpMaxLabel.Enabled != lEnable)

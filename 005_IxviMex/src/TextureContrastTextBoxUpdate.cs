@@ -38,7 +38,7 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.READY || GetGuiState() == ConfigurationGuiForm.GuiState.EDITING_FACETS;
+			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 			// Same enabling rule as the contrast track bar, so both halves of the control agree.
 			lEnable = lEnable && IsMovingTextureProjectionPrimitive() == false;
 			if (mpMaxLabel.Enabled != lEnable)

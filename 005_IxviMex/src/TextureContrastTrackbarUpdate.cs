@@ -39,7 +39,7 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.READY || GetGuiState() == ConfigurationGuiForm.GuiState.EDITING_FACETS;
+			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 			// Locked while the texture projection primitive is being moved.
 			lEnable = lEnable && IsMovingTextureProjectionPrimitive() == false;
 			if (mpTrackBar.Enabled != lEnable)

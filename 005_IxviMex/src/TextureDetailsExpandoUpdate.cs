@@ -70,8 +70,8 @@ namespace IxviMex
       // The panel stays usable while reloading as well as idle, so the user can still read the
       // details during a reload.
       bool lNextEnabled =
-        GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Idle ||
-        GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Reloading;
+        GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped ||
+        GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllDisabled;
 
       if (mpExpando.Enabled != lNextEnabled)
       {
@@ -85,12 +85,12 @@ namespace IxviMex
       // the panel shows without either check.
       bool lNextVisible =
         (
-          GetDisplayType() == ConfigurationGui.DisplayType.Normal &&
+          GetDisplayType() == ConfigurationGui.DisplayType.Project &&
           GetConfigurationGuiForm().GetScanName() != null &&
           GetTextureParameters().GetEnableTexture()
         ) ||
         (
-          GetDisplayType() == ConfigurationGui.DisplayType.DisplayTexture
+          GetDisplayType() == ConfigurationGui.DisplayType.Texture
         );
 
       // Editing facets with parameters shows the panel whatever the display type.

@@ -42,9 +42,9 @@ namespace IxviMex
 
       public override void SetEnabled ()
       {
-         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Scanning) ? true : false;
+         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Running) ? true : false;
 
-         lState = lState || (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Imported);
+         lState = lState || (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
          // A valid surface is required, and the button is locked while the projection primitive is
          // being moved.
          lState = ((this.GetConfigurationGuiForm ().IsSurfaceValid () & lState) == true) && (this.IsMovingTextureProjectionPrimitive () == false);

@@ -35,7 +35,7 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lEnable = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.READY || GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.EDITING_FACETS;
+			bool lEnable = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled;
 			// Locked while the texture projection primitive is being moved, as well as outside the
 			// ready and facet-editing states.
 			lEnable = lEnable && IsMovingTextureProjectionPrimitive() == false;

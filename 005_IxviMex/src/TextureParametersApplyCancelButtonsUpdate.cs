@@ -46,7 +46,7 @@ namespace IxviMex
          // Locked during processing, so pending changes cannot be applied or discarded while a
          // process runs.
          bool lState = (this.GetTextureParametersChange () == true) && 
-                       ((this.GetGuiState () != ConfigurationGui.ConfigurationGuiForm.GuiState.Processing) == true);
+                       ((this.GetGuiState () != ConfigurationGui.ConfigurationGuiForm.GuiState.AllDisabled) == true);
          // Also locked while the projection primitive is being moved.
          lState = lState && (this.IsMovingTextureProjectionPrimitive () == false);
 

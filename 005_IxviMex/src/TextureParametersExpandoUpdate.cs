@@ -62,8 +62,8 @@ namespace IxviMex
       /// </summary>
       public override void SetEnabled ()
       {
-         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Scanning) ? true : false;
-         lState = lState || (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Imported);
+         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Running) ? true : false;
+         lState = lState || (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
          lState = lState && (this.IsFacetsEditionModeEnabled () == false);
 
          Expando lExpando = this.mpExpando;
@@ -78,7 +78,7 @@ namespace IxviMex
       /// </summary>
       public override void SetVisible ()
       {
-         bool lState = ((this.GetConfigurationGuiForm ().IsScanValid () == true) && (this.GetDisplayType () == DisplayType.Sample));
+         bool lState = ((this.GetConfigurationGuiForm ().IsScanValid () == true) && (this.GetDisplayType () == DisplayType.Texture));
          lState = this.GetConfigurationGuiForm ().IsTextureSupported () && lState;
 
          Expando lExpando = this.mpExpando;

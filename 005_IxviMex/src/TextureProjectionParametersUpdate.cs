@@ -64,9 +64,9 @@ namespace IxviMex
       /// </summary>
       public override void SetEnabled ()
       {
-         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Scanning) ? true : false;
+         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Running) ? true : false;
 
-         lState = lState || (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Imported);
+         lState = lState || (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
 
          GroupBox lGroupBox = this.mpGroupBox;
          // Enabled is written only when it changes, so repeated refreshes do not trigger redundant

@@ -85,8 +85,8 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateNormal ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateMovingTextureProjectionPrimitive;
+			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 			// Disabled while the projection primitive is being moved, even though that GUI state
 			// is accepted just above, so the view cannot change mid-move.
 			lpEnabled = GetConfigurationGuiForm().IsSurfaceValid() && lpEnabled && !IsMovingTextureProjectionPrimitive();
@@ -182,8 +182,8 @@ namespace IxviMex
 			// Unlike the view and save buttons, this one stays enabled during the moving state, so
 			// the user can press it again to end the move.
 			bool lpEnabled = GetConfigurationGuiForm().IsSurfaceValid() &&
-				(GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateNormal ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateMovingTextureProjectionPrimitive);
+				(GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			// Only cylinder, sphere and plane projections can be moved. Any other projection type
 			// leaves the button disabled.
 			lpEnabled = lpEnabled && (GetTextureParameters().GetTextureProjectionPrimitive().GetProjectionType()
@@ -260,7 +260,7 @@ namespace IxviMex
 			// Shown only when a scan exists and either the simple display mode or the
 			// sample-texture display type is active.
 			bool lpVisible = GetConfigurationGuiForm().IsScanValid()
-				&& (GetDisplayMode() == DisplayMode.Simple || GetDisplayType() == DisplayType.DisplaySampleTexture);
+				&& (GetDisplayMode() == DisplayMode.Simple || GetDisplayType() == DisplayType.Texture);
 			if (mpPanel.Visible != lpVisible)
 			{
 				mpPanel.Visible = lpVisible;

@@ -99,10 +99,10 @@ namespace IxviMex
 			/// The goal here is to setup a proper test condition to see if we should enable (set this to true) or disable
 			/// (set this to false) this control.
 			/// </summary>
-			bool current_condition = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Default);
+			bool current_condition = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
 			// The list can be used in the Default state or while the primitive is being moved. It
 			// also needs a valid surface.
-			current_condition = current_condition || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.MovingTextureProjectionPrimitive );
+			current_condition = current_condition || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled );
 			current_condition = GetConfigurationGuiForm().IsSurfaceValid() && current_condition;
 						
 			//For us to Enable the mpComboBox Control, we need to make sure if (SurfaceExists and not currently moving primitive

@@ -46,11 +46,11 @@ namespace IxviMex
 
       public override void SetEnabled ()
       {
-         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Scanning) ? true : false;
+         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Running) ? true : false;
 
          // Requires a valid surface and the scanning or imported state. IsSurfaceValid is
          // evaluated every time because & does not short-circuit.
-         lState = (this.GetConfigurationGuiForm ().IsSurfaceValid () & (lState == true || this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Imported)) == true;
+         lState = (this.GetConfigurationGuiForm ().IsSurfaceValid () & (lState == true || this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)) == true;
 
          // Disabled during a primitive move or facet edition.
          lState = lState && (this.IsMovingTextureProjectionPrimitive () == false);

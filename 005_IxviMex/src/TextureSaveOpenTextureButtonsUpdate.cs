@@ -46,11 +46,11 @@ namespace IxviMex
 
       public override void SetEnabled ()
       {
-         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Scanning) ? true : false;
+         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Running) ? true : false;
 
          // True only when the surface is valid and the form is scanning or has an imported scan.
          // Since & is not short-circuiting, IsSurfaceValid is always called.
-         lState = (this.GetConfigurationGuiForm ().IsSurfaceValid () & (lState == true || this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Imported)) == true;
+         lState = (this.GetConfigurationGuiForm ().IsSurfaceValid () & (lState == true || this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)) == true;
 
          // Locked while the projection primitive is moving or facet edition mode is on, so texture
          // files cannot be read or written mid-edit.

@@ -90,10 +90,10 @@ namespace IxviMex
 			/// The goal here is to setup a proper test condition to see if we should enable (set this to true) or disable
 			/// (set this to false) this control.
 			/// </summary>
-			bool current_condition = ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Default );
+			bool current_condition = ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped );
 			// Unlike the projection-type list, this one does not require a valid surface. Both the
 			// label and the list follow the same rule.
-			current_condition = current_condition || ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.MovingTextureProjectionPrimitive );
+			current_condition = current_condition || ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled );
 
 			//For Enabling TextureSize mpLabel and mpComboBox Controls, we need to make sure that we are not moving primitives
 			bool not_moving_primitive = ( IsMovingTextureProjectionPrimitive() == false );

@@ -58,9 +58,9 @@ namespace IxviMex
 
       public override void SetEnabled ()
       {
-         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Scanning) ? true : false;
+         bool lState = (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Running) ? true : false;
 
-         lState = lState || (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Imported);
+         lState = lState || (this.GetGuiState () == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
          // Same rule as the optimize button: scanning or imported, a valid surface, and no
          // primitive move in progress.
          lState = ((this.GetConfigurationGuiForm ().IsSurfaceValid () & lState) == true) && (this.IsMovingTextureProjectionPrimitive () == false);

@@ -53,9 +53,9 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.Session ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.ChangingSession;
+			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
 			lbEnable = this.GetConfigurationGuiForm().IsTrackingSupported() & lbEnable;
 			lbEnable = this.GetTrackerManagerGui().IsTrackerReady() & lbEnable;

@@ -30,14 +30,14 @@ namespace IxviMex
 		/// SetVisible()
 		/// </summary>
 		/// <remarks>
-		/// Display this expando control if (DisplayType.Model3d or DisplayType.ModelDetails) and the scan has a model
+		/// Display this expando control if (DisplayType.TrackingModels or DisplayType.TrackingModel) and the scan has a model
 		/// </remarks>
 		public override void SetVisible()
 		{
 			bool lVisible;
 
-			bool displaySettings = (this.GetDisplayType() == ConfigurationGui.DisplayType.Model3d);
-			bool displayModelDetail = (this.GetDisplayType() == ConfigurationGui.DisplayType.ModelDetails);
+			bool displaySettings = (this.GetDisplayType() == ConfigurationGui.DisplayType.TrackingModels);
+			bool displayModelDetail = (this.GetDisplayType() == ConfigurationGui.DisplayType.TrackingModel);
 
 			// Shown only in the Model3d or ModelDetails view and only for a valid scan.
 			lVisible = this.GetConfigurationGuiForm().IsScanValid() & (displaySettings | displayModelDetail);

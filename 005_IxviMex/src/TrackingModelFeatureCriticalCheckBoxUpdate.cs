@@ -49,8 +49,8 @@ namespace IxviMex
 		public override void SetEnabled( )
 		{
 			// The checkbox can be edited only in the READY or WAIT_FEATURE_DETECTION GUI states.
-			bool lEnabled = ( GetGuiState() == ConfigurationGuiForm.GuiState.READY ) ||
-				( GetGuiState() == ConfigurationGuiForm.GuiState.WAIT_FEATURE_DETECTION);
+			bool lEnabled = ( GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ) ||
+				( GetGuiState() == ConfigurationGuiForm.GuiState.AllDisabled);
 			
 			CheckBox pCheckBox = mpCheckBox; if( pCheckBox.Enabled != lEnabled ) pCheckBox.Enabled = lEnabled;
 		}

@@ -36,7 +36,7 @@ namespace IxviMex
 			// Both buttons turn on only when parameters are pending and the GUI is not BUSY.
 			bool lParametersChange = GetModelFeaturesParametersChange();
 			// Despite its name, this flag is true exactly when the GUI state is BUSY.
-			bool lGetModelFeaturesParametersValid = ( GetGuiState() == ConfigurationGuiForm.GuiState.BUSY );
+			bool lGetModelFeaturesParametersValid = ( GetGuiState() == ConfigurationGuiForm.GuiState.AllDisabled );
 			bool lEnabled = lParametersChange && !lGetModelFeaturesParametersValid;
 			
 			Button pApplyButton = mpApplyButton; if( pApplyButton.Enabled != lEnabled ) pApplyButton.Enabled = lEnabled;

@@ -31,7 +31,7 @@ namespace IxviMex
 		{
 			// Three conditions must all hold: a model or model feature is displayed, the selected
 			// feature is valid, and the scan is valid.
-			bool lVisible = ( GetDisplayType() == DisplayType.ModelFeature) || ( GetDisplayType() == DisplayType.Model );
+			bool lVisible = ( GetDisplayType() == DisplayType.TrackingModelFeature) || ( GetDisplayType() == DisplayType.TrackingModel );
 			lVisible &= GetModelFeaturesParameters().IsSelectedFeatureValid();
 			lVisible = GetConfigurationGuiForm().IsScanValid() && lVisible;
 

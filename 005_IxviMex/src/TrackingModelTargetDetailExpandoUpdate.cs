@@ -33,16 +33,16 @@ namespace IxviMex
 			mpExpandoHeight = 32;
 
 			// The order of the children matches the row order: type, status, center, normal.
-			AddChild( new TargetDetailsTypeUpdate( ppVxScanForm, ppVxScanExpando, ppExpando, ppVxScanExpando.mpTrackingTargetDetailTypeLabel , qi.mpTrackingTargetTypeLabel, mpExpandoHeight ) );
-			AddChild( new TargetDetailsStatusUpdate( ppVxScanForm, ppVxScanExpando, ppExpando, ppVxScanExpando.mpTrackingTargetDetailStateLabel, qi.mpTrackingTargetStateLabel, mpExpandoHeight ) );
-			AddChild( new TargetDetailsCenterUpdate( ppVxScanForm, ppVxScanExpando, ppExpando, ppVxScanExpando.mpTrackingTargetDetailCenterLabel, qi.mpTrackingTargetCenterLabel, mpExpandoHeight ) );
-			AddChild( new TargetDetailsNormalUpdate( ppVxScanForm, ppVxScanExpando, ppExpando, ppVxScanExpando.mpTrackingTargetDetailNormalLabel, qi.mpTrackingTargetNormalLabel, mpExpandoHeight ) );
+			AddChild( new TargetDetailsTypeUpdate( ppVxScanForm, ppVxScanExpando, ppExpando, ppVxScanExpando.mpTrackingTargetDetailTypeLabel , ppVxScanExpando.mpTrackingTargetTypeLabel, mpExpandoHeight ) );
+			AddChild( new TargetDetailsStatusUpdate( ppVxScanForm, ppVxScanExpando, ppExpando, ppVxScanExpando.mpTrackingTargetDetailStateLabel, ppVxScanExpando.mpTrackingTargetStateLabel, mpExpandoHeight ) );
+			AddChild( new TargetDetailsCenterUpdate( ppVxScanForm, ppVxScanExpando, ppExpando, ppVxScanExpando.mpTrackingTargetDetailCenterLabel, ppVxScanExpando.mpTrackingTargetCenterLabel, mpExpandoHeight ) );
+			AddChild( new TargetDetailsNormalUpdate( ppVxScanForm, ppVxScanExpando, ppExpando, ppVxScanExpando.mpTrackingTargetDetailNormalLabel, ppVxScanExpando.mpTrackingTargetNormalLabel, mpExpandoHeight ) );
 		}
 
 		public override void SetVisible( )
 		{
 			// The panel shows only when a model or model feature is displayed.
-			bool lVisible = ( GetDisplayType() == DisplayType.ModelFeature) || ( GetDisplayType() == DisplayType.Model );
+			bool lVisible = ( GetDisplayType() == DisplayType.TrackingModelFeature) || ( GetDisplayType() == DisplayType.TrackingModel );
 			// Because of the && inside the parentheses, a valid scan is required on top of the
 			// display type check.
 			lVisible &= ( GetConfigurationGuiForm().IsScanValid() && lVisible );

@@ -32,13 +32,13 @@ namespace IxviMex
 		/// SetVisible()
 		/// </summary>
 		/// <remarks>
-		/// Display this expando control if tracking is supported and (DisplayType.Configure or DisplayType.TrackingModels)
+		/// Display this expando control if tracking is supported and (DisplayType.TrackingModel or DisplayType.TrackingModels)
 		/// </remarks>
 		public override void SetVisible()
 		{
 			bool lVisible;
 
-			bool displaySettings = (this.GetDisplayType() == ConfigurationGui.DisplayType.Configure);
+			bool displaySettings = (this.GetDisplayType() == ConfigurationGui.DisplayType.TrackingModel);
 			bool displayModels = (this.GetDisplayType() == ConfigurationGui.DisplayType.TrackingModels);
 
 			// Non-short-circuit operators are used, so IsTrackingSupported is always called even

@@ -42,8 +42,8 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Any other GUI state, such as entity registration, disables opening a model.
-			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateNormal ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateMovingTextureProjectionPrimitive;
+			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 			if (mpButton.Enabled != lpEnabled)
 			{
 				mpButton.Enabled = lpEnabled;
@@ -86,11 +86,11 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateNormal ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateMovingTextureProjectionPrimitive;
+			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 			// Ground-truth entity registration also allows detection, on top of the normal and
 			// moving states.
-			lpEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateTrackingGroundTruthEntityRegistration;
+			lpEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.Tracking;
 			// A ready tracker is required, and the button is disabled while an entity is being
 			// created, even in an accepted state.
 			lpEnabled = GetTrackerManagerGui().IsTrackerReady() && lpEnabled && !GetCreatingEntity();
@@ -138,8 +138,8 @@ namespace IxviMex
 			// With no scan, the button stays disabled, and GetScan is not dereferenced below.
 			if (GetConfigurationGuiForm().GetScan() != null)
 			{
-				lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateNormal ||
-					GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateMovingTextureProjectionPrimitive;
+				lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+					GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 				// Requires an acquired model on the current scan as well as an accepted GUI state.
 				lpEnabled = lpEnabled && GetConfigurationGuiForm().GetScan().GetAcquiredModel() != null ? true : false;
 			}
@@ -195,9 +195,9 @@ namespace IxviMex
 		public override void SetVisible()
 		{
 			// Any of the three tracking display types shows the panel.
-			bool lpVisible = GetDisplayType() == DisplayType.DisplayTrackingGroundTruth
-				|| GetDisplayType() == DisplayType.DisplayTrackingPerformance
-				|| GetDisplayType() == DisplayType.DisplayTrackingAll;
+			bool lpVisible = GetDisplayType() == DisplayType.TrackingModels
+				|| GetDisplayType() == DisplayType.TrackingModel
+				|| GetDisplayType() == DisplayType.TrackingModelFeature;
 			// Also needs tracking support and a valid scan. Missing either one hides the panel
 			// regardless of display type.
 			lpVisible = GetConfigurationGuiForm().IsTrackingSupported() && GetConfigurationGuiForm().IsScanValid() && lpVisible;

@@ -38,8 +38,8 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateNormal ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateMovingTextureProjectionPrimitive;
+			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 			// Disabled while an entity is being created.
 			lpEnabled = lpEnabled && !GetCreatingEntity();
 			if (mpButton.Enabled != lpEnabled)
@@ -86,8 +86,8 @@ namespace IxviMex
 			// Null scan leaves the button disabled and skips the model lookup.
 			if (GetConfigurationGuiForm().GetScan() != null)
 			{
-				lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateNormal ||
-					GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateMovingTextureProjectionPrimitive;
+				lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+					GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 				lpEnabled = lpEnabled && !GetCreatingEntity();
 				// Evaluates as (enabled && model exists) ? true : false, so a missing model
 				// disables the button.
@@ -137,8 +137,8 @@ namespace IxviMex
 			// Null scan keeps the button disabled.
 			if (GetConfigurationGuiForm().GetScan() != null)
 			{
-				lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateNormal ||
-					GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateMovingTextureProjectionPrimitive;
+				lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+					GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 				lpEnabled = lpEnabled && !GetCreatingEntity();
 				lpEnabled = lpEnabled && GetConfigurationGuiForm().GetScan().GetAcquiredModel() != null ? true : false;
 			}

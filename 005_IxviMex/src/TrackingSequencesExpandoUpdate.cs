@@ -30,14 +30,14 @@ namespace IxviMex
 		/// SetVisible()
 		/// </summary>
 		/// <remarks>
-		/// Display this expando control if (DisplayType.Configure or DisplayType.TrackingDetails)
+		/// Display this expando control if (DisplayType.TrackingSequences or DisplayType.TrackingSequence)
 		/// </remarks>
 		public override void SetVisible()
 		{
 			bool lVisible;
 
-			bool displaySettings = (this.GetDisplayType() == ConfigurationGui.DisplayType.Configure);
-			bool displayDetailedResultsMerge = (this.GetDisplayType() == ConfigurationGui.DisplayType.TrackingDetails);
+			bool displaySettings = (this.GetDisplayType() == ConfigurationGui.DisplayType.TrackingSequences);
+			bool displayDetailedResultsMerge = (this.GetDisplayType() == ConfigurationGui.DisplayType.TrackingSequence);
 
 			// Shown only in the Configure or TrackingDetails view, and only when tracking is
 			// supported and the scan is valid.

@@ -58,10 +58,10 @@ namespace IxviMex
       {
         // Visible only when an image or fisheye display type is selected and the scan is valid and
         // supports tracking; any one failing hides the whole panel.
-        bool lnEnable = (GetDisplayType() == DisplayType.FisheyeSelected ||
-                         GetDisplayType() == DisplayType.ImageSelected ||
-                         GetDisplayType() == DisplayType.LightOnlineImageSelected ||
-                         GetDisplayType() == DisplayType.LightArchiveImageSelected) && GetConfigurationGuiForm().IsScanValid() && GetConfigurationGuiForm().IsTrackingSupported();
+        bool lnEnable = (GetDisplayType() == DisplayType.TrackingSequences ||
+                         GetDisplayType() == DisplayType.TrackingSequence ||
+                         GetDisplayType() == DisplayType.TrackingSequenceModel ||
+                         GetDisplayType() == DisplayType.TrackingSequenceModelFeature) && GetConfigurationGuiForm().IsScanValid() && GetConfigurationGuiForm().IsTrackingSupported();
         // Visible is only written when it changes, which avoids a relayout of the toolbar on every
         // refresh.
         if (mpPanel.Visible != lnEnable) mpPanel.Visible = lnEnable;

@@ -54,7 +54,7 @@ namespace IxviMex
 		public override void SetVisible()
 		{
 			bool lVisible;
-			bool displayDetailedResultsCalculating = (this.GetDisplayType() == ConfigurationGui.DisplayType.TrackingDetails);
+			bool displayDetailedResultsCalculating = (this.GetDisplayType() == ConfigurationGui.DisplayType.TrackingSequence);
 			lVisible = this.GetConfigurationGuiForm().IsTrackingSupported() & (displayDetailedResultsCalculating);
 			lVisible = this.GetConfigurationGuiForm().IsScanValid() & lVisible;
 			// The section is hidden unless the parameters state is complete, matching the state in

@@ -30,10 +30,10 @@ namespace IxviMex
 		public override void SetState()
 		{
 			// Check
-			bool			vChecked	= (GetDisplayType() == DisplayType.DisplayEntities);
+			bool			vChecked	= (GetDisplayType() == DisplayType.Entities);
 			// The references coordinate system view is treated as part of the entities view for
 			// the check mark.
-			vChecked |= (GetDisplayType() == DisplayType.DisplayReferencesCoordinateSystem);
+			vChecked |= (GetDisplayType() == DisplayType.Entity);
 			ToolStripMenuItem	vMenu = mpMenu;
 			if (vMenu.Checked != vChecked) vMenu.Checked = vChecked;
 		}
@@ -44,9 +44,9 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Memorize the state
-			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			// Enabled only with no session running or in project state.
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 
 			// Enabled the menu
 			ToolStripMenuItem		vMenu		= mpMenu;

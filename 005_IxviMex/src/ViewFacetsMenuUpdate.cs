@@ -30,7 +30,7 @@ namespace IxviMex
 		public override void SetState()
 		{
 			// Check
-			bool			vChecked	= (GetDisplayType() == DisplayType.DisplayFacets);
+			bool			vChecked	= (GetDisplayType() == DisplayType.Facets);
 			// Checked only when the facets view is displayed.
 			ToolStripMenuItem	vMenu	= mpMenu;
 			if (vMenu.Checked != vChecked) vMenu.Checked = vChecked;
@@ -42,9 +42,9 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Memorize the state
-			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			// Enabled only in the free or project state.
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 
 			// Enabled the menu
 			ToolStripMenuItem		vMenu		= mpMenu;

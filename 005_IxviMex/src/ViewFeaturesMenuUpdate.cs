@@ -31,10 +31,10 @@ namespace IxviMex
 		public override void SetState()
 		{
 			// Check
-			bool			vChecked	= (GetDisplayType() == DisplayType.DisplayFeatures);
+			bool			vChecked	= (GetDisplayType() == DisplayType.Features);
 			// The workpiece coordinate system view also counts as this view, so either one checks
 			// the item.
-			vChecked |= (GetDisplayType() == DisplayType.DisplayWorkpieceCoordinateSystem);
+			vChecked |= (GetDisplayType() == DisplayType.Feature);
 			ToolStripMenuItem	vMenu = mpMenu;
 			if (vMenu.Checked != vChecked) vMenu.Checked = vChecked;
 		}

@@ -42,9 +42,9 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Memorize the state
-			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.EditionFacets);
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			// A valid scan is required in any of the three accepted states.
 			vEnabled &= GetConfigurationGuiForm().IsScanValid();
 

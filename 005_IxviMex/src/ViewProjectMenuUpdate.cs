@@ -34,7 +34,7 @@ namespace IxviMex
 		public override void SetState()
 		{
 			// Check
-			bool			vChecked	= (GetDisplayType() == DisplayType.DisplayNone);
+			bool			vChecked	= (GetDisplayType() == DisplayType.Project);
 			if (mpMenu.Checked != vChecked) mpMenu.Checked = vChecked;
 			// The image is reassigned on every state update, even when the check is unchanged.
 			mpMenu.Image = (Image)Utilities.GetBitmapFromStringTable("mpNewProject16", GetImageManager());

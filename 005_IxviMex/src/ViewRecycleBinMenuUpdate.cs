@@ -30,9 +30,9 @@ namespace IxviMex
 		public override void SetState()
 		{
 			// Check
-			bool			vChecked	= (GetDisplayType() == DisplayType.DisplayRecycleBin);
+			bool			vChecked	= (GetDisplayType() == DisplayType.RecycleBin);
 			// Both the plain and detailed recycle bin views check this item.
-			vChecked |= (GetDisplayType() == DisplayType.DisplayRecycleBinDetailed);
+			vChecked |= (GetDisplayType() == DisplayType.DeletedFacets);
 			ToolStripMenuItem	vMenu	= mpMenu;
 			if (vMenu.Checked != vChecked) vMenu.Checked = vChecked;
 		}
@@ -43,9 +43,9 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Memorize the state
-			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			// Enabled only in the free or project state.
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 
 			// Enabled the menu
 			ToolStripMenuItem		vMenu		= mpMenu;

@@ -30,7 +30,7 @@ namespace IxviMex
 		public override void SetState()
 		{
 			// Check
-			bool			vChecked			= (GetDisplayType() == DisplayType.DisplaySurface);
+			bool			vChecked			= (GetDisplayType() == DisplayType.Surface);
 			ToolStripMenuItem	vMenu	= mpMenu;
 			if (vMenu.Checked != vChecked) vMenu.Checked = vChecked;
 		}

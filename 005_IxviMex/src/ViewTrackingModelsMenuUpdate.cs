@@ -32,7 +32,7 @@ namespace IxviMex
 			// Check
 			ToolStripMenuItem		vMenu		= mpMenu;
 			// Checked only when the tracking models view is the one displayed.
-			bool					vChecked	= (GetDisplayType() == DisplayType.DisplayTrackingModels);
+			bool					vChecked	= (GetDisplayType() == DisplayType.TrackingModels);
 			if (vMenu.Checked != vChecked) vMenu.Checked = vChecked;
 		}
 
@@ -42,10 +42,10 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Memorize the state
-			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Free);
+			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			// Enabled only in the free or project state, so switching views is blocked during
 			// sessions.
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Project);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 
 			// Enabled the menu
 			ToolStripMenuItem		vMenu		= mpMenu;

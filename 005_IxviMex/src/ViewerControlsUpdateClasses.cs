@@ -36,15 +36,15 @@ namespace IxviMex
         {
             // Texture can be offered only for these display types. Curves and Features are left
             // out.
-            bool lState = GetDisplayType() == DisplayType.Scan;
-            lState = lState || GetDisplayType() == DisplayType.Volume;
-            lState = lState || GetDisplayType() == DisplayType.IsoSurface;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricCurves;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricFacets;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricFacetsAndWireFrame;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricWireFrame;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricCurvesAndVertices;
-            lState = lState || GetDisplayType() == DisplayType.MaskSeparation;
+            bool lState = GetDisplayType() == DisplayType.Project;
+            lState = lState || GetDisplayType() == DisplayType.Facets;
+            lState = lState || GetDisplayType() == DisplayType.Boundary;
+            lState = lState || GetDisplayType() == DisplayType.Surface;
+            lState = lState || GetDisplayType() == DisplayType.Texture;
+            lState = lState || GetDisplayType() == DisplayType.RecycleBin;
+            lState = lState || GetDisplayType() == DisplayType.DeletedFacets;
+            lState = lState || GetDisplayType() == DisplayType.Entities;
+            lState = lState || GetDisplayType() == DisplayType.Entity;
 
             // The texture-support check and the texture-enable check each veto the display-type
             // result. Either one being false hides the item whatever is being viewed.
@@ -82,7 +82,7 @@ namespace IxviMex
         {
             // Offered only for VolumetricFacets, and only when texture is both supported and
             // enabled.
-            bool lState = GetDisplayType() == DisplayType.VolumetricFacets;
+            bool lState = GetDisplayType() == DisplayType.Texture;
             lState = GetConfigurationGuiForm().IsTextureSupported() && lState;
 
             lState = GetTextureParameters().GetEnableTexture() && lState;
@@ -249,7 +249,7 @@ namespace IxviMex
         public override void SetAvailable()
         {
             // Point display sub-items apply only to the plain Curves display type.
-            bool lState = (GetDisplayType() == DisplayType.Curves);
+            bool lState = (GetDisplayType() == DisplayType.Points);
 
             if (mpMenuItem.Available != lState)
                 mpMenuItem.Available = lState;
@@ -386,15 +386,15 @@ namespace IxviMex
             // Scan shows this submenu only while acquisition is not running. Every volumetric
             // display type shows it whatever the GUI state, and SetEnabled then greys it out while
             // running.
-            bool lState = GetDisplayType() == DisplayType.Scan && GetGuiState() != ConfigurationGuiForm.GuiState.Running ? true : false;
+            bool lState = GetDisplayType() == DisplayType.Project && GetGuiState() != ConfigurationGuiForm.GuiState.Running ? true : false;
 
-            lState = lState || GetDisplayType() == DisplayType.Volume;
-            lState = lState || GetDisplayType() == DisplayType.IsoSurface;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricCurves;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricFacets;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricCurvesAndVertices;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricFacetsAndWireFrame;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricWireFrame;
+            lState = lState || GetDisplayType() == DisplayType.Facets;
+            lState = lState || GetDisplayType() == DisplayType.Boundary;
+            lState = lState || GetDisplayType() == DisplayType.Surface;
+            lState = lState || GetDisplayType() == DisplayType.Texture;
+            lState = lState || GetDisplayType() == DisplayType.Entities;
+            lState = lState || GetDisplayType() == DisplayType.RecycleBin;
+            lState = lState || GetDisplayType() == DisplayType.DeletedFacets;
 
             if (mpMenuItem.Available != lState)
                 mpMenuItem.Available = lState;
@@ -483,15 +483,15 @@ namespace IxviMex
         {
             // Scan needs the GUI not to be running. The other types below keep the shading submenu
             // visible during acquisition, and SetEnabled greys it out then.
-            bool lState = (GetDisplayType() == DisplayType.Scan) && (GetGuiState() != ConfigurationGuiForm.GuiState.Running) ? true : false;
+            bool lState = (GetDisplayType() == DisplayType.Project) && (GetGuiState() != ConfigurationGuiForm.GuiState.Running) ? true : false;
 
-            lState = lState || GetDisplayType() == DisplayType.Volume;
-            lState = lState || GetDisplayType() == DisplayType.IsoSurface;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricCurves;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricFacets;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricCurvesAndVertices;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricFacetsAndWireFrame;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricWireFrame;
+            lState = lState || GetDisplayType() == DisplayType.Facets;
+            lState = lState || GetDisplayType() == DisplayType.Boundary;
+            lState = lState || GetDisplayType() == DisplayType.Surface;
+            lState = lState || GetDisplayType() == DisplayType.Texture;
+            lState = lState || GetDisplayType() == DisplayType.Entities;
+            lState = lState || GetDisplayType() == DisplayType.RecycleBin;
+            lState = lState || GetDisplayType() == DisplayType.DeletedFacets;
 
             if (mpMenuItem.Available != lState)
                 mpMenuItem.Available = lState;
@@ -539,16 +539,16 @@ namespace IxviMex
         {
             // Quick rendering differs from the shading and facet submenus: it also accepts Curves
             // and VolumetricCurves. Scan still requires the GUI not to be running.
-            bool lState = (GetDisplayType() == DisplayType.Scan) && (GetGuiState() != ConfigurationGuiForm.GuiState.Running) ? true : false;
+            bool lState = (GetDisplayType() == DisplayType.Project) && (GetGuiState() != ConfigurationGuiForm.GuiState.Running) ? true : false;
 
-            lState = lState || GetDisplayType() == DisplayType.Curves;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricCurves;
-            lState = lState || GetDisplayType() == DisplayType.Volume;
-            lState = lState || GetDisplayType() == DisplayType.IsoSurface;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricFacets;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricCurvesAndVertices;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricFacetsAndWireFrame;
-            lState = lState || GetDisplayType() == DisplayType.VolumetricWireFrame;
+            lState = lState || GetDisplayType() == DisplayType.Points;
+            lState = lState || GetDisplayType() == DisplayType.Surface;
+            lState = lState || GetDisplayType() == DisplayType.Facets;
+            lState = lState || GetDisplayType() == DisplayType.Boundary;
+            lState = lState || GetDisplayType() == DisplayType.Texture;
+            lState = lState || GetDisplayType() == DisplayType.Entities;
+            lState = lState || GetDisplayType() == DisplayType.RecycleBin;
+            lState = lState || GetDisplayType() == DisplayType.DeletedFacets;
 
             if (mpMenuItem.Available != lState)
                 mpMenuItem.Available = lState;
@@ -644,7 +644,7 @@ namespace IxviMex
             bool lState = GetDisplayType() == DisplayType.Features;
 
             lState = GetTrackerManagerGui().IsRigidBodyCreationStarted() || lState;
-            lState = GetDisplayType() == DisplayType.Probe || lState;
+            lState = GetDisplayType() == DisplayType.Feature || lState;
             // The probing mode is read through mpVxScanForm, where the other conditions use the
             // GetTrackerManagerGui helper.
             lState = mpVxScanForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.PickAndPlace || lState;
@@ -700,7 +700,7 @@ namespace IxviMex
             bool lState = GetDisplayType() == DisplayType.Features;
 
             lState = GetTrackerManagerGui().IsRigidBodyCreationStarted() || lState;
-            lState = GetDisplayType() == DisplayType.Probe || lState;
+            lState = GetDisplayType() == DisplayType.Feature || lState;
             lState = mpVxScanForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.PickAndPlace || lState;
 
             if (mpMenuItem.Available != lState)
@@ -753,7 +753,7 @@ namespace IxviMex
             bool lState = GetDisplayType() == DisplayType.Features;
 
             lState = GetTrackerManagerGui().IsRigidBodyCreationStarted() || lState;
-            lState = GetDisplayType() == DisplayType.Probe || lState;
+            lState = GetDisplayType() == DisplayType.Feature || lState;
             lState = mpVxScanForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.PickAndPlace || lState;
 
             if (mpMenuItem.Available != lState)
@@ -803,8 +803,8 @@ namespace IxviMex
         {
             // Offered only in MaskSeparation display, and only when the fit-volume mode is
             // FitOnStartupOff. Any other fit mode hides it.
-            bool lState = GetDisplayType() == DisplayType.MaskSeparation;
-            lState = lState && (GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitOnStartupOff);
+            bool lState = GetDisplayType() == DisplayType.Entity;
+            lState = lState && (GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves);
 
             if (mpMenuItem.Available != lState)
                 mpMenuItem.Available = lState;

@@ -268,7 +268,7 @@ namespace IxviMex
 		internal void mpVxScanTreeView_TreeViewSelectionChange( string pScanName, DisplayType pType, int pData )
 		{
 			// Check if we are not editing the configuration.
-			if( mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.Editing )
+			if( mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.EntityCreation )
 			{
 				// The main view is switched only when the display type actually changes; picking a
 				// node of the same type only requests an update.
@@ -276,7 +276,7 @@ namespace IxviMex
 				{
 					switch( pType )
 					{
-					case DisplayType.Scan:
+					case DisplayType.Project:
 						mpVxScanForm.ScanSelected();
 						break;
 
@@ -284,7 +284,7 @@ namespace IxviMex
 						mpVxScanForm.FeaturesSelected();
 						break;
 
-					case DisplayType.FeaturesFeature:
+					case DisplayType.Feature:
 						mpVxScanForm.FeatureSelected( pData );
 						break;
 
@@ -292,35 +292,35 @@ namespace IxviMex
 						mpVxScanForm.EntitiesSelected();
 						break;
 
-					case DisplayType.EntitiesEntity:
+					case DisplayType.Entity:
 						mpVxScanForm.EntitySelected( pData );
 						break;
 
-					case DisplayType.Tracking:
+					case DisplayType.TrackingModels:
 						mpVxScanForm.TrackingSelected();
 						break;
 
-					case DisplayType.TrackingOrbital:
+					case DisplayType.TrackingModel:
 						mpVxScanForm.ScanSelected();
 						break;
 
-					case DisplayType.TrackingTaking:
+					case DisplayType.TrackingModelFeature:
 						mpVxScanForm.ScanSelected();
 						break;
 
-					case DisplayType.TrackingTreasure:
+					case DisplayType.TrackingSequences:
 						mpVxScanForm.TrackingSelected();
 						break;
 
-					case DisplayType.TrackingPending:
+					case DisplayType.TrackingSequence:
 						mpVxScanForm.ScanSelected();
 						break;
 
-					case DisplayType.TrackingPlanned:
+					case DisplayType.TrackingSequenceModel:
 						mpVxScanForm.ScanSelected();
 						break;
 
-					case DisplayType.TrackingTargeted:
+					case DisplayType.TrackingSequenceModelFeature:
 						mpVxScanForm.ScanSelected();
 						break;
 
@@ -336,7 +336,7 @@ namespace IxviMex
 						mpVxScanForm.FacetsSelected();
 						break;
 
-					case DisplayType.Karma:
+					case DisplayType.Boundary:
 						mpVxScanForm.ScanSelected();
 						break;
 

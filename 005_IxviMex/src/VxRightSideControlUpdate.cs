@@ -40,7 +40,7 @@ namespace IxviMex
         {
             // The combo can be used only in tracker sensor calibration, and only while the
             // calibration control, if present, still allows parameter changes.
-            bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.TRACKER_SENSOR_CALIBRATION);
+            bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration);
 
             if( mpVxScanForm.GetTrackerManagerGui().GetTrackerCalibrationControl() != null )
             {
@@ -60,7 +60,7 @@ namespace IxviMex
                 // checks it can tell these programmatic changes apart from user changes.
                 mCurrentlyUpdating = true;
 
-                if (GetGuiState() == ConfigurationGuiForm.GuiState.TRACKER_SENSOR_CALIBRATION)
+                if (GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration)
                 {
                     // Rebuilding is done only in tracker sensor calibration. In other stages, the
                     // last list is left as it was.
@@ -106,7 +106,7 @@ namespace IxviMex
 
         public override void SetState()
         {
-            if( mpVxScanForm.GetGuiState() == ConfigurationGuiForm.GuiState.TRACKER_SENSOR_CALIBRATION )
+            if( mpVxScanForm.GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration )
             {
                 // The model control is docked, added and refreshed only when it is not already in
                 // the panel. Repeated refreshes therefore do not add it twice or redo the layout.
@@ -177,7 +177,7 @@ namespace IxviMex
         {
             // The group box is visible only in tracker sensor calibration. The reference status
             // expando uses the opposite test, so the two never show at once.
-            bool lVisible = (GetGuiState() == ConfigurationGuiForm.GuiState.TRACKER_SENSOR_CALIBRATION);
+            bool lVisible = (GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration);
             _ShowControl(mpGroupBox, lVisible);
         }
     }
@@ -207,7 +207,7 @@ namespace IxviMex
         {
             // Hidden during tracker sensor calibration, where the calibration group box takes its
             // place.
-            bool lVisible = (GetGuiState() != ConfigurationGuiForm.GuiState.TRACKER_SENSOR_CALIBRATION);
+            bool lVisible = (GetGuiState() != ConfigurationGuiForm.GuiState.TrackerCalibration);
             _ShowControl(mpVxExpandoControl, lVisible);
         }
 
@@ -311,7 +311,7 @@ namespace IxviMex
                 mpVxExpandoControl.State = GetConfigurationGuiForm().GetPositioningGui().GetScannerDetectionStatusState();
                 // When the process mode is Saved, the detection status control is not added, even
                 // if the state is Reduced.
-                if((GetConfigurationGuiForm().GetProcessMode() != ConfigurationGuiForm.ProcessMode.Saved)
+                if((GetConfigurationGuiForm().GetProcessMode() != ConfigurationGuiForm.ProcessMode.AcquisitionOnly)
                     && GetConfigurationGuiForm().GetPositioningGui().GetScannerDetectionStatusState() == StatusFormState.Docked)
                 {
                     mpVxExpandoControl.AddControl(GetConfigurationGuiForm().GetPositioningGui().GetScannerDetectionStatusControl());
@@ -358,22 +358,22 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool lEnabled = ( GetGuiState() == ConfigurationGuiForm.GuiState.SCANNER_SENSOR_CALIBRATION     ||
-                              GetGuiState() == ConfigurationGuiForm.GuiState.SCANNER_NON_COOP_SENSOR_CALIBRATION );
+            bool lEnabled = ( GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled     ||
+                              GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled );
 
            // Scanner layout enables the expando just as the two calibration stages do.
-           lEnabled = lEnabled || ( GetGuiState() == ConfigurationGuiForm.GuiState.SCANNER_SENSOR_LAYOUT   );
+           lEnabled = lEnabled || ( GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled   );
 
             mpExpando.Enabled = lEnabled;
         }
 
         public override void SetVisible()
         {
-            bool lVisible = (GetGuiState() == ConfigurationGuiForm.GuiState.SCANNER_SENSOR_CALIBRATION
-                                      || GetGuiState() == ConfigurationGuiForm.GuiState.SCANNER_NON_COOP_SENSOR_CALIBRATION);
+            bool lVisible = (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled
+                                      || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             // The scanner expando appears only when a tracker is required to scan, and the stage
             // is scanner calibration, non-cooperative scanner calibration or scanner layout.
-            lVisible = GetConfigurationGuiForm().IsTrackerRequiredToScan() && (lVisible || GetGuiState() == ConfigurationGuiForm.GuiState.SCANNER_SENSOR_LAYOUT);
+            lVisible = GetConfigurationGuiForm().IsTrackerRequiredToScan() && (lVisible || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 
             mpExpando.Visible = lVisible;
             bool lAvailable = mpExpando.Visible;
@@ -711,10 +711,10 @@ namespace IxviMex
 
         public override void SetVisible()
         {
-            bool lVisible =  (GetGuiState() == ConfigurationGuiForm.GuiState.PROBING) || (GetGuiState() == ConfigurationGuiForm.GuiState.TIPS_PROBE_CALIBRATION);
+            bool lVisible =  (GetGuiState() == ConfigurationGuiForm.GuiState.Probing) || (GetGuiState() == ConfigurationGuiForm.GuiState.ProbeCalibration);
             // In tracker sensor layout, the position is shown only once probing has started. In
             // the probing and tip calibration stages, it is shown regardless.
-            lVisible = lVisible || (GetGuiState() == ConfigurationGuiForm.GuiState.TRACKER_SENSOR_LAYOUT && GetTrackerManagerGui().IsProbingStarted());
+            lVisible = lVisible || (GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration && GetTrackerManagerGui().IsProbingStarted());
             // Nothing is shown until probing is ready, whatever the stage.
             lVisible = GetTrackerManagerGui().IsProbingReady() && lVisible;
 
@@ -757,10 +757,10 @@ namespace IxviMex
 
         public override void SetVisible()
         {
-            bool lVisible = (GetGuiState() == ConfigurationGuiForm.GuiState.PROBING) || (GetGuiState() == ConfigurationGuiForm.GuiState.TIPS_PROBE_CALIBRATION);
+            bool lVisible = (GetGuiState() == ConfigurationGuiForm.GuiState.Probing) || (GetGuiState() == ConfigurationGuiForm.GuiState.ProbeCalibration);
             // Uses the same visibility rule as the probe position expando, so the two appear and
             // disappear together.
-            lVisible = lVisible || (GetGuiState() == ConfigurationGuiForm.GuiState.TRACKER_SENSOR_LAYOUT && GetTrackerManagerGui().IsProbingStarted());
+            lVisible = lVisible || (GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration && GetTrackerManagerGui().IsProbingStarted());
             lVisible = GetTrackerManagerGui().IsProbingReady() && lVisible;
 
             _ShowControl(mpVxExpandoControl, lVisible);

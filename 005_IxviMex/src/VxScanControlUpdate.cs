@@ -30,8 +30,8 @@ namespace IxviMex
 		{
 			// Allowed only while idle or in 3D view, and never during volume, clipping plane or
 			// texture moves, facet editing, texture view or diagnostic mode.
-			bool lEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.None;
-			lEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.View3d;
+			bool lEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
+			lEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 			lEnabled &= !GetSurfaceParameters().IsMovingVolume();
 			lEnabled &= !GetSurfaceParameters().IsMovingClippingPlanes();
 			lEnabled &= !IsMovingTextureProjectionPrimitive();
@@ -77,8 +77,8 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.None;
-			lEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.View3d;
+			bool lEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
+			lEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 			lEnabled &= !GetSurfaceParameters().IsMovingVolume();
 			lEnabled &= !GetSurfaceParameters().IsMovingClippingPlanes();
 			lEnabled &= !IsMovingTextureProjectionPrimitive();
@@ -185,7 +185,7 @@ namespace IxviMex
 		{
 			// Project nodes and selected type are not rebuilt during Compute; node state is still
 			// refreshed every pass.
-			if (GetGuiState() != ConfigurationGuiForm.GuiState.Compute)
+			if (GetGuiState() != ConfigurationGuiForm.GuiState.AllDisabled)
 			{
 				mpTreevView.UpdateTreeViewProjectNodes();
 				mpTreevView.UpdateSelectedType();
@@ -257,8 +257,8 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Unlike the buttons, the tree also stays usable during Tracking and Photogrammetry.
-			bool lEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.None;
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.View3d);
+			bool lEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Tracking);
 			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Photogrammetry);
 			lEnabled &= !mpVxScanForm.GetSurfaceParameters().IsMovingVolume();
@@ -335,9 +335,9 @@ namespace IxviMex
 			// Available for facets or bounding box, for capsule or tracking reference once probing
 			// started, during rigid body creation, or whenever no probing mode is set.
 			bool lAvailable = GetDisplayType() == DisplayType.Facets;
-			lAvailable |= (GetDisplayType() == DisplayType.BoundingBox);
-			lAvailable |= ((GetDisplayType() == DisplayType.Capsule) && mpVxScanForm.GetTrackerManagerGui().IsProbingStarted());
-			lAvailable |= ((GetDisplayType() == DisplayType.TrackingReference) && mpVxScanForm.GetTrackerManagerGui().IsProbingStarted());
+			lAvailable |= (GetDisplayType() == DisplayType.Facets);
+			lAvailable |= ((GetDisplayType() == DisplayType.Boundary) && mpVxScanForm.GetTrackerManagerGui().IsProbingStarted());
+			lAvailable |= ((GetDisplayType() == DisplayType.Splat) && mpVxScanForm.GetTrackerManagerGui().IsProbingStarted());
 			lAvailable |= GetTrackerManagerGui().IsRigidBodyCreationStarted();
 			lAvailable |= mpVxScanForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.PM_NONE;
 			if (mpMenuItem.Available != lAvailable)
@@ -424,15 +424,15 @@ namespace IxviMex
 		{
 			// Offered only for the listed display types, and only with a created scanner and
 			// without the automatic octree.
-			bool lAvailable = GetDisplayType() == DisplayType.Session;
-			lAvailable |= (GetDisplayType() == DisplayType.Capsule);
-			lAvailable |= (GetDisplayType() == DisplayType.TrackingReference);
-			lAvailable |= (GetDisplayType() == DisplayType.Diagram);
-			lAvailable |= (GetDisplayType() == DisplayType.DiagramItem);
-			lAvailable |= (GetDisplayType() == DisplayType.Volume);
-			lAvailable |= (GetDisplayType() == DisplayType.ClippingPlane);
-			lAvailable |= (GetDisplayType() == DisplayType.MappingTexture);
-			lAvailable |= (GetDisplayType() == DisplayType.TextureMask);
+			bool lAvailable = GetDisplayType() == DisplayType.Project;
+			lAvailable |= (GetDisplayType() == DisplayType.Boundary);
+			lAvailable |= (GetDisplayType() == DisplayType.Splat);
+			lAvailable |= (GetDisplayType() == DisplayType.RecycleBin);
+			lAvailable |= (GetDisplayType() == DisplayType.DeletedFacets);
+			lAvailable |= (GetDisplayType() == DisplayType.Facets);
+			lAvailable |= (GetDisplayType() == DisplayType.Splat);
+			lAvailable |= (GetDisplayType() == DisplayType.Texture);
+			lAvailable |= (GetDisplayType() == DisplayType.Texture);
 			lAvailable &= GetConfigurationGuiForm().IsScannerCreated();
 			lAvailable &= !GetSurfaceParameters().GetUseAutomaticOctree();
 			if (mpMenuItem.Available != lAvailable)

@@ -522,7 +522,7 @@ namespace IxviMex
 	/// </summary>
 	internal class VxRightSideControlUpdateBase : ControlUpdateBase 
 	{
-		protected VxRightSideControl qh;
+		protected VxRightSideControl mpVxRightSideControl;
 
 		public VxRightSideControlUpdateBase(
 			VxScanForm ppVxScanForm,
@@ -530,7 +530,25 @@ namespace IxviMex
 			:
 			base(ppVxScanForm)
 		{
-			qh = ppVxRightSideControl;
+			mpVxRightSideControl = ppVxRightSideControl;
+		}
+
+		/// <summary>Shows or hides a control, touching it only on a change.</summary>
+		protected void _ShowControl(Control ppControl, bool pVisible)
+		{
+			if (ppControl.Visible != pVisible)
+			{
+				ppControl.Visible = pVisible;
+			}
+		}
+
+		/// <summary>Enables or disables a combo box, touching it only on a change.</summary>
+		protected void _EnableComboBox(ComboBox ppComboBox, bool pEnabled)
+		{
+			if (ppComboBox.Enabled != pEnabled)
+			{
+				ppComboBox.Enabled = pEnabled;
+			}
 		}
 	}
 
@@ -551,19 +569,19 @@ namespace IxviMex
 			// control fall back to the 3D viewer.
 			switch (mpVxScanForm.GetGuiState())
 			{
-				case ConfigurationGuiForm.GuiState.Start:
+				case ConfigurationGuiForm.GuiState.AllEnabled:
 					break;
-				case ConfigurationGuiForm.GuiState.Retrieve:
-				case ConfigurationGuiForm.GuiState.Live:
-				case ConfigurationGuiForm.GuiState.Scan:
-				case ConfigurationGuiForm.GuiState.Reconstruct:
-				case ConfigurationGuiForm.GuiState.Model:
-				case ConfigurationGuiForm.GuiState.Process:
-				case ConfigurationGuiForm.GuiState.ViewTexture:
-				case ConfigurationGuiForm.GuiState.PositionImporter:
+				case ConfigurationGuiForm.GuiState.AllDisabled:
+				case ConfigurationGuiForm.GuiState.EntityCreation:
+				case ConfigurationGuiForm.GuiState.Stopped:
+				case ConfigurationGuiForm.GuiState.Running:
+				case ConfigurationGuiForm.GuiState.Suspended:
+				case ConfigurationGuiForm.GuiState.Stepping:
+				case ConfigurationGuiForm.GuiState.Preview:
+				case ConfigurationGuiForm.GuiState.Probing:
 					PutControlInPanel(mpVxCentralPanelManager.mpViewer3d);
 					break;
-				case ConfigurationGuiForm.GuiState.CalibrateTracker:
+				case ConfigurationGuiForm.GuiState.TrackerCalibration:
 					// When the tracker manager has no calibration control, the 3D viewer is shown
 					// instead. When it has one, it is refreshed right after being placed.
 					if (mpVxScanForm.GetTrackerManagerGui().GetTrackerCalibrationControl() != null)
@@ -576,7 +594,7 @@ namespace IxviMex
 						PutControlInPanel(mpVxCentralPanelManager.mpViewer3d);
 					}
 					break;
-				case ConfigurationGuiForm.GuiState.CalibrateProbe:
+				case ConfigurationGuiForm.GuiState.ProbeCalibration:
 					// Same fallback as tracker calibration: the 3D viewer is shown when no probe
 					// calibration control exists.
 					if (mpVxScanForm.GetTrackerManagerGui().GetProbeCalibrationControl() != null)
@@ -589,10 +607,10 @@ namespace IxviMex
 						PutControlInPanel(mpVxCentralPanelManager.mpViewer3d);
 					}
 					break;
-				case ConfigurationGuiForm.GuiState.CreateRegisteredImage:
+				case ConfigurationGuiForm.GuiState.RigidBodyCreation:
 					PutControlInPanel(mpVxCentralPanelManager.mpViewer3d);
 					break;
-				case ConfigurationGuiForm.GuiState.ProbePhotogrammetry:
+				case ConfigurationGuiForm.GuiState.Photogrammetry:
 				{
 					PhotogrammetryManagerGui lpPhotogrammetryManagerGui = mpVxScanForm.GetPhotogrammetryManagerGui();
 					PutControlInPanel(lpPhotogrammetryManagerGui.GetPhotogrammetryControl());
@@ -639,9 +657,9 @@ namespace IxviMex
 		/// </summary>
 		public override void SetVisible()
 		{
-			bool lVisible = ((GetDisplayType() == DisplayType.TrackingGraph) ||
-							 (GetDisplayType() == DisplayType.TrackingTable) ||
-							 (GetDisplayType() == DisplayType.TrackingProjection));
+			bool lVisible = ((GetDisplayType() == DisplayType.TrackingSequence) ||
+							 (GetDisplayType() == DisplayType.TrackingSequenceModel) ||
+							 (GetDisplayType() == DisplayType.TrackingSequenceModelFeature));
 
 			// The splitter is shown only for a tracking display type, with tracking supported and
 			// a scan loaded.
@@ -689,9 +707,9 @@ namespace IxviMex
 		/// </summary>
 		public override void SetVisible()
 		{
-			bool lVisible = ((GetDisplayType() == DisplayType.TrackingGraph) ||
-							 (GetDisplayType() == DisplayType.TrackingTable) ||
-							 (GetDisplayType() == DisplayType.TrackingProjection));
+			bool lVisible = ((GetDisplayType() == DisplayType.TrackingSequence) ||
+							 (GetDisplayType() == DisplayType.TrackingSequenceModel) ||
+							 (GetDisplayType() == DisplayType.TrackingSequenceModelFeature));
 
 			lVisible &= mpVxScanForm.GetConfigurationGuiForm().IsTrackingSupported();
 
@@ -1004,7 +1022,7 @@ namespace IxviMex
 		{
 			bool lIsEnabled;
 			lIsEnabled  = GetTrackerManagerGui().GetAllowCalibrationVolumeChanges() &&
-				(GetGuiState() == ConfigurationGuiForm.GuiState.CalibrateTracker);
+				(GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration);
 
 			// When a tracker calibration control exists, it can also veto changes. When it is
 			// absent, it adds no condition.

@@ -511,7 +511,7 @@ namespace IxviMex
             // The restore runs first, then the display switches to the recycled facets view, then
             // the form is refreshed so the view shows the updated state.
             this.mpVxScanForm.GetConfigurationGuiForm().RestoreSelectedDeletedFacets();
-            this.mpVxScanForm.GetSelectionManager().SetDisplayType(DisplayType.DisplayTypeModelRecycledFacets);
+            this.mpVxScanForm.GetSelectionManager().SetDisplayType(DisplayType.RecycleBin);
             this.mpVxScanForm.Update();
         }
 
@@ -529,7 +529,7 @@ namespace IxviMex
         {
             // The display type is switched to positioning features before the selection is
             // cleared, so the clearing applies in that view.
-            this.mpVxScanForm.GetSelectionManager().SetDisplayType(DisplayType.DisplayTypeModelPositioningFeatures);
+            this.mpVxScanForm.GetSelectionManager().SetDisplayType(DisplayType.Features);
             this.mpVxScanForm.GetFeaturesSelection().ClearFeaturesSelection();
         }
 

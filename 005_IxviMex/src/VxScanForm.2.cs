@@ -211,17 +211,17 @@ namespace IxviMex
         case DisplayMode.Full:
           mpCentralPanel.DockPadding.Top = 0;
           PositionControls();
-          GetSelectionManager().SetDisplayType(DisplayType.FinalModel);
+          GetSelectionManager().SetDisplayType(DisplayType.Project);
           break;
 
         case DisplayMode.Simple:
           mpCentralPanel.DockPadding.Top = 0;
-          GetSelectionManager().SetDisplayType(DisplayType.FinalModel);
+          GetSelectionManager().SetDisplayType(DisplayType.Project);
           break;
 
         case DisplayMode.ViewerOnly:
           mpCentralPanel.DockPadding.Top = 4;
-          GetSelectionManager().SetDisplayType(DisplayType.FinalModel);
+          GetSelectionManager().SetDisplayType(DisplayType.Project);
           break;
 
         case DisplayMode.EditVolume:
@@ -229,14 +229,14 @@ namespace IxviMex
         // turn it on. The same flag is therefore set explicitly every time either pair is entered.
         case DisplayMode.EditVolumeWithParameters:
           mpCentralPanel.DockPadding.Top = 0;
-          GetSelectionManager().SetDisplayType(DisplayType.Volume);
+          GetSelectionManager().SetDisplayType(DisplayType.Facets);
           GetSurfaceParameters().SetMovingVolume(false);
           break;
 
         case DisplayMode.MoveVolume:
         case DisplayMode.MoveVolumeWithParameters:
           mpCentralPanel.DockPadding.Top = 0;
-          GetSelectionManager().SetDisplayType(DisplayType.Volume);
+          GetSelectionManager().SetDisplayType(DisplayType.Facets);
           GetSurfaceParameters().SetMovingVolume(true);
           break;
 
@@ -266,14 +266,14 @@ namespace IxviMex
         case DisplayMode.EditReferenceWithParameters:
           mpCentralPanel.DockPadding.Top = 0;
           PositionControls();
-          GetSelectionManager().SetDisplayType(DisplayType.ReferenceFeatures);
+          GetSelectionManager().SetDisplayType(DisplayType.Features);
           break;
 
         case DisplayMode.AdjustClippingPlane:
         case DisplayMode.AdjustClippingPlaneWithParameters:
           mpCentralPanel.DockPadding.Top = 0;
           PositionControls();
-          GetSelectionManager().SetDisplayType(DisplayType.Volume);
+          GetSelectionManager().SetDisplayType(DisplayType.Facets);
           // Clipping-plane moving is switched on here, but no other case in this method switches
           // it off.
           GetSurfaceParameters().SetMovingClippingPlanes(true);
@@ -291,12 +291,12 @@ namespace IxviMex
 
         case DisplayMode.ViewerSurfaceOnly:
           mpCentralPanel.DockPadding.Top = 4;
-          GetSelectionManager().SetDisplayType(DisplayType.Volume);
+          GetSelectionManager().SetDisplayType(DisplayType.Facets);
           break;
 
         case DisplayMode.ViewerReferencesOnly:
           mpCentralPanel.DockPadding.Top = 4;
-          GetSelectionManager().SetDisplayType(DisplayType.ReferenceFeatures);
+          GetSelectionManager().SetDisplayType(DisplayType.Features);
           break;
 
         case DisplayMode.Texture:
@@ -324,7 +324,7 @@ namespace IxviMex
 
         case DisplayMode.ScanWithParameters:
           mpCentralPanel.DockPadding.Top = 0;
-          GetSelectionManager().SetDisplayType(DisplayType.FinalModel);
+          GetSelectionManager().SetDisplayType(DisplayType.Project);
           break;
 
         case DisplayMode.TrackerCalibrationOnly:
@@ -351,7 +351,7 @@ namespace IxviMex
         case DisplayMode.DetectModelOnly:
           mpCentralPanel.DockPadding.Top = 0;
           PositionControls();
-          GetSelectionManager().SetDisplayType(DisplayType.ModelFeatures);
+          GetSelectionManager().SetDisplayType(DisplayType.TrackingModelFeature);
           // The model-detection state is toggled in the same way, after the model-features display
           // is set.
           ToggleDetectModel();

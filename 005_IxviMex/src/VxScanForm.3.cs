@@ -580,20 +580,20 @@ public partial class VxScanForm : System.Windows.Forms.Form
 
 			// Record and edit shortcuts also require the GUI to be idle or editing, the Full
 			// display mode, and facet edition to be off.
-			bool lAllowedForRecordAndEdit = (GetGuiState() == ConfigurationGuiForm.GuiState.Waiting ||
-												 GetGuiState() == ConfigurationGuiForm.GuiState.Editing) &&
+			bool lAllowedForRecordAndEdit = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+												 GetGuiState() == ConfigurationGuiForm.GuiState.EntityCreation) &&
 													mDisplayMode == DisplayMode.Full &&
 														IsFacetsEditionModeEnabled() == false;
 			mpShortcutManager.EnableFunction(0, lAllowed == true && lAllowedForRecordAndEdit == true);
 			mpShortcutManager.EnableFunction(1, lAllowed == true && lAllowedForRecordAndEdit == true);
 			mpShortcutManager.EnableFunction(2, lAllowed == true && lAllowedForRecordAndEdit == true && mpConfigurationGuiForm.IsSessionValid());
 
-			bool lOnObject = (GetSelectionManager().GetDisplayType() == DisplayType.Object
-							|| GetSelectionManager().GetDisplayType() == DisplayType.EntityObject
-							|| GetSelectionManager().GetDisplayType() == DisplayType.LastEntityObject); 
+			bool lOnObject = (GetSelectionManager().GetDisplayType() == DisplayType.Entities
+							|| GetSelectionManager().GetDisplayType() == DisplayType.Entity
+							|| GetSelectionManager().GetDisplayType() == DisplayType.Boundary); 
 			bool lAllowedForFacetsBoundaries = mpConfigurationGuiForm.IsScanSupported() &&
-															(GetGuiState() == ConfigurationGuiForm.GuiState.Waiting ||
-																GetGuiState() == ConfigurationGuiForm.GuiState.Editing) &&
+															(GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+																GetGuiState() == ConfigurationGuiForm.GuiState.EntityCreation) &&
 																	GetSurfaceParameters().IsMovingVolume() == false &&
 																		GetTextureParameters().IsMovingTextureProjectionPrimitive() == false &&
 																				mpConfigurationGuiForm.IsViewTextureVisible() == false;
@@ -609,13 +609,13 @@ public partial class VxScanForm : System.Windows.Forms.Form
 											(mDisplayMode == DisplayMode.Full ||
 												mDisplayMode == DisplayMode.EditFacetsWithParameters)); 
 			lValid = (mpConfigurationGuiForm.IsFacetsEditingSupported() &&
-									lValid == true && (GetGuiState() == ConfigurationGuiForm.GuiState.Waiting ||
-															GetGuiState() == ConfigurationGuiForm.GuiState.Editing));
+									lValid == true && (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+															GetGuiState() == ConfigurationGuiForm.GuiState.EntityCreation));
 			mpShortcutManager.EnableFunction(12, lAllowed == true && lValid == true);
 			bool lCondition = mpConfigurationGuiForm.IsScanSupported() &&
-													(GetGuiState() == ConfigurationGuiForm.GuiState.Waiting ||
-															GetGuiState() == ConfigurationGuiForm.GuiState.Editing ||
-																	GetGuiState() == ConfigurationGuiForm.GuiState.RecordingScan) &&
+													(GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+															GetGuiState() == ConfigurationGuiForm.GuiState.EntityCreation ||
+																	GetGuiState() == ConfigurationGuiForm.GuiState.Running) &&
 															IsFacetsEditionModeEnabled() == false &&
 																	(GetShowMenuInSimpleMode() == true ||
 																		mDisplayMode == DisplayMode.Full);
@@ -628,9 +628,9 @@ public partial class VxScanForm : System.Windows.Forms.Form
 			lValid1 = (mpConfigurationGuiForm.IsSessionValid() && lValid1);
 			lValid1 = (lValid1 && (mDisplayMode == DisplayMode.Full || mDisplayMode == DisplayMode.Simple));
 			bool lValid2 = (lValid1 && mpConfigurationGuiForm.IsStopping() == false &&
-								GetGuiState() == ConfigurationGuiForm.GuiState.RecordingScan);
-			bool lValid3 = (lValid1 && (GetGuiState() == ConfigurationGuiForm.GuiState.Waiting ||
-											GetGuiState() == ConfigurationGuiForm.GuiState.Editing));
+								GetGuiState() == ConfigurationGuiForm.GuiState.Running);
+			bool lValid3 = (lValid1 && (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+											GetGuiState() == ConfigurationGuiForm.GuiState.EntityCreation));
 			mpShortcutManager.EnableFunction(3, lAllowed == true && lValid3 == true);
 			mpShortcutManager.EnableFunction(4, lAllowed == true && lValid2 == true);
 			// Function 15 is enabled only while photogrammetry runs, yet lAllowed is false
@@ -651,7 +651,7 @@ public partial class VxScanForm : System.Windows.Forms.Form
 			}
 			if(mpVxScanStatusBar != null)
 			{
-				mpVxScanStatusBar.UpdateDetails(mpConfigurationGuiForm.GetGuiState() != ConfigurationGuiForm.GuiState.RecordingScan);
+				mpVxScanStatusBar.UpdateDetails(mpConfigurationGuiForm.GetGuiState() != ConfigurationGuiForm.GuiState.Running);
 			}
 		}
 		else
@@ -747,7 +747,7 @@ public partial class VxScanForm : System.Windows.Forms.Form
         bool lExportOnlyPlanes;
         // The flag is false when the displayed type is Planes and true for every other display
         // type.
-        if(mpConfigurationGuiForm.GetSelectionManager().GetDisplayType() == DisplayType.Planes)
+        if(mpConfigurationGuiForm.GetSelectionManager().GetDisplayType() == DisplayType.Entities)
         {
             lExportOnlyPlanes = false;
         }

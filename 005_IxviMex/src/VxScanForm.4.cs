@@ -34,7 +34,7 @@ namespace IxviMex
           {
             // Nothing is started on this branch. The user is moved to the photogrammetry view
             // instead.
-            GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.DIPLAY_PHOTOGRAMMETRY);     
+            GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Photogrammetry);     
           }      
           else
             GetTrackerManagerGui().StartTracking();

@@ -385,9 +385,9 @@ namespace IxviMex
 			GetVxScanViewer().ClearViewer3d();
 
 			// Handle target transition
-			if (mGoToFacetsOnStop && GetScanMode() != ConfigurationGuiForm.ProcessMode.POSITIONING_FEATURES)
+			if (mGoToFacetsOnStop && GetScanMode() != ConfigurationGuiForm.ProcessMode.PositioningOnly)
 			{
-				GetSelectionManager().SetDisplayType(DisplayType.FacetsData);
+				GetSelectionManager().SetDisplayType(DisplayType.Facets);
 			}
 
 			// Reset current viewpoint
@@ -535,7 +535,7 @@ namespace IxviMex
 		{
 			// Switch to en empty display
 			DisableFacetsEditionMode();
-			GetSelectionManager().SetDisplayType(DisplayType.Empty);
+			GetSelectionManager().SetDisplayType(DisplayType.Project);
 		}
 
 		internal void mpConfigurationGuiForm_ViewTextureOpened()
@@ -582,7 +582,7 @@ namespace IxviMex
 		internal void TrackerManagerGui_ProbingStarted()
 		{
 			// Switch to the features display
-			GetSelectionManager().SetDisplayType(DisplayType.ProbingFeaturesData);
+			GetSelectionManager().SetDisplayType(DisplayType.Features);
 
 			// Allow features displacement if static, disable if dynamic
 			if (mpConfigurationGuiForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.STATIC)
@@ -614,7 +614,7 @@ namespace IxviMex
 		{
 			// Refresh view
 			GetVxScanTreeView().RefreshTrackingSequencesChildNodes();
-			GetSelectionManager().SetDisplayType(DisplayType.TrackingSequencesData);
+			GetSelectionManager().SetDisplayType(DisplayType.TrackingSequences);
 		}
 
 		internal void TrackerManagerGui_TrackingDataReady()
@@ -676,7 +676,7 @@ namespace IxviMex
 					{
 						GetVxScanTreeView().CollapseAllNodesInCurrentScan();
 					}
-					GetSelectionManager().SetDisplayType(DisplayType.Model);
+					GetSelectionManager().SetDisplayType(DisplayType.TrackingModels);
 				}
 
 				// Update tree
@@ -714,7 +714,7 @@ namespace IxviMex
 					if (mpConfigurationGuiForm.IsScanValid())
 					{
 						GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.FitToScreeen);
-						GetSelectionManager().SetDisplayType(DisplayType.Model);
+						GetSelectionManager().SetDisplayType(DisplayType.TrackingModels);
 					}
 				}
 
@@ -748,7 +748,7 @@ namespace IxviMex
 				if (mShowPositioningInTree && mpConfigurationGuiForm.IsScanValid())
 				{
 					GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.FitToScreeen);
-					GetSelectionManager().SetDisplayType(DisplayType.FeaturesData);
+					GetSelectionManager().SetDisplayType(DisplayType.Features);
 				}
 			}
 		}
@@ -779,7 +779,7 @@ namespace IxviMex
 				GetVxScanTreeView().CollapseAllNodesInCurrentScan();
 			}
 			mpConfigurationGuiForm.CopyPositioningFeatures();
-			GetSelectionManager().SetDisplayType(DisplayType.FeaturesData);
+			GetSelectionManager().SetDisplayType(DisplayType.Features);
 			// Copying changes other scans, so the session is marked as unsaved.
 			mSessionChanged = true;
 		}

@@ -158,7 +158,7 @@ namespace IxviMex
             SetShowEntityColorMap(false);
 
             // Go to the "3d display mode"
-            GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.SCAN_OPTICAL);
+            GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Project);
         }
 
         /// <summary>
@@ -462,14 +462,14 @@ namespace IxviMex
             {
                 switch (pProcessMode)
                 {
-                    case ConfigurationGui.ConfigurationGuiForm.ProcessMode.BLIND:
-                        mpConfigurationGuiForm.SetProcessMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.BLIND);
+                    case ConfigurationGui.ConfigurationGuiForm.ProcessMode.Normal:
+                        mpConfigurationGuiForm.SetProcessMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.Normal);
                         break;
-                    case ConfigurationGui.ConfigurationGuiForm.ProcessMode.MODEL_DEFINITION:
-                        mpConfigurationGuiForm.SetProcessMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.MODEL_DEFINITION);
+                    case ConfigurationGui.ConfigurationGuiForm.ProcessMode.PositioningOnly:
+                        mpConfigurationGuiForm.SetProcessMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.PositioningOnly);
                         break;
-                    case ConfigurationGui.ConfigurationGuiForm.ProcessMode.ADD_ON:
-                        mpConfigurationGuiForm.SetProcessMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.ADD_ON);
+                    case ConfigurationGui.ConfigurationGuiForm.ProcessMode.CalibrationTarget:
+                        mpConfigurationGuiForm.SetProcessMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.CalibrationTarget);
                         break;
                 }
             }
@@ -481,7 +481,7 @@ namespace IxviMex
         /// </summary>
         internal void ToggleScan()
         {
-            if (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.SCAN_STARTED)
+            if (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Running)
             {
                 RecordScan();
             }
@@ -1098,19 +1098,19 @@ namespace IxviMex
 
         internal void mpPhotoDisplayMode3dToolStripMenuItem_Click(Object sender, EventArgs e)
         {
-            GetPhotogrammetryManagerGui().GetPhotogrammetryControl().SetDisplayMode(PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.UNKNOWN_CAMERA_CLOSE_FORM);
+            GetPhotogrammetryManagerGui().GetPhotogrammetryControl().SetDisplayMode(PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.Viewer3d);
             Update();
         }
 
         internal void mpPhotoDisplayMode2dToolStripMenuItem1_Click(Object sender, EventArgs e)
         {
-            GetPhotogrammetryManagerGui().GetPhotogrammetryControl().SetDisplayMode(PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.KNOWN_CAMERA_FAR_FORM);
+            GetPhotogrammetryManagerGui().GetPhotogrammetryControl().SetDisplayMode(PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.Viewer2d);
             Update();
         }
 
         internal void mpPhotoDisplayModeCombinedToolStripMenuItem_Click(Object sender, EventArgs e)
         {
-            GetPhotogrammetryManagerGui().GetPhotogrammetryControl().SetDisplayMode(PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.COMBINED_FORM);
+            GetPhotogrammetryManagerGui().GetPhotogrammetryControl().SetDisplayMode(PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.Combined);
             Update();
         }
 

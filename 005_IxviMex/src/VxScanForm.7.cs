@@ -17,19 +17,19 @@ namespace IxviMex
 
 		internal void mpProjectProjectScanModeSurfaceToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.SetScanMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.ProcessModeSurface);
+			this.SetScanMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.Normal);
 			this.Update();
 		}
 
 		internal void mpProjectScanModePositioningFeaturesToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.SetScanMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.ProcessModeFeatures);
+			this.SetScanMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.PositioningOnly);
 			this.Update();
 		}
 
 		internal void mpProjectScanModeCalibrationTargetToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.SetScanMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.ProcessModeCalibrationTarget);
+			this.SetScanMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.CalibrationTarget);
 			this.Update();
 		}
 
@@ -78,61 +78,61 @@ namespace IxviMex
 		/// </summary>
 		internal void mpViewProjectToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.ViewModeScan);
+			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Project);
 			this.ScanSelected();
 		}
 
 		internal void mpViewPositioningFeaturesToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.ViewModeFeatures);
+			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Features);
 			this.FeaturesSelected();
 		}
 
 		internal void mpViewEntitiesToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.ViewModeEntities);
+			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Entities);
 			this.EntitiesSelected();
 		}
 
 		internal void mpViewTrackingModelsToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.ViewModeModels);
+			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.TrackingModels);
 			this.TrackingSelected();
 		}
 
 		internal void mpViewTrackingSequencesToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.ViewModeSequences);
+			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.TrackingSequences);
 			this.TrackingSelected();
 		}
 
 		internal void mpViewPointsToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.ViewModePoints);
+			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Points);
 			this.PointsSelected();
 		}
 
 		internal void mpViewSurfaceToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.ViewModeSurface);
+			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Surface);
 			this.SurfaceSelected();
 		}
 
 		internal void mpViewFacetsToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.ViewModeFacets);
+			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Facets);
 			this.FacetsSelected();
 		}
 
 		internal void mpViewTextureToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.ViewModeTexture);
+			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Texture);
 			this.TextureSelected();
 		}
 
 		internal void mpViewRecycleBinToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.ViewModeRecycleBin);
+			this.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.RecycleBin);
 			this.RecycleBinSelected();
 		}
 
@@ -534,7 +534,7 @@ namespace IxviMex
 		internal void mpVxScanToolBar_SurfaceFitVolumeMenuClick(ConfigurationGui.UserParametersBase.FitVolumeMode pMode)
 		{
 			this.GetSelectionManager().ClearSplatSelection();
-			if (pMode == ConfigurationGui.UserParametersBase.FitVolumeMode.FitVolumeModeEntity)
+			if (pMode == ConfigurationGui.UserParametersBase.FitVolumeMode.FitSelection)
 			{
 				this.DisableSurfaceMoveObjectMode();
 			}
@@ -801,23 +801,23 @@ namespace IxviMex
 			// ClearSelection acts on whichever selection belongs to the current display type.
 			// Facet edition mode takes precedence over triangle-only mode.
 			case ShortcutManagerBase.Function.ClearSelection:
-				if (this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.ViewModeFacets && this.mFacetsEditionModeEnabled)
+				if (this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.Facets && this.mFacetsEditionModeEnabled)
 				{
 					this.GetSelectionManager().ClearFacetsSelection();
 				}
-				else if (this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.ViewModeFacets && this.mFacetsSelectTriangleOnlyModeEnabled)
+				else if (this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.Facets && this.mFacetsSelectTriangleOnlyModeEnabled)
 				{
 					this.GetSelectionManager().ClearTriangleOnlySelection();
 				}
-				else if (this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.ViewModeFeatures || this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.ViewModeFeaturesGroup)
+				else if (this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.Features || this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.Feature)
 				{
 					this.GetFeaturesSelection().ClearFeaturesSelection();
 				}
-				else if (this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.ViewModeEntities || this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.ViewModeBoundaries)
+				else if (this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.Entities || this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.Entity)
 				{
 					this.GetEntitiesSelection().ClearEntitiesSelection();
 				}
-				else if (this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.ViewModeSurface && this.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitVolumeModeEntity)
+				else if (this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.Surface && this.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitSelection)
 				{
 					this.GetSelectionManager().ClearSplatSelection();
 				}
@@ -925,12 +925,12 @@ namespace IxviMex
 			{
 				// While a scan is still initializing, the close request is dropped without any
 				// prompt.
-				if (this.mpConfigurationGuiForm.GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateInitializingScan)
+				if (this.mpConfigurationGuiForm.GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Running)
 				{
 					e.Cancel = true;
 					return;
 				}
-				if (this.mpConfigurationGuiForm.GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateCalibratingTracker)
+				if (this.mpConfigurationGuiForm.GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.TrackerCalibration)
 				{
 					// During tracker or probe calibration, the user is only offered to cancel the
 					// calibration. The window stays open either way, so closing takes a second
@@ -942,7 +942,7 @@ namespace IxviMex
 					e.Cancel = true;
 					return;
 				}
-				if (this.mpConfigurationGuiForm.GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateCalibratingProbe)
+				if (this.mpConfigurationGuiForm.GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.ProbeCalibration)
 				{
 					if (System.Windows.Forms.MessageBox.Show(this, this.mpResourceManager.GetString("VxScanFormMessageCancelProbeCalibration"), UtilitiesGui.GlobalDefinitionsBase.Instance().GetSoftwareName() + this.mpResourceManager.GetString("VxScanFormMessageTitleConfirmation"), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
 					{
@@ -975,14 +975,14 @@ namespace IxviMex
 					// While facets are being saved, or photogrammetry acquisition is running, the
 					// close is deferred. mClosing records that a close was asked for, and the
 					// running operation is stopped first.
-					if (this.mpConfigurationGuiForm.GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateSavingFacets)
+					if (this.mpConfigurationGuiForm.GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllDisabled)
 					{
 						e.Cancel = true;
 						this.mClosing = true;
 						this.StopScan();
 						return;
 					}
-					if (this.mpConfigurationGuiForm.GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateToolsPhotogrammetryActive && this.GetPhotogrammetryManagerGui().IsPhotogrammetryAcquisitionStarted())
+					if (this.mpConfigurationGuiForm.GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Photogrammetry && this.GetPhotogrammetryManagerGui().IsPhotogrammetryAcquisitionStarted())
 					{
 						e.Cancel = true;
 						this.mClosing = true;

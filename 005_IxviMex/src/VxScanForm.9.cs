@@ -110,7 +110,7 @@ namespace IxviMex
         {
             // Selection tools are offered only in 3D scan display while facets editing or facet
             // protection is on; either mode is enough.
-            bool mState = ((GetDisplayType() == (ConfigurationGui.DisplayType.DisplayType3dScan)) && (IsFacetsEditionModeEnabled() || IsProtectFacetsModeEnabled()));
+            bool mState = ((GetDisplayType() == (ConfigurationGui.DisplayType.Facets)) && (IsFacetsEditionModeEnabled() || IsProtectFacetsModeEnabled()));
 
             if (mpMenu.Available != mState)
             {
@@ -140,7 +140,7 @@ namespace IxviMex
         {
             // Same rule as the selection submenu, so move-object and selection appear and
             // disappear together.
-            bool mState = ((GetDisplayType() == (ConfigurationGui.DisplayType.DisplayType3dScan)) && (IsFacetsEditionModeEnabled() || IsProtectFacetsModeEnabled()));
+            bool mState = ((GetDisplayType() == (ConfigurationGui.DisplayType.Facets)) && (IsFacetsEditionModeEnabled() || IsProtectFacetsModeEnabled()));
 
             if (mpMenu.Available != mState)
             {
@@ -184,11 +184,11 @@ namespace IxviMex
         public override void SetEnabled()
         {
             // Blank display disables the menu even in an otherwise accepted GUI state.
-            bool mState = (((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateMain)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateScanning)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateProbing)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateTracking))) && (GetDisplayType() != (ConfigurationGui.DisplayType.DisplayTypeBlank)));
+            bool mState = (((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Running)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Probing)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Tracking))) && (GetDisplayType() != (ConfigurationGui.DisplayType.Project)));
 
             // The menu also follows its root menu through IsRootMenuEnabled, so it is disabled
             // whenever the root is, even if every local condition holds.
-            mState = (GetConfigurationGuiForm().IsScanValid() && mState && (GetDisplayType() != (ConfigurationGui.DisplayType.DisplayType3dPhotogrammetry))) && UtilitiesGui.Helpers.IsRootMenuEnabled(mpMenu);
+            mState = (GetConfigurationGuiForm().IsScanValid() && mState && (GetDisplayType() != (ConfigurationGui.DisplayType.Photogrammetry))) && UtilitiesGui.Helpers.IsRootMenuEnabled(mpMenu);
 
             if (mpMenu.Enabled != mState)
             {
@@ -218,7 +218,7 @@ namespace IxviMex
         }
         public override void SetEnabled()
         {
-            bool mState = (((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateMain)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateScanning))) && !IsDiagnosticModeEnable());
+            bool mState = (((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Running))) && !IsDiagnosticModeEnable());
 
             if (mpMenu.Enabled != mState)
             {
@@ -247,7 +247,7 @@ namespace IxviMex
         public override void SetEnabled()
         {
             // Unlike add, remove also needs a valid scan; both are blocked in diagnostic mode.
-            bool mState = (GetConfigurationGuiForm().IsScanValid() && ((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateMain)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateScanning))) && !IsDiagnosticModeEnable());
+            bool mState = (GetConfigurationGuiForm().IsScanValid() && ((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Running))) && !IsDiagnosticModeEnable());
 
             if (mpMenu.Enabled != mState)
             {
@@ -278,7 +278,7 @@ namespace IxviMex
             // Reset is refused while any interactive edit is in progress (moving volume, clipping
             // planes or texture projection, facets editing, texture view) and when the current
             // scan is already empty, so there is nothing to reset.
-            bool mState = (((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateMain)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateScanning))) && !GetSurfaceParameters().IsMovingVolume() && !GetSurfaceParameters().IsMovingClippingPlanes() && !IsMovingTextureProjectionPrimitive() && !IsFacetsEditionModeEnabled() && !IsViewTextureVisible() && !GetConfigurationGuiForm().IsCurrentScanEmpty());
+            bool mState = (((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Running))) && !GetSurfaceParameters().IsMovingVolume() && !GetSurfaceParameters().IsMovingClippingPlanes() && !IsMovingTextureProjectionPrimitive() && !IsFacetsEditionModeEnabled() && !IsViewTextureVisible() && !GetConfigurationGuiForm().IsCurrentScanEmpty());
 
             if (mpMenu.Enabled != mState)
             {
@@ -321,7 +321,7 @@ namespace IxviMex
         {
             // Checked from the process mode, not from the click, so the tick always matches the
             // configuration even if a mode change is refused.
-            bool mState = (GetConfigurationGuiForm().GetProcessMode() == (ConfigurationGui.ConfigurationGuiForm.ProcessMode.ProcessScanSurface));
+            bool mState = (GetConfigurationGuiForm().GetProcessMode() == (ConfigurationGui.ConfigurationGuiForm.ProcessMode.Normal));
 
             if (mpMenu.Checked != mState)
             {
@@ -340,7 +340,7 @@ namespace IxviMex
         }
         public override void SetState()
         {
-            bool mState = (GetConfigurationGuiForm().GetProcessMode() == (ConfigurationGui.ConfigurationGuiForm.ProcessMode.ProcessScanFeatures));
+            bool mState = (GetConfigurationGuiForm().GetProcessMode() == (ConfigurationGui.ConfigurationGuiForm.ProcessMode.PositioningOnly));
 
             if (mpMenu.Checked != mState)
             {
@@ -361,7 +361,7 @@ namespace IxviMex
         }
         public override void SetState()
         {
-            bool mState = (GetConfigurationGuiForm().GetProcessMode() == (ConfigurationGui.ConfigurationGuiForm.ProcessMode.ProcessScanCalibrationFeatures));
+            bool mState = (GetConfigurationGuiForm().GetProcessMode() == (ConfigurationGui.ConfigurationGuiForm.ProcessMode.CalibrationTarget));
 
             if (mpMenu.Checked != mState)
             {
@@ -392,7 +392,7 @@ namespace IxviMex
         }
         public override void SetEnabled()
         {
-            bool mState = ((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateMain)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateScanning)));
+            bool mState = ((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Running)));
 
             if (mpMenu.Enabled != mState)
             {
@@ -446,7 +446,7 @@ namespace IxviMex
             // A tracker is only demanded when the configuration requires one to scan; even then,
             // an already running scan keeps the item enabled while the tracker is not ready, so
             // scanning can still be stopped.
-            bool mState = (((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateMain)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateScanning)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateProcessing))) && !GetSurfaceParameters().IsMovingVolume() && !GetSurfaceParameters().IsMovingClippingPlanes() && !IsMovingTextureProjectionPrimitive() && !IsFacetsEditionModeEnabled() && !IsViewTextureVisible() && GetConfigurationGuiForm().IsSessionValid() && GetConfigurationGuiForm().IsScanSupported() && (!GetConfigurationGuiForm().IsTrackerRequiredToScan() || (GetTrackerManagerGui().IsTrackerReady() || GetConfigurationGuiForm().IsRunning())));
+            bool mState = (((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Running)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.AllDisabled))) && !GetSurfaceParameters().IsMovingVolume() && !GetSurfaceParameters().IsMovingClippingPlanes() && !IsMovingTextureProjectionPrimitive() && !IsFacetsEditionModeEnabled() && !IsViewTextureVisible() && GetConfigurationGuiForm().IsSessionValid() && GetConfigurationGuiForm().IsScanSupported() && (!GetConfigurationGuiForm().IsTrackerRequiredToScan() || (GetTrackerManagerGui().IsTrackerReady() || GetConfigurationGuiForm().IsRunning())));
 
             if (mpMenu.Enabled != mState)
             {
@@ -490,7 +490,7 @@ namespace IxviMex
             // Precedence: && binds tighter than ||, so this reads (ready AND state is Main,
             // Scanning or Probing) OR probing started. A started probe keeps the item enabled in
             // any GUI state so it can always be stopped.
-            bool mState = (GetTrackerManagerGui().IsProbingReady() && ((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateMain)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateScanning)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateProbing))) || GetTrackerManagerGui().IsProbingStarted());
+            bool mState = (GetTrackerManagerGui().IsProbingReady() && ((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Running)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Probing))) || GetTrackerManagerGui().IsProbingStarted());
 
             if (mpMenu.Enabled != mState)
             {
@@ -534,7 +534,7 @@ namespace IxviMex
             // Same shape as probing: (tracking supported AND state is Main or Scanning AND tracker
             // ready) OR tracking started, so a running tracking session can always be stopped
             // whatever the GUI state.
-            bool mState = ((GetConfigurationGuiForm().IsTrackingSupported() && ((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateMain)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateScanning))) && GetTrackerManagerGui().IsTrackerReady()) || GetTrackerManagerGui().IsTrackingStarted());
+            bool mState = ((GetConfigurationGuiForm().IsTrackingSupported() && ((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Running))) && GetTrackerManagerGui().IsTrackerReady()) || GetTrackerManagerGui().IsTrackingStarted());
 
             if (mpMenu.Enabled != mState)
             {
@@ -570,7 +570,7 @@ namespace IxviMex
         {
             // Needs support plus Main or Scanning state; with no started-state clause, unlike
             // probing and tracking, it is never kept enabled in other states.
-            bool mState = (GetConfigurationGuiForm().IsAiconSupported() && ((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateMain)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.GuiStateScanning))));
+            bool mState = (GetConfigurationGuiForm().IsAiconSupported() && ((GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)) || (GetGuiState() == (ConfigurationGui.ConfigurationGuiForm.GuiState.Running))));
 
             if (mpMenu.Enabled != mState)
             {

@@ -550,7 +550,7 @@ namespace IxviMex
 					// KEEP_VIEWPOINT refreshes the scan in the viewer without moving the camera.
 					// Shading display and the help provider are set only after that refresh.
 					GetVxScanViewer().UpdateViewpointScanCommand(ResetViewpoint.None);
-					GetSelectionManager().SetDisplayType(DisplayType.ShadingType);
+					GetSelectionManager().SetDisplayType(DisplayType.Project);
 					UpdateHelpProvider();
 					flag = true;
 				}
@@ -599,7 +599,7 @@ namespace IxviMex
 					else
 					{
 						GetVxScanViewer().UpdateViewpointScanCommand(ResetViewpoint.None);
-						GetSelectionManager().SetDisplayType(DisplayType.ShadingType);
+						GetSelectionManager().SetDisplayType(DisplayType.Project);
 						UpdateHelpProvider();
 						flag = true;
 					}

@@ -32,10 +32,10 @@ namespace IxviMex
             // Same states as Configure minus CALIBRATION, and also off while a photogrammetry
             // acquisition runs.
             bool lEnabled =
-                (GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.CONNECTED ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.DIAGNOSTIC) &&
+                (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled) &&
                 mpMenu.Enabled &&
                 !GetPhotogrammetryManagerGui().IsPhotogrammetryAcquisitionStarted();
 
@@ -77,10 +77,10 @@ namespace IxviMex
         public override void SetEnabled()
         {
             bool lEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.CONNECTED ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.DIAGNOSTIC;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 
             if (mpMenu.Enabled != lEnabled)
             {
@@ -104,10 +104,10 @@ namespace IxviMex
         public override void SetEnabled()
         {
             bool lEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.CONNECTED ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.DIAGNOSTIC;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 
             if (mpMenu.Enabled != lEnabled)
             {
@@ -131,10 +131,10 @@ namespace IxviMex
         public override void SetEnabled()
         {
             bool lEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.CONNECTED ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.DIAGNOSTIC;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 
             if (mpMenu.Enabled != lEnabled)
             {
@@ -162,9 +162,9 @@ namespace IxviMex
         public override void SetEnabled()
         {
             bool lEnabled =
-                (GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.DIAGNOSTIC) &&
+                (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled) &&
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !IsMovingTextureProjectionPrimitive() &&
                 !IsFacetsEditionModeEnabled() &&
@@ -195,9 +195,9 @@ namespace IxviMex
         public override void SetEnabled()
         {
             bool lEnabled =
-                (GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.DIAGNOSTIC) &&
+                (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled) &&
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !IsMovingTextureProjectionPrimitive() &&
                 !IsFacetsEditionModeEnabled() &&

@@ -25,7 +25,7 @@ namespace IxviMex
 
         public override void SetState()
         {
-            bool lChecked = GetScanMode() == ConfigurationGuiForm.ProcessMode.SCAN_SURFACE;
+            bool lChecked = GetScanMode() == ConfigurationGuiForm.ProcessMode.Normal;
 
             if (mpMenu.Checked != lChecked)
             {
@@ -67,7 +67,7 @@ namespace IxviMex
 
         public override void SetState()
         {
-            bool lChecked = GetScanMode() == ConfigurationGuiForm.ProcessMode.SCAN_FEATURES;
+            bool lChecked = GetScanMode() == ConfigurationGuiForm.ProcessMode.PositioningOnly;
 
             if (mpMenu.Checked != lChecked)
             {

@@ -105,11 +105,11 @@ namespace IxviMex
 						// so the rate measures only the current Viewing run.
 						switch(mpConfigurationGuiForm.GetGuiState())
 						{
-							case ConfigurationGuiForm.GuiState.Cold:
+							case ConfigurationGuiForm.GuiState.AllEnabled:
 								mpVxScanForm.mpStateStatusBarPanel.Text = mpResourceManager.GetString("VxScanFormStateReady");
 								this.UpdateDetails(true);
 								break;
-							case ConfigurationGuiForm.GuiState.Ready:
+							case ConfigurationGuiForm.GuiState.AllDisabled:
 								// Order sets priority: quitting, then resetting, aborting and
 								// stopping, shown over the ready text.
 								if (mpConfigurationGuiForm.IsQuitting())
@@ -126,13 +126,13 @@ namespace IxviMex
 									mpVxScanForm.mpStateStatusBarPanel.Text = mpResourceManager.GetString("VxScanFormStateDisabled");
 								this.UpdateDetails(true);
 								break;
-							case ConfigurationGuiForm.GuiState.Initializing:
+							case ConfigurationGuiForm.GuiState.EntityCreation:
 								break;
-							case ConfigurationGuiForm.GuiState.Configuring:
+							case ConfigurationGuiForm.GuiState.Stopped:
 								mpVxScanForm.mpStateStatusBarPanel.Text = mpResourceManager.GetString("VxScanFormStateReady");
 								this.UpdateDetails(true);
 								break;
-							case ConfigurationGuiForm.GuiState.Viewing:
+							case ConfigurationGuiForm.GuiState.Running:
 								mpVxScanForm.mpStateStatusBarPanel.Text = mpResourceManager.GetString("VxScanFormStateRecording");
 								break;
 							case ConfigurationGuiForm.GuiState.Suspended:
@@ -222,10 +222,10 @@ namespace IxviMex
 		/// </summary>
 		void UpdateInfoPanel()
 		{
-			if (mpConfigurationGuiForm.GetGuiState() != ConfigurationGui.ConfigurationGuiForm.GuiState.Configuring
+			if (mpConfigurationGuiForm.GetGuiState() != ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped
 				&& mpVxScanForm.GetCreatingEntity() == false)
 			{
-				if(mpConfigurationGuiForm.GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Viewing)
+				if(mpConfigurationGuiForm.GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Running)
 				{
 					// New laser and shutter panels are made on each call in Viewing and swap out
 					// the previous ones.

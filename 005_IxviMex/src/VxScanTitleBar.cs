@@ -108,23 +108,23 @@ namespace IxviMex
 					{
 						switch(mpConfigurationGuiForm.GetGuiState())
 						{
-							case ConfigurationGui.ConfigurationGuiForm.GuiState.Cold: 
+							case ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled: 
 								if (mpVxScanForm.MinimizeBox == false)
 									mpVxScanForm.MinimizeBox = true;
 								break;
-							case ConfigurationGui.ConfigurationGuiForm.GuiState.Ready: 
+							case ConfigurationGui.ConfigurationGuiForm.GuiState.AllDisabled: 
 								if (mpVxScanForm.MinimizeBox == false)
 									mpVxScanForm.MinimizeBox = true;
 								break;
 							// Initializing leaves the boxes as they are.
-							case ConfigurationGui.ConfigurationGuiForm.GuiState.Initializing: 
+							case ConfigurationGui.ConfigurationGuiForm.GuiState.EntityCreation: 
 								break;
-							case ConfigurationGui.ConfigurationGuiForm.GuiState.Configuring: 
+							case ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped: 
 								if (mpVxScanForm.MinimizeBox == false)
 									mpVxScanForm.MinimizeBox = true;
 								break;
 							// Only Viewing also brings back the maximize box.
-							case ConfigurationGui.ConfigurationGuiForm.GuiState.Viewing: 
+							case ConfigurationGui.ConfigurationGuiForm.GuiState.Running: 
 								if (mpVxScanForm.MinimizeBox == false)
 									mpVxScanForm.MinimizeBox = true;
 								if (mpVxScanForm.MaximizeBox == false)

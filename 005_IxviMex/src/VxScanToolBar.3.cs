@@ -176,12 +176,12 @@ namespace IxviMex
         /// </summary>
         internal void mpScanModeSurfaceToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_ScanModeMenuClick(ConfigurationGuiForm.ProcessMode.Surface);
+            raise_ScanModeMenuClick(ConfigurationGuiForm.ProcessMode.Normal);
         }
 
         internal void mpScanModePositioningFeaturesToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_ScanModeMenuClick(ConfigurationGuiForm.ProcessMode.Features);
+            raise_ScanModeMenuClick(ConfigurationGuiForm.ProcessMode.PositioningOnly);
         }
 
         internal void mpScanModeCalibrationTargetToolStripMenuItem_Click(Object sender, System.EventArgs e)
@@ -365,7 +365,7 @@ namespace IxviMex
         /// </summary>
         internal void mpSurfaceFitVolumeFitAllCurvesToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_SurfaceFitVolumeMenuClick(UserParametersBase.FitVolumeMode.FitAll);
+            raise_SurfaceFitVolumeMenuClick(UserParametersBase.FitVolumeMode.FitAllCurves);
         }
 
         internal void mpSurfaceFitVolumeFitSelectionToolStripMenuItem_Click(Object sender, System.EventArgs e)
@@ -505,12 +505,12 @@ namespace IxviMex
         /// </summary>
         internal void mpPhotogrammetryDisplayMode3DToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_PhotogrammetryDisplayModeMenuClick(PhotogrammetryControl.PhotogrammetryDisplayMode.FourPanels3D);
+            raise_PhotogrammetryDisplayModeMenuClick(PhotogrammetryControl.PhotogrammetryDisplayMode.Viewer3d);
         }
 
         internal void mpPhotogrammetryDisplayMode2DToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_PhotogrammetryDisplayModeMenuClick(PhotogrammetryControl.PhotogrammetryDisplayMode.Full2D);
+            raise_PhotogrammetryDisplayModeMenuClick(PhotogrammetryControl.PhotogrammetryDisplayMode.Viewer2d);
         }
 
         internal void mpPhotogrammetryDisplayModeCombinedToolStripMenuItem_Click(Object sender, System.EventArgs e)

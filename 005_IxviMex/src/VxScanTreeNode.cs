@@ -33,33 +33,33 @@ namespace IxviMex
 
     public VxScanTreeNode(String pText, int pImageIndex, int pSelectedImageIndex, bool pSelection) : base(pText, pImageIndex, pSelectedImageIndex, pSelection)
     {
-      // Every constructor starts with DisplayType.None until Type is assigned.
-      mType = DisplayType.None;
+      // Every constructor starts with DisplayType.Project until Type is assigned.
+      mType = DisplayType.Project;
     }
 
     public VxScanTreeNode(String pText, bool pSelection) : base(pText, pSelection)
     {
-      mType = DisplayType.None;
+      mType = DisplayType.Project;
     }
 
     public VxScanTreeNode(bool pSelection) : base(pSelection)
     {
-      mType = DisplayType.None;
+      mType = DisplayType.Project;
     }
 
     public VxScanTreeNode(String pText, int pImageIndex, int pSelectedImageIndex) : base(pText, pImageIndex, pSelectedImageIndex)
     {
-      mType = DisplayType.None;
+      mType = DisplayType.Project;
     }
 
     public VxScanTreeNode(String pText) : base(pText)
     {
-      mType = DisplayType.None;
+      mType = DisplayType.Project;
     }
 
     public VxScanTreeNode() : base()
     {
-      mType = DisplayType.None;
+      mType = DisplayType.Project;
     }
 
 

@@ -645,7 +645,7 @@ namespace IxviMex
                 // Nothing is built while the configuration GUI is still initializing. The next
                 // update after that state rebuilds the project nodes.
                 if (mpConfigurationGuiForm.GetGuiState() != ConfigurationGuiForm
-                    .GuiState.Initializing)
+                    .GuiState.AllDisabled)
                 {
                     // With no scans, the tree and the remembered project text are reset and the
                     // method returns early. This is done before BeginUpdate, so no EndUpdate is
@@ -858,7 +858,7 @@ namespace IxviMex
 
                                 break;
 
-                            case DisplayType.PositioningFeature:
+                            case DisplayType.Feature:
 
                                 // Coded and plain positioning features are looked up in separate
                                 // selection sets, using the node's Data as the key.
@@ -875,7 +875,7 @@ namespace IxviMex
                                         ((mpVxScanForm.GetSelectionManager().GetDisplayType() ==
                                         DisplayType.Features) ||
                                         (mpVxScanForm.GetSelectionManager().GetDisplayType() ==
-                                        DisplayType.PositioningFeature)))
+                                        DisplayType.Feature)))
                                 {
                                     lNode.Parent.Expand();
                                 }
@@ -894,7 +894,7 @@ namespace IxviMex
 
                                 break;
 
-                            case DisplayType.FullEntity:
+                            case DisplayType.Entity:
 
                                 lSelected = mpVxScanForm.GetEntitiesSelection()
                                     .IsEntitySelected(lNode.Data);
@@ -906,7 +906,7 @@ namespace IxviMex
                                     if ((mpVxScanForm.GetSelectionManager().GetDisplayType() ==
                                         DisplayType.Entities) ||
                                         (mpVxScanForm.GetSelectionManager().GetDisplayType() ==
-                                        DisplayType.FullEntity))
+                                        DisplayType.Entity))
                                     {
                                         lNode.Parent.Expand();
                                     }
@@ -956,7 +956,7 @@ namespace IxviMex
                             case DisplayType.TrackingModel:
                                 lSelected = lNode.CurrentlySelected;
                                 break;
-                            case DisplayType.TrackingModelRelation:
+                            case DisplayType.TrackingModelFeature:
                                 lSelected = lNode.CurrentlySelected;
                                 break;
 
@@ -973,7 +973,7 @@ namespace IxviMex
 
                                 break;
 
-                            case DisplayType.Facet:
+                            case DisplayType.Boundary:
 
                                 lSelected = mpVxScanForm.GetBoundariesSelection()
                                     .IsBoundarySelected(lNode.Data);
@@ -982,7 +982,7 @@ namespace IxviMex
                                 if ((lSelected) &&
                                         (lNode.Parent.IsExpanded == false) &&
                                         ((mpVxScanForm.GetSelectionManager().GetDisplayType() ==
-                                        DisplayType.Facet)))
+                                        DisplayType.Boundary)))
                                 {
                                     lNode.Parent.Expand();
                                 }
@@ -1002,7 +1002,7 @@ namespace IxviMex
 
                                 break;
 
-                            case DisplayType.Recycled:
+                            case DisplayType.DeletedFacets:
 
                                 lSelected = mpVxScanForm.GetFacetsSelection()
                                     .IsRecycledFacetSelected(lNode.Data);
@@ -1013,7 +1013,7 @@ namespace IxviMex
                                         ((mpVxScanForm.GetSelectionManager().GetDisplayType() ==
                                         DisplayType.Facets) ||
                                         (mpVxScanForm.GetSelectionManager().GetDisplayType() ==
-                                        DisplayType.Recycled) ||
+                                        DisplayType.DeletedFacets) ||
                                         (mpVxScanForm.GetSelectionManager().GetDisplayType() ==
                                         DisplayType.RecycleBin)))
                                 {
@@ -1098,7 +1098,7 @@ namespace IxviMex
 
                 DisplayType lType = ppNode.Type;
 
-                if (mpConfigurationGuiForm.GetGuiState() == ConfigurationGuiForm.GuiState.ScanInProgress)
+                if (mpConfigurationGuiForm.GetGuiState() == ConfigurationGuiForm.GuiState.Running)
                 {
                     // During a scan, the only nodes that can be selected are Features, Project or
                     // Surface, and only in the project already selected. Any other choice cancels
@@ -1116,7 +1116,7 @@ namespace IxviMex
                 // selected. Everything else is cancelled before the scan-change logic below runs.
                 if (mpVxScanForm.GetTrackerManagerGui().IsProbingStarted() == true)
                 {
-                    if (((lType == DisplayType.Entities) || (lType == DisplayType.FullEntity))
+                    if (((lType == DisplayType.Entities) || (lType == DisplayType.Entity))
                         && lSelectedScanName.Equals(lOldScanName))
                     {
                         // Let them select
@@ -1180,7 +1180,7 @@ namespace IxviMex
                         mpVxScanForm.GetFeaturesSelection().ClearFeaturesSelection();
 
                     break;
-                case DisplayType.PositioningFeature:
+                case DisplayType.Feature:
 
                     mpSessionTreeView.ClearNodesSelection();
                     break;
@@ -1191,7 +1191,7 @@ namespace IxviMex
 
                     break;
 
-                case DisplayType.FullEntity:
+                case DisplayType.Entity:
                     mpSessionTreeView.ClearNodesSelection();
                     break;
 
@@ -1214,7 +1214,7 @@ namespace IxviMex
                     break;
                 case DisplayType.TrackingModel:
                     break;
-                case DisplayType.TrackingModelRelation:
+                case DisplayType.TrackingModelFeature:
                     break;
                 case DisplayType.Facets:
 
@@ -1223,7 +1223,7 @@ namespace IxviMex
 
                     break;
 
-                case DisplayType.Facet:
+                case DisplayType.Boundary:
 
                     mpSessionTreeView.ClearNodesSelection();
 
@@ -1235,7 +1235,7 @@ namespace IxviMex
 
                     break;
 
-                case DisplayType.Recycled:
+                case DisplayType.DeletedFacets:
 
                     mpSessionTreeView.ClearNodesSelection();
                    
@@ -1306,7 +1306,7 @@ namespace IxviMex
                         case DisplayType.TrackingSequence:
                             break;
                         
-                        case DisplayType.PositioningFeature:
+                        case DisplayType.Feature:
 
                             // For a positioning feature, the native selection stays only if it is
                             // the single selected feature. Coded and plain features are checked
@@ -1325,7 +1325,7 @@ namespace IxviMex
 
                                 break;
 
-                        case DisplayType.FullEntity:
+                        case DisplayType.Entity:
 
                             if ((mpConfigurationGuiForm.GetSelectionManager().GetEntitiesSelection()
                                 .GetSelectedEntitiesCount() != 1) ||
@@ -1341,7 +1341,7 @@ namespace IxviMex
                           
                             break;
 
-                        case DisplayType.Facet:
+                        case DisplayType.Boundary:
 
                             if ((mpConfigurationGuiForm.GetSelectionManager().GetBoundariesSelection()
                                 .GetSelectedBoundariesCount() != 1) ||
@@ -1353,7 +1353,7 @@ namespace IxviMex
 
                             break;
 
-                        case DisplayType.Recycled:
+                        case DisplayType.DeletedFacets:
 
                             if ((mpConfigurationGuiForm.GetSelectionManager().GetFacetsSelection()
                                 .GetSelectedRecycledFacetCount() != 1) ||
@@ -1444,7 +1444,7 @@ namespace IxviMex
 
                                         break;
 
-                                    case DisplayType.Point:
+                                    case DisplayType.PointMark:
                                         break;
 
                                     case DisplayType.Points:
@@ -1547,7 +1547,7 @@ namespace IxviMex
                 // For those, shortcut interception is cancelled so typed keys reach the label
                 // editor.
                 if (((e.Node as VxScanTreeNode).Type != DisplayType.Project) &&
-                    ((e.Node as VxScanTreeNode).Type != DisplayType.FullEntity) &&
+                    ((e.Node as VxScanTreeNode).Type != DisplayType.Entity) &&
                     ((e.Node as VxScanTreeNode).CanChangeName() == false))
                 {
                     e.CancelEdit = true;
@@ -1580,8 +1580,8 @@ namespace IxviMex
                 // Check if the right click in process is compatible with the
                 // actual state.
 
-                if ((mpConfigurationGuiForm.GetGuiState() == ConfigurationGuiForm.GuiState.Idle) ||
-                    (mpConfigurationGuiForm.GetGuiState() == ConfigurationGuiForm.GuiState.DiagnosticEntityManagerRunning))
+                if ((mpConfigurationGuiForm.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ||
+                    (mpConfigurationGuiForm.GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled))
                 {
                     // The context menu follows the tree's current selected node, not the node
                     // under the cursor.
@@ -1591,12 +1591,12 @@ namespace IxviMex
                     {
                         // If this project or if no sub node selection, then sends the context menu
                         if ((lcurrentNode.Type == DisplayType.Project) ||
-                            (lcurrentNode.Type == DisplayType.PositioningFeature) ||
+                            (lcurrentNode.Type == DisplayType.Feature) ||
                             (lcurrentNode.Type == DisplayType.Entities) ||
-                            (lcurrentNode.Type == DisplayType.FullEntity) ||
-                            (lcurrentNode.Type == DisplayType.Facet) ||
+                            (lcurrentNode.Type == DisplayType.Entity) ||
+                            (lcurrentNode.Type == DisplayType.Boundary) ||
                             (lcurrentNode.Type == DisplayType.RecycleBin) ||
-                            (lcurrentNode.Type == DisplayType.Recycled) ||
+                            (lcurrentNode.Type == DisplayType.DeletedFacets) ||
                             (lcurrentNode.HaveContextMenu()))
                         {
                             if (ConfigureContextMenu(lcurrentNode) == false)
@@ -1696,7 +1696,7 @@ namespace IxviMex
             {
                 // Only a full entity with a non-negative Data value can become the origin. A
                 // negative value is ignored.
-                if ((lcurrentNode.Type == DisplayType.FullEntity) &&
+                if ((lcurrentNode.Type == DisplayType.Entity) &&
                     (lcurrentNode.Data >= 0))
                 {
                     // Set the reference as the new origin reference

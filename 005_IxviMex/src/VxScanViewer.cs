@@ -285,7 +285,7 @@ namespace IxviMex
 						}
 						// The viewpoint can be centered in every GUI state except running,
 						// validating and opening a backup file.
-						if (mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING_STATE && mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.Validate_STATE && mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.OPEN_BACKUP_FILENAME_STATE)
+						if (mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.Running && mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.AllDisabled && mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.AllDisabled)
 						{
 							mpViewer.CenterViewpointEnabled = true;
 						}
@@ -406,7 +406,7 @@ namespace IxviMex
 
 		internal bool IsRunning()
 		{
-			return mpVxScanForm.GetConfigurationGuiForm().GetGuiState() == ConfigurationGuiForm.GuiState.RUNNING_STATE;
+			return mpVxScanForm.GetConfigurationGuiForm().GetGuiState() == ConfigurationGuiForm.GuiState.Running;
 		}
 
 
@@ -643,7 +643,7 @@ namespace IxviMex
 				{
 					// In the validate state, nothing but the background is drawn, unless an entity
 					// is being created.
-					bool lDrawCommand = mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.Validate_STATE || mpVxScanForm.GetCreatingEntity();
+					bool lDrawCommand = mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.AllDisabled || mpVxScanForm.GetCreatingEntity();
 					// The whole command list is rebuilt between BeginUpdateCommands and
 					// EndUpdateCommands. The background command is always added first, so every
 					// other command draws over it.
@@ -660,61 +660,61 @@ namespace IxviMex
 						// case here gets only the background.
 						switch (mpVxScanForm.GetSelectionManager().GetDisplayType())
 						{
-							case DisplayType.SCAN_DISPLAY:
+							case DisplayType.Project:
 								this.CreateScanCommands();
 								break;
-							case DisplayType.FEATURES_DISPLAY:
+							case DisplayType.Features:
 								this.CreateFeaturesCommands();
 								break;
-							case DisplayType.FEATURE_DISPLAY:
+							case DisplayType.Feature:
 								this.CreateFeatureCommands();
 								break;
-							case DisplayType.ENTITIES_DISPLAY:
+							case DisplayType.Entities:
 								this.CreateEntitiesCommands();
 								break;
-							case DisplayType.ENTITY_DISPLAY:
+							case DisplayType.Entity:
 								this.CreateEntityCommands();
 								break;
-							case DisplayType.TRACKING_MODELS_DISPLAY:
+							case DisplayType.TrackingModels:
 								this.CreateTrackingModelsCommands();
 								break;
-							case DisplayType.TRACKING_MODEL_DISPLAY:
+							case DisplayType.TrackingModel:
 								this.CreateTrackingModelCommands();
 								break;
-							case DisplayType.TRACKING_MODEL_FEATURE_DISPLAY:
+							case DisplayType.TrackingModelFeature:
 								this.CreateTrackingModelFeatureCommands();
 								break;
-							case DisplayType.TRACKING_SEQUENCES_DISPLAY:
+							case DisplayType.TrackingSequences:
 								this.CreateTrackingSequencesCommands();
 								break;
-							case DisplayType.TRACKING_SEQUENCE_DISPLAY:
+							case DisplayType.TrackingSequence:
 								this.CreateTrackingSequenceCommands();
 								break;
-							case DisplayType.TRACKING_SEQUENCE_MODEL_DISPLAY:
+							case DisplayType.TrackingSequenceModel:
 								this.CreateTrackingSequenceModelCommands();
 								break;
-							case DisplayType.TRACKING_SEQUENCE_MODEL_FEATURE_DISPLAY:
+							case DisplayType.TrackingSequenceModelFeature:
 								this.CreateTrackingSequenceModelFeatureCommands();
 								break;
-							case DisplayType.POINTS_DISPLAY:
+							case DisplayType.Points:
 								this.CreatePointsCommands();
 								break;
-							case DisplayType.SURFACE_DISPLAY:
+							case DisplayType.Surface:
 								this.CreateSurfaceCommands();
 								break;
-							case DisplayType.FACETS_DISPLAY:
+							case DisplayType.Facets:
 								this.CreateFacetsCommands();
 								break;
-							case DisplayType.BOUNDARY_DISPLAY:
+							case DisplayType.Boundary:
 								this.CreateBoundaryCommands();
 								break;
-							case DisplayType.TEXTURE_DISPLAY:
+							case DisplayType.Texture:
 								this.CreateTextureCommands();
 								break;
-							case DisplayType.RECYCLE_BIN_DISPLAY:
+							case DisplayType.RecycleBin:
 								this.CreateRecycleBinCommands();
 								break;
-							case DisplayType.DELETED_FACETS_DISPLAY:
+							case DisplayType.DeletedFacets:
 								this.CreateDeletedFacetsCommands();
 								break;
 						}
@@ -738,7 +738,7 @@ namespace IxviMex
 				this.CreatePositioningFeaturesCommands(lpScan);
 				// While running, live splats, laser curves and 3D images are drawn. Otherwise the
 				// built facets and scan entities are drawn.
-				if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() == ConfigurationGuiForm.GuiState.RUNNING_STATE ? true : false)
+				if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() == ConfigurationGuiForm.GuiState.Running ? true : false)
 				{
 					this.CreateSplatsCommands(lpScan);
 					this.CreateLaserCurvesCommand(lpScan);
@@ -934,7 +934,7 @@ namespace IxviMex
 				if (mpVxScanForm.GetParametersManager().IsSurfaceParametersChanged())
 				{
 					int lFlag;
-					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY && !mpVxScanForm.GetSurfaceParameters().GetUseAutomaticVolumePositioning() && mpVxScanForm.GetConfigurationGuiForm().IsCurveArrayEmpty())
+					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface && !mpVxScanForm.GetSurfaceParameters().GetUseAutomaticVolumePositioning() && mpVxScanForm.GetConfigurationGuiForm().IsCurveArrayEmpty())
 					{
 						lFlag = 1;
 					}
@@ -1111,7 +1111,7 @@ namespace IxviMex
 		{
 			// Wizard commands are drawn only outside the running state, and only when the wizard
 			// supplies one.
-			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING_STATE)
+			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.Running)
 			{
 				if (mpVxScanForm.GetCreatingEntity())
 				{
@@ -1129,7 +1129,7 @@ namespace IxviMex
 
 		private void CreateBuildEntityCommand()
 		{
-			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING_STATE)
+			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.Running)
 			{
 				if (mpVxScanForm.GetCreatingEntity())
 				{
@@ -1149,7 +1149,7 @@ namespace IxviMex
 		{
 			// Probe and scene commands are drawn only outside the running state, and only while
 			// probing or rigid body creation is active.
-			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING_STATE)
+			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.Running)
 			{
 				if (mpVxScanForm.GetTrackerManagerGui().IsProbingStarted())
 				{
@@ -1162,7 +1162,7 @@ namespace IxviMex
 
 		private void CreateRigidBodyCreationCommands()
 		{
-			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING_STATE)
+			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.Running)
 			{
 				if (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
 				{
@@ -1176,7 +1176,7 @@ namespace IxviMex
 		private void CreateSelectionCommands()
 		{
 			// While scanning runs, no selection is allowed and any idle wrapper is released.
-			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() == ConfigurationGuiForm.GuiState.RUNNING_STATE)
+			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() == ConfigurationGuiForm.GuiState.Running)
 			{
 				this.DeleteSelectionWrapper();
 			}
@@ -1227,13 +1227,13 @@ namespace IxviMex
 					// Click events are enabled whenever a non-empty scan is shown outside the
 					// running state. Otherwise they are enabled only while a rigid body is being
 					// created in move-object mode on a feature or tracking model display.
-					if (!mpVxScanForm.GetConfigurationGuiForm().IsCurrentScanEmpty() && mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING_STATE)
+					if (!mpVxScanForm.GetConfigurationGuiForm().IsCurrentScanEmpty() && mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.Running)
 					{
 						mpViewer.EnableMouseClickEvent(true);
 					}
 					else
 					{
-						if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODEL_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODELS_DISPLAY)
+						if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModel || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModels)
 						{
 							if (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted() && mpVxScanForm.IsFeaturesMoveObjectModeEnabled())
 							{
@@ -1256,7 +1256,7 @@ namespace IxviMex
 			this.DeleteSelectionWrapper();
 			Selection2dWrapper lpSelectionWrapper = null;
 			SelectionMode lSelectionMode;
-			if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY)
+			if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features)
 			{
 				if (mpVxScanForm.GetSelectionManager().GetFeaturesSelection().IsFeaturesSelectionPossible() && !mpVxScanForm.IsFeaturesMoveObjectModeEnabled())
 				{
@@ -1284,7 +1284,7 @@ namespace IxviMex
 			}
 			// This is not an else-if. In a features display this test is false, and the surface
 			// and facets branches below are skipped through the else chain.
-			if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODEL_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODELS_DISPLAY)
+			if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModel || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModels)
 			{
 				if (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted() && mpVxScanForm.GetSelectionManager().GetFeaturesSelection().IsFeaturesSelectionPossible() && !mpVxScanForm.IsFeaturesMoveObjectModeEnabled())
 				{
@@ -1305,7 +1305,7 @@ namespace IxviMex
 					lpSelectionWrapper = mpFeaturesSelection2D;
 				}
 			}
-			else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				if (!mpVxScanForm.IsSurfaceMoveObjectModeEnabled())
 				{
@@ -1335,7 +1335,7 @@ namespace IxviMex
 					lpSelectionWrapper = mpSurfaceSelection2D;
 				}
 			}
-			else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY && (mpVxScanForm.IsFacetsEditionModeEnabled() || mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled()) && !mpVxScanForm.IsFacetsMoveObjectModeEnabled())
+			else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets && (mpVxScanForm.IsFacetsEditionModeEnabled() || mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled()) && !mpVxScanForm.IsFacetsMoveObjectModeEnabled())
 			{
 				if (mpFacetsSelection2D == null)
 				{
@@ -1455,16 +1455,16 @@ namespace IxviMex
 			// Wrappers for other displays are left untouched.
 			if (mpFeaturesSelection2D != null)
 			{
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY)
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature)
 				{
 					mpFeaturesSelection2D.ResetSelection();
 				}
 			}
-			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 			{
 				mpSurfaceSelection2D.ResetSelection();
 			}
-			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY)
+			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets)
 			{
 				mpFacetsSelection2D.ResetSelection();
 			}
@@ -1479,7 +1479,7 @@ namespace IxviMex
 		{
 			// Volume manipulation needs the surface display, a moving volume, and the
 			// features-manipulation key to be up.
-			bool lVolumeManipultaionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY ? true : false;
+			bool lVolumeManipultaionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface ? true : false;
 			lVolumeManipultaionEnabled = mpVxScanForm.GetSurfaceParameters().IsMovingVolume() && lVolumeManipultaionEnabled;
 			int lFlag0;
 			if (mpViewer.GetViewerMouseManager().GetSpecialKeyPressed() == mpViewer.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.MoveObject))
@@ -1491,7 +1491,7 @@ namespace IxviMex
 				lFlag0 = 1;
 			}
 			lVolumeManipultaionEnabled = lVolumeManipultaionEnabled && lFlag0 != 0;
-			bool lClippingPlaneManipulationEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY ? true : false;
+			bool lClippingPlaneManipulationEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface ? true : false;
 			lClippingPlaneManipulationEnabled = mpVxScanForm.GetSurfaceParameters().IsMovingClippingPlanes() && lClippingPlaneManipulationEnabled;
 			bool lTextureProjectionPrimitiveManipulationEnabled = mpVxScanForm.GetTextureParameters().IsMovingTextureProjectionPrimitive();
 			int lFlag;
@@ -1625,8 +1625,8 @@ namespace IxviMex
 			// Feature selection is enabled on a feature or features display, or at any time while
 			// a rigid body is being created, provided the selection manager says feature selection
 			// is possible.
-			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY ? true : false;
-			int lFlag = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY ? 1 : 0;
+			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature ? true : false;
+			int lFlag = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features ? 1 : 0;
 			lIsSelectionEnabled = (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted() || lIsSelectionEnabled ? 1 : 0) != 0 || lFlag != 0;
 			return (mpVxScanForm.GetSelectionManager().GetFeaturesSelection().IsFeaturesSelectionPossible() && lIsSelectionEnabled ? 1 : 0) != 0;
 		}
@@ -1634,15 +1634,15 @@ namespace IxviMex
 
 		private bool IsSurface2dSelectionEnabled()
 		{
-			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY ? true : false;
-			int lFlag = mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE ? 1 : 0;
+			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface ? true : false;
+			int lFlag = mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves ? 1 : 0;
 			return (lIsSelectionEnabled && lFlag != 0 ? 1 : 0) != 0;
 		}
 
 
 		private bool IsFacets2dSelectionEnabled()
 		{
-			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY ? true : false;
+			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets ? true : false;
 			int lFlag;
 			if (!mpVxScanForm.IsFacetsEditionModeEnabled() && !mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled())
 			{
@@ -1689,20 +1689,20 @@ namespace IxviMex
 			// creation.
 			if (mpFeaturesSelection2D != null)
 			{
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY)
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature)
 				{
 					mpFeaturesSelection2D.Mouse2dEventDown(pX, pY, pButton);
 				}
-				else if ((mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODEL_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODELS_DISPLAY) && mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
+				else if ((mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModel || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModels) && mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
 				{
 					mpFeaturesSelection2D.Mouse2dEventDown(pX, pY, pButton);
 				}
 			}
-			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 			{
 				mpSurfaceSelection2D.Mouse2dEventDown(pX, pY, pButton);
 			}
-			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY)
+			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets)
 			{
 				mpFacetsSelection2D.Mouse2dEventDown(pX, pY, pButton);
 			}
@@ -1717,20 +1717,20 @@ namespace IxviMex
 		{
 			if (mpFeaturesSelection2D != null)
 			{
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY)
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature)
 				{
 					mpFeaturesSelection2D.Mouse2dEventMove(pX, pY, pButton);
 				}
-				else if ((mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODEL_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODELS_DISPLAY) && mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
+				else if ((mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModel || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModels) && mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
 				{
 					mpFeaturesSelection2D.Mouse2dEventMove(pX, pY, pButton);
 				}
 			}
-			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 			{
 				mpSurfaceSelection2D.Mouse2dEventMove(pX, pY, pButton);
 			}
-			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY)
+			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets)
 			{
 				mpFacetsSelection2D.Mouse2dEventMove(pX, pY, pButton);
 			}
@@ -1745,20 +1745,20 @@ namespace IxviMex
 		{
 			if (mpFeaturesSelection2D != null)
 			{
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY)
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature)
 				{
 					mpFeaturesSelection2D.Mouse2dEventUp(pX, pY, pButton);
 				}
-				else if ((mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODEL_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODELS_DISPLAY) && mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
+				else if ((mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModel || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModels) && mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
 				{
 					mpFeaturesSelection2D.Mouse2dEventUp(pX, pY, pButton);
 				}
 			}
-			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 			{
 				mpSurfaceSelection2D.Mouse2dEventUp(pX, pY, pButton);
 			}
-			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY)
+			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets)
 			{
 				mpFacetsSelection2D.Mouse2dEventUp(pX, pY, pButton);
 			}
@@ -2065,7 +2065,7 @@ namespace IxviMex
 			this.ClearSelection(true);
 			// Surface tools are applied only when the volume is fitted on the reference. The
 			// current selection is cleared in either case.
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.EnableSurfaceMoveObjectMode();
 				mpVxScanForm.Update();
@@ -2076,7 +2076,7 @@ namespace IxviMex
 		private void mpSurfaceRectangleSelectionToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.Rectangle);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2088,7 +2088,7 @@ namespace IxviMex
 		private void mpSurfaceFreeFormSelectionToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.FreeForm);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2100,7 +2100,7 @@ namespace IxviMex
 		private void mpSurfaceSmallBrushToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.SmallBrush);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2112,7 +2112,7 @@ namespace IxviMex
 		private void mpSurfaceMediumBrushToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.MedBrush);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2124,7 +2124,7 @@ namespace IxviMex
 		private void mpSurfaceLargeBrushToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.LargeBrush);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2231,11 +2231,11 @@ namespace IxviMex
 		{
 			if (!mpVxScanForm.IsInUpdate())
 			{
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY)
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets)
 				{
 					mpVxScanForm.SetFacetsSelectionDepth(SelectionDepth.Through);
 				}
-				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 				{
 					mpVxScanForm.SetSurfaceSelectionDepth(SelectionDepth.Through);
 				}
@@ -2252,11 +2252,11 @@ namespace IxviMex
 		{
 			if (!mpVxScanForm.IsInUpdate())
 			{
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY)
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets)
 				{
 					mpVxScanForm.SetFacetsSelectionDepth(SelectionDepth.Visible);
 				}
-				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 				{
 					mpVxScanForm.SetSurfaceSelectionDepth(SelectionDepth.Visible);
 				}
@@ -2275,23 +2275,23 @@ namespace IxviMex
 			{
 				// Edition mode is checked before triangle-only mode, so when both are on, only the
 				// facets selection is cleared.
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY && mpVxScanForm.IsFacetsEditionModeEnabled())
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets && mpVxScanForm.IsFacetsEditionModeEnabled())
 				{
 					mpVxScanForm.GetSelectionManager().ClearFacetsSelection();
 				}
-				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY && mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled())
+				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets && mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled())
 				{
 					mpVxScanForm.GetSelectionManager().ClearTriangleOnlySelection();
 				}
-				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY || mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
+				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature || mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
 				{
 					mpVxScanForm.GetFeaturesSelection().ClearFeaturesSelection();
 				}
 				else
 				{
-					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 					{
-						if (mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+						if (mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
 						{
 							mpVxScanForm.GetSelectionManager().ClearSplatSelection();
 						}
@@ -2311,23 +2311,23 @@ namespace IxviMex
 			{
 				// The order of checks matches the clear handler: facets edition, then
 				// triangle-only, then features, then surface.
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY && mpVxScanForm.IsFacetsEditionModeEnabled())
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets && mpVxScanForm.IsFacetsEditionModeEnabled())
 				{
 					mpVxScanForm.GetSelectionManager().ReverseFacetsSelection();
 				}
-				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY && mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled())
+				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets && mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled())
 				{
 					mpVxScanForm.GetSelectionManager().ReverseTriangleOnlySelection();
 				}
-				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY || mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
+				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature || mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
 				{
 					mpVxScanForm.GetFeaturesSelection().ReverseFeaturesSelection();
 				}
 				else
 				{
-					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 					{
-						if (mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+						if (mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
 						{
 							mpVxScanForm.GetSelectionManager().ReverseSplatSelection();
 						}

@@ -27,8 +27,8 @@ namespace IxviMex
 		{
 			// Enabled * Idle * (not moving volume) * (not moving projected texture primitive)
 
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 			lEnabled &= !GetSurfaceParameters().IsMovingVolume();
 			lEnabled &= !IsMovingTextureProjectionPrimitive();
 			lEnabled &= !IsFacetsEditionModeEnabled();
@@ -91,8 +91,8 @@ namespace IxviMex
 		{
 			// Enabled * Idle ou Edit * (not facets edition mode)
 
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
 			lEnabled &= !IsFacetsEditionModeEnabled();
 
@@ -139,8 +139,8 @@ namespace IxviMex
 		{
 			// Enabled * Idle ou Edit * (not facets edition mode)
 
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
 			lEnabled &= !IsFacetsEditionModeEnabled();
 
@@ -189,8 +189,8 @@ namespace IxviMex
 		{
 			// Enabled * Idle ou Edit * (not facets edition mode)
 
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 			lEnabled &= !IsFacetsEditionModeEnabled();
 
 			// ON MODIFIE LE MENU
@@ -247,8 +247,8 @@ namespace IxviMex
 		{
 			// Enabled * Idle * (not moving volume) * (not moving projected texture primitive)
 
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 			lEnabled &= !GetSurfaceParameters().IsMovingVolume();
 			lEnabled &= !IsMovingTextureProjectionPrimitive();
 			lEnabled &= !IsFacetsEditionModeEnabled();
@@ -298,8 +298,8 @@ namespace IxviMex
 		{
 			// Enabled * Idle * (not moving volume) * (not moving projected texture primitive)
 
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 			// Facets edition mode is not checked here, so facets can be saved while they are being
 			// edited, unlike the other save entries.
 			lEnabled &= !GetSurfaceParameters().IsMovingVolume();
@@ -345,8 +345,8 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			// Enabled * Idle * (not moving volume) * (not moving projected texture primitive)
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 			lEnabled &= !GetSurfaceParameters().IsMovingVolume();
 			lEnabled &= !IsMovingTextureProjectionPrimitive();
 			lEnabled &= !IsFacetsEditionModeEnabled();
@@ -404,8 +404,8 @@ namespace IxviMex
 		{
 			// Enabled * Idle ou Edit * (not moving volume) * (not moving projected texture primitive)
 
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 			// Unlike the facets and features save entries, the texture save does not check whether
 			// the view texture is visible.
 			lEnabled &= !GetSurfaceParameters().IsMovingVolume();
@@ -454,8 +454,8 @@ namespace IxviMex
 		{
 			// Enabled * Idle ou Edit * (not moving volume) * (not moving projected texture primitive)
 
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 			lEnabled &= !GetSurfaceParameters().IsMovingVolume();
 			lEnabled &= !IsMovingTextureProjectionPrimitive();
 
@@ -507,8 +507,8 @@ namespace IxviMex
 			// lEnabled keeps its false default.
 			if (GetConfigurationGuiForm().GetScan() != null)
 			{
-				lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-				lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+				lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+				lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 				lEnabled &= !GetSurfaceParameters().IsMovingVolume();
 				lEnabled &= !IsMovingTextureProjectionPrimitive();
 				lEnabled &= !IsFacetsEditionModeEnabled();
@@ -559,8 +559,8 @@ namespace IxviMex
 			bool lEnabled = false;
 			if (GetConfigurationGuiForm().GetScan() != null)
 			{
-				lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-				lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+				lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+				lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 				lEnabled &= !GetSurfaceParameters().IsMovingVolume();
 				lEnabled &= !IsMovingTextureProjectionPrimitive();
 				lEnabled &= !IsFacetsEditionModeEnabled();
@@ -596,7 +596,7 @@ namespace IxviMex
 			// Idle ou Edit
 
 			bool lAvailable = GetConfigurationGuiForm().IsScanValid() &&
-				(((GetDisplayType() == DisplayType.TemporalSimpleEdit) || (GetDisplayType() == DisplayType.RequestedSimpleEdit)) &&
+				(((GetDisplayType() == DisplayType.Entities) || (GetDisplayType() == DisplayType.Entity)) &&
 					(GetConfigurationGuiForm().IsEntityCreationSupported() && ((GetDisplayMode() == DisplayMode.Full) || (GetDisplayMode() == DisplayMode.EditReference) || (GetDisplayMode() == DisplayMode.EditReferenceWithParameters))));
 
 			// ON MODIFIE LE MENU
@@ -610,8 +610,8 @@ namespace IxviMex
 		{
 			// Enabled * Idle ou TemporalSimpleEdit ou RequestedSimpleEdit
 
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 			// Enabled only needs Idle or Run with a valid scan, as the availability test already
 			// filters display type and mode.
 			lEnabled = GetConfigurationGuiForm().IsScanValid() && lEnabled;
@@ -786,7 +786,7 @@ namespace IxviMex
 		{
 			// Enabled * (Idle or Run) * (not protect facets mode)
 
-			bool lEnabled = NativeFunctions.HasAvailableChildren(mpMenu) && ((GetGuiState() == ConfigurationGuiForm.GuiState.Idle) || (GetGuiState() == ConfigurationGuiForm.GuiState.Run));
+			bool lEnabled = NativeFunctions.HasAvailableChildren(mpMenu) && ((GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.Running));
 			// Protecting facets disables the whole File menu, even though no child checks this
 			// flag.
 			lEnabled &= !IsProtectFacetsModeEnabled();
@@ -831,8 +831,8 @@ namespace IxviMex
 		{
 			// Enabled * not Diagnostic
 
-			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Idle);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Run);
+			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 			lEnabled &= !GetConfigurationGuiForm().IsCurrentScanEmpty();
 			lEnabled &= !IsDiagnosticModeEnable();
 
@@ -847,7 +847,7 @@ namespace IxviMex
 		{
 			// Shown only for Temporal or Requested display types, not their simple-edit variants,
 			// when feature copying is supported.
-			bool lAvailable = ((GetConfigurationGuiForm().IsFeaturesCopySupported()) && ((GetDisplayType() == DisplayType.Temporal) || (GetDisplayType() == DisplayType.Requested)));
+			bool lAvailable = ((GetConfigurationGuiForm().IsFeaturesCopySupported()) && ((GetDisplayType() == DisplayType.Features) || (GetDisplayType() == DisplayType.Feature)));
 
 			// ON MODIFIE LE MENU
 			System.Windows.Forms.ToolStripMenuItem lMenu = mpMenu;

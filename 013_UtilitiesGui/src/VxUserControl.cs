@@ -10,9 +10,18 @@ namespace UtilitiesGui
     {
         public delegate void UpdateRequestedDelegate();
         /// <summary>
-        /// This class never raises the event.
+        /// Raised by derived views through raise_UpdateRequested.
         /// </summary>
         public event UpdateRequestedDelegate UpdateRequested;
+
+        protected void raise_UpdateRequested()
+        {
+            UpdateRequestedDelegate e = UpdateRequested;
+            if (e != null)
+            {
+                e();
+            }
+        }
 
         private System.ComponentModel.Container components;
 

@@ -10,6 +10,22 @@ namespace PhotogrammetryGui
    public unsafe partial class PhotogrammetryManagerGui
    {
       /// <summary>
+      /// Leaves photogrammetry mode (called by the main program): a running acquisition is stopped
+      /// first, then PhotogrammetryStopped tells whether the session holds a model. False when
+      /// the mode was not started.
+      /// </summary>
+      public bool StopPhotogrammetry()
+      {
+         if (!mInPhotogrammetryMode)
+            return false;
+         StopPhotoAcquisition();
+         mInPhotogrammetryMode = false;
+         if (PhotogrammetryStopped != null)
+            PhotogrammetryStopped(!IsPhotogrammetryEmpty());
+         return true;
+      }
+
+      /// <summary>
       /// Asks the engine whether the photogrammetry licence is valid; without a manager it is not.
       /// When it is not, the user is told (if pop-ups are on).
       /// </summary>

@@ -409,8 +409,8 @@ namespace PhotogrammetryGui
       }
 
       /// <summary>
-      /// This only runs once per instance: mInPhotogrammetryMode is never reset in the shown code,
-      /// so later calls do nothing. The panel state setters also do nothing until this flag is set.
+      /// Does nothing while photogrammetry mode is on (StopPhotogrammetry leaves it). The panel
+      /// state setters also do nothing until this flag is set.
       /// </summary>
       public void StartPhotogrammetry()
       {
@@ -1571,7 +1571,7 @@ namespace PhotogrammetryGui
       }
 
       /// <summary>
-      /// PhotogrammetryStopped is declared but never raised in the shown code.
+      /// PhotogrammetryStopped is raised by StopPhotogrammetry.
       /// </summary>
       public event PhotogrammetryStartedDelegate PhotogrammetryStarted;
       public delegate void PhotogrammetryStartedDelegate();
