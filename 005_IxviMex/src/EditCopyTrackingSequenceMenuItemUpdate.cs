@@ -7,7 +7,7 @@ namespace IxviMex
 	/// Updates the copy-tracking-sequence menu item; same rules as adding one, plus a selected
 	/// facet is needed.
 	/// </summary>
-	internal class EditCopyTrackingSequenceMenuItemUpdate : ControlUpdateBase
+	internal unsafe class EditCopyTrackingSequenceMenuItemUpdate : ControlUpdateBase
 	{
 		private System.Windows.Forms.ToolStripMenuItem mpMenu;
 

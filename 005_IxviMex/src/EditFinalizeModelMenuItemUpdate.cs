@@ -6,7 +6,7 @@ namespace IxviMex
 	/// <summary>
 	/// Updates the finalize-model menu item for photogrammetry work on the current scan.
 	/// </summary>
-	internal class EditFinalizeModelMenuItemUpdate : ControlUpdateBase
+	internal unsafe class EditFinalizeModelMenuItemUpdate : ControlUpdateBase
 	{
 		private System.Windows.Forms.ToolStripMenuItem mpMenu;
 

@@ -830,9 +830,9 @@ namespace IxviMex
             lbIsEnabled = ((GetConfigurationGuiForm().IsSurfaceValid()) && (lbIsEnabled || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled)));
             // Only Cube, Sphere and Cylinder projection primitives can be moved. Any other type
             // leaves the item disabled.
-            lbIsEnabled = ((TextureProjectionPrimitive.GetType(GetTextureParameters().GetTextureProjectionPrimitive())) == TextureProjectionPrimitive.ProjectionType.Type.Cube
-            || (TextureProjectionPrimitive.GetType(GetTextureParameters().GetTextureProjectionPrimitive())) == TextureProjectionPrimitive.ProjectionType.Type.Sphere
-            || (TextureProjectionPrimitive.GetType(GetTextureParameters().GetTextureProjectionPrimitive())) == TextureProjectionPrimitive.ProjectionType.Type.Cylinder) && lbIsEnabled;
+            lbIsEnabled = ((((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType()) == TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX
+            || (((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType()) == TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE
+            || (((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType()) == TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER) && lbIsEnabled;
 
             System.Windows.Forms.ToolStripMenuItem lpMenu;
 

@@ -6,7 +6,7 @@ namespace IxviMex
 	/// <summary>
 	/// Updates the photogrammetry display mode menu item; uses the same rules as finalize model.
 	/// </summary>
-	internal class EditPhotogrammetryDisplayModeMenuItemUpdate : ControlUpdateBase
+	internal unsafe class EditPhotogrammetryDisplayModeMenuItemUpdate : ControlUpdateBase
 	{
 		private System.Windows.Forms.ToolStripMenuItem mpMenu;
 

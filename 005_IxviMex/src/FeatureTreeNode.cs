@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using ConfigurationGui;
-using Scan_ = ConfigurationGui.Scan;
-using ScanManager_ = ConfigurationGui.ScanManager;
-using VolumicFeature_ = ConfigurationGui.VolumicFeature;
+using Scan_ = global::Scan;
+// using ScanManager_ = ConfigurationGui.ScanManager; (not used)
+// using VolumicFeature_ = ConfigurationGui.VolumicFeature; (not used)
 
 namespace IxviMex
 {
@@ -174,7 +174,7 @@ namespace IxviMex
     {
       if (mpConfigurationGuiForm != null && mpConfigurationGuiForm.GetScan() != null)
       {
-        ConfigurationGui.Scan *lpScan = (ConfigurationGui.Scan*)mpConfigurationGuiForm.GetScan();
+        Scan_ *lpScan = (Scan_*)mpConfigurationGuiForm.GetScan();
 
         // Selecting the models node clears the current display type, the current PPO point and the
         // last set PPOs, all with -1.

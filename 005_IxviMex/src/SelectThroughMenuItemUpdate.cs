@@ -48,7 +48,7 @@ namespace IxviMex
 			// Available if either the surface rule or the facet rule of the selection tools holds,
 			// so this entry shows whenever any tool group does.
 			bool available = (GetDisplayType () == DisplayType.Surface) &&
-				(GetSurfaceParameters ().GetFitVolumeMode () == UserParametersBase.FitVolumeMode.FitSelection);
+				(GetSurfaceParameters ().GetFitVolumeMode () == ConfigurationGui.UserParametersBase.FitVolumeMode.FitSelection);
 
 			available |= (GetDisplayType () == DisplayType.Facets) &&
 				(IsFacetsEditionModeEnabled () || IsFacetsSelectTriangleOnlyModeEnabled ());

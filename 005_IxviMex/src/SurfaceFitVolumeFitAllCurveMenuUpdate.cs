@@ -30,7 +30,7 @@ namespace IxviMex
         {
             // Checked only when the fit volume mode is FitVolumeToFitAllCurvesMode.
             bool pChecked = GetSurfaceParameters().GetFitVolumeMode() ==
-                UserParametersBase.FitVolumeMode.FitAllCurves;
+                ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves;
 
             if (mpMenu.Checked != pChecked)
             {

@@ -30,7 +30,7 @@ namespace IxviMex
         {
             // Checked only when the fit volume mode is FitVolumeToSelectionMode.
             bool pChecked = GetSurfaceParameters().GetFitVolumeMode() ==
-                UserParametersBase.FitVolumeMode.FitSelection;
+                ConfigurationGui.UserParametersBase.FitVolumeMode.FitSelection;
 
             if (mpMenu.Checked != pChecked)
             {

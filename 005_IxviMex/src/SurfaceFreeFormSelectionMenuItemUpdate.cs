@@ -45,7 +45,7 @@ namespace IxviMex
 			bool available =
 			(GetDisplayType () == DisplayType.Surface) &&
 				(GetSurfaceParameters ().GetFitVolumeMode () ==
-				 UserParametersBase.FitVolumeMode.FitSelection);
+				 ConfigurationGui.UserParametersBase.FitVolumeMode.FitSelection);
 			if (mpMenuItem.Available != available) {
 				mpMenuItem.Available = available;
 			}

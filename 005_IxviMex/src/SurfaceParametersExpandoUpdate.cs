@@ -462,7 +462,7 @@ namespace IxviMex
             {
                 // The scan is a native pointer. A null pointer forces the warning to be hidden so
                 // that IsSurfaceNotAvailable is never given null.
-                IxviMex.Scan* lpScan = (IxviMex.Scan*)GetConfigurationGuiForm().GetScan();
+                Scan* lpScan = (Scan*)GetConfigurationGuiForm().GetScan();
                 if (lpScan != null)
                 {
                     lbVisible = IxviMex.Module1.IsSurfaceNotAvailable(lpScan) && lbVisible;
@@ -524,7 +524,7 @@ namespace IxviMex
             unsafe
             {
                 // A null scan hides the button before the native query is called.
-                IxviMex.Scan* lpScan = (IxviMex.Scan*)GetConfigurationGuiForm().GetScan();
+                Scan* lpScan = (Scan*)GetConfigurationGuiForm().GetScan();
                 if (lpScan != null) {
                     lbVisible = IxviMex.Module1.IsSurfaceNotAvailable(lpScan) && lbVisible;
                 } else {
@@ -730,10 +730,10 @@ namespace IxviMex
             {
                 unsafe
                 {
-                    IxviMex.ScanSection* lpScanSection = IxviMex.Module1.GetScanSection((IxviMex.Scan*)GetConfigurationGuiForm().GetScan());
+                    ScanSection* lpScanSection = IxviMex.Module1.GetScanSection((Scan*)GetConfigurationGuiForm().GetScan());
                     if (lpScanSection != null)
                     {
-                        IxviMex.Octree* lpOctree = IxviMex.Module1.GetOctree(lpScanSection);
+                        Octree* lpOctree = IxviMex.Module1.GetOctree(lpScanSection);
                         uint lNumberSurfacePoints = IxviMex.Module1.GetNumberSurfacePoints(lpOctree);
                         // Each surface point is scaled by one quarter, so 1000 points give an
                         // estimate of 250 facets before the resolution factor is applied.

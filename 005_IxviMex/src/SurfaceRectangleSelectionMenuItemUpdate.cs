@@ -47,7 +47,7 @@ namespace IxviMex
 			bool available =
 			(GetDisplayType () == DisplayType.Surface) &&
 				(GetSurfaceParameters ().GetFitVolumeMode () ==
-				 UserParametersBase.FitVolumeMode.FitSelection);
+				 ConfigurationGui.UserParametersBase.FitVolumeMode.FitSelection);
 			// Writing only on change avoids needless property sets and the repaint they may cause
 			// on each update pass.
 			if (mpMenuItem.Available != available) {

@@ -9,7 +9,7 @@ namespace IxviMex
 	/// <summary>
 	/// Summary description for TextureProjectionParametersAngleUpdate.
 	/// </summary>
-	class TextureProjectionParametersAngleUpdate : VxScanExpandoControlUpdateBase
+	unsafe class TextureProjectionParametersAngleUpdate : VxScanExpandoControlUpdateBase
 	{
 		private Expando mpExpando;
 		private ValueType mpGroupBoxHeight;
@@ -63,9 +63,9 @@ namespace IxviMex
 			/// For us to verify that the Angle TextBox should be visible, we need to make sure 
 			/// that the condition is "if (Spherical or Cylindrical or Cubic)".
 			/// </summary>
-			bool current_condition = ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eSpherical )
-									 || ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eCylindrical )
-									 || ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eCubic ); 
+			bool current_condition = ( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE )
+									 || ( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER )
+									 || ( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX ); 
 
 			//Visible settings for the Angle Label and TextBox
 			if ( mpLabelLeft.Visible != current_condition ){

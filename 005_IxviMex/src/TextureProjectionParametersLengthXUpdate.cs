@@ -10,7 +10,7 @@ namespace IxviMex
 	/// <summary>
 	/// Summary description for TextureProjectionParametersLengthXUpdate.
 	/// </summary>
-	class TextureProjectionParametersLengthXUpdate : VxScanExpandoControlUpdateBase
+	unsafe class TextureProjectionParametersLengthXUpdate : VxScanExpandoControlUpdateBase
 	{
 		private Expando mpExpando;
 		private ValueType mpGroupBoxHeight;
@@ -58,9 +58,9 @@ namespace IxviMex
 			bool current_condition;
 			// The length field is shown for all three real shapes. It is hidden for None and for
 			// any other type.
-			if( ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eSpherical ) ||
-				( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eCylindrical ) ||
-				( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eCubic ) )
+			if( ( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE ) ||
+				( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER ) ||
+				( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX ) )
 			{
 				current_condition = true;
 			}else{
@@ -100,14 +100,14 @@ namespace IxviMex
 				/// <summary>
 				/// Determine what the LeftLabel text should be used as.
 				/// </summary>
-				switch( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType ){
-					case TextureProjectionPrimitive.ProjectionType.Type.eSpherical:
+				switch( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() ){
+					case TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE:
 						mpLabelLeft.Text = GetResourceManager().GetString("VxScanExpandoTextureProjectionParametersLengthSphereRadius");
 						break;
-					case TextureProjectionPrimitive.ProjectionType.Type.eCylindrical:
+					case TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER:
 						mpLabelLeft.Text = GetResourceManager().GetString("VxScanExpandoTextureProjectionParametersLengthCylinderLength");
 						break;
-					case TextureProjectionPrimitive.ProjectionType.Type.eCubic:
+					case TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX:
 						mpLabelLeft.Text = GetResourceManager().GetString("VxScanExpandoTextureProjectionParametersLengthCubeLengthX");
 						break;
 				}

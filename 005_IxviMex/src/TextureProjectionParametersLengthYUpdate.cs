@@ -10,7 +10,7 @@ namespace IxviMex
 	/// <summary>
 	/// Summary description for TextureProjectionParametersLengthYUpdate.
 	/// </summary>
-	class TextureProjectionParametersLengthYUpdate : VxScanExpandoControlUpdateBase
+	unsafe class TextureProjectionParametersLengthYUpdate : VxScanExpandoControlUpdateBase
 	{
 		private Expando mpExpando;
 		private ValueType mpGroupBoxHeight;
@@ -55,7 +55,7 @@ namespace IxviMex
 			/// For us to verify that the LengthY TextBox should be visible, we need to make sure 
 			/// that the condition is "if (Cylindrical or Cubic)".
 			/// </summary>
-			bool current_condition = (GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eCylindrical) || (GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eCubic);
+			bool current_condition = (((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER) || (((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX);
 		
 			//Visible settings for the LengthY Label and TextBox
 			if ( mpLabelLeft.Visible != current_condition ){
@@ -88,11 +88,11 @@ namespace IxviMex
 				/// <summary>
 				/// Determine what the LeftLabel text should be used as.
 				/// </summary>
-				switch( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType ){
-					case TextureProjectionPrimitive.ProjectionType.Type.eCylindrical:
+				switch( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() ){
+					case TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER:
 						mpLabelLeft.Text = GetResourceManager().GetString("VxScanExpandoTextureProjectionParametersLengthCylinderRadius");
 						break;
-					case TextureProjectionPrimitive.ProjectionType.Type.eCubic:
+					case TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX:
 						mpLabelLeft.Text = GetResourceManager().GetString("VxScanExpandoTextureProjectionParametersLengthCubeLengthY");
 						break;
 				}

@@ -10,7 +10,7 @@ namespace IxviMex
 	/// <summary>
 	/// Summary description for TextureProjectionParametersLengthZUpdate.
 	/// </summary>
-	class TextureProjectionParametersLengthZUpdate : VxScanExpandoControlUpdateBase
+	unsafe class TextureProjectionParametersLengthZUpdate : VxScanExpandoControlUpdateBase
 	{
 		private Expando mpExpando;
 		private ValueType mpGroupBoxHeight;
@@ -55,7 +55,7 @@ namespace IxviMex
 			/// For us to verify that the LengthZ TextBox should be visible, we need to make sure 
 			/// that the condition is "if (Cubic)".
 			/// </summary>
-			bool current_condition = (GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eCubic);
+			bool current_condition = (((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX);
 		
 			//Visible settings for the LengthZ Label and TextBox
 			if ( mpLabelLeft.Visible != current_condition ){
@@ -88,7 +88,7 @@ namespace IxviMex
 				/// <summary>
 				/// Determine what the LeftLabel text should be used as.
 				/// </summary>
-				if( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eCubic ){
+				if( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX ){
 					mpLabelLeft.Text = GetResourceManager().GetString("VxScanExpandoTextureProjectionParametersLengthCubeLengthZ");
 				}
 

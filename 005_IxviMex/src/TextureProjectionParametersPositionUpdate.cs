@@ -9,7 +9,7 @@ namespace IxviMex
 	/// <summary>
 	/// Summary description for TextureProjectionParametersPositionUpdate.
 	/// </summary>
-	class TextureProjectionParametersPositionUpdate : VxScanExpandoControlUpdateBase
+	unsafe class TextureProjectionParametersPositionUpdate : VxScanExpandoControlUpdateBase
 	{
 		private Expando mpExpando;
 		private ValueType mpGroupBoxHeight;
@@ -67,9 +67,9 @@ namespace IxviMex
 			/// For us to verify that the Position TextBox should be visible, we need to make sure 
 			/// that the condition is "if (Spherical or Cylindrical or Cubic)".
 			/// </summary>
-			bool current_condition = ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eSpherical )
-									 || ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eCylindrical )
-									 || ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eCubic );
+			bool current_condition = ( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE )
+									 || ( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER )
+									 || ( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX );
 
 			//Visible settings for the Position Label and TextBox
 			if ( mpLabelLeft.Visible != current_condition ){

@@ -20,7 +20,7 @@ namespace IxviMex
    /// Drives the projection-parameters group box and owns the updaters for the size, length,
    /// position, angle and move/reset controls inside it.
    /// </summary>
-   internal class TextureProjectionParametersUpdate : VxScanExpandoControlUpdateBase
+   internal unsafe class TextureProjectionParametersUpdate : VxScanExpandoControlUpdateBase
    {
       private Expando mpExpando;
 
@@ -85,10 +85,10 @@ namespace IxviMex
       {
          bool lState;
 
-         lState = (this.GetTextureParameters ().GetTextureProjectionPrimitive () == TextureProjectionPrimitive.ProjectionType.Sphere ||
-                   this.GetTextureParameters ().GetTextureProjectionPrimitive () == TextureProjectionPrimitive.ProjectionType.Tube ||
-                   this.GetTextureParameters ().GetTextureProjectionPrimitive () == TextureProjectionPrimitive.ProjectionType.Cube ||
-                   this.GetTextureParameters ().GetTextureProjectionPrimitive () == TextureProjectionPrimitive.ProjectionType.BoundingCube) ? true : false;
+         lState = (((TextureProjectionPrimitive*)this.GetTextureParameters ().GetTextureProjectionPrimitive ())->GetProjectionType () == TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE ||
+                   ((TextureProjectionPrimitive*)this.GetTextureParameters ().GetTextureProjectionPrimitive ())->GetProjectionType () == TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER ||
+                   ((TextureProjectionPrimitive*)this.GetTextureParameters ().GetTextureProjectionPrimitive ())->GetProjectionType () == TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX ||
+                   ((TextureProjectionPrimitive*)this.GetTextureParameters ().GetTextureProjectionPrimitive ())->GetProjectionType () == TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX) ? true : false;
 
          // Texture must also be supported and enabled, and the current scan must not be empty,
          // before the box is shown.

@@ -9,7 +9,7 @@ namespace IxviMex
 	/// <summary>
 	/// Summary description for TextureProjectionParametersXYZLabelUpdate.
 	/// </summary>
-	class TextureProjectionParametersXYZLabelUpdate : VxScanExpandoControlUpdateBase
+	unsafe class TextureProjectionParametersXYZLabelUpdate : VxScanExpandoControlUpdateBase
 	{
 		private ValueType mpGroupBoxHeight;
 		private Label mpXLabel;
@@ -47,9 +47,9 @@ namespace IxviMex
 			// The X, Y and Z column headers sit above the position and angle fields. They follow
 			// the same rule as those fields: shown for any real shape, hidden for None and for any
 			// other type.
-			bool current_condition = ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eSpherical )
-									 || ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eCylindrical )
-									 || ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType == TextureProjectionPrimitive.ProjectionType.Type.eCubic );
+			bool current_condition = ( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE )
+									 || ( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER )
+									 || ( ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType() == TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX );
 			
 			// Each label is written only when its visibility changes, which avoids redundant
 			// layout work.

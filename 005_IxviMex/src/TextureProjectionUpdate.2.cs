@@ -11,7 +11,7 @@ namespace IxviMex
 	/// Separator between texture buttons. It is made visible and enabled once and has no
 	/// per-refresh overrides, so it follows only its panel.
 	/// </summary>
-	class TextureSeparator1ButtonUpdate : ControlUpdateBase
+	unsafe class TextureSeparator1ButtonUpdate : ControlUpdateBase
 	{
 		VxScanToolBar mpToolBar;
 		VxScanToolBarButton mpButton;
@@ -34,7 +34,7 @@ namespace IxviMex
 	/// <summary>
 	/// Drives the view-texture toggle. Its pushed look mirrors whether the texture view is shown.
 	/// </summary>
-	class ViewTextureButtonUpdate : ControlUpdateBase
+	unsafe class ViewTextureButtonUpdate : ControlUpdateBase
 	{
 		VxScanToolBar mpToolBar;
 		VxScanToolBarButton mpButton;
@@ -109,7 +109,7 @@ namespace IxviMex
 		}
 	}
 
-	class TextureSeparator2ButtonUpdate : ControlUpdateBase
+	unsafe class TextureSeparator2ButtonUpdate : ControlUpdateBase
 	{
 		VxScanToolBar mpToolBar;
 		VxScanToolBarButton mpButton;
@@ -132,7 +132,7 @@ namespace IxviMex
 	/// <summary>
 	/// Drives the move-projection-primitive toggle. It is pushed while a move is in progress.
 	/// </summary>
-	class MoveTextureProjectionPrimitiveButtonUpdate : ControlUpdateBase
+	unsafe class MoveTextureProjectionPrimitiveButtonUpdate : ControlUpdateBase
 	{
 		VxScanToolBar mpToolBar;
 		VxScanToolBarButton mpButton;
@@ -186,12 +186,12 @@ namespace IxviMex
 				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			// Only cylinder, sphere and plane projections can be moved. Any other projection type
 			// leaves the button disabled.
-			lpEnabled = lpEnabled && (GetTextureParameters().GetTextureProjectionPrimitive().GetProjectionType()
-				== TextureProjectionPrimitive.ProjectionType.TypeCylinder
-				|| GetTextureParameters().GetTextureProjectionPrimitive().GetProjectionType()
-				== TextureProjectionPrimitive.ProjectionType.TypeSphere
-				|| GetTextureParameters().GetTextureProjectionPrimitive().GetProjectionType()
-				== TextureProjectionPrimitive.ProjectionType.TypePlane);
+			lpEnabled = lpEnabled && (((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType()
+				== TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER
+				|| ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType()
+				== TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE
+				|| ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType()
+				== TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX);
 			if (IsProtectFacetsModeEnabled())
 			{
 				if (mpButton.Enabled)
@@ -212,7 +212,7 @@ namespace IxviMex
 	/// <summary>
 	/// Owns the texture panel and its child buttons, which are refreshed through the child list.
 	/// </summary>
-	class TexturePanelUpdate : ControlUpdateBase
+	unsafe class TexturePanelUpdate : ControlUpdateBase
 	{
 		VxScanToolBar mpToolBar;
 		Panel mpPanel;

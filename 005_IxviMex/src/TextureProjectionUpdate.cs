@@ -10,7 +10,7 @@ namespace IxviMex
 	/// <summary>
 	/// Summary description for TextureProjectionUpdate.
 	/// </summary>
-	class TextureProjectionUpdate : VxScanExpandoControlUpdateBase
+	unsafe class TextureProjectionUpdate : VxScanExpandoControlUpdateBase
 	{
 		private Expando mpExpando;
 		private ValueType mpExpandoHeight;
@@ -62,18 +62,18 @@ namespace IxviMex
 				try{
 					// Maps the primitive's projection type onto the item order filled in the
 					// constructor. Reordering the items or the cases means changing both together.
-					switch (GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType){
+					switch (GetTextureParameters().GetTextureProjectionPrimitive() == null ? (TextureProjectionPrimitive.ProjectionType.Type)(-1) : ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType()){
 						
-						case TextureProjectionPrimitive.ProjectionType.Type.eNone:
+						case (TextureProjectionPrimitive.ProjectionType.Type)(-1): // no primitive
 							mpComboBox.SelectedIndex = 0;
 							break;
-						case TextureProjectionPrimitive.ProjectionType.Type.eSpherical:
+						case TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE:
 							mpComboBox.SelectedIndex = 1;
 							break;
-						case TextureProjectionPrimitive.ProjectionType.Type.eCylindrical:
+						case TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER:
 							mpComboBox.SelectedIndex = 2;
 							break;
-						case TextureProjectionPrimitive.ProjectionType.Type.eCubic:
+						case TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX:
 							mpComboBox.SelectedIndex = 3;
 							break;
 						// Any other type, eUndefined included, is shown as the first item, "None".

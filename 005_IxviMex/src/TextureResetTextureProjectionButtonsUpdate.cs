@@ -9,7 +9,7 @@ namespace IxviMex
 	/// <summary>
 	/// Summary description for TextureResetTextureProjectionButtonsUpdate.
 	/// </summary>
-	class TextureResetTextureProjectionButtonsUpdate : VxScanExpandoControlUpdateBase
+	unsafe class TextureResetTextureProjectionButtonsUpdate : VxScanExpandoControlUpdateBase
 	{
 		private Expando mpExpando;
 		private ValueType mpExpandoHeight;
@@ -40,7 +40,7 @@ namespace IxviMex
 		{
 			// The button is hidden only for eUndefined, so it is still offered when the type is
 			// None.
-			bool current_condition = ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType != TextureProjectionPrimitive.ProjectionType.Type.eUndefined );
+			bool current_condition = ( GetTextureParameters().GetTextureProjectionPrimitive() != null );
 			if( mpButton.Visible != current_condition )
 			{
 				mpButton.Visible = current_condition;

@@ -9,7 +9,7 @@ namespace IxviMex
 	/// <summary>
 	/// Summary description for TextureSizeUpdate.
 	/// </summary>
-	class TextureSizeUpdate : VxScanExpandoControlUpdateBase
+	unsafe class TextureSizeUpdate : VxScanExpandoControlUpdateBase
 	{
 		private Expando mpExpando;
 		private ValueType mpGroupBoxHeight;
@@ -57,18 +57,18 @@ namespace IxviMex
 					// Maps the stored size to the list index: 0 is 128 px, 1 is 256 px, 2 is 512
 					// px and 3 is 1024 px. There is no default case, so any other size leaves the
 					// current selection as it is.
-					switch ( GetTextureParameters().GetTextureProjectionPrimitive().mSize.mType ){
+					switch ( ConfigurationGuiNative.TextureProjectionPrimitive_GetPixelSize((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive()) ){
 						
-						case TextureProjectionPrimitive.TextureSize.Type.e128px:
+						case (TextureProjectionPrimitive.TextureSize.Type)0: // the list index the size list stores (128px)
 							mpComboBox.SelectedIndex = 0;
 							break;
-						case TextureProjectionPrimitive.TextureSize.Type.e256px:
+						case (TextureProjectionPrimitive.TextureSize.Type)1: // the list index the size list stores (256px)
 							mpComboBox.SelectedIndex = 1;
 							break;
-						case TextureProjectionPrimitive.TextureSize.Type.e512px:
+						case (TextureProjectionPrimitive.TextureSize.Type)2: // the list index the size list stores (512px)
 							mpComboBox.SelectedIndex = 2;
 							break;
-						case TextureProjectionPrimitive.TextureSize.Type.e1024px:
+						case (TextureProjectionPrimitive.TextureSize.Type)3: // the list index the size list stores (1024px)
 							mpComboBox.SelectedIndex = 3;
 							break;
 					}

@@ -804,7 +804,7 @@ namespace IxviMex
             // Offered only in MaskSeparation display, and only when the fit-volume mode is
             // FitOnStartupOff. Any other fit mode hides it.
             bool lState = GetDisplayType() == DisplayType.Entity;
-            lState = lState && (GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves);
+            lState = lState && (GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves);
 
             if (mpMenuItem.Available != lState)
                 mpMenuItem.Available = lState;

@@ -641,7 +641,7 @@ namespace IxviMex
 
 	}
 
-	internal class VxCentralSplitterUpdate : VxCentralControlUpdateBase
+	internal unsafe class VxCentralSplitterUpdate : VxCentralControlUpdateBase
 	{
 		private Splitter mpSplitter;
 
@@ -665,7 +665,7 @@ namespace IxviMex
 			// a scan loaded.
 			lVisible &= mpVxScanForm.GetConfigurationGuiForm().IsTrackingSupported();
 			
-			lVisible &= (mpVxScanForm.GetConfigurationGuiForm().GetScan() != IntPtr.Zero);
+			lVisible &= ((IntPtr)mpVxScanForm.GetConfigurationGuiForm().GetScan() != IntPtr.Zero);
 			// Modes not listed here add no condition, so for them visibility rests only on the
 			// checks above.
 			switch(mpVxCentralPanelManager.mSequenceShowMode)
@@ -690,7 +690,7 @@ namespace IxviMex
 		}
 	}
 
-	internal class VxCentralBottomPanelUpdate : VxCentralControlUpdateBase
+	internal unsafe class VxCentralBottomPanelUpdate : VxCentralControlUpdateBase
 	{
 		private Panel mpPanel;
 		bool mShownAtLeastOnce = false;
@@ -713,7 +713,7 @@ namespace IxviMex
 
 			lVisible &= mpVxScanForm.GetConfigurationGuiForm().IsTrackingSupported();
 
-			lVisible &= (mpVxScanForm.GetConfigurationGuiForm().GetScan() != IntPtr.Zero);
+			lVisible &= ((IntPtr)mpVxScanForm.GetConfigurationGuiForm().GetScan() != IntPtr.Zero);
 			switch(mpVxCentralPanelManager.mSequenceShowMode)
 			{
 				case TrackingSequenceShowMode.Graphics:

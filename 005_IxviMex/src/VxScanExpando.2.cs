@@ -221,16 +221,16 @@ namespace IxviMex
                 switch (this.mpSurfaceResolutionLevelComboBox.SelectedIndex)
                 {
                     case 0:
-                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(UserParametersBase.ResolutionLevel.ResolutionLevelHigh);
+                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.ResolutionLevelHigh);
                         break;
                     case 1:
-                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(UserParametersBase.ResolutionLevel.ResolutionLevelMedium);
+                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.ResolutionLevelMedium);
                         break;
                     case 2:
-                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(UserParametersBase.ResolutionLevel.ResolutionLevelLow);
+                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.ResolutionLevelLow);
                         break;
                     default:
-                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(UserParametersBase.ResolutionLevel.ResolutionLevelMedium);
+                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.ResolutionLevelMedium);
                         break;
                 }
             }

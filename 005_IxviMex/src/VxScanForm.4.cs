@@ -253,24 +253,24 @@ namespace IxviMex
       {
         switch (GetGuiState())
         {
-        case GUI_STATE.INITIALIZED:
-        case GUI_STATE.GRABBING:  
-        case GUI_STATE.PROCESS_RUNNING:
-        case GUI_STATE.PROCESS_PAUSED:
-        case GUI_STATE.PROCESS_STOPPED:
-        case GUI_STATE.TRACKING:
-        case GUI_STATE.TEXTURE_EDITION:
-        case GUI_STATE.POSITIONING:
+        case ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled:
+        case ConfigurationGui.ConfigurationGuiForm.GuiState.AllDisabled:  
+        case ConfigurationGui.ConfigurationGuiForm.GuiState.EntityCreation:
+        case ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped:
+        case ConfigurationGui.ConfigurationGuiForm.GuiState.Running:
+        case ConfigurationGui.ConfigurationGuiForm.GuiState.Suspended:
+        case ConfigurationGui.ConfigurationGuiForm.GuiState.Stepping:
+        case ConfigurationGui.ConfigurationGuiForm.GuiState.Preview:
           // In these states, whatever show state the user chose is kept.
           mpRightCollapsingControl.ForcedShowState = mpRightCollapsingControl.ControlShowState;
           break;
-        case GUI_STATE.PHOTOGRAMMETRY_READY:
-        case GUI_STATE.PHOTOGRAMMETRY_BUSY:
+        case ConfigurationGui.ConfigurationGuiForm.GuiState.Probing:
+        case ConfigurationGui.ConfigurationGuiForm.GuiState.Tracking:
           // Photogrammetry always forces the right panel to be shown.
           mpRightCollapsingControl.ForcedShowState = UtilitiesGui.CollapsingControl.ShowState.ShowExtended;
           break;
-        case GUI_STATE.ERROR:
-        case GUI_STATE.CORRUPTED:
+        case ConfigurationGui.ConfigurationGuiForm.GuiState.TrackerCalibration:
+        case ConfigurationGui.ConfigurationGuiForm.GuiState.ProbeCalibration:
         // ERROR, CORRUPTED and any state not listed above hide the panel.
         default:
           mpRightCollapsingControl.ForcedShowState = UtilitiesGui.CollapsingControl.ShowState.ShowCollapsed;
@@ -330,7 +330,8 @@ namespace IxviMex
       
       // This stores the id of the native thread running initialization, which is the thread that
       // creates the form.
-      mMainThreadId = (int)NativeWrapperDefinitionsLib.NativeWrapperDefinitions.GetCurrentThreadId();
+      mMainThreadId = (int)Module1.GetCurrentThreadId();
+      spInstance = this;
       
       mpHelpProvider = null;
       
@@ -545,25 +546,25 @@ namespace IxviMex
         // ShortcutManager.
         ConfigurationGui.ShortcutManagerKeyFunctionBindings[] shortcutManagerKeyFunctionSnapShotCommandBindings =
         {
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.N | Keys.Control, (int)UserFunctions.FUNCTION_NEW),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.O | Keys.Control, (int)UserFunctions.FUNCTION_OPEN),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.S | Keys.Control, (int)UserFunctions.FUNCTION_SAVE),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.N | Keys.Control, (int)ShortcutManagerFunctions.NewSession),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.O | Keys.Control, (int)ShortcutManagerFunctions.OpenSession),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.S | Keys.Control, (int)ShortcutManagerFunctions.SaveSession),
           
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.Space, (int)UserFunctions.FUNCTION_START),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.Space, (int)UserFunctions.FUNCTION_STOP),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.F | Keys.Control, (int)UserFunctions.FUNCTION_FREERUN),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.A | Keys.Control, (int)UserFunctions.FUNCTION_INSERT),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.Space, (int)ShortcutManagerFunctions.Start),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.Space, (int)ShortcutManagerFunctions.Stop),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.F | Keys.Control, (int)ShortcutManagerFunctions.SaveFacets),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.A | Keys.Control, (int)ShortcutManagerFunctions.AddScan),
 
 
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.X | Keys.Control, (int)UserFunctions.FUNCTION_CUT),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.R | Keys.Control, (int)UserFunctions.FUNCTION_RECYCLE),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.L | Keys.Control, (int)UserFunctions.FUNCTION_PROTECT),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.Z | Keys.Control, (int)UserFunctions.FUNCTION_UNDO),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.C | Keys.Shift, (int)UserFunctions.FUNCTION_SOFTEN),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.E | Keys.Control, (int)UserFunctions.FUNCTION_COLORIZE),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.C | Keys.Control, (int)UserFunctions.FUNCTION_COPY),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.V | Keys.Control, (int)UserFunctions.FUNCTION_PASTE),
-          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.Space, (int)UserFunctions.FUNCTION_SAVE_SORTED_FEATURES)
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.X | Keys.Control, (int)ShortcutManagerFunctions.RemoveScan),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.R | Keys.Control, (int)ShortcutManagerFunctions.ResetScan),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.L | Keys.Control, (int)ShortcutManagerFunctions.ToogleLockViewpoint),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.Z | Keys.Control, (int)ShortcutManagerFunctions.ToogleLockZoom),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.C | Keys.Shift, (int)ShortcutManagerFunctions.ClearSelection),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.E | Keys.Control, (int)ShortcutManagerFunctions.ToggleEditFacets),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.C | Keys.Control, (int)ShortcutManagerFunctions.OpenSensorConfigurationForm),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.V | Keys.Control, (int)ShortcutManagerFunctions.ResetViewpoint),
+          new ConfigurationGui.ShortcutManagerKeyFunctionBindings(Keys.Space, (int)ShortcutManagerFunctions.TooglePhotogrammetryAcquisition)
         };
         
         // The shortcut manager exists only from this point on. The key-handling overrides above

@@ -19,8 +19,8 @@ namespace IxviMex
     public partial class VxScanForm : Form
 	{
         /// <summary>
-        /// Native Win32 thread id of the calling thread. UpdateSoftwareDefinition compares it with
-        /// mMainThreadId to tell whether it is running on the UI thread.
+        /// Native Win32 thread id of the calling thread. UpdateSoftwareDefinition compares the
+        /// thread with mMainThreadId through Module1.GetCurrentThreadId, as the rest of the form does.
         /// </summary>
         [DllImport("kernel32.dll", EntryPoint = "GetCurrentThreadId")]
         private static extern uint GetNativeThreadId();
@@ -189,7 +189,7 @@ namespace IxviMex
 			}
 
 			// Update tree
-            if (mMainThreadId == (int)GetNativeThreadId())
+            if (mMainThreadId == (int)Module1.GetCurrentThreadId())
             {
                 if (GetVxScanTreeView() != null)
                 {

@@ -745,46 +745,46 @@ namespace IxviMex
 		/// </summary>
 		internal bool mpShortcutManager_KeyPressed(int pFunction)
 		{
-			ShortcutManagerBase.Function function = (ShortcutManagerBase.Function)pFunction;
+			ShortcutManagerFunctions function = (ShortcutManagerFunctions)pFunction;
 			switch (function)
 			{
-			case ShortcutManagerBase.Function.NewSession:
+			case ShortcutManagerFunctions.NewSession:
 				this.NewSession();
 				// Marks Control as released in the viewer's mouse manager after a Ctrl shortcut.
 				// This keeps the viewer from treating Control as still held once the action
 				// returns. The same call follows the other Control-based shortcuts below.
 				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
-			case ShortcutManagerBase.Function.OpenSession:
+			case ShortcutManagerFunctions.OpenSession:
 				this.OpenSession();
 				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
-			case ShortcutManagerBase.Function.SaveSession:
+			case ShortcutManagerFunctions.SaveSession:
 				this.SaveSession();
 				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
-			case ShortcutManagerBase.Function.Record:
+			case ShortcutManagerFunctions.Start:
 				this.RecordScan();
 				break;
-			case ShortcutManagerBase.Function.Stop:
+			case ShortcutManagerFunctions.Stop:
 				this.StopScan();
 				break;
-			case ShortcutManagerBase.Function.Save:
+			case ShortcutManagerFunctions.SaveFacets:
 				this.SaveFacetsData();
 				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
-			case ShortcutManagerBase.Function.Add:
+			case ShortcutManagerFunctions.AddScan:
 				this.AddProject();
 				break;
-			case ShortcutManagerBase.Function.Close:
+			case ShortcutManagerFunctions.RemoveScan:
 				this.RemoveProject();
 				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
-			case ShortcutManagerBase.Function.Reset:
+			case ShortcutManagerFunctions.ResetScan:
 				this.ResetProject();
 				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
-			case ShortcutManagerBase.Function.LockViewpoint:
+			case ShortcutManagerFunctions.ToogleLockViewpoint:
 			{
 				// Toggles the current lock state rather than setting a fixed value. LockZoom below
 				// works the same way.
@@ -792,7 +792,7 @@ namespace IxviMex
 				this.GetVxScanViewer().SetLockViewpoint(lockViewpoint);
 				break;
 			}
-			case ShortcutManagerBase.Function.LockZoom:
+			case ShortcutManagerFunctions.ToogleLockZoom:
 			{
 				bool lockZoom = !this.GetVxScanViewer().GetLockZoom();
 				this.GetVxScanViewer().SetLockZoom(lockZoom);
@@ -800,7 +800,7 @@ namespace IxviMex
 			}
 			// ClearSelection acts on whichever selection belongs to the current display type.
 			// Facet edition mode takes precedence over triangle-only mode.
-			case ShortcutManagerBase.Function.ClearSelection:
+			case ShortcutManagerFunctions.ClearSelection:
 				if (this.GetSelectionManager().GetDisplayType() == ConfigurationGui.DisplayType.Facets && this.mFacetsEditionModeEnabled)
 				{
 					this.GetSelectionManager().ClearFacetsSelection();
@@ -828,18 +828,18 @@ namespace IxviMex
 					return false;
 				}
 				break;
-			case ShortcutManagerBase.Function.FacetsEditionMode:
+			case ShortcutManagerFunctions.ToggleEditFacets:
 				this.FacetsEditionMode();
 				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
-			case ShortcutManagerBase.Function.Configuration:
+			case ShortcutManagerFunctions.OpenSensorConfigurationForm:
 				this.ShowConfigureSensor();
 				this.GetViewer3dControl().GetViewerMouseManager().SetSpecialKeyUp(ProcessGui.SpecialKey.Ctrl);
 				break;
-			case ShortcutManagerBase.Function.Origin:
+			case ShortcutManagerFunctions.ResetViewpoint:
 				this.GetVxScanViewer().ResetViewpointToSensorViewpoint();
 				break;
-			case ShortcutManagerBase.Function.ToggleAcquisition:
+			case ShortcutManagerFunctions.TooglePhotogrammetryAcquisition:
 				this.TogglePhotogrammetryAcquisition();
 				break;
 			default:

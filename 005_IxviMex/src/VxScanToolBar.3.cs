@@ -365,12 +365,12 @@ namespace IxviMex
         /// </summary>
         internal void mpSurfaceFitVolumeFitAllCurvesToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_SurfaceFitVolumeMenuClick(UserParametersBase.FitVolumeMode.FitAllCurves);
+            raise_SurfaceFitVolumeMenuClick(ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves);
         }
 
         internal void mpSurfaceFitVolumeFitSelectionToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_SurfaceFitVolumeMenuClick(UserParametersBase.FitVolumeMode.FitSelection);
+            raise_SurfaceFitVolumeMenuClick(ConfigurationGui.UserParametersBase.FitVolumeMode.FitSelection);
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using ConfigurationGui;
 
 using UtilitiesGui;
-using Scan_ = ConfigurationGui.Scan;
+using Scan_ = global::Scan;
 
 namespace IxviMex
 {
@@ -143,7 +143,7 @@ namespace IxviMex
     {
       // By default selecting a node resets the scan's current display type with -1, and only when
       // a form and a scan are attached.
-      if (mpConfigurationGuiForm != null && mpConfigurationGuiForm.GetScan() != null) ConfigurationGui.Module1.ResetCurrentDisplayType((ConfigurationGui.Scan*)mpConfigurationGuiForm.GetScan(), -1);
+      if (mpConfigurationGuiForm != null && mpConfigurationGuiForm.GetScan() != null) ConfigurationGui.Module1.ResetCurrentDisplayType((Scan_*)mpConfigurationGuiForm.GetScan(), -1);
     }
 
     //

@@ -18,7 +18,7 @@ using Viewer3d;
 
 namespace IxviMex
 {
-	public partial class VxScanViewer : IDisposable
+	public unsafe partial class VxScanViewer : IDisposable
 	{
 	public
 		delegate void SelectionCompletedDelegate();
@@ -732,7 +732,7 @@ namespace IxviMex
 
 		private void CreateScanCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				this.CreatePositioningFeaturesCommands(lpScan);
@@ -765,7 +765,7 @@ namespace IxviMex
 
 		private void CreateFeaturesCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				// During rigid body creation, the probe and scene replace the positioning
@@ -797,7 +797,7 @@ namespace IxviMex
 
 		private void CreateFeatureCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				if (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
@@ -827,7 +827,7 @@ namespace IxviMex
 		{
 			if (mpVxScanForm.GetConfigurationGuiForm().IsEntitySupported())
 			{
-				Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+				Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 				if (lpScan != null)
 				{
 					if (mpVxScanForm.GetTrackerManagerGui().IsProbingStarted())
@@ -853,7 +853,7 @@ namespace IxviMex
 		{
 			if (mpVxScanForm.GetConfigurationGuiForm().IsEntitySupported())
 			{
-				Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+				Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 				if (lpScan != null)
 				{
 					this.CreateFacetsCommands(lpScan);
@@ -877,7 +877,7 @@ namespace IxviMex
 		{
 			if (mpVxScanForm.GetConfigurationGuiForm().IsTrackingSupported())
 			{
-				Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+				Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 				if (lpScan != null)
 				{
 					if (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
@@ -905,7 +905,7 @@ namespace IxviMex
 
 		private void CreatePointsCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				this.CreateCurvesCommand(lpScan);
@@ -923,7 +923,7 @@ namespace IxviMex
 
 		private void CreateSurfaceCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				// Positioning features are drawn on the surface display while the volume or
@@ -969,7 +969,7 @@ namespace IxviMex
 
 		private void CreateFacetsCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				this.CreateFacetsCommands(lpScan);
@@ -998,7 +998,7 @@ namespace IxviMex
 		{
 			if (mpVxScanForm.GetConfigurationGuiForm().IsTextureSupported())
 			{
-				Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+				Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 				if (lpScan != null)
 				{
 					this.CreateFacetsCommands(lpScan);
@@ -1018,7 +1018,7 @@ namespace IxviMex
 
 		private void CreateRecycleBinCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				this.CreateFacetsCommands(lpScan);
@@ -1036,7 +1036,7 @@ namespace IxviMex
 
 		private void CreateDeletedFacetsCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				this.CreateFacetsCommands(lpScan);
@@ -1052,16 +1052,16 @@ namespace IxviMex
 		}
 
 
-		private void CreateEditedBoundingBoxCommand(Scan lpScan)
+		private void CreateEditedBoundingBoxCommand(Scan* lpScan)
 		{
 			bool lDisplayBoundingBox = false;
-			ScanSection lpScanSection = lpScan.ReferenceScanSection;
+			ScanSection* lpScanSection = lpScan->ReferenceScanSection;
 			if (lpScanSection != null)
 			{
 				// The reference section's box counts as present if either its minimum or its
 				// maximum has been set.
-				lDisplayBoundingBox = lpScanSection.SectionTotalBoundingBox.TheMin.Set;
-				lDisplayBoundingBox = lpScanSection.SectionTotalBoundingBox.TheMax.Set || lDisplayBoundingBox;
+				lDisplayBoundingBox = lpScanSection->SectionTotalBoundingBox.TheMin.Set;
+				lDisplayBoundingBox = lpScanSection->SectionTotalBoundingBox.TheMax.Set || lDisplayBoundingBox;
 			}
 			lDisplayBoundingBox = mpVxScanForm.GetParametersManager().IsSurfaceParametersChanged() && lDisplayBoundingBox;
 			lDisplayBoundingBox = mShowVolumeBoundingBox && lDisplayBoundingBox;
@@ -1078,14 +1078,14 @@ namespace IxviMex
 		}
 
 
-		private void CreateMovingClippingPlanesCommand(Scan lpScan)
+		private void CreateMovingClippingPlanesCommand(Scan* lpScan)
 		{
 			bool lDisplayBoundingBox = false;
-			ScanSection lpScanSection = lpScan.ReferenceScanSection;
+			ScanSection* lpScanSection = lpScan->ReferenceScanSection;
 			if (lpScanSection != null)
 			{
-				lDisplayBoundingBox = lpScanSection.SectionTotalBoundingBox.TheMin.Set;
-				lDisplayBoundingBox = lpScanSection.SectionTotalBoundingBox.TheMax.Set || lDisplayBoundingBox;
+				lDisplayBoundingBox = lpScanSection->SectionTotalBoundingBox.TheMin.Set;
+				lDisplayBoundingBox = lpScanSection->SectionTotalBoundingBox.TheMax.Set || lDisplayBoundingBox;
 			}
 			lDisplayBoundingBox = mpVxScanForm.GetParametersManager().IsSurfaceParametersChanged() && lDisplayBoundingBox;
 			lDisplayBoundingBox = mpVxScanForm.GetSurfaceParameters().GetUseClippingPlanes() && lDisplayBoundingBox;
@@ -1305,7 +1305,7 @@ namespace IxviMex
 					lpSelectionWrapper = mpFeaturesSelection2D;
 				}
 			}
-			else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
+			else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				if (!mpVxScanForm.IsSurfaceMoveObjectModeEnabled())
 				{
@@ -1635,7 +1635,7 @@ namespace IxviMex
 		private bool IsSurface2dSelectionEnabled()
 		{
 			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface ? true : false;
-			int lFlag = mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves ? 1 : 0;
+			int lFlag = mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves ? 1 : 0;
 			return (lIsSelectionEnabled && lFlag != 0 ? 1 : 0) != 0;
 		}
 
@@ -2065,7 +2065,7 @@ namespace IxviMex
 			this.ClearSelection(true);
 			// Surface tools are applied only when the volume is fitted on the reference. The
 			// current selection is cleared in either case.
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.EnableSurfaceMoveObjectMode();
 				mpVxScanForm.Update();
@@ -2076,7 +2076,7 @@ namespace IxviMex
 		private void mpSurfaceRectangleSelectionToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.Rectangle);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2088,7 +2088,7 @@ namespace IxviMex
 		private void mpSurfaceFreeFormSelectionToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.FreeForm);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2100,7 +2100,7 @@ namespace IxviMex
 		private void mpSurfaceSmallBrushToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.SmallBrush);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2112,7 +2112,7 @@ namespace IxviMex
 		private void mpSurfaceMediumBrushToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.MedBrush);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2124,7 +2124,7 @@ namespace IxviMex
 		private void mpSurfaceLargeBrushToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.LargeBrush);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2291,7 +2291,7 @@ namespace IxviMex
 				{
 					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 					{
-						if (mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
+						if (mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 						{
 							mpVxScanForm.GetSelectionManager().ClearSplatSelection();
 						}
@@ -2327,7 +2327,7 @@ namespace IxviMex
 				{
 					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 					{
-						if (mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FitAllCurves)
+						if (mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 						{
 							mpVxScanForm.GetSelectionManager().ReverseSplatSelection();
 						}

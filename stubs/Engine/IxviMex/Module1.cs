@@ -1,0 +1,123 @@
+// Stand-in for the engine and Windows functions that IxviMex's classes call as IxviMex.Module1 (thread id, sleep, wait cursor, the scan's entity lists, its surface octree): plain, on the engine stand-in's state.
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using Engine;
+
+namespace IxviMex
+{
+    public static unsafe partial class Module1
+    {
+        /// <summary>The calling thread's id (the program compares it with its main thread's).</summary>
+        public static uint GetCurrentThreadId()
+        {
+            return (uint)Thread.CurrentThread.ManagedThreadId;
+        }
+
+        public static void Sleep(uint pMilliseconds)
+        {
+            Thread.Sleep((int)pMilliseconds);
+        }
+
+        public static void MouseCursor_WaitCursor()
+        {
+            Cursor.Current = Cursors.WaitCursor;
+        }
+
+        public static void MouseCursor_DefaultCursor()
+        {
+            Cursor.Current = Cursors.Default;
+        }
+    }
+}
+
+public unsafe partial struct ScanSection
+{
+    public partial class State
+    {
+        /// <summary>The section's surface octree (made on first use) and the points it holds.</summary>
+        public Octree* mpOctree;
+        public uint mSurfacePointCount;
+        /// <summary>Entities kept while an entity is sketched (removed when the sketch ends).</summary>
+        public List<IntPtr> mpSketchEntities = new List<IntPtr>();
+    }
+}
+
+namespace IxviMex
+{
+    public static unsafe partial class Module1
+    {
+        /// <summary>True while the scan holds no surface (no facets in its current section).</summary>
+        public static bool IsSurfaceNotAvailable(Scan* ppScan)
+        {
+            return Native.Of<ScanSection.State>(Scan.Of(ppScan).mpSection).mpFacets.Count == 0;
+        }
+
+        public static ScanSection* GetScanSection(Scan* ppScan)
+        {
+            return Scan.Of(ppScan).mpSection;
+        }
+
+        /// <summary>The section's octree (an empty one until the engine builds it).</summary>
+        public static Octree* GetOctree(ScanSection* ppSection)
+        {
+            ScanSection.State lpState = Native.Of<ScanSection.State>(ppSection);
+            if (lpState.mpOctree == null)
+                lpState.mpOctree = Native.New<Octree>(new Octree.State());
+            return lpState.mpOctree;
+        }
+
+        public static uint GetNumberSurfacePoints(Octree* ppOctree)
+        {
+            return 0;
+        }
+
+        public static int GetLevel(Octree* ppOctree, Octree.Level.Type pLevel)
+        {
+            return ppOctree->cLevel(pLevel);
+        }
+
+        /// <summary>The cell size at a level: the largest cell halved once per level.</summary>
+        public static double GetResolution(Octree* ppOctree, int pLevel)
+        {
+            return ppOctree->kMaxLevel() / Math.Pow(2.0, pLevel);
+        }
+
+        /// <summary>The entities of the scan's current section.</summary>
+        public static ScanSection* GetEntities(void* ppScan)
+        {
+            return ppScan == null ? null : Scan.Of(ppScan).mpSection;
+        }
+
+        /// <summary>Removes the references still being built (not yet tagged complete) from the section.</summary>
+        public static void EmptyReferenceEntities(ScanSection* ppSection)
+        {
+            if (ppSection != null)
+                Native.Of<ScanSection.State>(ppSection).mpEntities.RemoveAll(lpEntity => Native.Of<Vx.clEntity2.EntityBase.State>((void*)lpEntity).mType == EntityType.Type.Reference && !Native.Of<Vx.clEntity2.EntityBase.State>((void*)lpEntity).mComplete);
+        }
+
+        /// <summary>Removes the sketch entities from the section.</summary>
+        public static void EmptySketchEntities(ScanSection* ppSection)
+        {
+            if (ppSection != null)
+            {
+                ScanSection.State lpState = Native.Of<ScanSection.State>(ppSection);
+                lpState.mpEntities.RemoveAll(lpEntity => lpState.mpSketchEntities.Contains(lpEntity));
+                lpState.mpSketchEntities.Clear();
+            }
+        }
+    }
+}
+
+namespace Vx.clEntity2
+{
+    public unsafe partial struct EntityBase
+    {
+        public unsafe partial class State
+        {
+            /// <summary>A reference tagged complete by its wizard.</summary>
+            public bool mComplete;
+        }
+    }
+}
