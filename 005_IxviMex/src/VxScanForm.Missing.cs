@@ -187,7 +187,7 @@ namespace IxviMex
 		}
 
 		/// <summary>The origin moved to another reference: the entities' nodes follow.</summary>
-		internal void UserSelection_EntityOriginChanged()
+		internal unsafe void UserSelection_EntityOriginChanged(void* ppPose)
 		{
 			if (GetVxScanTreeView() != null)
 			{

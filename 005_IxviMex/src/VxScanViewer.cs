@@ -1073,7 +1073,7 @@ namespace IxviMex
 				// behaviour agree on what is being moved.
 				this.UpdateManipulationMode();
 				Color3d lFacesFillColor32 = mpMoveVolumeWireFrameColor;
-				mpViewer.AddCommand(new DrawEditedBoundingBoxCommand(mpVxScanForm.GetSurfaceParameters().GetVolumeBoundingBox(), lFacesFillColor32, lFacesFillColor32, true, mpVxScanForm.GetSurfaceParameters().IsMovingVolume()));
+				mpViewer.AddCommand(new DrawEditedBoundingBoxCommand((BoundingBox3d*)mpVxScanForm.GetSurfaceParameters().GetVolumeBoundingBox(), lFacesFillColor32, lFacesFillColor32, true, mpVxScanForm.GetSurfaceParameters().IsMovingVolume()));
 			}
 		}
 
@@ -1093,7 +1093,7 @@ namespace IxviMex
 			if (lDisplayBoundingBox && !mpVxScanForm.GetSurfaceParameters().GetUseAutomaticOctree())
 			{
 				this.UpdateManipulationMode();
-				mpViewer.AddCommand(new DrawMovingClippingPlanesCommand(mpVxScanForm.GetSurfaceParameters().GetVolumeBoundingBox(), mpMovingClippingPlanesColors3d, mpVxScanForm.GetSurfaceParameters().IsMovingClippingPlanes()));
+				mpViewer.AddCommand(new DrawMovingClippingPlanesCommand((BoundingBox3d*)mpVxScanForm.GetSurfaceParameters().GetVolumeBoundingBox(), mpMovingClippingPlanesColors3d, mpVxScanForm.GetSurfaceParameters().IsMovingClippingPlanes()));
 			}
 		}
 

@@ -121,3 +121,41 @@ namespace Vx.clEntity2
         }
     }
 }
+
+namespace IxviMex
+{
+    public static unsafe partial class Module1
+    {
+        /// <summary>
+        /// Selects the facets (kind 0), triangles only (1) or splats (2) of the scan's current section
+        /// whose centre, projected on the view plane (p.axisX + centerX, p.axisY + centerY), falls in
+        /// the curve; the earlier selection is kept unless pClear.
+        /// </summary>
+        public static void SelectFacetsInCurve(void* ppScan, int pKind, System.Drawing.PointF[] ppCurve, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY, bool pClear)
+        {
+            if (ppScan == null)
+                return;
+            ScanSection.State lpSection = Native.Of<ScanSection.State>(Scan.Of(ppScan).mpSection);
+            List<bool> lpFlags = lpSection.Flags(pKind == 0 ? lpSection.mpFacetSelected : pKind == 1 ? lpSection.mpTriangleOnlySelected : lpSection.mpSplatSelected);
+            for (int lIndex = 0; lIndex < lpSection.mpFacets.Count; lIndex++)
+            {
+                float[] lpFacet = lpSection.mpFacets[lIndex];
+                float lX = (lpFacet[0] + lpFacet[3] + lpFacet[6]) / 3.0f, lY = (lpFacet[1] + lpFacet[4] + lpFacet[7]) / 3.0f, lZ = (lpFacet[2] + lpFacet[5] + lpFacet[8]) / 3.0f;
+                bool lInside = Inside(ppCurve, lX * pAxisX[0] + lY * pAxisX[1] + lZ * pAxisX[2] + pCenterX, lX * pAxisY[0] + lY * pAxisY[1] + lZ * pAxisY[2] + pCenterY);
+                lpFlags[lIndex] = lInside || (!pClear && lpFlags[lIndex]);
+            }
+        }
+
+        private static bool Inside(System.Drawing.PointF[] ppCurve, float pX, float pY)
+        {
+            bool lInside = false;
+            for (int lIndex = 0, lPrevious = ppCurve.Length - 1; lIndex < ppCurve.Length; lPrevious = lIndex++)
+            {
+                if ((ppCurve[lIndex].Y > pY) != (ppCurve[lPrevious].Y > pY) &&
+                    pX < (ppCurve[lPrevious].X - ppCurve[lIndex].X) * (pY - ppCurve[lIndex].Y) / (ppCurve[lPrevious].Y - ppCurve[lIndex].Y) + ppCurve[lIndex].X)
+                    lInside = !lInside;
+            }
+            return lInside;
+        }
+    }
+}
