@@ -221,16 +221,16 @@ namespace IxviMex
                 switch (this.mpSurfaceResolutionLevelComboBox.SelectedIndex)
                 {
                     case 0:
-                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.ResolutionLevelHigh);
+                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.High);
                         break;
                     case 1:
-                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.ResolutionLevelMedium);
+                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.Medium);
                         break;
                     case 2:
-                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.ResolutionLevelLow);
+                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.Low);
                         break;
                     default:
-                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.ResolutionLevelMedium);
+                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.Medium);
                         break;
                 }
             }

@@ -159,3 +159,12 @@ namespace IxviMex
         }
     }
 }
+
+/// <summary>The triangle model functions IxviMex reads (a model's triangle count).</summary>
+public static unsafe partial class TriangleModelNative
+{
+    public static uint GetTriangleCount(TriangleModelBase* ppModel)
+    {
+        return ppModel == null ? 0 : Native.Of<TriangleModelHeapAllocator.State>(ppModel).mTriangleCount;
+    }
+}
