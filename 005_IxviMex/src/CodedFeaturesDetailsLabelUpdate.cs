@@ -36,7 +36,7 @@ namespace IxviMex
 
             if (GetConfigurationGuiForm().GetScan() != null)
             {
-                ScanSection* sectionScan = GetConfigurationGuiForm().GetScan()->cast<ScanSection>();
+                ScanSection* sectionScan = ((Scan*)GetConfigurationGuiForm().GetScan())->GetScanSection();
 
                 if (sectionScan != null)
                     numberCodedPositioningFeatures = sectionScan->GetNCodedFeatures();
@@ -57,7 +57,7 @@ namespace IxviMex
             // stays hidden when there is no scan.
             if (GetConfigurationGuiForm().GetScan() != null)
             {
-                ScanSection* sectionScan = GetConfigurationGuiForm().GetScan()->cast<ScanSection>();
+                ScanSection* sectionScan = ((Scan*)GetConfigurationGuiForm().GetScan())->GetScanSection();
 
                 if (sectionScan != null)
                     leLabelVisible = (Boolean)((leLabelVisible) || (sectionScan->GetNCodedFeatures() != 0));

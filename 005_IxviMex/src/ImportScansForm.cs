@@ -60,9 +60,9 @@ namespace IxviMex {
                 mMainTriangleModelIsValid = mpMainTriangleModel != null;
             }
             // initialize the GUI
-            mpSurfaceUseManualVolumeCheckBox.Checked = ppUserParametersSurface.mUseManualVolume;
-            mpVolumeSizeTextBox.Text = ppUserParametersSurface.mSurfaceVolumeSize.ToString(UnitsManager.LengthUnitSmallFormat());
-            mpResolutionTextBox.Text = ppUserParametersSurface.mSurfaceResolution.ToString(UnitsManager.LengthUnitSmallFormat());
+            mpSurfaceUseManualVolumeCheckBox.Checked = !ppUserParametersSurface.GetUseAutomaticOctree();
+            mpVolumeSizeTextBox.Text = ppUserParametersSurface.GetVolumeSize().ToString(UnitsManager.LengthUnitSmallFormat());
+            mpResolutionTextBox.Text = ppUserParametersSurface.GetOctreeResolution().ToString(UnitsManager.LengthUnitSmallFormat());
             // Runs after the volume size text is set so the resolution labels are computed from
             // the stored volume size.
             UpdateResolutionComboBox();

@@ -38,7 +38,7 @@ namespace IxviMex
             if (GetConfigurationGuiForm().GetScan() != null)
             {
                 // The cast can return null, which is checked separately from a null scan.
-                ScanSection* sectionScan = GetConfigurationGuiForm().GetScan()->cast<ScanSection>();
+                ScanSection* sectionScan = ((Scan*)GetConfigurationGuiForm().GetScan())->GetScanSection();
 
                 if (sectionScan != null)
                     numberCurves = sectionScan->GetNCurves();

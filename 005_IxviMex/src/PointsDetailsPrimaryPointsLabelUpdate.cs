@@ -36,7 +36,7 @@ namespace IxviMex
 
             if (GetConfigurationGuiForm().GetScan() != null)
             {
-                ScanSection* sectionScan = GetConfigurationGuiForm().GetScan()->cast<ScanSection>();
+                ScanSection* sectionScan = ((Scan*)GetConfigurationGuiForm().GetScan())->GetScanSection();
 
                 if (sectionScan != null)
                     numberPoints = (int)sectionScan->GetNPoints();

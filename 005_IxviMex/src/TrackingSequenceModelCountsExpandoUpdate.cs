@@ -38,7 +38,7 @@ namespace IxviMex
         {
             if (GetConfigurationGuiForm().GetScan() != null)
             {
-                Scan* pScan = GetConfigurationGuiForm().GetScan();
+                Scan* pScan = (Scan*)GetConfigurationGuiForm().GetScan();
 
                 if (pScan->TrackingSequence != null)
                 {

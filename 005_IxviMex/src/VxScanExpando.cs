@@ -508,11 +508,11 @@ namespace IxviMex
             // section.
             if ((gDisplayedConfiguration != null) && (gDisplayedConfiguration.GetScan() != null))
             {
-                iObservedFeatureCount = gDisplayedConfiguration.GetScan()->core.MasterCount;
+                iObservedFeatureCount = ((Scan*)gDisplayedConfiguration.GetScan())->core.MasterCount;
 
                 // A scan can exist without a current section; in that case only the observed
                 // feature count is filled in and the section counts stay zero.
-                ScanSection* pkSection = gDisplayedConfiguration.GetScan()->Current;
+                ScanSection* pkSection = ((Scan*)gDisplayedConfiguration.GetScan())->Current;
                 if (pkSection != null)
                 {
                     iSectionCurveCount = pkSection->core.SegmentCount;

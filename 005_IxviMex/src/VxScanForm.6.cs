@@ -909,10 +909,10 @@ namespace IxviMex
             ExportEntity();
         }
 
-        internal void mpFileImportSurfaceToolStripMenuItem_Click(Object sender, EventArgs e)
+        internal unsafe void mpFileImportSurfaceToolStripMenuItem_Click(Object sender, EventArgs e)
         {
             // The form is shown modeless, so this handler returns at once while the import runs.
-            ImportScansForm lImportScansForm = new ImportScansForm(mpConfigurationGuiForm, this, true);
+            ImportScansForm lImportScansForm = new ImportScansForm(mpConfigurationGuiForm, GetSurfaceParameters(), null, ImportScansForm.NewFlag(true));
             lImportScansForm.Show();
         }
 

@@ -555,7 +555,7 @@ namespace IxviMex
                             // The tallest minimum height wins, so no button is squeezed below what
                             // it needs. For example, minimum heights of 24, 32 and 28 give every
                             // button a height of 32.
-                            vlHeight = ((ProcessGui.VxScanToolBarButton) vpSubControl).VxScanButtonMinimumHeight;
+                            vlHeight = (int)((ProcessGui.VxScanToolBarButton) vpSubControl).VxScanButtonMinimumHeight;
                             if (vlHeight > vlMaxHeight)
                             {
                                 vlMaxHeight = vlHeight;

@@ -216,7 +216,7 @@ namespace IxviMex
             if (GetCurrentProjectNode() != null)
             {
                 // Get the features node
-                VxScanTreeNode lFeaturesNode = TreeViewMS.GetTreeNodeFromText(
+                VxScanTreeNode lFeaturesNode = (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(
                     GetCurrentProjectNode().Nodes, mpConfigurationGuiForm
                     .GetStringManager().GetPositioningNodeName());
 
@@ -248,7 +248,7 @@ namespace IxviMex
             if (GetCurrentProjectNode() != null)
             {
                 // Get the entities node
-                VxScanTreeNode lEntitiesNode = TreeViewMS.GetTreeNodeFromText(
+                VxScanTreeNode lEntitiesNode = (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(
                     GetCurrentProjectNode().Nodes, mpConfigurationGuiForm
                     .GetStringManager().GetEntitiesNodeName());
 
@@ -278,7 +278,7 @@ namespace IxviMex
             if (GetCurrentProjectNode() != null)
             {
                 // Get the recycle bin node
-                VxScanTreeNode lRecycleBinNode = TreeViewMS.GetTreeNodeFromText(
+                VxScanTreeNode lRecycleBinNode = (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(
                     GetCurrentProjectNode().Nodes, mpConfigurationGuiForm.GetStringManager()
                     .GetRecycleBinName());
 
@@ -308,7 +308,7 @@ namespace IxviMex
             if (GetCurrentProjectNode() != null)
             {
                 // Get the boundaries node
-                VxScanTreeNode lBoundariesNode = TreeViewMS.GetTreeNodeFromText(
+                VxScanTreeNode lBoundariesNode = (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(
                     GetCurrentProjectNode().Nodes, mpConfigurationGuiForm.GetStringManager()
                     .GetFacetsNodeName());
 
@@ -338,7 +338,7 @@ namespace IxviMex
             if (GetCurrentProjectNode() != null)
             {
                 // Get the Tracking models node
-                VxScanTreeNode lTrackingModelsNode = TreeViewMS.GetTreeNodeFromText(
+                VxScanTreeNode lTrackingModelsNode = (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(
                     GetCurrentProjectNode().Nodes, mpConfigurationGuiForm.GetStringManager()
                     .GetTrackingModelsNodeName());
 
@@ -369,7 +369,7 @@ namespace IxviMex
             if (GetCurrentProjectNode() != null)
             {
                 // Get the tracking sequences node
-                VxScanTreeNode lTrackingSequencesNode = TreeViewMS.GetTreeNodeFromText(
+                VxScanTreeNode lTrackingSequencesNode = (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(
                     GetCurrentProjectNode().Nodes, mpConfigurationGuiForm.GetStringManager()
                     .GetTrackingSequencesNodeName());
 
@@ -471,7 +471,7 @@ namespace IxviMex
         {
             // A project node is found by its display text. Two projects with the same name cannot
             // be told apart.
-            return TreeViewMS.GetTreeNodeFromText(mpSessionTreeView.Nodes,
+            return (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(mpSessionTreeView.Nodes,
                 mpSelectedProjectNodeText);
         }
 
@@ -1299,7 +1299,7 @@ namespace IxviMex
                         case DisplayType.Features:
                         case DisplayType.Surface:
                         case DisplayType.Points:
-                        case DisplayType.Entity:
+                        // case DisplayType.Entity: (the entity node has its own case below)
                         case DisplayType.TrackingModels:
                         case DisplayType.TrackingSequences:
                         case DisplayType.TrackingModel:
@@ -1585,7 +1585,7 @@ namespace IxviMex
                 {
                     // The context menu follows the tree's current selected node, not the node
                     // under the cursor.
-                    VxScanTreeNode lcurrentNode = mpSessionTreeView.GetCurrentSelectedNode();
+                    VxScanTreeNode lcurrentNode = (VxScanTreeNode)mpSessionTreeView.GetCurrentSelectedNode();
 
                     if (lcurrentNode != null)
                     {
@@ -1690,7 +1690,7 @@ namespace IxviMex
 
         internal void mpMakeOriginToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            VxScanTreeNode lcurrentNode = mpSessionTreeView.GetCurrentSelectedNode();
+            VxScanTreeNode lcurrentNode = (VxScanTreeNode)mpSessionTreeView.GetCurrentSelectedNode();
 
             if (lcurrentNode != null)
             {
@@ -1779,9 +1779,9 @@ namespace IxviMex
 
         //*******************************************************************************
 
-        private void mpImportScansToolStripMenuItem_Click(object sender, EventArgs e)
+        private unsafe void mpImportScansToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new ImportScansForm(mpConfigurationGuiForm, mpVxScanForm, true).Show();
+            new ImportScansForm(mpConfigurationGuiForm, mpVxScanForm.GetSurfaceParameters(), null, ImportScansForm.NewFlag(true)).Show();
         }
 
         private void mpAddSingleCodedFeatureModelToolStripMenuItem_Click(object sender, EventArgs e)

@@ -168,3 +168,26 @@ public static unsafe partial class TriangleModelNative
         return ppModel == null ? 0 : Native.Of<TriangleModelHeapAllocator.State>(ppModel).mTriangleCount;
     }
 }
+
+namespace IxviMex
+{
+    public static unsafe partial class Module1
+    {
+        [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "malloc")]
+        private static extern void* malloc(UIntPtr pSize);
+
+        [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "free")]
+        private static extern void free(void* ppMemory);
+
+        /// <summary>C++ operator new and delete.</summary>
+        public static void* @new(uint pSize)
+        {
+            return malloc((UIntPtr)pSize);
+        }
+
+        public static void delete(void* ppMemory)
+        {
+            free(ppMemory);
+        }
+    }
+}

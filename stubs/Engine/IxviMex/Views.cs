@@ -189,10 +189,10 @@ public unsafe partial struct ScanSection
 
     private State Section { get { fixed (ScanSection* lpThis = &this) return Native.Of<State>(lpThis); } }
 
-    public int GetNCodedFeatures() { return Section.mpCodedFeatures.Count; }
-    public int GetNPositioningFeatures() { return Section.mpFeatures.Count; }
+    public uint GetNCodedFeatures() { return (uint)Section.mpCodedFeatures.Count; }
+    public uint GetNPositioningFeatures() { return (uint)Section.mpFeatures.Count; }
     public uint getNEntities() { return (uint)Section.mpEntities.Count; }
-    public int GetNCurves() { return Section.mpCurves.Count; }
+    public uint GetNCurves() { return (uint)Section.mpCurves.Count; }
 
     /// <summary>The curves' points (each curve holds its point count).</summary>
     public uint GetNPoints()
