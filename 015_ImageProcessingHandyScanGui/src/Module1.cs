@@ -61,19 +61,19 @@ internal partial class Module1
 		return 1150;
 	}
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void ck(void* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void delete(void* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gj", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -81,11 +81,11 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gk", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public unsafe static extern void gk(Ellipse* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gl", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -98,47 +98,47 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, ExactSpelling = false,
+	[DllImport("kernel32", EntryPoint = "HeapFree", CallingConvention = CallingConvention.StdCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public unsafe static extern int HeapFree(void* p0, uint p1, void* p2);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, ExactSpelling = false,
+	[DllImport("kernel32", EntryPoint = "HeapAlloc", CallingConvention = CallingConvention.StdCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void* HeapAlloc(void* p0, uint p1, uint p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gn", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void gn(ac* p0, ac* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "go", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern ac* go(ac* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gp", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public unsafe static extern void gp(ac* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gq", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint gq(ImageProcessingHandyScan* p0, int p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gr", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint gr(ImageProcessingHandyScan* p0, int p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gs", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -146,23 +146,23 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gt", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public unsafe static extern uint gt(ImageProcessingHandyScan* p0, int p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gu", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern aa* gu(ImageProcessingHandyScan* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gv", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern aa* gv(ImageProcessingHandyScan* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gw", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -170,23 +170,23 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gx", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public unsafe static extern z* gx(ImageProcessingHandyScan* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gy", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern y* gy(ImageProcessingHandyScan* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "gz", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void gz(ImageProcessingHandyScan* p0, char* p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ha", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -194,29 +194,29 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hb", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public unsafe static extern void hb(ImageProcessingHandyScan* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hc", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void hc(ImageProcessingHandyScan* p0, uint p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hd", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void hd(ImageProcessingHandyScan* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "he", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void he(ImageProcessingHandyScan* p0, ImageProcessingHandyScan.InactiveZoneType.Type p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hf", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -224,35 +224,35 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hg", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public unsafe static extern void hg(ImageProcessingHandyScan* p0, uint p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hh", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void hh(ImageProcessingHandyScan* p0, ImageProcessingHandyScan.ActiveZoneType.Type p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hi", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void hi(ImageProcessingHandyScan* p0, double p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hj", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void hj(ImageProcessingHandyScan* p0, double p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hk", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void hk(ImageProcessingHandyScan* p0, uint p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hl", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -260,12 +260,12 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hm", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool hm(ImageProcessingHandyScan* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hn", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -274,77 +274,77 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ho", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public unsafe static extern uint ho(ImageProcessingHandyScan* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hp", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern uint hp(ImageProcessingHandyScan* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hq", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public unsafe static extern ImageProcessingHandyScan.InactiveZoneType.Type hq(ImageProcessingHandyScan* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hr", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint hr(ImageProcessingHandyScan* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hs", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint hs(ImageProcessingHandyScan* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ht", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ImageProcessingHandyScan.ActiveZoneType.Type ht(ImageProcessingHandyScan* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hu", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern double hu(ImageProcessingHandyScan* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hv", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern double hv(ImageProcessingHandyScan* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hw", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern uint hw(ImageProcessingHandyScan* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* hx(uint p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void* @new(uint p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hy", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern double hy(Ellipse* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "hz", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -352,36 +352,36 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ia", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public unsafe static extern double ia(Ellipse* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ib", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern double ib(Ellipse* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ic", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern double ic(Ellipse* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "id", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public unsafe static extern uint id(ImageProcessingHandyScan* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ie", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern uint ie(ImageProcessingHandyScan* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ig", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern n* ig(ImageProcessingHandyScan* p0, int p1);
@@ -392,7 +392,7 @@ internal partial class Module1
 	public unsafe static extern void* _getFiberPtrId();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "_amsg_exit", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void _amsg_exit(int p0);
@@ -404,65 +404,65 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, ExactSpelling = false,
+	[DllImport("kernel32", EntryPoint = "Sleep", CallingConvention = CallingConvention.StdCall, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public static extern void Sleep(uint p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ih", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void ih(string p0, Exception p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ih", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void ih(string p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ii", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void ii();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ij", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void ij(Exception p0, Exception p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "ik", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void ik(EventHandler p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "_cexit", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void _cexit();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "__FrameUnwindFilter", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "terminate", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void terminate();
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "_encode_pointer", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _encode_pointer(void* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "_decode_pointer", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -470,7 +470,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
+	[DllImport("libc", EntryPoint = "_encoded_null", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false,
 		PreserveSig = true, SetLastError = true)]
 	public unsafe static extern void* _encoded_null();
 

@@ -182,16 +182,6 @@ namespace ImageProcessingHandyScanGui
 		}
 		#endregion
 	}
-
-	/// <summary>
-	/// The explicit values fix each category's integer code, so do not reorder the members.
-	/// </summary>
-	public enum ViewPoints
-	{
-		UnderExposed = 0,
-		Reliable = 1,
-		Saturated = 2
-	}
 }
 
 [System.Reflection.Obfuscation(Exclude = true)]
