@@ -92,6 +92,7 @@ namespace ImageProcessingHandyScanGui
 			mpDataTagTextBox.Text = mpProcess->dataTag.ToString();
 			mpElapsedTimeTextBox.Text = mpProcess->elapsedTime.ToString("0.00");
 
+			bool resized = (mImageWidth != mpProcess->imageWidth || mImageHeight != mpProcess->imageHeight);
 			mImageWidth = mpProcess->imageWidth;
 			mImageHeight = mpProcess->imageHeight;
 			mImageOffsetX = mpProcess->imageOffsetX;
@@ -108,6 +109,12 @@ namespace ImageProcessingHandyScanGui
 			UpdatePointLists();
 
 			UpdateImageDisplays();
+			// a new image size is shown whole
+			if (resized)
+			{
+				mpCamera1ImageDisplay.SetZoomFit(false);
+				mpCamera2ImageDisplay.SetZoomFit(false);
+			}
 		}
 
 		unsafe private void UpdatePointLists()
