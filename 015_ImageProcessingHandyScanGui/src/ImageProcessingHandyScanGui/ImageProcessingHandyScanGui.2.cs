@@ -182,6 +182,18 @@ namespace ImageProcessingHandyScanGui
 		}
 		#endregion
 	}
+
+#if false // a repeat: ViewPoints is built once, from ImageProcessingHandyScanGui.cs (the fuller copy, with All; same values)
+	/// <summary>
+	/// The explicit values fix each category's integer code, so do not reorder the members.
+	/// </summary>
+	public enum ViewPoints
+	{
+		UnderExposed = 0,
+		Reliable = 1,
+		Saturated = 2
+	}
+#endif
 }
 
 [System.Reflection.Obfuscation(Exclude = true)]
