@@ -291,12 +291,12 @@ namespace PositioningHandyScanGui
 
         public void CancelReferenceCrossEdition()
         {
-            mpAiconPhotoControl.CancelReferenceCrossEdition();
+            mpAiconParametersControl.CancelReferenceCrossEdition();
         }
 
         public void CancelScaleBarEdition()
         {
-            mpAiconPhotoControl.CancelScaleBarEdition();
+            mpAiconParametersControl.CancelScaleBarEdition();
         }
 
         public void SetMouseMode(Int32 pMouseMode)
@@ -315,7 +315,7 @@ namespace PositioningHandyScanGui
                 case MouseMode.Rotate:
                 case MouseMode.Spin:
                 case MouseMode.Zoom:
-                    mpAiconModelControl.SetMouseMode(lMouseMode);
+                    mpAiconModelControl.SetMouseMode((Int32)lMouseMode);
                     break;
             }
         }
@@ -331,14 +331,14 @@ namespace PositioningHandyScanGui
                     mpAiconModelControl.SpecialKeyDown(SpecialKey.None);
                     break;
 
-                case SpecialKey.Return:
-                    mpAiconPhotoControl.SpecialKeyDown(SpecialKey.Return);
-                    mpAiconModelControl.SpecialKeyDown(SpecialKey.Return);
+                case SpecialKey.Esc:
+                    mpAiconPhotoControl.SpecialKeyDown(SpecialKey.Esc);
+                    mpAiconModelControl.SpecialKeyDown(SpecialKey.Esc);
                     break;
 
-                case SpecialKey.Control:
-                    mpAiconPhotoControl.SpecialKeyDown(SpecialKey.Control);
-                    mpAiconModelControl.SpecialKeyDown(SpecialKey.Control);
+                case SpecialKey.Ctrl:
+                    mpAiconPhotoControl.SpecialKeyDown(SpecialKey.Ctrl);
+                    mpAiconModelControl.SpecialKeyDown(SpecialKey.Ctrl);
                     break;
 
                 case SpecialKey.Shift:
@@ -362,14 +362,14 @@ namespace PositioningHandyScanGui
                     mpAiconModelControl.SpecialKeyUp(SpecialKey.None);
                     break;
 
-                case SpecialKey.Return:
-                    mpAiconPhotoControl.SpecialKeyUp(SpecialKey.Return);
-                    mpAiconModelControl.SpecialKeyUp(SpecialKey.Return);
+                case SpecialKey.Esc:
+                    mpAiconPhotoControl.SpecialKeyUp(SpecialKey.Esc);
+                    mpAiconModelControl.SpecialKeyUp(SpecialKey.Esc);
                     break;
 
-                case SpecialKey.Control:
-                    mpAiconPhotoControl.SpecialKeyUp(SpecialKey.Control);
-                    mpAiconModelControl.SpecialKeyUp(SpecialKey.Control);
+                case SpecialKey.Ctrl:
+                    mpAiconPhotoControl.SpecialKeyUp(SpecialKey.Ctrl);
+                    mpAiconModelControl.SpecialKeyUp(SpecialKey.Ctrl);
                     break;
 
                 case SpecialKey.Shift:

@@ -144,12 +144,12 @@ namespace PositioningHandyScanGui
 
         public void CancelReferenceCrossEdition()
         {
-            mpAiconPhotoControl.CancelReferenceCrossEdition();
+            mpAiconParametersControl.CancelReferenceCrossEdition();
         }
 
         public void CancelScaleBarEdition()
         {
-            mpAiconPhotoControl.CancelScaleBarEdition();
+            mpAiconParametersControl.CancelScaleBarEdition();
         }
 
         public void SetMouseMode(Int32 pMouseMode)
@@ -229,7 +229,7 @@ namespace PositioningHandyScanGui
             {
                 // Timer exceptions are shown in the shared exception form instead of escaping the
                 // tick handler.
-                ProcessGui.ExceptionForm.showCoolly(lException, "Aicon Details (Timer)");
+                ProcessGui.ExceptionForm.Show("Aicon Details (Timer)", lException.ToString(), this);
             }
        }
 

@@ -12,17 +12,17 @@ namespace PositioningHandyScanGui
 	using UtilitiesGui;
 	using ProcessGui;
 	using PhotoDisplay;
-	using Utilities;
-	using Configuration;
+	// using Utilities; (no such namespace: nothing of it is used here)
+	// using Configuration; (no such library here, nothing of it is used)
 
-  using PositioningHandyScanProcess;
+  // using PositioningHandyScanProcess; (the engine's namespace: its types used here are global stand-ins)
 
-  using PositioningAiconIntegrationCpp;
+  // using PositioningAiconIntegrationCpp; (the Aicon link's namespace: its types used here are global stand-ins)
 
 	/// <summary>
 	/// Summary description for AiconModelControl.
 	/// </summary>
-	public class AiconModelControl : UserControl
+	public partial class AiconModelControl : UserControl
 	{
 		//============== Windows Form Designer generated code ====================
 
@@ -261,9 +261,9 @@ namespace PositioningHandyScanGui
       // 
       this.mpViewer3dControl.BackColor = System.Drawing.SystemColors.ControlDark;
       this.mpViewer3dControl.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-      this.mpViewer3dControl.CurrentMoveMode = Viewer3d.MoveMode.Standard;
+      this.mpViewer3dControl.CurrentMoveMode = Viewer3d.MoveMode.Move3D;
       resources.ApplyResources(this.mpViewer3dControl, "mpViewer3dControl");
-      this.mpViewer3dControl.ManipulationMode = Viewer3d.TransformationMode.Standard;
+      this.mpViewer3dControl.ManipulationMode = Viewer3d.TransformationMode.MoveViewpoint;
       this.mpViewer3dControl.Name = "mpViewer3dControl";
       // 
       // AiconModelControl
@@ -328,10 +328,12 @@ namespace PositioningHandyScanGui
 
     public AiconModelControl()
     {
+      InitializeComponent();
     }
 
     unsafe public void AttachAiconIntegration(AiconIntegration* ppAiconIntegration)
     {
+      mpAiconIntegration = ppAiconIntegration;
     }
 
     public void EnablePopUps()
@@ -402,11 +404,38 @@ namespace PositioningHandyScanGui
 
     unsafe void UpdateModelDisplay()
     {
+      // One row a feature of the link's last model; each kind's count in its box.
+      Aicon3dFeature* lpModel = mpAiconIntegration->GetAiconModel();
+      mpModelListView.Items.Clear();
+      AddFeaturesToModelList(lpModel, true);
+
+      int[] lpCounts = new int[5];
+      foreach (Aicon3dFeature.Feature lpFeature in lpModel->features)
+        lpCounts[(int)lpFeature.kind]++;
+      mpCodeFeaturesCountTextBox.Text = lpCounts[(int)Aicon3dFeature.Kind.Coded].ToString();
+      mpUncodeFeaturesCountTextBox.Text = lpCounts[(int)Aicon3dFeature.Kind.Uncoded].ToString();
+      mpScaleBarFeaturesCountTextBox.Text = lpCounts[(int)Aicon3dFeature.Kind.ScaleBar].ToString();
+      mpReferenceCrossFeaturesCountTextBox.Text = lpCounts[(int)Aicon3dFeature.Kind.ReferenceCross].ToString();
+      mpInactiveFeaturesCountTextBox.Text = lpCounts[(int)Aicon3dFeature.Kind.Inactive].ToString();
     }
 
 
     unsafe void AddFeaturesToModelList(Aicon3dFeature* ppFeatures, bool pLockListViewUpdate)
     {
+      if (pLockListViewUpdate)
+        mpModelListView.BeginUpdate();
+
+      foreach (Aicon3dFeature.Feature lpFeature in ppFeatures->features)
+      {
+        ListViewItem lpItem = new ListViewItem(lpFeature.code.ToString());
+        foreach (double lValue in new double[] { lpFeature.x, lpFeature.y, lpFeature.z, lpFeature.deviationX, lpFeature.deviationY, lpFeature.deviationZ, lpFeature.deviation })
+          lpItem.SubItems.Add(lValue.ToString("0.000"));
+        lpItem.SubItems.Add(lpFeature.observations.ToString());
+        mpModelListView.Items.Add(lpItem);
+      }
+
+      if (pLockListViewUpdate)
+        mpModelListView.EndUpdate();
     }
 
     private void mpCodedFeaturesCheckBox_CheckedChanged(object sender, System.EventArgs e)

@@ -11,7 +11,7 @@ namespace PositioningHandyScanGui
     /// <summary>
     /// Control the Aicon parameters
     /// </summary>
-    public class AiconParametersControl : UserControl
+    public partial class AiconParametersControl : UserControl
     {
         #region Member data
         /// <summary>
@@ -164,11 +164,11 @@ namespace PositioningHandyScanGui
         /// means adding a field, its creation, its size and its Controls.Add in
         /// InitializeComponent.
         /// </summary>
-        private ProcessGui.AiconPointControl mpTarget5Control;
-        private ProcessGui.AiconPointControl mpTarget4Control;
-        private ProcessGui.AiconPointControl mpTarget3Control;
-        private ProcessGui.AiconPointControl mpTarget2Control;
-        private ProcessGui.AiconPointControl mpTarget1Control;
+        private ProcessGui.ZentenoPointControl mpTarget5Control;
+        private ProcessGui.ZentenoPointControl mpTarget4Control;
+        private ProcessGui.ZentenoPointControl mpTarget3Control;
+        private ProcessGui.ZentenoPointControl mpTarget2Control;
+        private ProcessGui.ZentenoPointControl mpTarget1Control;
         /// <summary>
         /// Text comes from resources.
         /// </summary>
@@ -227,6 +227,7 @@ namespace PositioningHandyScanGui
         /// </summary>
         public AiconParametersControl()
         {
+            InitializeComponent();
         }
         //******************************************************************************
         #region Events
@@ -337,6 +338,7 @@ namespace PositioningHandyScanGui
         /// <param name="ppParameters">Pointer to the parameters</param>
         public unsafe void AttachParameters(AiconParameters* ppParameters)
         {
+            mpParameters = ppParameters;
         }
         //******************************************************************************
         /// <summary>
@@ -365,6 +367,8 @@ namespace PositioningHandyScanGui
         /// </summary>
         public void UpdateInterface()
         {
+            UpdateReferenceCrossCombo(true);
+            UpdateScaleBarListView(true);
         }
         //******************************************************************************
         /// <summary>
@@ -504,6 +508,19 @@ namespace PositioningHandyScanGui
         /// <param name="pSetInUpdate">Flag set in update</param>
         private void UpdateReferenceCrossCombo(bool pSetInUpdate)
         {
+            bool lInUpdate = mInUpdate;
+            mInUpdate = mInUpdate || pSetInUpdate;
+            mpReferenceCrossComboBox.Items.Clear();
+            unsafe
+            {
+                for (int i = 0; i < mpParameters->GetReferenceCrossCount(); i++)
+                {
+                    mpReferenceCrossComboBox.Items.Add(mpParameters->GetReferenceCross(i)->state.name);
+                }
+            }
+            mpReferenceCrossComboBox.SelectedIndex = mpReferenceCrossComboBox.Items.Count > 0 ? 0 : -1;
+            mInUpdate = lInUpdate;
+            UpdateReferenceCrossInfo(mpReferenceCrossComboBox.SelectedIndex);
         }
         //******************************************************************************
         /// <summary>
@@ -512,6 +529,21 @@ namespace PositioningHandyScanGui
         /// <param name="pIndex">Reference cross index</param>
         private void UpdateReferenceCrossInfo(int pIndex)
         {
+            mDisplayedReferenceCrossInfoIndex = pIndex;
+            if (pIndex < 0)
+            {
+                ClearReferenceCrossInfo();
+                return;
+            }
+            unsafe
+            {
+                AiconParameters.ReferenceCrossInfo* lpInfo = mpParameters->GetReferenceCross(pIndex);
+                mpReferenceCrossNameTextBox.Text = lpInfo->state.name;
+                for (int i = 0; i < 5; i++)
+                {
+                    UpdateTargetInfo(lpInfo, i);
+                }
+            }
         }
         //******************************************************************************
         /// <summary>
@@ -521,6 +553,18 @@ namespace PositioningHandyScanGui
         /// <param name="pIndex">Target index</param>
         private unsafe void UpdateTargetInfo(AiconParameters.ReferenceCrossInfo* ppInfo, int pIndex)
         {
+            // The cross's targets fill the five target controls in order; the ones it lacks show a new point.
+            ProcessGui.ZentenoPointControl lpControl = new ProcessGui.ZentenoPointControl[] { mpTarget1Control, mpTarget2Control, mpTarget3Control, mpTarget4Control, mpTarget5Control }[pIndex];
+            AiconParameters.ReferenceCrossInfo.State lpInfo = ppInfo->state;
+            if (pIndex < lpInfo.codes.Length)
+            {
+                lpControl.SetPointCode(lpInfo.codes[pIndex]);
+                lpControl.SetXYZValue(lpInfo.x[pIndex], lpInfo.y[pIndex], lpInfo.z[pIndex]);
+            }
+            else
+            {
+                lpControl.ResetToNewPoint();
+            }
         }
         //******************************************************************************
         /// <summary>
@@ -540,6 +584,11 @@ namespace PositioningHandyScanGui
         /// </summary>
         private void ClearReferenceCrossInfo()
         {
+            mpReferenceCrossNameTextBox.Text = "";
+            foreach (ProcessGui.ZentenoPointControl lpControl in new ProcessGui.ZentenoPointControl[] { mpTarget1Control, mpTarget2Control, mpTarget3Control, mpTarget4Control, mpTarget5Control })
+            {
+                lpControl.ResetToNewPoint();
+            }
         }
         //******************************************************************************
         /// <summary>
@@ -548,6 +597,18 @@ namespace PositioningHandyScanGui
         /// <param name="pSetInUpdate">Flag set in update</param>
         private void UpdateScaleBarListView(bool pSetInUpdate)
         {
+            bool lInUpdate = mInUpdate;
+            mInUpdate = mInUpdate || pSetInUpdate;
+            mpScaleBarViewList.Items.Clear();
+            unsafe
+            {
+                foreach (AiconParameters.ScaleBar lpScaleBar in mpParameters->state.mpScaleBars)
+                {
+                    mpScaleBarViewList.Items.Add(lpScaleBar.name).Checked = lpScaleBar.active;
+                }
+            }
+            mInUpdate = lInUpdate;
+            UpdateScaleBarInfo(mpScaleBarViewList.Items.Count > 0 ? 0 : -1, true);
         }
         //******************************************************************************
         /// <summary>
@@ -557,6 +618,24 @@ namespace PositioningHandyScanGui
         /// <param name="pSelect">Select flag</param>
         private void UpdateScaleBarInfo(int pIndex, bool pSelect)
         {
+            mDisplayedScaleBarInfoIndex = pIndex;
+            if (pIndex < 0)
+            {
+                ClearScaleBarInfo();
+                return;
+            }
+            unsafe
+            {
+                AiconParameters.ScaleBar lpScaleBar = mpParameters->state.mpScaleBars[pIndex];
+                mpScaleBarNameTextBox.Text = lpScaleBar.name;
+                mpTarget1TextBox.Text = lpScaleBar.target1.ToString();
+                mpTarget2TextBox.Text = lpScaleBar.target2.ToString();
+                mpDistanceTextBox.Text = lpScaleBar.distance.ToString();
+            }
+            if (pSelect)
+            {
+                mpScaleBarViewList.Items[pIndex].Selected = true;
+            }
         }
         //******************************************************************************
         /// <summary>
@@ -564,6 +643,10 @@ namespace PositioningHandyScanGui
         /// </summary>
         private void ClearScaleBarInfo()
         {
+            mpScaleBarNameTextBox.Text = "";
+            mpTarget1TextBox.Text = "";
+            mpTarget2TextBox.Text = "";
+            mpDistanceTextBox.Text = "";
         }
         //******************************************************************************
         /// <summary>
@@ -581,6 +664,10 @@ namespace PositioningHandyScanGui
         /// </summary>
         private void mpReferenceCrossComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (!mInUpdate)
+            {
+                UpdateReferenceCrossInfo(mpReferenceCrossComboBox.SelectedIndex);
+            }
         }
         //******************************************************************************
         /// <summary>
@@ -623,6 +710,10 @@ namespace PositioningHandyScanGui
         /// </summary>
         private void mpScaleBarViewList_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (!mInUpdate && mpScaleBarViewList.SelectedIndices.Count > 0)
+            {
+                UpdateScaleBarInfo(mpScaleBarViewList.SelectedIndices[0], false);
+            }
         }
         //******************************************************************************
         /// <summary>
@@ -770,11 +861,11 @@ namespace PositioningHandyScanGui
             this.mpReferenceCrossInfoGroupeBox = new System.Windows.Forms.GroupBox();
             this.mpCancelReferenceCrossButton = new System.Windows.Forms.Button();
             this.mpFinishReferenceCrossButton = new System.Windows.Forms.Button();
-            this.mpTarget5Control = new ProcessGui.AiconPointControl();
-            this.mpTarget4Control = new ProcessGui.AiconPointControl();
-            this.mpTarget3Control = new ProcessGui.AiconPointControl();
-            this.mpTarget2Control = new ProcessGui.AiconPointControl();
-            this.mpTarget1Control = new ProcessGui.AiconPointControl();
+            this.mpTarget5Control = new ProcessGui.ZentenoPointControl();
+            this.mpTarget4Control = new ProcessGui.ZentenoPointControl();
+            this.mpTarget3Control = new ProcessGui.ZentenoPointControl();
+            this.mpTarget2Control = new ProcessGui.ZentenoPointControl();
+            this.mpTarget1Control = new ProcessGui.ZentenoPointControl();
             this.mpReferenceCrossNameLabel = new System.Windows.Forms.Label();
             this.mpReferenceCrossNameTextBox = new System.Windows.Forms.TextBox();
             this.mpReferenceCrossPictureBox = new System.Windows.Forms.PictureBox();

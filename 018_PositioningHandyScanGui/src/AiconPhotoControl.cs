@@ -14,7 +14,7 @@ namespace PositioningHandyScanGui
   /// User control that pairs a photo display with a photo browser for the photogrammetry add-on,
   /// and raises PhotoDeleted for its host.
   /// </summary>
-  public class AiconPhotoControl : System.Windows.Forms.UserControl
+  public partial class AiconPhotoControl : System.Windows.Forms.UserControl
   {
     #region Members
     private System.Resources.ResourceManager mpResourceManager;
@@ -23,7 +23,7 @@ namespace PositioningHandyScanGui
     private bool mInUpdate;
     private string mpAiconImagesPath;
     private PhotoDisplay.PhotoDisplayControl mpPhotoDisplayControl;
-    private PhotoDisplay.AiconPhotoBrowserControl mpAiconPhotoBrowserControl;
+    private PhotoDisplay.ZentenoPhotoBrowserControl mpAiconPhotoBrowserControl;
     private System.ComponentModel.Container components;
     #endregion
 
@@ -50,14 +50,17 @@ namespace PositioningHandyScanGui
       mShowPopUps=true;
       mInUpdate=false;
       mpAiconImagesPath=null;
+      InitializeComponent();
     }//AiconPhotoControl() 
 
     public unsafe void AttachAiconIntegration(AiconIntegration* ppAiconIntegration)
     {//AttachAiconIntegration()
+      mpAiconIntegration=ppAiconIntegration;
     }//AttachAiconIntegration() 
      
     public unsafe void AttachAiconIntegration(void* ppAiconIntegration)
     {//AttachAiconIntegration()
+      AttachAiconIntegration((AiconIntegration*)ppAiconIntegration);
     }//AttachAiconIntegration() 
      
     public void EnablePopUps()
@@ -142,7 +145,7 @@ namespace PositioningHandyScanGui
     {//InitializeComponent()
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AiconPhotoControl));
       this.mpPhotoDisplayControl = new PhotoDisplay.PhotoDisplayControl();
-      this.mpAiconPhotoBrowserControl = new PhotoDisplay.AiconPhotoBrowserControl();
+      this.mpAiconPhotoBrowserControl = new PhotoDisplay.ZentenoPhotoBrowserControl();
       this.SuspendLayout();
       // 
       // mpPhotoDisplayControl

@@ -30,6 +30,10 @@ namespace PositioningHandyScanGui
         mpControl= new PositioningHandyScanGuiControl();
         // Forwards the control's parameter changes to this process's own ParametersChanged event.
         mpControl.ParametersChanged += new ProcessGui.ParametersChangedDelegate(this.mpControl_ParametersChanged);
+        mpControl.AiconParametersChanged += new PositioningHandyScanGuiControl.AiconParametersChangedDelegate(this.mpControl_AiconParametersChanged);
+        mpControl.CreateAiconModelRequested += new PositioningHandyScanGuiControl.CreateAiconModelRequestedDelegate(this.mpControl_CreateAiconModelRequested);
+        mpControl.EditAiconModelRequested += new PositioningHandyScanGuiControl.EditAiconModelRequestedDelegate(this.mpControl_EditAiconModelRequested);
+        mpControl.ResetAiconModelRequested += new PositioningHandyScanGuiControl.ResetAiconModelRequestedDelegate(this.mpControl_ResetAiconModelRequested);
         mFlag = true; 
       }
       finally 

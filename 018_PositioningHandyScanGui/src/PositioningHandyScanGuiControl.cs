@@ -18,7 +18,7 @@ namespace PositioningHandyScanGui
 	/// <summary>
 	/// Summary description for PositioningHandyScanGuiControl.
 	/// </summary>
-	public class PositioningHandyScanGuiControl : UserControl
+	public partial class PositioningHandyScanGuiControl : UserControl
 	{
 		#region common "events"
 
@@ -569,8 +569,42 @@ namespace PositioningHandyScanGui
 
 		#region private methods
 
-		private unsafe void UpdateResults()
+		public unsafe void UpdateResults()
 		{
+			mUpdatingResults = true;
+
+			// The process's frame counters, then its model (listed, and handed to the viewer with
+			// the sensor's travel).
+			if (mpProcess != (PositioningHandyScan *) 0) {
+
+				PositioningHandyScan.Results lpResults = mpProcess->state.mpResults;
+
+				mpDataTagTextBox.Text = lpResults.dataTag.ToString();
+				mpElapsedTimeTextBox.Text = lpResults.elapsedTime.ToString();
+				mpFrameStateTextBox.Text = lpResults.frameState;
+
+				Module1.PositioningHandyScan_GetPositioningModel(mpProcess, mpPositioningModel);
+				Module1.PositioningHandyScan_GetSensorTravel(mpProcess, mpSensorTravel);
+
+				int lCount = Set3d.GetCount((Set3d*) mpPositioningModel);
+				float* lpPoint = stackalloc float[3];
+
+				mpModelTextBox.Text = lCount.ToString();
+				mpModelListView.BeginUpdate();
+				mpModelListView.Items.Clear();
+				for (int i = 0; i < lCount; i++) {
+					Set3d.GetPoint((Set3d*) mpPositioningModel, i, lpPoint);
+					ListViewItem lpItem = new ListViewItem(i.ToString());
+					lpItem.SubItems.Add(lpPoint[0].ToString("0.000"));
+					lpItem.SubItems.Add(lpPoint[1].ToString("0.000"));
+					lpItem.SubItems.Add(lpPoint[2].ToString("0.000"));
+					mpModelListView.Items.Add(lpItem);
+				}
+				mpModelListView.EndUpdate();
+
+				mpPositioningHandyScanGuiViewer.AttachData((j*) mpPositioningModel, (y*) mpSensorTravel);
+			}
+
 			mUpdatingResults = false;
 		}
 
@@ -1423,9 +1457,9 @@ namespace PositioningHandyScanGui
 			// mpViewer3dControl
 			// 
 			this.mpViewer3dControl.BackColor = System.Drawing.SystemColors.ControlDark;
-			this.mpViewer3dControl.CurrentMoveMode = Viewer3d.MoveMode.ARCBALL;
+			this.mpViewer3dControl.CurrentMoveMode = Viewer3d.MoveMode.Move3D;
 			this.mpViewer3dControl.Location = new System.Drawing.Point(3, 3);
-			this.mpViewer3dControl.ManipulationMode = Viewer3d.TransformationMode.TRANSFORM_VIEW;
+			this.mpViewer3dControl.ManipulationMode = Viewer3d.TransformationMode.MoveViewpoint;
 			this.mpViewer3dControl.Name = "mpViewer3dControl";
 			this.mpViewer3dControl.Size = new System.Drawing.Size(666, 496);
 			this.mpViewer3dControl.TabIndex = 1;

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using Utilities;
+// using Utilities; (no such namespace: nothing of it is used here)
 using Viewer3d;
 
 namespace PositioningHandyScanGui
