@@ -763,6 +763,9 @@ namespace PositioningHandyScanGui
             this.mpPhotoTabPage = new System.Windows.Forms.TabPage();
             this.mpParametersTabPage = new System.Windows.Forms.TabPage();
             this.mpModelDisplayTabPage = new System.Windows.Forms.TabPage();
+            this.mpAiconPhotoControl = new AiconPhotoControl();
+            this.mpAiconParametersControl = new AiconParametersControl();
+            this.mpAiconModelControl = new AiconModelControl();
             this.mpUpdateTimer = new System.Windows.Forms.Timer(this.components);
             this.mpTabControl.SuspendLayout();
             this.SuspendLayout();
@@ -783,6 +786,7 @@ namespace PositioningHandyScanGui
             resources.ApplyResources(this.mpPhotoTabPage, "mpPhotoTabPage");
             this.mpPhotoTabPage.BackgroundImage = null;
             this.mpPhotoTabPage.Font = null;
+            this.mpPhotoTabPage.Controls.Add(this.mpAiconPhotoControl);
             this.mpPhotoTabPage.Name = "mpPhotoTabPage";
             this.mpPhotoTabPage.UseVisualStyleBackColor = true;
             // mpParametersTabPage
@@ -791,6 +795,7 @@ namespace PositioningHandyScanGui
             resources.ApplyResources(this.mpParametersTabPage, "mpParametersTabPage");
             this.mpParametersTabPage.BackgroundImage = null;
             this.mpParametersTabPage.Font = null;
+            this.mpParametersTabPage.Controls.Add(this.mpAiconParametersControl);
             this.mpParametersTabPage.Name = "mpParametersTabPage";
             this.mpParametersTabPage.UseVisualStyleBackColor = true;
             // mpModelDisplayTabPage
@@ -799,8 +804,23 @@ namespace PositioningHandyScanGui
             resources.ApplyResources(this.mpModelDisplayTabPage, "mpModelDisplayTabPage");
             this.mpModelDisplayTabPage.BackgroundImage = null;
             this.mpModelDisplayTabPage.Font = null;
+            this.mpModelDisplayTabPage.Controls.Add(this.mpAiconModelControl);
             this.mpModelDisplayTabPage.Name = "mpModelDisplayTabPage";
             this.mpModelDisplayTabPage.UseVisualStyleBackColor = true;
+            // mpAiconPhotoControl
+            this.mpAiconPhotoControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mpAiconPhotoControl.Name = "mpAiconPhotoControl";
+            this.mpAiconPhotoControl.PhotoDeleted += new AiconPhotoControl.PhotoDeletedDelegate(this.mpAiconPhotoControl_PhotoDeleted);
+            // mpAiconParametersControl
+            this.mpAiconParametersControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mpAiconParametersControl.Name = "mpAiconParametersControl";
+            this.mpAiconParametersControl.SaveAiconParametersRequested += new AiconParametersControl.SaveAiconParametersRequestedDelegate(this.mpAiconParametersControl_SaveAiconParametersRequested);
+            this.mpAiconParametersControl.ResetAiconParametersRequested += new AiconParametersControl.ResetAiconParametersRequestedDelegate(this.mpAiconParametersControl_ResetAiconParametersRequested);
+            this.mpAiconParametersControl.ApplyAiconParametersRequested += new AiconParametersControl.ApplyAiconParametersRequestedDelegate(this.mpAiconParametersControl_ApplyAiconParametersRequested);
+            this.mpAiconParametersControl.CancelAiconParametersRequested += new AiconParametersControl.CancelAiconParametersRequestedDelegate(this.mpAiconParametersControl_CancelAiconParametersRequested);
+            // mpAiconModelControl
+            this.mpAiconModelControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mpAiconModelControl.Name = "mpAiconModelControl";
             // mpUpdateTimer
             this.mpUpdateTimer.Enabled = true;
             this.mpUpdateTimer.Tick += new System.EventHandler(this.mpUpdateTimer_Tick);

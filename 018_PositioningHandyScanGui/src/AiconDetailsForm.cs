@@ -270,6 +270,9 @@ namespace PositioningHandyScanGui
             this.mpPhotoTabPage = new System.Windows.Forms.TabPage();
             this.mpParametersTabPage = new System.Windows.Forms.TabPage();
             this.mpModelTabPage = new System.Windows.Forms.TabPage();
+            this.mpAiconPhotoControl = new AiconPhotoControl();
+            this.mpAiconParametersControl = new AiconParametersControl();
+            this.mpAiconModelControl = new AiconModelControl();
             this.mpUpdateTimer = new System.Windows.Forms.Timer(this.components);
             this.mpTabControl.SuspendLayout();
             this.SuspendLayout();
@@ -284,6 +287,7 @@ namespace PositioningHandyScanGui
             this.mpTabControl.Size = new System.Drawing.Size(714, 688);
             this.mpTabControl.TabIndex = 0;
             // mpPhotoTabPage
+            this.mpPhotoTabPage.Controls.Add(this.mpAiconPhotoControl);
             this.mpPhotoTabPage.Location = new System.Drawing.Point(4, 22);
             this.mpPhotoTabPage.Name = "mpPhotoTabPage";
             this.mpPhotoTabPage.Padding = new System.Windows.Forms.Padding(3);
@@ -292,6 +296,7 @@ namespace PositioningHandyScanGui
             this.mpPhotoTabPage.Text = "Photos";
             this.mpPhotoTabPage.UseVisualStyleBackColor = true;
             // mpParametersTabPage
+            this.mpParametersTabPage.Controls.Add(this.mpAiconParametersControl);
             this.mpParametersTabPage.Location = new System.Drawing.Point(4, 22);
             this.mpParametersTabPage.Name = "mpParametersTabPage";
             this.mpParametersTabPage.Padding = new System.Windows.Forms.Padding(3);
@@ -300,12 +305,27 @@ namespace PositioningHandyScanGui
             this.mpParametersTabPage.Text = "Parameters";
             this.mpParametersTabPage.UseVisualStyleBackColor = true;
             // mpModelTabPage
+            this.mpModelTabPage.Controls.Add(this.mpAiconModelControl);
             this.mpModelTabPage.Location = new System.Drawing.Point(4, 22);
             this.mpModelTabPage.Name = "mpModelTabPage";
             this.mpModelTabPage.Size = new System.Drawing.Size(706, 662);
             this.mpModelTabPage.TabIndex = 2;
             this.mpModelTabPage.Text = "Model Display";
             this.mpModelTabPage.UseVisualStyleBackColor = true;
+            // mpAiconPhotoControl
+            this.mpAiconPhotoControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mpAiconPhotoControl.Name = "mpAiconPhotoControl";
+            this.mpAiconPhotoControl.PhotoDeleted += new AiconPhotoControl.PhotoDeletedDelegate(this.mpAiconPhotoControl_PhotoDeleted);
+            // mpAiconParametersControl
+            this.mpAiconParametersControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mpAiconParametersControl.Name = "mpAiconParametersControl";
+            this.mpAiconParametersControl.SaveAiconParametersRequested += new AiconParametersControl.SaveAiconParametersRequestedDelegate(this.mpAiconParametersControl_SaveAiconParametersRequested);
+            this.mpAiconParametersControl.ResetAiconParametersRequested += new AiconParametersControl.ResetAiconParametersRequestedDelegate(this.mpAiconParametersControl_ResetAiconParametersRequested);
+            this.mpAiconParametersControl.ApplyAiconParametersRequested += new AiconParametersControl.ApplyAiconParametersRequestedDelegate(this.mpAiconParametersControl_ApplyAiconParametersRequested);
+            this.mpAiconParametersControl.CancelAiconParametersRequested += new AiconParametersControl.CancelAiconParametersRequestedDelegate(this.mpAiconParametersControl_CancelAiconParametersRequested);
+            // mpAiconModelControl
+            this.mpAiconModelControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mpAiconModelControl.Name = "mpAiconModelControl";
             // mpUpdateTimer
             this.mpUpdateTimer.Enabled = true;
             this.mpUpdateTimer.Tick += new System.EventHandler(this.mpUpdateTimer_Tick);
