@@ -9,10 +9,7 @@ namespace ConfigurationGui
 {
     public partial class ConfigurationGuiForm : System.Windows.Forms.Form
     {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private Container components = null;
+        // The designer variable "components" is declared once, in ConfigurationGuiForm.cs.
 
         #region Windows Form Designer generated code
         /// <summary>

@@ -133,13 +133,15 @@ namespace ConfigurationGui
 			NoValidTriangleModel,
 			NoPositioningObject,
 			ErrorProcessMode,
-			NoSensorSupport
+			NoSensorSupport,
+			Error,
+			CannotSaveSessionFile
 		}
 
 		public enum ExportEntitiesMode : int
 		{
 			Iges,
-			Csv
+			Step
 		}
 		
 		/// <summary>
@@ -163,7 +165,7 @@ namespace ConfigurationGui
 			MayaAscii,
 			Collada,
 			BinaryFxb,		
-			AsciiFxb
+			BinaryHxb
 		}
 		
 		public enum RemoteMode : int

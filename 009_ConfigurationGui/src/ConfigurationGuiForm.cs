@@ -787,154 +787,154 @@ namespace ConfigurationGui
         /// <summary>
         /// Event: Resume Requested
         /// </summary>
-        public event ResumeRequestedDelegate ResumeRequested;
+        private ResumeRequestedDelegate bbc;
 
         /// <summary>
         /// Event: Resume Completed
         /// </summary>
-        public event ResumeCompletedDelegate ResumeCompleted;
+        private ResumeCompletedDelegate bbd;
 
         /// <summary>
         /// Event: Exception Caught
         /// </summary>
-        public event ExceptionCaughtDelegate ExceptionCaught;
+        private ExceptionCaughtDelegate bbe;
 
         /// <summary>
         /// Event: Sensor Plugged
         /// </summary>
-        public event SensorPluggedDelegate SensorPlugged;
+        private SensorPluggedDelegate bbf;
 
         /// <summary>
         /// Event: Sensor Unplugged
         /// </summary>
-        public event SensorUnpluggedDelegate SensorUnplugged;
+        private SensorUnpluggedDelegate bbg;
 
         /// <summary>
         /// Event: Acquisition Data Ready
         /// </summary>
-        public event AcquisitionDataReadyDelegate AcquisitionDataReady;
+        private AcquisitionDataReadyDelegate bbh;
 
         /// <summary>
         /// Event: AICON Data Ready
         /// </summary>
-        public event AiconDataReadyDelegate AiconDataReady;
+        private AiconDataReadyDelegate bbi;
 
         /// <summary>
         /// Event: Scan Data Ready
         /// </summary>
-        public event ScanDataReadyDelegate ScanDataReady;
+        private ScanDataReadyDelegate bbj;
 
         /// <summary>
         /// Event: Acquisition Preview Started
         /// </summary>
-         public event AcquisitionPreviewStartedDelegate  AcquisitionPreviewStarted;
+         private AcquisitionPreviewStartedDelegate bbk;
 
         /// <summary>
         /// Event: Acquisition Preview Stopped
         /// </summary>
-        public event AcquisitionPreviewStoppedDelegate AcquisitionPreviewStopped;
+        private AcquisitionPreviewStoppedDelegate bbl;
 
         /// <summary>
         /// Event: Scan Changed
         /// </summary>
-        public event ScanChangedDelegate ScanChanged;
+        private ScanChangedDelegate bbm;
 
         /// <summary>
         /// Event: Process Mode Changed
         /// </summary>
-        public event ProcessModeChangedDelegate ProcessModeChanged;
+        private ProcessModeChangedDelegate bbn;
 
         /// <summary>
         /// Event: Scan Invalid
         /// </summary>
-        public event ScanInvalidDelegate ScanInvalid;
+        private ScanInvalidDelegate bbo;
 
         /// <summary>
         /// Event: Parameters Changed
         /// </summary>
-        public event ParametersChangedDelegate ParametersChanged;
+        private ParametersChangedDelegate bbp;
 
         /// <summary>
         /// Event: Virtualization Change Completed
         /// </summary>
-        public event VirtualizationChangeCompletedDelegate VirtualizationChangeCompleted;
+        private VirtualizationChangeCompletedDelegate bbq;
 
         /// <summary>
         /// Event: Sensor Configuration Form Opened
         /// </summary>
-        public event SensorConfigurationFormOpenedDelegate SensorConfigurationFormOpened;
+        private SensorConfigurationFormOpenedDelegate bbr;
 
         /// <summary>
         /// Event: Sensor Configuration Form Closed
         /// </summary>
-        public event SensorConfigurationFormClosedDelegate SensorConfigurationFormClosed;
+        private SensorConfigurationFormClosedDelegate bbs;
         /// <summary>
         /// Event: Sensor Calibration Form Opened
         /// </summary>
-        public event SensorCalibrationFormOpenedDelegate SensorCalibrationFormOpened;
+        private SensorCalibrationFormOpenedDelegate bbt;
         /// <summary>
         /// Event: Sensor Calibration Form Closed
         /// </summary>
-        public event SensorCalibrationFormClosedDelegate SensorCalibrationFormClosed;
+        private SensorCalibrationFormClosedDelegate bbu;
 
         /// <summary>
         /// Event: AICON Pattern Form Opened
         /// </summary>
-        public event AiconFormOpenedDelegate AiconFormOpened;
+        private AiconFormOpenedDelegate bbv;
 
         /// <summary>
         /// Event: AICON Pattern Form Closed
         /// </summary>
-        public event AiconFormClosedDelegate AiconFormClosed;
+        private AiconFormClosedDelegate bbw;
 
         /// <summary>
         /// Event: View Texture Form Opened
         /// </summary>
-        public event ViewTextureFormOpenedDelegate ViewTextureFormOpened;
+        private ViewTextureFormOpenedDelegate bbx;
 
         /// <summary>
         /// Event: View Texture Form Closed
         /// </summary>
-        public event ViewTextureFormClosedDelegate ViewTextureFormClosed;
+        private ViewTextureFormClosedDelegate bby;
 
         /// <summary>
         /// Event: GUI State Changed
         /// </summary>
-        public event GuiStateChangedDelegate GuiStateChanged;
+        private GuiStateChangedDelegate bbz;
 
         /// <summary>
         /// Event: Update Requested Rejected
         /// </summary>
-        public event UpdateRequestedDelegate UpdateRequestedRejected;
+        private UpdateRequestedDelegate bca;
 
         /// <summary>
         /// Event: Rigid Body Creation Stopped
         /// </summary>
-        public event RigidBodyCreationStoppedDelegate RigidBodyCreationStopped;
+        private RigidBodyCreationStoppedDelegate bcb;
 
         /// <summary>
         /// Event: Out of memory
         /// </summary>
-        public event OutOfMemoryDelegate OutOfMemory;
+        private OutOfMemoryDelegate bcc;
 
         /// <summary>
         /// Event: AICON Start Requested
         /// </summary>
-        public event AiconStartRequestedDelegate AiconStartRequested;
+        private AiconStartRequestedDelegate bcd;
 
         /// <summary>
         /// Event: Aicon Start Completed
         /// </summary>
-        public event AiconStartCompletedDelegate AiconStartCompleted;
+        private AiconStartCompletedDelegate bce;
 
         /// <summary>
         /// Event: Aicon Stop Requested
         /// </summary>
-        public event AiconStopRequestedDelegate AiconStopRequested;
+        private AiconStopRequestedDelegate bcf;
 
         /// <summary>
         /// Event: AICON Stop Completed
         /// </summary>
-        public event AiconStopCompletedDelegate AiconStopCompleted;
+        private AiconStopCompletedDelegate bcg;
     }
 }
