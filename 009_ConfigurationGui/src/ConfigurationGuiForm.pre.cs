@@ -35,9 +35,9 @@ namespace ConfigurationGui
 			mpProgressUpdateForm = new ProgressUpdateForm(mShowPopUps);
 			// Level 0 shows the lowering message; any other level shows the increasing message.
 			if(mResolutionLevel == 0)
-				mpProgressUpdateForm.ShowForm(GlobalDefinitions.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormLoweringResolution"), GetParentForm(), true);
+				mpProgressUpdateForm.ShowForm(GlobalDefinitionsBase.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormLoweringResolution"), GetParentForm(), true);
 			else
-				mpProgressUpdateForm.ShowForm(GlobalDefinitions.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormIncreasingResolution"), GetParentForm(), true);
+				mpProgressUpdateForm.ShowForm(GlobalDefinitionsBase.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormIncreasingResolution"), GetParentForm(), true);
 	
 			// Launch the thread to update the mesh resolution
 			Utilities.StartAndWaitForCompletion(new ThreadStart(UpdateResolutionPatchesWrapper));
@@ -62,7 +62,7 @@ namespace ConfigurationGui
 			// Initialize the progress update form  
 			mpProgressUpdateForm = new ProgressUpdateForm(mShowPopUps);
 			// This is the only job here that uses a stoppable progress window.
-			mpProgressUpdateForm.ShowFormStoppable(GlobalDefinitions.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormRefiningSurface"), GetParentForm(), true);
+			mpProgressUpdateForm.ShowFormStoppable(GlobalDefinitionsBase.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormRefiningSurface"), GetParentForm(), true);
 
 			// Launch the thread to optimize the surface
 			Utilities.StartAndWaitForCompletion(new ThreadStart(OptimizeSurfaceWrapper));
@@ -86,7 +86,7 @@ namespace ConfigurationGui
 
 			// Initialize the progress update form  
 			mpProgressUpdateForm = new ProgressUpdateForm(mShowPopUps);
-			mpProgressUpdateForm.ShowForm(GlobalDefinitions.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormOptimizingTexture"), GetParentForm(), true);
+			mpProgressUpdateForm.ShowForm(GlobalDefinitionsBase.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormOptimizingTexture"), GetParentForm(), true);
 
 			// Launch the thread to optimize the texture
 			Utilities.StartAndWaitForCompletion(new ThreadStart(OptimizeTextureWrapper));
@@ -119,7 +119,7 @@ namespace ConfigurationGui
 
 				// Initialize the progress update form  
 				mpProgressUpdateForm = new ProgressUpdateForm(mShowPopUps);
-				mpProgressUpdateForm.ShowForm(GlobalDefinitions.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormTransformingData"), GetParentForm(), true);
+				mpProgressUpdateForm.ShowForm(GlobalDefinitionsBase.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormTransformingData"), GetParentForm(), true);
 
 				// Launch the thread to transform the data
 				Utilities.StartAndWaitForCompletion(new ThreadStart(TransformDataWrapper));
@@ -395,7 +395,7 @@ namespace ConfigurationGui
 				if(ProcessManagerGui.GetModelNumber(pTrackingSequence) !=0)
 				{
 					// Show a warning
-					lResult = MessageBox.Show(this, mpResourceManager.GetString("ConfigurationGuiFormRemoveModel"), GlobalDefinitions.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormMessageTitleWarning"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+					lResult = MessageBox.Show(this, mpResourceManager.GetString("ConfigurationGuiFormRemoveModel"), GlobalDefinitionsBase.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormMessageTitleWarning"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
 				}
 
 				// Remove the 3D model
@@ -425,7 +425,7 @@ namespace ConfigurationGui
 				TrackingModel* pTrackingModel = ProcessManagerGui.GetTrackingModel(pScan, pIndex);
 
 				// Show a warning
-				DialogResult lResult = MessageBox.Show(this, mpResourceManager.GetString("ConfigurationGuiFormRemoveModel"), GlobalDefinitions.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormMessageTitleWarning"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+				DialogResult lResult = MessageBox.Show(this, mpResourceManager.GetString("ConfigurationGuiFormRemoveModel"), GlobalDefinitionsBase.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormMessageTitleWarning"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
 
 				// Remove the 3D model
 				if(lResult == DialogResult.OK)
@@ -510,7 +510,7 @@ namespace ConfigurationGui
 				
 				// Initialize the waiting window
 				WaitingForm lWaitingForm = new WaitingForm(mShowPopUps);
-				lWaitingForm.ShowForm(GlobalDefinitions.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormPleaseWait"), GetParentForm(), true);
+				lWaitingForm.ShowForm(GlobalDefinitionsBase.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormPleaseWait"), GetParentForm(), true);
 
 				// Launch the thread to change the virtualization mode
 				Utilities.StartAndWaitForCompletion(new ThreadStart(SetVirtualizationModeWrapper));
@@ -585,7 +585,7 @@ namespace ConfigurationGui
 				{
 					if(mShowPopUps)
 					{
-						MessageBox.Show(GetParentNativeWindow(), mpResourceManager.GetString("ConfigurationGuiFormMessageSensorNotInitialized"), GlobalDefinitions.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormMessageTitleWarning"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						MessageBox.Show(GetParentNativeWindow(), mpResourceManager.GetString("ConfigurationGuiFormMessageSensorNotInitialized"), GlobalDefinitionsBase.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormMessageTitleWarning"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					}
 					// This return comes before DisableGuiState, so there is no GUI state to
 					// restore on this path.
@@ -623,7 +623,7 @@ namespace ConfigurationGui
 				// Evaluation access needs both the global evaluation switch and an elapsed time
 				// under 60 days; a clock set before the release date gives a negative span and so
 				// also passes.
-				lEvaluationOK = ( GlobalDefinitions.Instance().IsDiagnosticModeLincenceEvaluationEnabled() &&
+				lEvaluationOK = ( GlobalDefinitionsBase.Instance().IsDiagnosticModeLincenceEvaluationEnabled() &&
 								    (lDateValidity.TotalDays<VALID_BY_DAYS));
 			}
 
@@ -742,7 +742,7 @@ namespace ConfigurationGui
 					}
 
 				// Show error message
-				MessageBox.Show(this, mpResourceManager.GetString("ConfigurationGuiFormWrongPasswordMessage"), GlobalDefinitions.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormMessageTitleError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, mpResourceManager.GetString("ConfigurationGuiFormWrongPasswordMessage"), GlobalDefinitionsBase.Instance().GetSoftwareName() + mpResourceManager.GetString("ConfigurationGuiFormMessageTitleError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 
 			}
 

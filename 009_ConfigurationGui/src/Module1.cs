@@ -320,7 +320,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static void abx(ZentenoToolbar ppGuiObject, [MarshalAs(UnmanagedType.U1)] bool pVisible)
+	internal static void abx(AiconToolbar ppGuiObject, [MarshalAs(UnmanagedType.U1)] bool pVisible)
 	{
 		if (((Control)ppGuiObject).Visible != pVisible)
 		{
@@ -350,7 +350,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static void aca(ZentenoToolbar ppGuiObject, int pHeight)
+	internal static void aca(AiconToolbar ppGuiObject, int pHeight)
 	{
 		if (((Control)ppGuiObject).Height != pHeight)
 		{

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using UtilitiesGui;
 
 namespace ConfigurationGui {
-    public class UserParametersFeatures : UserParametersBase, IDisposable {
+    public partial class UserParametersFeatures : UserParametersBase, IDisposable {
         /// <summary>
         /// Bundle adjustment features are the default until a type is set.
         /// </summary>

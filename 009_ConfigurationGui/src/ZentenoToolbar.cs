@@ -7,9 +7,9 @@ namespace ConfigurationGui
 {
 	/// <summary>
 	/// Toolbar of four buttons that reports clicks through ButtonClick; the attached form's state
-	/// is applied through ZentenoToolbarUpdate on each Update call.
+	/// is applied through AiconToolbarUpdate on each Update call.
 	/// </summary>
-	public class ZentenoToolbar:System.Windows.Forms.UserControl
+	public class AiconToolbar:System.Windows.Forms.UserControl
 	{
 		/// <summary>
 		/// Values are set explicitly, so they stay fixed when members are reordered; Photo is 0 and
@@ -32,8 +32,8 @@ namespace ConfigurationGui
 
         #region Non-Public Instances
 
-		internal ZentenoToolbarUpdate		mpControlUpdate = null;
-		internal ZentenoForm				mpZentenoForm = null;
+		internal AiconToolbarUpdate		mpControlUpdate = null;
+		internal AiconForm				mpAiconForm = null;
         #endregion
 
         #region Component Designer generated code
@@ -56,7 +56,7 @@ namespace ConfigurationGui
 		//
 		//*******************************************************************************
 
-		public ZentenoToolbar()
+		public AiconToolbar()
 		{
 			// Stays false unless construction reaches its end, so the finally block can tell a
 			// thrown exception from success.
@@ -116,12 +116,12 @@ namespace ConfigurationGui
 		//
 		//*******************************************************************************
 
-		public void AttachForm(ZentenoForm	ppZentenoForm)
+		public void AttachForm(AiconForm	ppZentenoForm)
 		{
             mpZentenoForm = ppZentenoForm;
             // A new updater replaces any earlier one, so attaching a second form drops the first
             // form from Update.
-            mpControlUpdate = new ZentenoToolbarUpdate(ppZentenoForm, this);
+            mpControlUpdate = new AiconToolbarUpdate(ppZentenoForm, this);
 		}
 
 		#region " Update and Set up Validation Rules " 
@@ -288,7 +288,7 @@ namespace ConfigurationGui
 		/// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConfigurationGui.ZentenoToolbar));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConfigurationGui.AiconToolbar));
             mpStaticPanel = new System.Windows.Forms.Panel();
             mpEditModelButton = new ProcessGui.VxScanToolBarButton();
             mpResetButton = new ProcessGui.VxScanToolBarButton();

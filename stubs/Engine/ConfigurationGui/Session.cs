@@ -1,0 +1,377 @@
+// Stand-in for the engine's process manager that ConfigurationGui drives: the session (templates read from .cst files, sensors, processes, scans), the run state and the callbacks it raises. Plain: no device, no processing.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using Engine;
+
+/// <summary>The engine's process manager: one per program, its state behind the handle.</summary>
+public unsafe partial struct ProcessManager
+{
+    public IntPtr mHandle;
+
+    public partial struct RemoteMode
+    {
+        public enum Mode
+        {
+            Local,
+            Server,
+            Client
+        }
+    }
+
+    private static ProcessManager* spInstance;
+
+    /// <summary>The program's process manager, created on first use.</summary>
+    public static ProcessManager* Instance()
+    {
+        if (spInstance == null)
+        {
+            spInstance = Native.New<ProcessManager>(new Session());
+        }
+        return spInstance;
+    }
+
+    public static Session Of(void* ppManager)
+    {
+        return Native.Of<Session>(ppManager);
+    }
+}
+
+/// <summary>A process of the flow (acquisition, image processing, ...): its name and what it supports.</summary>
+public unsafe partial struct ProcessBase
+{
+    public IntPtr mHandle;
+
+    public partial struct ProcessMode
+    {
+        /// <summary>The engine's process modes, under both spellings the parts use.</summary>
+        public enum Type
+        {
+            NORMAL = 0,
+            ACQUISITION = 1,
+            POSITIONING = 2,
+            CALIBRATION_TARGET = 3,
+            SENSOR_CONFIGURATION = 4,
+            SENSOR_CALIBRATION = 5,
+            PHOTO = 6,
+            ACQUISITION_PHOTO = 7,
+            Normal = NORMAL,
+            AcquisitionOnly = ACQUISITION,
+            PositioningOnly = POSITIONING,
+            CalibrationTarget = CALIBRATION_TARGET,
+            SensorConfiguration = SENSOR_CONFIGURATION,
+            SensorCalibration = SENSOR_CALIBRATION,
+            DocumentationSnapShot = PHOTO,
+            AICON = PHOTO,
+            AcquisitionPhotoProcess = PHOTO,
+            DocumentationSnapShotAcquisitionOnly = ACQUISITION_PHOTO
+        }
+    }
+
+    public partial class State
+    {
+        /// <summary>The process name, as the template gives it (its GUI is the assembly name + "Gui").</summary>
+        public string mpName;
+        /// <summary>Its settings, as the template gives them (key=value).</summary>
+        public Dictionary<string, string> mpSettings = new Dictionary<string, string>();
+        public bool mInitialized;
+
+        public bool Supports(string ppFeature)
+        {
+            string lValue;
+            return mpSettings.TryGetValue("Supports", out lValue) && Array.IndexOf(lValue.Split(','), ppFeature) >= 0;
+        }
+    }
+
+    public static ProcessBase* New(string ppName, Dictionary<string, string> ppSettings)
+    {
+        State lpState = new State();
+        lpState.mpName = ppName;
+        foreach (KeyValuePair<string, string> lpPair in ppSettings)
+        {
+            lpState.mpSettings[lpPair.Key] = lpPair.Value;
+        }
+        return Native.New<ProcessBase>(lpState);
+    }
+
+    public static State Of(void* ppProcess)
+    {
+        return Native.Of<State>(ppProcess);
+    }
+}
+
+namespace Engine
+{
+    /// <summary>A template (.cst) or session (.csf) file: sections of key=value lines.</summary>
+    public partial class ConfigurationFile
+    {
+        public Dictionary<string, Dictionary<string, string>> mpSections = new Dictionary<string, Dictionary<string, string>>();
+        public List<KeyValuePair<string, string>> mpLines = new List<KeyValuePair<string, string>>();
+
+        /// <summary>Reads "[Section]" headers and "key=value" lines; blank lines and "#" comments are skipped.</summary>
+        public static ConfigurationFile Read(string ppFileName)
+        {
+            ConfigurationFile lpFile = new ConfigurationFile();
+            string lSection = "";
+            foreach (string lLine in File.ReadAllLines(ppFileName))
+            {
+                string lText = lLine.Trim();
+                if (lText.Length == 0 || lText.StartsWith("#"))
+                    continue;
+                if (lText.StartsWith("[") && lText.EndsWith("]"))
+                {
+                    lSection = lText.Substring(1, lText.Length - 2);
+                    lpFile.Section(lSection);
+                    continue;
+                }
+                int lEqual = lText.IndexOf('=');
+                string lKey = lEqual < 0 ? lText : lText.Substring(0, lEqual).Trim();
+                string lValue = lEqual < 0 ? "" : lText.Substring(lEqual + 1).Trim();
+                lpFile.Section(lSection)[lKey] = lValue;
+                lpFile.mpLines.Add(new KeyValuePair<string, string>(lSection + "/" + lKey, lValue));
+            }
+            return lpFile;
+        }
+
+        public Dictionary<string, string> Section(string ppName)
+        {
+            Dictionary<string, string> lpSection;
+            if (!mpSections.TryGetValue(ppName, out lpSection))
+            {
+                lpSection = new Dictionary<string, string>();
+                mpSections[ppName] = lpSection;
+            }
+            return lpSection;
+        }
+
+        public static void Write(TextWriter ppWriter, string ppSection, Dictionary<string, string> ppValues)
+        {
+            ppWriter.WriteLine("[" + ppSection + "]");
+            foreach (KeyValuePair<string, string> lpPair in ppValues)
+            {
+                ppWriter.WriteLine(lpPair.Key + "=" + lpPair.Value);
+            }
+        }
+    }
+
+    /// <summary>The callbacks the process manager raises, in the order of its callback setters.</summary>
+    public enum SessionCallback
+    {
+        Quit,
+        ResetRequested,
+        ResetCompleted,
+        Step,
+        Start,
+        Flush,
+        Halt,
+        Exception,
+        GuiMessage,
+        SequenceChanged,
+        ModelChanged,
+        Count
+    }
+
+    /// <summary>The names of the process-flow stages, in the order of Session.mpProcesses.</summary>
+    public enum FlowStage
+    {
+        Acquisition,
+        ImageProcessing,
+        Positioning,
+        CurveReconstruction,
+        SurfaceReconstruction,
+        SensorParameters,
+        Count
+    }
+
+    /// <summary>
+    /// The session the process manager holds: the sensors the templates configure, the processes of
+    /// the flow, the scans, the process mode and the run state.
+    /// </summary>
+    public unsafe partial class Session
+    {
+        public const string Scanner = "Scanner";
+        public const string Tracker = "Tracker";
+        public const string Photogrammetry = "Photogrammetry";
+
+        /// <summary>The template sections in force, per sensor (Scanner, Tracker, Photogrammetry).</summary>
+        public Dictionary<string, Dictionary<string, string>> mpTemplates = new Dictionary<string, Dictionary<string, string>>();
+        /// <summary>The sensors whose device answered (the stand-in devices answer once configured).</summary>
+        public HashSet<string> mpReady = new HashSet<string>();
+        public ProcessBase*[] mpProcesses = new ProcessBase*[(int)FlowStage.Count];
+        public IntPtr[] mpCallbacks = new IntPtr[(int)SessionCallback.Count];
+        public List<IntPtr> mpScans = new List<IntPtr>();
+        public int mCurrentScan = -1;
+        public ProcessBase.ProcessMode.Type mProcessMode;
+        public bool mRunning;
+        public bool mSuspended;
+        public bool mLoadingSession;
+        public bool mVirtualization;
+        public ProcessManager.RemoteMode.Mode mRemoteMode;
+        public string mpRemoteIpAddress = "";
+        public uint[] mpBufferLengths = new uint[9];
+
+        public bool IsCreated(string ppSensor)
+        {
+            return mpTemplates.ContainsKey(ppSensor);
+        }
+
+        public bool IsReady(string ppSensor)
+        {
+            return mpReady.Contains(ppSensor);
+        }
+
+        /// <summary>
+        /// Configures one sensor from the section of that name in a template file; a file without
+        /// that section leaves the sensor out of the session. False when the file cannot be read.
+        /// </summary>
+        public bool ConfigureSensor(string ppSensor, string ppFileName)
+        {
+            ConfigurationFile lpFile;
+            try
+            {
+                lpFile = ConfigurationFile.Read(ppFileName);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            Destroy(ppSensor);
+            if (lpFile.mpSections.ContainsKey(ppSensor))
+            {
+                Create(ppSensor, lpFile.mpSections[ppSensor]);
+            }
+            return true;
+        }
+
+        /// <summary>Puts a sensor in the session with the given settings; its stand-in device answers at once.</summary>
+        public void Create(string ppSensor, Dictionary<string, string> ppValues)
+        {
+            mpTemplates[ppSensor] = new Dictionary<string, string>(ppValues);
+            mpReady.Add(ppSensor);
+            if (ppSensor == Scanner)
+            {
+                for (int lStage = 0; lStage < (int)FlowStage.Count; lStage++)
+                {
+                    string lName;
+                    ppValues.TryGetValue(((FlowStage)lStage).ToString(), out lName);
+                    mpProcesses[lStage] = lName == null ? null : ProcessBase.New(lName, ppValues);
+                }
+            }
+        }
+
+        public void Destroy(string ppSensor)
+        {
+            mpTemplates.Remove(ppSensor);
+            mpReady.Remove(ppSensor);
+            if (ppSensor == Scanner)
+            {
+                for (int lStage = 0; lStage < (int)FlowStage.Count; lStage++)
+                {
+                    mpProcesses[lStage] = null;
+                }
+            }
+        }
+
+        /// <summary>Ends the session: no sensor, no scan, normal mode.</summary>
+        public void DestroySession()
+        {
+            Destroy(Scanner);
+            Destroy(Tracker);
+            Destroy(Photogrammetry);
+            mpScans.Clear();
+            mCurrentScan = -1;
+            mProcessMode = ProcessBase.ProcessMode.Type.NORMAL;
+        }
+
+        public void SaveTemplate(string ppSensor, string ppFileName)
+        {
+            using (StreamWriter lpWriter = new StreamWriter(ppFileName))
+            {
+                ConfigurationFile.Write(lpWriter, ppSensor, mpTemplates.ContainsKey(ppSensor) ? mpTemplates[ppSensor] : new Dictionary<string, string>());
+            }
+        }
+
+        public ProcessBase* GetProcess(FlowStage pStage)
+        {
+            return mpProcesses[(int)pStage];
+        }
+
+        /// <summary>Replaces one stage's process by the named one (the settings of the scanner stay).</summary>
+        public void ChangeProcess(FlowStage pStage, string ppName)
+        {
+            if (IsCreated(Scanner))
+            {
+                mpTemplates[Scanner][pStage.ToString()] = ppName;
+                mpProcesses[(int)pStage] = ProcessBase.New(ppName, mpTemplates[Scanner]);
+            }
+        }
+
+        /// <summary>Calls back the managed side through the callback object set for this notification.</summary>
+        public void Notify(SessionCallback pCallback, uint pData)
+        {
+            IntPtr lpCallback = mpCallbacks[(int)pCallback];
+            if (lpCallback != IntPtr.Zero)
+            {
+                Delegate lpDelegate = Native.State<Delegate>(*(IntPtr*)lpCallback);
+                if (lpDelegate != null)
+                {
+                    lpDelegate.DynamicInvoke(pData);
+                }
+            }
+        }
+
+        public void Start()
+        {
+            mRunning = true;
+            mSuspended = false;
+            Notify(SessionCallback.Start, 0);
+        }
+
+        public void Step()
+        {
+            Notify(SessionCallback.Step, 0);
+        }
+
+        public void Suspend()
+        {
+            mSuspended = true;
+        }
+
+        public void Resume()
+        {
+            mSuspended = false;
+        }
+
+        /// <summary>Stops the run: the buffers are flushed, then the flush callback tells the end.</summary>
+        public void Stop()
+        {
+            mRunning = false;
+            mSuspended = false;
+            Notify(SessionCallback.Flush, 0);
+        }
+
+        public void Halt()
+        {
+            mRunning = false;
+            mSuspended = false;
+            Notify(SessionCallback.Halt, 0);
+        }
+
+        public void Reset()
+        {
+            Notify(SessionCallback.ResetRequested, 0);
+            for (int lIndex = 0; lIndex < mpScans.Count; lIndex++)
+            {
+                Scan.Of((void*)mpScans[lIndex]).Clear();
+            }
+            Notify(SessionCallback.ResetCompleted, 0);
+        }
+
+        public void Quit()
+        {
+            mRunning = false;
+            Notify(SessionCallback.Quit, 0);
+        }
+    }
+}
