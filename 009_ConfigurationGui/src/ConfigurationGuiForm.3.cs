@@ -486,11 +486,11 @@ namespace ConfigurationGui
     /// The preview pointer is stored in a field for the worker thread, so the buffer must stay
     /// valid until this call returns.
     /// </summary>
-    public unsafe FunctionResult SaveSessionFile(string ppFileName, uint pPreviewWidth, uint ppPreviewHeight, byte* pPreviewData, int pPreviewDataLength, ProgressUpdateForm ppProgressUpdateForm)
+    public unsafe FunctionResult SaveSessionFile(string ppFileName, uint pPreviewWidth, uint ppPreviewHeight, nint pPreviewData, int pPreviewDataLength, ProgressUpdateForm ppProgressUpdateForm)
     {
       mPreviewWidth = pPreviewWidth;
       mPreviewHeight = ppPreviewHeight;
-      mpPreviewData = pPreviewData;
+      mpPreviewData = (byte*)pPreviewData;
       mPreviewDataLength = pPreviewDataLength;
 
       DisableGuiState();

@@ -881,10 +881,10 @@ namespace ConfigurationGui
          // Other rigid body creation modes change the GUI state but keep the current display type.
          switch (pRigidBodyCreationMode)
          {
-         case TrackerGui.RigidBodyCreationMode.Point:
+         case TrackerGui.RigidBodyCreationMode.DetectFeatures:
             mpSelectionManager.SetDisplayType( DisplayType.Features);
             break;
-         case TrackerGui.RigidBodyCreationMode.Surface:
+         case TrackerGui.RigidBodyCreationMode.DetectModel:
             mpSelectionManager.SetDisplayType(DisplayType.TrackingModels);
             break;
          }

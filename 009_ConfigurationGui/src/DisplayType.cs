@@ -28,5 +28,11 @@ namespace ConfigurationGui
  		Feature                 =  2,
  		Features                =  1,
  		Project                 =  0,
+		Facet                   = 22,
+		Splat                   = 23,
+		TrackingFrame           = 24,
+		SubSensor               = 25,
+		Pose                    = 26,
+		PointMark               = 27,
  	}
 }

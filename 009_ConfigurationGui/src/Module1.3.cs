@@ -48,6 +48,17 @@ internal partial class Module1
 		return 1;
 	}
 
+	internal unsafe static void* HeapAlloc(void* ppHeap, uint pFlags, uint pSize)
+	{
+		return ConfigurationGui.Module1.@new(pSize);
+	}
+
+	internal unsafe static int HeapFree(void* ppHeap, uint pFlags, void* ppMemory)
+	{
+		ConfigurationGui.Module1.delete(ppMemory);
+		return 1;
+	}
+
 	internal unsafe static void delete(void* ppMemory)
 	{
 		ConfigurationGui.Module1.delete(ppMemory);

@@ -13,14 +13,14 @@ namespace ConfigurationGui
         [return: MarshalAs(UnmanagedType.U1)]
         public override bool ApplyParameters()
         {
-            ConfigurationGuiNative.SetParameter(null, "Features.PositioningFeatureType", mFeatureType);
+            ConfigurationGuiNative.SetParameter("Features.PositioningFeatureType", mFeatureType);
             SetParametersChanged(false);
             return true;
         }
 
         public override void ResetParameters()
         {
-            mFeatureType = ConfigurationGuiNative.GetParameter(null, "Features.PositioningFeatureType", Positioning3dFeatureType.Type.BundleAdjustmentFeatures);
+            mFeatureType = ConfigurationGuiNative.GetParameter("Features.PositioningFeatureType", Positioning3dFeatureType.Type.BundleAdjustmentFeatures);
             SetParametersChanged(false);
         }
     }
@@ -51,28 +51,28 @@ namespace ConfigurationGui
         {
             if (ValidateParameters() == UpdateResults.InvalidParameters)
                 return false;
-            ConfigurationGuiNative.SetParameter(null, "Surface.ResolutionLevel", mResolutionLevel);
-            ConfigurationGuiNative.SetParameter(null, "Surface.FitVolumeMode", mSurfaceFitVolumeMode);
-            ConfigurationGuiNative.SetParameter(null, "Surface.UseAutomaticVolumePositioning", mUseAutomaticVolumePositioning);
-            ConfigurationGuiNative.SetParameter(null, "Surface.UseClippingPlanes", mUseClippingPlanes);
-            ConfigurationGuiNative.SetParameter(null, "Surface.DeletePointsOutsideClippingPlanes", mDeletePointsOutsideClippingPlanes);
-            ConfigurationGuiNative.SetParameter(null, "Surface.UseAutomaticOctree", mUseAutomaticOctree);
-            ConfigurationGuiNative.SetParameter(null, "Surface.OctreeResolution", mOctreeResolution);
-            ConfigurationGuiNative.SetParameter(null, "Surface.Volume", *mpVolumeBoundingBox);
+            ConfigurationGuiNative.SetParameter("Surface.ResolutionLevel", mResolutionLevel);
+            ConfigurationGuiNative.SetParameter("Surface.FitVolumeMode", mSurfaceFitVolumeMode);
+            ConfigurationGuiNative.SetParameter("Surface.UseAutomaticVolumePositioning", mUseAutomaticVolumePositioning);
+            ConfigurationGuiNative.SetParameter("Surface.UseClippingPlanes", mUseClippingPlanes);
+            ConfigurationGuiNative.SetParameter("Surface.DeletePointsOutsideClippingPlanes", mDeletePointsOutsideClippingPlanes);
+            ConfigurationGuiNative.SetParameter("Surface.UseAutomaticOctree", mUseAutomaticOctree);
+            ConfigurationGuiNative.SetParameter("Surface.OctreeResolution", mOctreeResolution);
+            ConfigurationGuiNative.SetParameter("Surface.Volume", *mpVolumeBoundingBox);
             SetParametersChanged(false);
             return true;
         }
 
         public override unsafe void ResetParameters()
         {
-            mResolutionLevel = ConfigurationGuiNative.GetParameter(null, "Surface.ResolutionLevel", ResolutionLevel.Medium);
-            mSurfaceFitVolumeMode = ConfigurationGuiNative.GetParameter(null, "Surface.FitVolumeMode", FitVolumeMode.FitAllCurves);
-            mUseAutomaticVolumePositioning = ConfigurationGuiNative.GetParameter(null, "Surface.UseAutomaticVolumePositioning", true);
-            mUseClippingPlanes = ConfigurationGuiNative.GetParameter(null, "Surface.UseClippingPlanes", false);
-            mDeletePointsOutsideClippingPlanes = ConfigurationGuiNative.GetParameter(null, "Surface.DeletePointsOutsideClippingPlanes", false);
-            mUseAutomaticOctree = ConfigurationGuiNative.GetParameter(null, "Surface.UseAutomaticOctree", false);
-            mOctreeResolution = ConfigurationGuiNative.GetParameter(null, "Surface.OctreeResolution", 1.0f);
-            *mpVolumeBoundingBox = ConfigurationGuiNative.GetParameter(null, "Surface.Volume", ConfigurationGuiNative.DefaultVolume());
+            mResolutionLevel = ConfigurationGuiNative.GetParameter("Surface.ResolutionLevel", ResolutionLevel.Medium);
+            mSurfaceFitVolumeMode = ConfigurationGuiNative.GetParameter("Surface.FitVolumeMode", FitVolumeMode.FitAllCurves);
+            mUseAutomaticVolumePositioning = ConfigurationGuiNative.GetParameter("Surface.UseAutomaticVolumePositioning", true);
+            mUseClippingPlanes = ConfigurationGuiNative.GetParameter("Surface.UseClippingPlanes", false);
+            mDeletePointsOutsideClippingPlanes = ConfigurationGuiNative.GetParameter("Surface.DeletePointsOutsideClippingPlanes", false);
+            mUseAutomaticOctree = ConfigurationGuiNative.GetParameter("Surface.UseAutomaticOctree", false);
+            mOctreeResolution = ConfigurationGuiNative.GetParameter("Surface.OctreeResolution", 1.0f);
+            *mpVolumeBoundingBox = ConfigurationGuiNative.GetParameter("Surface.Volume", ConfigurationGuiNative.DefaultVolume());
             mMovingVolume = false;
             mMovingClippingPlanes = false;
             SetParametersChanged(false);
@@ -87,12 +87,12 @@ namespace ConfigurationGui
         /// </summary>
         private unsafe void ResetFacetsParameters()
         {
-            mFillPositionningFeatures = ConfigurationGuiNative.GetParameter(null, "Facets.FillPositioningFeatures", false);
-            mSpikeFilterLevel = ConfigurationGuiNative.GetParameter(null, "Facets.SpikeFilterLevel", 0.5);
-            mDecimateTriangleThreshold = ConfigurationGuiNative.GetParameter(null, "Facets.DecimateTriangleThreshold", 0.5);
-            mRemoveIsolatedPatchesThreshold = ConfigurationGuiNative.GetParameter(null, "Facets.RemoveIsolatedPatchesThreshold", 0.5);
-            mBorderFilteringThreshold = ConfigurationGuiNative.GetParameter(null, "Facets.BorderFilteringThreshold", 0.5);
-            mFillHolesThreshold = ConfigurationGuiNative.GetParameter(null, "Facets.FillHolesThreshold", 0.5);
+            mFillPositionningFeatures = ConfigurationGuiNative.GetParameter("Facets.FillPositioningFeatures", false);
+            mSpikeFilterLevel = ConfigurationGuiNative.GetParameter("Facets.SpikeFilterLevel", 0.5);
+            mDecimateTriangleThreshold = ConfigurationGuiNative.GetParameter("Facets.DecimateTriangleThreshold", 0.5);
+            mRemoveIsolatedPatchesThreshold = ConfigurationGuiNative.GetParameter("Facets.RemoveIsolatedPatchesThreshold", 0.5);
+            mBorderFilteringThreshold = ConfigurationGuiNative.GetParameter("Facets.BorderFilteringThreshold", 0.5);
+            mFillHolesThreshold = ConfigurationGuiNative.GetParameter("Facets.FillHolesThreshold", 0.5);
             if (mpBoundariesFillType == null)
                 mpBoundariesFillType = BoundariesFillType.New();
         }
@@ -102,12 +102,12 @@ namespace ConfigurationGui
         {
             if (ValidateParameters() == UpdateResults.InvalidParameters)
                 return false;
-            ConfigurationGuiNative.SetParameter(null, "Facets.FillPositioningFeatures", mFillPositionningFeatures);
-            ConfigurationGuiNative.SetParameter(null, "Facets.SpikeFilterLevel", mSpikeFilterLevel);
-            ConfigurationGuiNative.SetParameter(null, "Facets.DecimateTriangleThreshold", mDecimateTriangleThreshold);
-            ConfigurationGuiNative.SetParameter(null, "Facets.RemoveIsolatedPatchesThreshold", mRemoveIsolatedPatchesThreshold);
-            ConfigurationGuiNative.SetParameter(null, "Facets.BorderFilteringThreshold", mBorderFilteringThreshold);
-            ConfigurationGuiNative.SetParameter(null, "Facets.FillHolesThreshold", mFillHolesThreshold);
+            ConfigurationGuiNative.SetParameter("Facets.FillPositioningFeatures", mFillPositionningFeatures);
+            ConfigurationGuiNative.SetParameter("Facets.SpikeFilterLevel", mSpikeFilterLevel);
+            ConfigurationGuiNative.SetParameter("Facets.DecimateTriangleThreshold", mDecimateTriangleThreshold);
+            ConfigurationGuiNative.SetParameter("Facets.RemoveIsolatedPatchesThreshold", mRemoveIsolatedPatchesThreshold);
+            ConfigurationGuiNative.SetParameter("Facets.BorderFilteringThreshold", mBorderFilteringThreshold);
+            ConfigurationGuiNative.SetParameter("Facets.FillHolesThreshold", mFillHolesThreshold);
             SetParametersChanged(false);
             return true;
         }
@@ -191,14 +191,14 @@ namespace ConfigurationGui
         {
             if (ValidateParameters() == UpdateResults.InvalidParameters)
                 return false;
-            ConfigurationGuiNative.SetParameter(null, "Texture.Enable", mEnableTexture);
-            ConfigurationGuiNative.SetParameter(null, "Texture.Resolution", mTextureResolution);
-            ConfigurationGuiNative.SetParameter(null, "Texture.EmptyRed", mEmptyRed);
-            ConfigurationGuiNative.SetParameter(null, "Texture.EmptyGreen", mEmptyGreen);
-            ConfigurationGuiNative.SetParameter(null, "Texture.EmptyBlue", mEmptyBlue);
-            ConfigurationGuiNative.SetParameter(null, "Texture.Contrast", mTextureContrast);
-            ConfigurationGuiNative.SetParameter(null, "Texture.Brightness", mTextureBrightness);
-            ConfigurationGuiNative.SetParameter(null, "Texture.PaintPositioningFeatures", mPaintPositioningFeatures);
+            ConfigurationGuiNative.SetParameter("Texture.Enable", mEnableTexture);
+            ConfigurationGuiNative.SetParameter("Texture.Resolution", mTextureResolution);
+            ConfigurationGuiNative.SetParameter("Texture.EmptyRed", mEmptyRed);
+            ConfigurationGuiNative.SetParameter("Texture.EmptyGreen", mEmptyGreen);
+            ConfigurationGuiNative.SetParameter("Texture.EmptyBlue", mEmptyBlue);
+            ConfigurationGuiNative.SetParameter("Texture.Contrast", mTextureContrast);
+            ConfigurationGuiNative.SetParameter("Texture.Brightness", mTextureBrightness);
+            ConfigurationGuiNative.SetParameter("Texture.PaintPositioningFeatures", mPaintPositioningFeatures);
             bool lContrastBrightnessChanged = mTextureContrastChanged || mTextureBrightnessChanged;
             mTextureContrastChanged = false;
             mTextureBrightnessChanged = false;
@@ -210,14 +210,14 @@ namespace ConfigurationGui
 
         public override void ResetParameters()
         {
-            mEnableTexture = ConfigurationGuiNative.GetParameter(null, "Texture.Enable", false);
-            mTextureResolution = ConfigurationGuiNative.GetParameter(null, "Texture.Resolution", 1.0f);
-            mEmptyRed = ConfigurationGuiNative.GetParameter(null, "Texture.EmptyRed", 128);
-            mEmptyGreen = ConfigurationGuiNative.GetParameter(null, "Texture.EmptyGreen", 128);
-            mEmptyBlue = ConfigurationGuiNative.GetParameter(null, "Texture.EmptyBlue", 128);
-            mTextureContrast = ConfigurationGuiNative.GetParameter(null, "Texture.Contrast", 0.0);
-            mTextureBrightness = ConfigurationGuiNative.GetParameter(null, "Texture.Brightness", 0.0);
-            mPaintPositioningFeatures = ConfigurationGuiNative.GetParameter(null, "Texture.PaintPositioningFeatures", false);
+            mEnableTexture = ConfigurationGuiNative.GetParameter("Texture.Enable", false);
+            mTextureResolution = ConfigurationGuiNative.GetParameter("Texture.Resolution", 1.0f);
+            mEmptyRed = ConfigurationGuiNative.GetParameter("Texture.EmptyRed", 128);
+            mEmptyGreen = ConfigurationGuiNative.GetParameter("Texture.EmptyGreen", 128);
+            mEmptyBlue = ConfigurationGuiNative.GetParameter("Texture.EmptyBlue", 128);
+            mTextureContrast = ConfigurationGuiNative.GetParameter("Texture.Contrast", 0.0);
+            mTextureBrightness = ConfigurationGuiNative.GetParameter("Texture.Brightness", 0.0);
+            mPaintPositioningFeatures = ConfigurationGuiNative.GetParameter("Texture.PaintPositioningFeatures", false);
             mOldTextureContrast = mTextureContrast;
             mOldTextureBrightness = mTextureBrightness;
             mTextureContrastChanged = false;

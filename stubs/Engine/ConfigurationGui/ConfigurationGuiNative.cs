@@ -65,6 +65,16 @@ public static unsafe partial class ConfigurationGuiNative
         Current().mpParameters[new KeyValuePair<IntPtr, string>((IntPtr)ppOwner, ppKey)] = pValue;
     }
 
+    public static T GetParameter<T>(string ppKey, T pDefault)
+    {
+        return GetParameter(null, ppKey, pDefault);
+    }
+
+    public static void SetParameter(string ppKey, object pValue)
+    {
+        SetParameter(null, ppKey, pValue);
+    }
+
     /// <summary>The reconstruction volume before any is set: a 1 m cube at the origin.</summary>
     public static BoundingBox3d DefaultVolume()
     {

@@ -239,7 +239,7 @@ public static unsafe partial class StaticConfigurableInterfaceMethods
 
 public static unsafe partial class StaticPhotogrammetryIOMethods
 {
-    public static void UpdatePhotogrammetryTemplateWithConfiguration(ProcessManager* ppController, int pFlags) { }
+    public static void UpdatePhotogrammetryTemplateWithConfiguration(IntPtr ppController, int pFlags) { }
 }
 
 /// <summary>A buffer between two stages as the GUI reads it: a native block whose word at offset 48 is the number of items waiting.</summary>
@@ -250,9 +250,9 @@ public unsafe partial struct BufferAccess
 
 public static unsafe partial class StaticBufferAccessMethods
 {
-    private static BufferAccess Get(ProcessManager* ppController, int pIndex)
+    private static BufferAccess Get(IntPtr ppController, int pIndex)
     {
-        Session lpSession = ProcessManager.Of(ppController);
+        Session lpSession = ProcessManager.Of((void*)ppController);
         if (lpSession.mpBuffers[pIndex] == IntPtr.Zero)
         {
             lpSession.mpBuffers[pIndex] = Marshal.AllocHGlobal(64);
@@ -264,15 +264,15 @@ public static unsafe partial class StaticBufferAccessMethods
         return lBuffer;
     }
 
-    public static BufferAccess GetImageArrayBuffer(ProcessManager* ppController) { return Get(ppController, 0); }
-    public static BufferAccess GetCurve2dArrayBuffer(ProcessManager* ppController) { return Get(ppController, 1); }
-    public static BufferAccess GetPositioning2dFeaturesArrayBuffer(ProcessManager* ppController) { return Get(ppController, 2); }
-    public static BufferAccess Get3dImageArrayBuffer(ProcessManager* ppController) { return Get(ppController, 3); }
-    public static BufferAccess GetPose3dArrayBuffer(ProcessManager* ppController) { return Get(ppController, 4); }
-    public static BufferAccess Get3dImageCopyArrayBuffer(ProcessManager* ppController) { return Get(ppController, 5); }
-    public static BufferAccess GetCurve3dArrayBuffer(ProcessManager* ppController) { return Get(ppController, 6); }
-    public static BufferAccess GetTransformed3dImageArrayBuffer(ProcessManager* ppController) { return Get(ppController, 7); }
-    public static BufferAccess GetScanCommandArrayBuffer(ProcessManager* ppController) { return Get(ppController, 8); }
+    public static BufferAccess GetImageArrayBuffer(IntPtr ppController) { return Get(ppController, 0); }
+    public static BufferAccess GetCurve2dArrayBuffer(IntPtr ppController) { return Get(ppController, 1); }
+    public static BufferAccess GetPositioning2dFeaturesArrayBuffer(IntPtr ppController) { return Get(ppController, 2); }
+    public static BufferAccess Get3dImageArrayBuffer(IntPtr ppController) { return Get(ppController, 3); }
+    public static BufferAccess GetPose3dArrayBuffer(IntPtr ppController) { return Get(ppController, 4); }
+    public static BufferAccess Get3dImageCopyArrayBuffer(IntPtr ppController) { return Get(ppController, 5); }
+    public static BufferAccess GetCurve3dArrayBuffer(IntPtr ppController) { return Get(ppController, 6); }
+    public static BufferAccess GetTransformed3dImageArrayBuffer(IntPtr ppController) { return Get(ppController, 7); }
+    public static BufferAccess GetScanCommandArrayBuffer(IntPtr ppController) { return Get(ppController, 8); }
 }
 
 /// <summary>Whether the engine writes its activity log: calibration switches it off for a while.</summary>
