@@ -108,7 +108,7 @@ namespace ConfigurationGui {
 			bool flag2 = ((this.mpConfigurationGuiForm.GetTrackerManagerGui().
             IsRigidBodyCreationStarted() ? 1 : 0) | (flag ? 1 : 0)) != 0;
 			bool flag3 = this.mpConfigurationGuiForm.GetTrackerManagerGui().
-            GetProbingMode() == TrackerGui.ProbingMode.OpticalProbing;
+            GetProbingMode() == TrackerGui.ProbingMode.TouchProbing;
          // Selection needs support from the device and either something to pick from (scan
          // features or a rigid body under construction) or standard probing mode. Example:
          // supported, no scan features, no rigid body, standard mode gives true.
@@ -295,7 +295,7 @@ namespace ConfigurationGui {
 			// on scan features while selection acts on anchors.
 			if (!this.mpConfigurationGuiForm.GetTrackerManagerGui().
             IsRigidBodyCreationStarted() && this.mpConfigurationGuiForm.GetTrackerManagerGui().
-            GetProbingMode() != TrackerGui.ProbingMode.OpticalProbing)
+            GetProbingMode() != TrackerGui.ProbingMode.TouchProbing)
 			{
 				this.SelectScanFeatures(ppSelectionPointArray, pWidth, pHeight, pCenterX, pCenterY, pAxisX, pAxisY, pClearPreviousSelection, pTogglePreviousSelection);
 			}
@@ -381,7 +381,7 @@ namespace ConfigurationGui {
          // started.
          if (this.mpConfigurationGuiForm.GetTrackerManagerGui()
          .IsRigidBodyCreationStarted() || (this.mpConfigurationGuiForm.GetTrackerManagerGui()
-         .GetProbingMode() == TrackerGui.ProbingMode.OpticalProbing)) {		
+         .GetProbingMode() == TrackerGui.ProbingMode.TouchProbing)) {		
 			this.mpConfigurationGuiForm.GetTrackerManagerGui().AddRigidBodyAnchors(ppSelectionPointArray, pWidth, pHeight, pCenterX, pCenterY, pAxisX, pAxisY, pClearPreviousSelection, pTogglePreviousSelection);
 			this.mpManager.Send_FeaturesSelectionChanged();
 			}

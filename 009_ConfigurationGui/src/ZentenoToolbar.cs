@@ -33,7 +33,7 @@ namespace ConfigurationGui
         #region Non-Public Instances
 
 		internal AiconToolbarUpdate		mpControlUpdate = null;
-		internal AiconForm				mpAiconForm = null;
+		internal AiconForm				mpZentenoForm = null;
         #endregion
 
         #region Component Designer generated code

@@ -117,18 +117,12 @@ public static unsafe partial class ConfigurationGuiNative
         return Native.Of<ScanSection.State>(ppSection).mpRecycledFacetSelected.FindAll(lSelected => lSelected).Count;
     }
 
-    /// <summary>Deletes the selected recycled facets of the scan's section for good.</summary>
+    /// <summary>Unselects the recycled facets of the scan's section.</summary>
     public static void ScanSection_ApplyCutRecycledFacetSelection(Scan* ppScan)
     {
-        ScanSection.State lpSection = Native.Of<ScanSection.State>(Scan.Of(ppScan).mpSection);
-        for (int lIndex = lpSection.mpRecycledFacets.Count - 1; lIndex >= 0; lIndex--)
-        {
-            if (lpSection.mpRecycledFacetSelected[lIndex])
-            {
-                lpSection.mpRecycledFacets.RemoveAt(lIndex);
-                lpSection.mpRecycledFacetSelected.RemoveAt(lIndex);
-            }
-        }
+        List<bool> lpSelected = Native.Of<ScanSection.State>(Scan.Of(ppScan).mpSection).mpRecycledFacetSelected;
+        for (int lIndex = 0; lIndex < lpSelected.Count; lIndex++)
+            lpSelected[lIndex] = false;
     }
 
     public static void ScanSection_DeleteAllRecycledFacets(ScanSection* ppSection)

@@ -73,10 +73,16 @@ public partial class OriginOffsetType
     }
 }
 
-/// <summary>How holes along the boundaries are filled: a native object the facets parameters own.</summary>
+/// <summary>How each boundary of the surface is filled: its count and one fill type per boundary.</summary>
 public unsafe partial struct BoundariesFillType
 {
     public IntPtr mHandle;
+    public int miCount;
+
+    public static BoundariesFillType* New()
+    {
+        return Native.New<BoundariesFillType>(new System.Collections.Generic.List<FillType.Type>());
+    }
 
     public static void Delete(BoundariesFillType* ppFillType)
     {
