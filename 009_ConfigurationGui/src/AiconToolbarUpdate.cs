@@ -353,7 +353,7 @@ namespace ConfigurationGui
 			if (ppButton.Enabled != ppEnabled)
 				ppButton.Enabled = ppEnabled;
 
-			mpAiconForm.GetShortcutManager().EnableFunction(ShortcutManager.Function.Photo, ppEnabled);
+			mpAiconForm.GetShortcutManager().EnableFunction((int)AiconForm.ShortcutManagerFunctions.TogglePhoto, ppEnabled);
 		}
 
 		public override void SetVisible()
@@ -419,7 +419,7 @@ namespace ConfigurationGui
 
 			// The ResetModel shortcut follows the button so the keyboard cannot reset when the
 			// button is disabled.
-			mpAiconForm.GetShortcutManager().EnableFunction(ShortcutManager.Function.ResetModel, ppEnabled);
+			mpAiconForm.GetShortcutManager().EnableFunction((int)AiconForm.ShortcutManagerFunctions.Reset, ppEnabled);
 		}
 
 		public override void SetVisible()

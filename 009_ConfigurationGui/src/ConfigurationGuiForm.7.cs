@@ -708,12 +708,11 @@ namespace ConfigurationGui
 			if (!IsScannerReady())
 				return FunctionResult.SensorNotInitialized;
 			DisableGuiState();
-			mPreviousProcessMode = GetProcessMode_Cpp(GetConfigurationPointerSafe());
+			mPreviousProcessMode = GetProcessModeType();
 			mInternalProcess = true;
 			SetProcessMode(ProcessMode.SensorConfiguration);
 			mpSensorConfigurationForm.AttachOwner(mpParent);
-			mpSensorConfigurationForm.UpdateInterface();
-			mpSensorConfigurationForm.Show();
+			mpSensorConfigurationForm.ShowForm();
 			raise_SensorConfigurationFormOpened();
 			mInternalStart = true;
 			Start();
@@ -726,7 +725,7 @@ namespace ConfigurationGui
 			if (!IsScannerReady())
 				return FunctionResult.SensorNotInitialized;
 			DisableGuiState();
-			mPreviousProcessMode = GetProcessMode_Cpp(GetConfigurationPointerSafe());
+			mPreviousProcessMode = GetProcessModeType();
 			mInternalProcess = true;
 			SetProcessMode(ProcessMode.SensorCalibration);
 			mpSensorCalibrationForm.AttachOwner(mpParent);
@@ -737,9 +736,9 @@ namespace ConfigurationGui
 			return FunctionResult.Ok;
 		}
 
-		private unsafe ProcessManager* GetConfigurationPointerSafe()
+		private unsafe ProcessBase.ProcessMode.Type GetProcessModeType()
 		{
-			return GetConfigurationPointer();
+			return GetProcessMode_Cpp(GetConfigurationPointer());
 		}
 
 		#endregion

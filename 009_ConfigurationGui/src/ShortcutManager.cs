@@ -167,10 +167,10 @@ namespace ConfigurationGui
 				switch ((int)msg.WParam)
 				{
 				case 17:
-					raise_SpecialKeyDown(SpecialKey.Ctrl);
+					mSpecialKeyDown?.Invoke(SpecialKey.Ctrl);
 					break;
 				case 18:
-					raise_SpecialKeyDown(SpecialKey.Alt);
+					mSpecialKeyDown?.Invoke(SpecialKey.Alt);
 					break;
 				case 16:
 					mSpecialKeyDown?.Invoke(SpecialKey.Shift);
@@ -201,7 +201,7 @@ namespace ConfigurationGui
 				mSpecialKeyUp?.Invoke(SpecialKey.Shift);
 				break;
 			case 27:
-				mSpecialKeyUp?.Invoke(SpecialKey.Escape);
+				mSpecialKeyUp?.Invoke(SpecialKey.Esc);
 				break;
 			}
 		}

@@ -285,7 +285,7 @@ namespace ConfigurationGui
         public static EntityBase* ksGetNextScanEntity(ScanSection* ppSection) { return (EntityBase*)NativeEntities.GetNextEntity(ppSection); }
         public static bool ksIsEntitySelected(EntityBase* ppEntity) { return NativeEntities.IsSelected((Vx.clEntity2.EntityBase*)ppEntity); }
         public static int ksGetIndex(ScanSection* ppSection) { return Section(ppSection).mCursor; }
-        public static EntityBase* ksGetEntityPointer(ScanSection* ppSection, int pIndex) { return (EntityBase*)NativeEntities.GetEntity(ppSection, (uint)pIndex); }
+        public static EntityBase* ksGetEntityPointer(ScanSection* ppSection, uint pIndex) { return (EntityBase*)NativeEntities.GetEntity(ppSection, pIndex); }
         public static void ksSetEntityTemporaryVisibility(EntityBase* ppEntity, bool pVisible) { EntityPose.Section(ppEntity).mpTemporaryVisible.Add((IntPtr)ppEntity); }
         public static void ksRemoveAllTemporaryEntity(ScanSection* ppSection) { if (ppSection != null) Section(ppSection).mpTemporaryVisible.Clear(); }
 

@@ -211,7 +211,7 @@ public unsafe partial struct ScanSection
     public uint GetIndex() { return (uint)Get().mCursor; }
 
     public void UnselectAllEntities() { Get().mpEntities.ForEach(lpEntity => Entity(lpEntity).mSelected = false); }
-    public uint GetSelectedEntitiesCount() { return (uint)Get().mpEntities.FindAll(lpEntity => Entity(lpEntity).mSelected).Count; }
+    public int GetSelectedEntitiesCount() { return Get().mpEntities.FindAll(lpEntity => Entity(lpEntity).mSelected).Count; }
     public int GetOriginReferenceIndex() { return Get().mpEntities.FindIndex(lpEntity => Entity(lpEntity).mOrigin); }
 
     /// <summary>Makes the reference at that index the origin; false when it is not a reference.</summary>
