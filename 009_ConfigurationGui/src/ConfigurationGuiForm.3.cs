@@ -561,12 +561,12 @@ namespace ConfigurationGui
       // below start from an empty configuration.
       DestroySession();
 
-      if (Directory.Exists(mpInstallationPath + "\\Configuration") == true)
+      if (Directory.Exists(Path.Combine(mpInstallationPath, "Configuration")) == true)
       {
         // The scanner, tracker and photogrammetry passes each try every .cst file in the folder
         // and stop at the first that brings that sensor up, so one file may serve several sensors
         // and an empty folder leaves the session unconfigured.
-        string[] lScannerConfigurationFileNames = Directory.GetFiles(mpInstallationPath + "\\Configuration", "*.cst");
+        string[] lScannerConfigurationFileNames = Directory.GetFiles(Path.Combine(mpInstallationPath, "Configuration"), "*.cst");
         for (int lScannerConfigurationFileNameIndex = 0; lScannerConfigurationFileNameIndex < lScannerConfigurationFileNames.Length; lScannerConfigurationFileNameIndex++)
         {
           ConfigureSessionWithScannerTemplate(lScannerConfigurationFileNames[lScannerConfigurationFileNameIndex], false);
@@ -574,7 +574,7 @@ namespace ConfigurationGui
             break;
         }
 
-        string[] lTrackerConfigurationFileNames = Directory.GetFiles(mpInstallationPath + "\\Configuration", "*.cst");
+        string[] lTrackerConfigurationFileNames = Directory.GetFiles(Path.Combine(mpInstallationPath, "Configuration"), "*.cst");
         for (int lTrackerConfigurationFileNameIndex = 0; lTrackerConfigurationFileNameIndex < lTrackerConfigurationFileNames.Length; lTrackerConfigurationFileNameIndex++)
         {
           ConfigureSessionWithTrackerTemplate(lTrackerConfigurationFileNames[lTrackerConfigurationFileNameIndex], false);
@@ -582,7 +582,7 @@ namespace ConfigurationGui
             break;
         }
 
-        string[] lPhotogrammetryConfigurationFileNames = Directory.GetFiles(mpInstallationPath + "\\Configuration", "*.cst");
+        string[] lPhotogrammetryConfigurationFileNames = Directory.GetFiles(Path.Combine(mpInstallationPath, "Configuration"), "*.cst");
         for (int lPhotogrammetryConfigurationFileNameIndex = 0; lPhotogrammetryConfigurationFileNameIndex < lPhotogrammetryConfigurationFileNames.Length; lPhotogrammetryConfigurationFileNameIndex++)
         {
           ConfigureSessionWithPhotogrammetryTemplate(lPhotogrammetryConfigurationFileNames[lPhotogrammetryConfigurationFileNameIndex], false);

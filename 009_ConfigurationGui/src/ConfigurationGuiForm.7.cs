@@ -684,13 +684,16 @@ namespace ConfigurationGui
 			natRestoreDefaultParameters(mpSensorCtxId, false);
 		}
 
-		/// <summary>A sensor configuration file (.csc) sets the acquisition settings of the scanner.</summary>
+		/// <summary>
+		/// A sensor configuration file (.csc) sets the acquisition settings of the scanner; a name
+		/// without folder is one of the installation's configuration files.
+		/// </summary>
 		public FunctionResult OpenSensorConfigurationFile(string ppFileName)
 		{
 			Engine.ConfigurationFile lpFile;
 			try
 			{
-				lpFile = Engine.ConfigurationFile.Read(ppFileName);
+				lpFile = Engine.ConfigurationFile.Read(Path.Combine(Path.Combine(mpInstallationPath, "Configuration"), ppFileName));
 			}
 			catch (Exception)
 			{

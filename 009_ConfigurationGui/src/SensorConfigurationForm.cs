@@ -137,7 +137,7 @@ namespace ConfigurationGui
 				mpConfigurationGuiForm	= ppConfigurationGuiForm;
 				// Configuration files are always looked up in the Configuration subfolder of the
 				// installation path. Listing, opening and deleting all rely on this folder.
-				mpVxScanConfigurationDirectoryPath = ppConfigurationGuiForm.GetInstallationPath() + @"\Configuration";
+				mpVxScanConfigurationDirectoryPath = Path.Combine(ppConfigurationGuiForm.GetInstallationPath(), "Configuration");
 
 				lInitialized = true;
 			}
@@ -694,7 +694,7 @@ namespace ConfigurationGui
 					// The full path is rebuilt from the folder, the selected name and ".csc",
 					// matching how FillFilesListBox stripped them. The list is then refilled so
 					// the deleted entry disappears.
-					File.Delete(mpVxScanConfigurationDirectoryPath + "\\" + (mpFilesListBox.SelectedItem as string) + ".csc");
+					File.Delete(Path.Combine(mpVxScanConfigurationDirectoryPath, (mpFilesListBox.SelectedItem as string) + ".csc"));
 					FillFilesListBox();
 				}
 			}
