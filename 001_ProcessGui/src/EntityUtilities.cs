@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using Utilities;
+using Vx.clEntity2; // was: using Utilities; the engine's entity types (Point, EntityBase) stand in Vx.clEntity2
 using UtilitiesGui;
 using tvmet;
 using System.Resources;

@@ -6,7 +6,7 @@ using System.Resources ;
 
 namespace ProcessGui
 {
-	public delegate void ParametersChangedDelegate();
+	// public delegate void ParametersChangedDelegate();  (a second copy of the one in ProcessDelegates.cs)
 
 	/// <summary>
 	/// This class is the base class for "parameter GUI" that must be associated to a c++ object
@@ -20,6 +20,11 @@ namespace ProcessGui
 	public abstract class ParametersGuiBase:IDisposable
 	{
 		public event ParametersChangedDelegate ParametersChanged;
+		protected void raise_ParametersChanged(){
+			ParametersChangedDelegate temp = ParametersChanged;
+			if(temp!=null)
+				temp();
+		}
 		protected GCHandle mHandle;
 		// params gui form for testing
 		private ParametersGuiForm mpParametersGuiForm;

@@ -17,7 +17,7 @@ namespace TrackingGui
 	/// Panel that stacks one PositionControl per tracked model, top-down, and reports the stack's
 	/// overall width-to-height ratio so the host can size it.
 	/// </summary>
-	public class ModelsPositionControl : VxGenericToolControl
+	public partial class ModelsPositionControl : VxGenericToolControl
 	{
 		public unsafe delegate void UpdateDelegate(TrackingSequence* ppSequence);
 
@@ -37,6 +37,10 @@ namespace TrackingGui
 
 		public ModelsPositionControl()
 		{
+			// Made first: under Mono the layout (UpdateLayout) already runs inside InitializeComponent.
+			mpModelPosition = new ArrayList();
+			mpModelPositionMutex = new Mutex();
+
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 
@@ -52,9 +56,6 @@ namespace TrackingGui
 
 			// Getting aspect ratio
 			mAspectRatio = (float)Width / (float)Height;
-
-			mpModelPosition = new ArrayList();
-			mpModelPositionMutex = new Mutex();
 
 			// The ratio computed just above comes from the designer size; it is replaced on every
 			// layout pass.
