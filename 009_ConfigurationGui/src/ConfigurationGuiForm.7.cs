@@ -912,4 +912,56 @@ namespace ConfigurationGui
 			return false;
 		}
 	}
+
+	/// <summary>The implementation of an acquisition interface: the name of the process it shows.</summary>
+	internal static class AcquisitionGuiImplementation
+	{
+		public static unsafe string GetImplementationName(this AcquisitionGuiBase ppAcquisitionGui)
+		{
+			void* lpProcess = ppAcquisitionGui.GetProcess();
+			return lpProcess == null ? null : ProcessBase.Of(lpProcess).mpName;
+		}
+	}
+
+	/// <summary>
+	/// The rigid-body anchors picked with a curve drawn on the view: the scan's positioning features
+	/// inside it, as indices in the tracker's probing manager.
+	/// </summary>
+	internal static class TrackerManagerGuiAnchors
+	{
+		private static unsafe System.Collections.Generic.List<int> Anchors()
+		{
+			TrackerManager* lpTrackerManager = (TrackerManager*)NativeController.GetTrackerManager(Module1.amd());
+			return lpTrackerManager == null ? null : ProbingManager.Of(lpTrackerManager->pProbingManager).mpRigidBodyAnchors;
+		}
+
+		private static unsafe System.Collections.Generic.List<int> FeaturesInCurve(PointF[] ppCurve, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY)
+		{
+			Scan* lpScan = ProcessManagerGui.GetGuiScan();
+			return lpScan == null ? new System.Collections.Generic.List<int>() : lpScan->GetScanSection()->GetFeaturesInCurve(ppCurve, pCenterX, pCenterY, pAxisX, pAxisY);
+		}
+
+		public static void AddRigidBodyAnchors(this TrackerGui.TrackerManagerGui ppTrackerManagerGui, PointF[] ppCurve, float pWidth, float pHeight, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY, bool pClearPreviousSelection, bool pTogglePreviousSelection)
+		{
+			System.Collections.Generic.List<int> lpAnchors = Anchors();
+			if (lpAnchors == null)
+				return;
+			if (pClearPreviousSelection)
+				ppTrackerManagerGui.ClearRigidBodyAnchors();
+			foreach (int lFeature in FeaturesInCurve(ppCurve, pCenterX, pCenterY, pAxisX, pAxisY))
+			{
+				if (!lpAnchors.Contains(lFeature))
+					lpAnchors.Add(lFeature);
+				else if (pTogglePreviousSelection)
+					lpAnchors.Remove(lFeature);
+			}
+		}
+
+		public static void RemoveRigidBodyAnchors(this TrackerGui.TrackerManagerGui ppTrackerManagerGui, PointF[] ppCurve, float pWidth, float pHeight, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY)
+		{
+			System.Collections.Generic.List<int> lpAnchors = Anchors();
+			if (lpAnchors != null)
+				lpAnchors.RemoveAll(lFeature => FeaturesInCurve(ppCurve, pCenterX, pCenterY, pAxisX, pAxisY).Contains(lFeature));
+		}
+	}
 }

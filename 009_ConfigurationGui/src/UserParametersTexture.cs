@@ -445,8 +445,9 @@ namespace ConfigurationGui
         /// <returns>The result of the verification</returns>
         unsafe public UpdateResults ValidateTextureProjectionSize()
         {
-            // Runs only when a projection type is active and the card limit is known.
-            if (ConfigurationGuiNative.TextureProjectionPrimitive_GetProjectionType(mpTextureProjectionPrimitive) != TextureProjectionPrimitive.ProjectionType.Type.None && 
+            // Runs only when a projection type is active (the engine's types have no "none": a value
+            // outside them) and the card limit is known.
+            if (ConfigurationGuiNative.TextureProjectionPrimitive_GetProjectionType(mpTextureProjectionPrimitive) != (TextureProjectionPrimitive.ProjectionType.Type)(-1) && 
                 mMaximumTextureSize > 0)
             {
                 bool sizeSupported;
@@ -497,11 +498,11 @@ namespace ConfigurationGui
 			// half-length doubled.
 			switch(ConfigurationGuiNative.TextureProjectionPrimitive_GetProjectionType(mpTextureProjectionPrimitive))
 			{
-            case TextureProjectionPrimitive.ProjectionType.Type.Sphere:
+            case TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE:
                 return (ConfigurationGuiNative.TextureProjectionPrimitive_GetDimensionLength(mpTextureProjectionPrimitive, 2));
-			case TextureProjectionPrimitive.ProjectionType.Type.Cylinder:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER:
 				return (ConfigurationGuiNative.TextureProjectionPrimitive_GetDimensionLength(mpTextureProjectionPrimitive, 2) * 2);
-			case TextureProjectionPrimitive.ProjectionType.Type.Box:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX:
 				return (ConfigurationGuiNative.TextureProjectionPrimitive_GetHalfLengthX(mpTextureProjectionPrimitive) * 2);
 			// With no projection type, every length reads as 0.
 			default: return (0.0);
@@ -520,13 +521,13 @@ namespace ConfigurationGui
 			// still signalled.
 			switch(ConfigurationGuiNative.TextureProjectionPrimitive_GetProjectionType(mpTextureProjectionPrimitive))
 			{
-			case TextureProjectionPrimitive.ProjectionType.Type.Sphere:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE:
                 ConfigurationGuiNative.TextureProjectionPrimitive_SetDimensionLength(mpTextureProjectionPrimitive, 2, pLengthX);
 				break;
-			case TextureProjectionPrimitive.ProjectionType.Type.Cylinder:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER:
                 ConfigurationGuiNative.TextureProjectionPrimitive_SetDimensionLength(mpTextureProjectionPrimitive, 2, pLengthX * 0.5);
 				break;
-			case TextureProjectionPrimitive.ProjectionType.Type.Box:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX:
                 ConfigurationGuiNative.TextureProjectionPrimitive_SetHalfLengthX(mpTextureProjectionPrimitive, pLengthX * 0.5);
 				break;
 			}
@@ -542,9 +543,9 @@ namespace ConfigurationGui
 			{
 			// Cylinder Y is dimension 0 with no scaling, and spheres have no Y length, so Y reads
 			// 0 for them.
-			case TextureProjectionPrimitive.ProjectionType.Type.Cylinder:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER:
 				return (ConfigurationGuiNative.TextureProjectionPrimitive_GetDimensionLength(mpTextureProjectionPrimitive, 0));
-			case TextureProjectionPrimitive.ProjectionType.Type.Box:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX:
 				return (ConfigurationGuiNative.TextureProjectionPrimitive_GetHalfLengthY(mpTextureProjectionPrimitive) * 2);
 			default: return (0.0);
 			}
@@ -558,10 +559,10 @@ namespace ConfigurationGui
         {
 			switch(ConfigurationGuiNative.TextureProjectionPrimitive_GetProjectionType(mpTextureProjectionPrimitive))
 			{
-			case TextureProjectionPrimitive.ProjectionType.Type.Cylinder:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER:
 				ConfigurationGuiNative.TextureProjectionPrimitive_SetDimensionLength(mpTextureProjectionPrimitive, 0, pLengthY);
 				break;
-			case TextureProjectionPrimitive.ProjectionType.Type.Box:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX:
 				ConfigurationGuiNative.TextureProjectionPrimitive_SetHalfLengthY(mpTextureProjectionPrimitive, pLengthY * 0.5);
 				break;
 			}
@@ -577,7 +578,7 @@ namespace ConfigurationGui
 			switch(ConfigurationGuiNative.TextureProjectionPrimitive_GetProjectionType(mpTextureProjectionPrimitive))
 			{
 			// Only a box has a Z length.
-			case TextureProjectionPrimitive.ProjectionType.Type.Box:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX:
 				return (ConfigurationGuiNative.TextureProjectionPrimitive_GetHalfLengthZ(mpTextureProjectionPrimitive) * 2);
 			default: return (0.0);
 			}
@@ -592,7 +593,7 @@ namespace ConfigurationGui
         {
 			switch(ConfigurationGuiNative.TextureProjectionPrimitive_GetProjectionType(mpTextureProjectionPrimitive))
 			{
-			case TextureProjectionPrimitive.ProjectionType.Type.Box:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX:
 				ConfigurationGuiNative.TextureProjectionPrimitive_SetHalfLengthZ(mpTextureProjectionPrimitive, pLengthZ * 0.5);
 				break;
 			}
@@ -621,7 +622,7 @@ namespace ConfigurationGui
         {
 			switch(ConfigurationGuiNative.TextureProjectionPrimitive_GetProjectionType(mpTextureProjectionPrimitive))
 			{
-			case TextureProjectionPrimitive.ProjectionType.Type.Box:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX:
 				if ((ConfigurationGuiNative.TextureProjectionPrimitive_GetHalfLengthX(mpTextureProjectionPrimitive) <= GetTextureProjectionLengthMinimum()) ||
 					(ConfigurationGuiNative.TextureProjectionPrimitive_GetHalfLengthX(mpTextureProjectionPrimitive) > GetTextureProjectionLengthMaximum() * 0.5) ||
 					(ConfigurationGuiNative.TextureProjectionPrimitive_GetHalfLengthY(mpTextureProjectionPrimitive) <= GetTextureProjectionLengthMinimum()) ||
@@ -642,7 +643,7 @@ namespace ConfigurationGui
 					return (UpdateResults.InvalidParameters);
 				}
 				break;
-			case TextureProjectionPrimitive.ProjectionType.Type.Cylinder:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER:
 				// Cylinder dimension 2 is the stored half of the X length, so it is limited to
 				// 5000 while dimension 0 allows the full 10000.
 				if ((ConfigurationGuiNative.TextureProjectionPrimitive_GetDimensionLength(mpTextureProjectionPrimitive, 2) <= GetTextureProjectionLengthMinimum()) ||
@@ -672,7 +673,7 @@ namespace ConfigurationGui
 					return (UpdateResults.InvalidParameters);
 				}
 				break;
-			case TextureProjectionPrimitive.ProjectionType.Type.Sphere:
+			case TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE:
 				// The sphere's dimension 2 is checked against the full maximum with no halving.
 				if ((ConfigurationGuiNative.TextureProjectionPrimitive_GetDimensionLength(mpTextureProjectionPrimitive, 2) <= GetTextureProjectionLengthMinimum()) ||
 					(ConfigurationGuiNative.TextureProjectionPrimitive_GetDimensionLength(mpTextureProjectionPrimitive, 2) > GetTextureProjectionLengthMaximum()))

@@ -312,36 +312,36 @@ namespace ConfigurationGui
             resources.ApplyResources(mpEditModelButton, "mpEditModelButton");
             mpEditModelButton.Name = "mpEditModelButton";
             mpEditModelButton.VxScanButtonShowText = true;
-            mpEditModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Top;
+            mpEditModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
             mpEditModelButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Bottom;
-            mpEditModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Normal;
+            mpEditModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpResetButton
             // 
             resources.ApplyResources(mpResetButton, "mpResetButton");
             mpResetButton.Name = "mpResetButton";
             mpResetButton.VxScanButtonShowText = true;
-            mpResetButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Top;
+            mpResetButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
             mpResetButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Bottom;
-            mpResetButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Normal;
+            mpResetButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpPhotoButton
             // 
             resources.ApplyResources(mpPhotoButton, "mpPhotoButton");
             mpPhotoButton.Name = "mpPhotoButton";
             mpPhotoButton.VxScanButtonShowText = true;
-            mpPhotoButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Top;
+            mpPhotoButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
             mpPhotoButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Bottom;
-            mpPhotoButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Emphasized;
+            mpPhotoButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpCreateModelButton
             // 
             resources.ApplyResources(mpCreateModelButton, "mpCreateModelButton");
             mpCreateModelButton.Name = "mpCreateModelButton";
             mpCreateModelButton.VxScanButtonShowText = true;
-            mpCreateModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Top;
+            mpCreateModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
             mpCreateModelButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Bottom;
-            mpCreateModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Normal;
+            mpCreateModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // ZentenoToolbar
             // 

@@ -150,8 +150,8 @@ public static unsafe partial class ConfigurationGuiNative
                     lMax = Math.Max(lMax, lpFacet[lCorner + lAxis]);
                 }
             }
-            lpPrimitive.Frame[lAxis] = (lMin + lMax) * 0.5f;
-            lpPrimitive.Dimensions[lAxis] = lMax - lMin;
+            lpPrimitive.mpFrame[lAxis] = (lMin + lMax) * 0.5f;
+            lpPrimitive.mpDimensions[lAxis] = lMax - lMin;
         }
     }
 
@@ -159,7 +159,7 @@ public static unsafe partial class ConfigurationGuiNative
     {
         TextureProjectionPrimitive.State lpState = new TextureProjectionPrimitive.State();
         for (int lIndex = 0; lIndex < 12; lIndex++)
-            lpState.Frame[lIndex] = (lIndex == 3 || lIndex == 7 || lIndex == 11) ? 1.0f : 0.0f;
+            lpState.mpFrame[lIndex] = (lIndex == 3 || lIndex == 7 || lIndex == 11) ? 1.0f : 0.0f;
         return Native.New<TextureProjectionPrimitive>(lpState);
     }
 
@@ -176,7 +176,7 @@ public static unsafe partial class ConfigurationGuiNative
 
     public static TextureProjectionPrimitive.ProjectionType.Type TextureProjectionPrimitive_GetProjectionType(TextureProjectionPrimitive* ppPrimitive)
     {
-        return Native.Of<TextureProjectionPrimitive.State>(ppPrimitive).Type;
+        return Native.Of<TextureProjectionPrimitive.State>(ppPrimitive).mType;
     }
 
     public static TextureProjectionPrimitive.TextureSize.Type TextureProjectionPrimitive_GetPixelSize(TextureProjectionPrimitive* ppPrimitive)
@@ -191,12 +191,12 @@ public static unsafe partial class ConfigurationGuiNative
 
     public static double TextureProjectionPrimitive_GetDimensionLength(TextureProjectionPrimitive* ppPrimitive, int pAxis)
     {
-        return Native.Of<TextureProjectionPrimitive.State>(ppPrimitive).Dimensions[pAxis];
+        return Native.Of<TextureProjectionPrimitive.State>(ppPrimitive).mpDimensions[pAxis];
     }
 
     public static void TextureProjectionPrimitive_SetDimensionLength(TextureProjectionPrimitive* ppPrimitive, int pAxis, double pLength)
     {
-        Native.Of<TextureProjectionPrimitive.State>(ppPrimitive).Dimensions[pAxis] = (float)pLength;
+        Native.Of<TextureProjectionPrimitive.State>(ppPrimitive).mpDimensions[pAxis] = (float)pLength;
     }
 
     public static double TextureProjectionPrimitive_GetHalfLengthX(TextureProjectionPrimitive* ppPrimitive) { return TextureProjectionPrimitive_GetDimensionLength(ppPrimitive, 0) * 0.5; }
@@ -209,7 +209,7 @@ public static unsafe partial class ConfigurationGuiNative
     /// <summary>The primitive's centre, seen as a position.</summary>
     public static Position3d* TextureProjectionPrimitive_GetPosition3d(TextureProjectionPrimitive* ppPrimitive)
     {
-        return (Position3d*)Native.Of<TextureProjectionPrimitive.State>(ppPrimitive).Frame;
+        return (Position3d*)Native.Of<TextureProjectionPrimitive.State>(ppPrimitive).mpFrame;
     }
 
     public static void Position3d_GetLocation(Position3d* ppPosition, float* prX, float* prY, float* prZ)

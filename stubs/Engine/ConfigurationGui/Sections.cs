@@ -152,16 +152,23 @@ public unsafe partial struct ScanSection
     /// </summary>
     public void SelectFeaturesInCurve(PointF[] ppCurve, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY, int pMode)
     {
-        State lpState = Get();
-        List<bool> lpFlags = lpState.Selection(false);
-        for (int lIndex = 0; lIndex < lpState.mpFeatures.Count; lIndex++)
+        List<bool> lpFlags = Get().Selection(false);
+        foreach (int lIndex in GetFeaturesInCurve(ppCurve, pCenterX, pCenterY, pAxisX, pAxisY))
+            lpFlags[lIndex] = pMode == 2 ? !lpFlags[lIndex] : pMode == 1;
+    }
+
+    /// <summary>The normal features whose projection on the view plane falls inside the curve.</summary>
+    public List<int> GetFeaturesInCurve(PointF[] ppCurve, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY)
+    {
+        List<int> lpInside = new List<int>();
+        List<float[]> lpFeatures = Get().mpFeatures;
+        for (int lIndex = 0; lIndex < lpFeatures.Count; lIndex++)
         {
-            float[] lpPoint = lpState.mpFeatures[lIndex];
-            float lX = lpPoint[0] * pAxisX[0] + lpPoint[1] * pAxisX[1] + lpPoint[2] * pAxisX[2] + pCenterX;
-            float lY = lpPoint[0] * pAxisY[0] + lpPoint[1] * pAxisY[1] + lpPoint[2] * pAxisY[2] + pCenterY;
-            if (Inside(ppCurve, lX, lY))
-                lpFlags[lIndex] = pMode == 2 ? !lpFlags[lIndex] : pMode == 1;
+            float[] lpPoint = lpFeatures[lIndex];
+            if (Inside(ppCurve, lpPoint[0] * pAxisX[0] + lpPoint[1] * pAxisX[1] + lpPoint[2] * pAxisX[2] + pCenterX, lpPoint[0] * pAxisY[0] + lpPoint[1] * pAxisY[1] + lpPoint[2] * pAxisY[2] + pCenterY))
+                lpInside.Add(lIndex);
         }
+        return lpInside;
     }
 
     private static bool Inside(PointF[] ppCurve, float pX, float pY)

@@ -249,6 +249,10 @@ namespace Engine
         {
             mpTemplates[ppSensor] = new Dictionary<string, string>(ppValues);
             mpReady.Add(ppSensor);
+            if (ppSensor == Tracker)
+                mpTrackerManager = (IntPtr)TrackerManager.New();
+            if (ppSensor == Photogrammetry)
+                mpPhotogrammetryManager = (IntPtr)PhotogrammetryManager.Create(null);
             if (ppSensor == Scanner)
             {
                 for (int lStage = 0; lStage < (int)FlowStage.Count; lStage++)
@@ -264,6 +268,10 @@ namespace Engine
         {
             mpTemplates.Remove(ppSensor);
             mpReady.Remove(ppSensor);
+            if (ppSensor == Tracker)
+                mpTrackerManager = IntPtr.Zero;
+            if (ppSensor == Photogrammetry)
+                mpPhotogrammetryManager = IntPtr.Zero;
             if (ppSensor == Scanner)
             {
                 for (int lStage = 0; lStage < (int)FlowStage.Count; lStage++)
