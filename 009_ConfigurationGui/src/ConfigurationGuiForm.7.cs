@@ -37,9 +37,10 @@ namespace ConfigurationGui
 			return (ProcessBase*)NativeController.GetIcgPositioningProcess(GetConfigurationPointer());
 		}
 
+		/// <summary>What the scanner's processes support: the features its template lists.</summary>
 		private static unsafe bool Supports(ProcessBase* ppProcess, string ppFeature)
 		{
-			return ProcessBase.Of(ppProcess).Supports(ppFeature);
+			return NativeSession().Supports(ppFeature);
 		}
 
 		private static unsafe bool IsEntityCreationSupported_Cpp(ProcessBase* ppProcess) { return Supports(ppProcess, "EntityCreation"); }
@@ -322,7 +323,7 @@ namespace ConfigurationGui
 
 		private static unsafe string ProcessName(void* ppProcess)
 		{
-			return ppProcess == null ? "" : ProcessBase.Of(ppProcess).mpName;
+			return ppProcess == null ? "" : NativeSession().GetProcessName(ppProcess);
 		}
 
 		/// <summary>The combo box lists the modes in its own order (see SetProcessMode).</summary>
@@ -919,7 +920,7 @@ namespace ConfigurationGui
 		public static unsafe string GetImplementationName(this AcquisitionGuiBase ppAcquisitionGui)
 		{
 			void* lpProcess = ppAcquisitionGui.GetProcess();
-			return lpProcess == null ? null : ProcessBase.Of(lpProcess).mpName;
+			return ProcessManager.Of(Module1.amd()).GetProcessName(lpProcess);
 		}
 	}
 

@@ -78,11 +78,11 @@ namespace ConfigurationGui
             return Of(ppManager).GetProcess(FlowStage.Positioning);
         }
 
-        /// <summary>How many positioning feature types the process supports (its template's PositioningFeatureTypes list).</summary>
+        /// <summary>How many positioning feature types the process supports (the scanner template's PositioningFeatureTypes list).</summary>
         public static uint arf(ProcessBase* ppProcess)
         {
-            string lTypes;
-            return ProcessBase.Of(ppProcess).mpSettings.TryGetValue("PositioningFeatureTypes", out lTypes) && lTypes.Length > 0 ? (uint)lTypes.Split(',').Length : 0u;
+            string lTypes = ProcessManager.Of(amd()).GetScannerSetting("PositioningFeatureTypes");
+            return lTypes != null && lTypes.Length > 0 ? (uint)lTypes.Split(',').Length : 0u;
         }
 
         /// <summary>Blank templates: the sensor with no setting.</summary>

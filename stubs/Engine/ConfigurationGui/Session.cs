@@ -38,7 +38,7 @@ public unsafe partial struct ProcessManager
     }
 }
 
-/// <summary>A process of the flow (acquisition, image processing, ...): its name and what it supports.</summary>
+/// <summary>A process of the flow (acquisition, image processing, ...) seen as the engine's base class: the same object as the plug-in's process.</summary>
 public unsafe partial struct ProcessBase
 {
     public IntPtr mHandle;
@@ -68,41 +68,31 @@ public unsafe partial struct ProcessBase
             DocumentationSnapShotAcquisitionOnly = ACQUISITION_PHOTO
         }
     }
-
-    public partial class State
-    {
-        /// <summary>The process name, as the template gives it (its GUI is the assembly name + "Gui").</summary>
-        public string mpName;
-        /// <summary>Its settings, as the template gives them (key=value).</summary>
-        public Dictionary<string, string> mpSettings = new Dictionary<string, string>();
-        public bool mInitialized;
-
-        public bool Supports(string ppFeature)
-        {
-            string lValue;
-            return mpSettings.TryGetValue("Supports", out lValue) && Array.IndexOf(lValue.Split(','), ppFeature) >= 0;
-        }
-    }
-
-    public static ProcessBase* New(string ppName, Dictionary<string, string> ppSettings)
-    {
-        State lpState = new State();
-        lpState.mpName = ppName;
-        foreach (KeyValuePair<string, string> lpPair in ppSettings)
-        {
-            lpState.mpSettings[lpPair.Key] = lpPair.Value;
-        }
-        return Native.New<ProcessBase>(lpState);
-    }
-
-    public static State Of(void* ppProcess)
-    {
-        return Native.Of<State>(ppProcess);
-    }
 }
 
 namespace Engine
 {
+    /// <summary>
+    /// Makes the process a template names, as the engine loads a process module by name: an object
+    /// of the process type of that name (its state class: the type's own State, or its stage base's),
+    /// so that the plug-in showing it reads it as its own.
+    /// </summary>
+    public static unsafe partial class ProcessFactory
+    {
+        public static IntPtr New(FlowStage pStage, string ppName)
+        {
+            System.Reflection.Assembly lpEngine = typeof(ProcessFactory).Assembly;
+            Type lpType = lpEngine.GetType(ppName);
+            Type lpState = (lpType == null ? null : lpType.GetNestedType("State")) ?? lpEngine.GetType(pStage + "Base+State");
+            object lpStateObject = lpState == null ? null : Activator.CreateInstance(lpState);
+            IntPtr lpProcess = Marshal.AllocHGlobal(256);
+            for (int lOffset = 0; lOffset < 256; lOffset += 8)
+                Marshal.WriteInt64(lpProcess, lOffset, 0);
+            Marshal.WriteIntPtr(lpProcess, Native.Handle(lpStateObject));
+            return lpProcess;
+        }
+    }
+
     /// <summary>A template (.cst) or session (.csf) file: sections of key=value lines.</summary>
     public partial class ConfigurationFile
     {
@@ -198,7 +188,9 @@ namespace Engine
         public Dictionary<string, Dictionary<string, string>> mpTemplates = new Dictionary<string, Dictionary<string, string>>();
         /// <summary>The sensors whose device answered (the stand-in devices answer once configured).</summary>
         public HashSet<string> mpReady = new HashSet<string>();
-        public ProcessBase*[] mpProcesses = new ProcessBase*[(int)FlowStage.Count];
+        /// <summary>The processes of the flow, and their names (the template's), per stage.</summary>
+        public IntPtr[] mpProcesses = new IntPtr[(int)FlowStage.Count];
+        public string[] mpProcessNames = new string[(int)FlowStage.Count];
         public IntPtr[] mpCallbacks = new IntPtr[(int)SessionCallback.Count];
         public List<IntPtr> mpScans = new List<IntPtr>();
         public int mCurrentScan = -1;
@@ -259,7 +251,8 @@ namespace Engine
                 {
                     string lName;
                     ppValues.TryGetValue(((FlowStage)lStage).ToString(), out lName);
-                    mpProcesses[lStage] = lName == null ? null : ProcessBase.New(lName, ppValues);
+                    mpProcessNames[lStage] = lName;
+                    mpProcesses[lStage] = lName == null ? IntPtr.Zero : ProcessFactory.New((FlowStage)lStage, lName);
                 }
             }
         }
@@ -276,7 +269,8 @@ namespace Engine
             {
                 for (int lStage = 0; lStage < (int)FlowStage.Count; lStage++)
                 {
-                    mpProcesses[lStage] = null;
+                    mpProcesses[lStage] = IntPtr.Zero;
+                    mpProcessNames[lStage] = null;
                 }
             }
         }
@@ -302,7 +296,26 @@ namespace Engine
 
         public ProcessBase* GetProcess(FlowStage pStage)
         {
-            return mpProcesses[(int)pStage];
+            return (ProcessBase*)mpProcesses[(int)pStage];
+        }
+
+        public string GetProcessName(FlowStage pStage)
+        {
+            return mpProcessNames[(int)pStage];
+        }
+
+        /// <summary>The name of a process of the flow (null for one that is not).</summary>
+        public string GetProcessName(void* ppProcess)
+        {
+            int lStage = Array.IndexOf(mpProcesses, (IntPtr)ppProcess);
+            return ppProcess == null || lStage < 0 ? null : mpProcessNames[lStage];
+        }
+
+        /// <summary>A setting of the scanner's template (null when it has none).</summary>
+        public string GetScannerSetting(string ppKey)
+        {
+            string lValue;
+            return IsCreated(Scanner) && mpTemplates[Scanner].TryGetValue(ppKey, out lValue) ? lValue : null;
         }
 
         /// <summary>Replaces one stage's process by the named one (the settings of the scanner stay).</summary>
@@ -311,7 +324,8 @@ namespace Engine
             if (IsCreated(Scanner))
             {
                 mpTemplates[Scanner][pStage.ToString()] = ppName;
-                mpProcesses[(int)pStage] = ProcessBase.New(ppName, mpTemplates[Scanner]);
+                mpProcessNames[(int)pStage] = ppName;
+                mpProcesses[(int)pStage] = ProcessFactory.New(pStage, ppName);
             }
         }
 
