@@ -25,13 +25,11 @@ public unsafe partial struct ScanSection
 }
 
 /// <summary>
-/// A box as ConfigurationGui uses it for the reconstruction volume: a cube of a size, placed by a
-/// pose, and six clipping-plane offsets.
+/// A box as ConfigurationGui uses it for the reconstruction volume: a cube (mPose, mSize, declared
+/// with the surface reconstruction stand-in) and six clipping-plane offsets.
 /// </summary>
 public unsafe partial struct BoundingBox3d
 {
-    public Pose3d mPose;
-    public float mSize;
     public fixed float mClippingOffsets[6];
 }
 
