@@ -40,9 +40,9 @@ public static unsafe partial class ScanFiles
         Scan.State lpScan = Scan.Of(ppScan);
         List<string> lpItems = new List<string>();
         if (ppKind == "TrackingModels")
-            lpScan.mpModels.ForEach(lpModel => lpItems.Add(((TrackingModel*)lpModel)->GetName()));
+            lpScan.mpTrackingModels.ForEach(lpModel => lpItems.Add(((TrackingModel*)lpModel)->GetName()));
         else if (ppKind == "TrackingSequences")
-            lpScan.mpSequences.ForEach(lpSequence => lpItems.Add(((TrackingSequence*)lpSequence)->GetName()));
+            lpScan.mpTrackingSequences.ForEach(lpSequence => lpItems.Add(((TrackingSequence*)lpSequence)->GetName()));
         else if (ppKind.StartsWith("Entities"))
             Native.Of<ScanSection.State>(lpScan.mpSection).mpEntities.ForEach(lpEntity => lpItems.Add(NativeEntities.GetName((void*)lpEntity)));
         return lpItems;
@@ -80,7 +80,7 @@ public static unsafe partial class ScanFiles
         if (ppKind == "TrackingModels")
         {
             for (int lLine = 1; lLine < lpLines.Length; lLine++)
-                Scan.Of(ppScan).mpModels.Add((IntPtr)TrackingModel.New(lpLines[lLine]));
+                Scan.Of(ppScan).mpTrackingModels.Add((IntPtr)TrackingModel.New(lpLines[lLine]));
         }
         return true;
     }

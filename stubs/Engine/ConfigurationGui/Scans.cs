@@ -16,12 +16,6 @@ public unsafe partial struct Scan
         public IntPtr mpNameChars;
         public ScanSection* mpSection;
 
-        public State(string ppName)
-        {
-            mpSection = Native.New<ScanSection>(new ScanSection.State());
-            SetName(ppName);
-        }
-
         public void SetName(string ppName)
         {
             mpName = ppName;
@@ -76,7 +70,10 @@ namespace Engine
         /// <summary>Adds an empty scan of that name and makes it the current one.</summary>
         public Scan* CreateScan(string ppName)
         {
-            Scan* lpScan = Native.New<Scan>(new Scan.State(ppName));
+            Scan.State lpState = new Scan.State();
+            lpState.mpSection = Native.New<ScanSection>(new ScanSection.State());
+            lpState.SetName(ppName);
+            Scan* lpScan = Native.New<Scan>(lpState);
             mpScans.Add((IntPtr)lpScan);
             mCurrentScan = mpScans.Count - 1;
             return lpScan;

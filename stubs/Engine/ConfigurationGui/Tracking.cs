@@ -7,8 +7,6 @@ public unsafe partial struct Scan
 {
     public partial class State
     {
-        public List<IntPtr> mpSequences = new List<IntPtr>();
-        public List<IntPtr> mpModels = new List<IntPtr>();
         public int mSelectedSequence = -1;
         /// <summary>The feature selected in a tracking model: its model, its index and kind.</summary>
         public int mSelectedModel = -1;
@@ -23,7 +21,7 @@ public unsafe partial struct Scan
         {
             SequenceList lList;
             fixed (Scan* lpThis = &this)
-                lList.mCount = Of(lpThis).mpSequences.Count;
+                lList.mCount = Of(lpThis).mpTrackingSequences.Count;
             return lList;
         }
     }
@@ -72,13 +70,13 @@ public static unsafe partial class ProcessManagerGui
 
     public static TrackingSequence* GetTrackingSequence(Scan* ppScan, int pIndex)
     {
-        List<IntPtr> lpSequences = Scan.Of(ppScan).mpSequences;
+        List<IntPtr> lpSequences = Scan.Of(ppScan).mpTrackingSequences;
         return pIndex >= 0 && pIndex < lpSequences.Count ? (TrackingSequence*)lpSequences[pIndex] : null;
     }
 
     public static TrackingModel* GetTrackingModel(Scan* ppScan, int pIndex)
     {
-        List<IntPtr> lpModels = Scan.Of(ppScan).mpModels;
+        List<IntPtr> lpModels = Scan.Of(ppScan).mpTrackingModels;
         return pIndex >= 0 && pIndex < lpModels.Count ? (TrackingModel*)lpModels[pIndex] : null;
     }
 
@@ -86,22 +84,22 @@ public static unsafe partial class ProcessManagerGui
     public static void AddSequence(Scan* ppScan, bool pCopy)
     {
         Scan.State lpScan = Scan.Of(ppScan);
-        TrackingSequence* lpSequence = TrackingSequence.New("Sequence " + (lpScan.mpSequences.Count + 1));
+        TrackingSequence* lpSequence = TrackingSequence.New("Sequence " + (lpScan.mpTrackingSequences.Count + 1));
         TrackingSequence* lpSelected = GetTrackingSequence(ppScan);
         if (pCopy && lpSelected != null)
         {
             foreach (TrackingSequenceModel lpModel in Native.Of<TrackingSequenceState>(lpSelected).Models)
                 lpSequence->AddModel(lpModel.Model, lpModel.Information);
         }
-        lpScan.mpSequences.Add((IntPtr)lpSequence);
-        lpScan.mSelectedSequence = lpScan.mpSequences.Count - 1;
+        lpScan.mpTrackingSequences.Add((IntPtr)lpSequence);
+        lpScan.mSelectedSequence = lpScan.mpTrackingSequences.Count - 1;
     }
 
     /// <summary>Copies one sequence (or every one, for index -1) at the end of the list.</summary>
     public static void CopySequence(Scan* ppScan, int pIndex)
     {
         Scan.State lpScan = Scan.Of(ppScan);
-        int lCount = lpScan.mpSequences.Count;
+        int lCount = lpScan.mpTrackingSequences.Count;
         for (int lIndex = 0; lIndex < lCount; lIndex++)
         {
             if (pIndex == -1 || pIndex == lIndex)
@@ -115,23 +113,23 @@ public static unsafe partial class ProcessManagerGui
     public static void RemoveTrackingSequence(Scan* ppScan, int pIndex)
     {
         Scan.State lpScan = Scan.Of(ppScan);
-        if (pIndex >= 0 && pIndex < lpScan.mpSequences.Count)
+        if (pIndex >= 0 && pIndex < lpScan.mpTrackingSequences.Count)
         {
-            lpScan.mpSequences.RemoveAt(pIndex);
-            if (lpScan.mSelectedSequence >= lpScan.mpSequences.Count)
-                lpScan.mSelectedSequence = lpScan.mpSequences.Count - 1;
+            lpScan.mpTrackingSequences.RemoveAt(pIndex);
+            if (lpScan.mSelectedSequence >= lpScan.mpTrackingSequences.Count)
+                lpScan.mSelectedSequence = lpScan.mpTrackingSequences.Count - 1;
         }
     }
 
     /// <summary>Adds the tracking model of a coded feature: a model named after its code.</summary>
     public static void AddTrackingModelFromCodedFeature(Scan* ppScan, int pCode)
     {
-        Scan.Of(ppScan).mpModels.Add((IntPtr)TrackingModel.New("Model " + pCode));
+        Scan.Of(ppScan).mpTrackingModels.Add((IntPtr)TrackingModel.New("Model " + pCode));
     }
 
     public static void RemovesTrackingModel(Scan* ppScan, int pIndex)
     {
-        List<IntPtr> lpModels = Scan.Of(ppScan).mpModels;
+        List<IntPtr> lpModels = Scan.Of(ppScan).mpTrackingModels;
         if (pIndex >= 0 && pIndex < lpModels.Count)
             lpModels.RemoveAt(pIndex);
     }
