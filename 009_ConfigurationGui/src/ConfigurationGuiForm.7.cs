@@ -798,6 +798,39 @@ namespace ConfigurationGui
 		}
 
 		public unsafe bool IsDeleteFacetsSupported() { return IsSurfaceValid(); }
+		public bool IsScanSupported() { return IsScannerCreated(); }
+		public unsafe bool IsImportScanSupported() { return Supports(null, "ImportScan"); }
+		public unsafe bool IsAutomaticOctreeSupported() { return Supports(null, "AutomaticOctree"); }
+		public unsafe bool IsClippingPlanesSupported() { return Supports(null, "ClippingPlanes"); }
+		public unsafe bool IsDecimateTriangleSupported() { return Supports(null, "DecimateTriangle"); }
+		public unsafe bool IsFeaturesOptimizable() { return Supports(null, "FeaturesOptimization"); }
+		public unsafe bool IsManualVolumePositioningSupported() { return Supports(null, "ManualVolumePositioning"); }
+		public unsafe bool IsSoftwareMultiResolutionSupported() { return Supports(null, "SoftwareMultiResolution"); }
+		public unsafe bool IsSurfaceResolutionChangeSupported() { return Supports(null, "SurfaceResolutionChange"); }
+
+		/// <summary>Whether the surface is rebuilt at high resolution (kept by the engine).</summary>
+		public unsafe bool GetSoftwareHighResolutionMode() { return NativeSession().mHighResolution; }
+		public unsafe void SetSoftwareHighResolutionMode(bool pHighResolution) { NativeSession().mHighResolution = pHighResolution; }
+
+		/// <summary>Every process of every sensor back to its default parameters.</summary>
+		public void RestoreDefaultForAllProcess()
+		{
+			if (IsScannerCreated())
+				natRestoreDefaultParameters(mpSensorCtxId, false);
+			if (IsTrackerCreated())
+				natRestoreTrackerDefaultParameters(mpSensorCtxId);
+			if (IsPhotogrammetryCreated())
+				natRestorePhotogrammetryDefaultParameters(mpSensorCtxId, false);
+			UpdateInterface();
+		}
+
+		/// <summary>The current scan's positioning features are copied to every other scan of the session.</summary>
+		public unsafe void CopyPositioningFeatures()
+		{
+			Scan* lpScan = (Scan*)GetScan();
+			if (lpScan != null)
+				NativeSession().CopyFeatures(lpScan);
+		}
 		public unsafe bool IsMultiResolutionSurfaceSupported() { return GetAcquisitionObjectPointer() != null && Supports(GetAcquisitionObjectPointer(), "MultiResolutionSurface"); }
 		public unsafe bool IsTextureSupported() { return GetAcquisitionObjectPointer() != null && Supports(GetAcquisitionObjectPointer(), "Texture"); }
 		public unsafe bool IsFitVolumeToSelectionSupported() { return GetAcquisitionObjectPointer() != null && Supports(GetAcquisitionObjectPointer(), "FitVolumeToSelection"); }

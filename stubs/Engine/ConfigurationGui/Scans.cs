@@ -52,6 +52,24 @@ namespace Engine
 {
     public unsafe partial class Session
     {
+        public bool mHighResolution;
+
+        /// <summary>Copies a scan's positioning features to every other scan.</summary>
+        public void CopyFeatures(Scan* ppScan)
+        {
+            ScanSection.State lpSource = Native.Of<ScanSection.State>(Scan.Of(ppScan).mpSection);
+            foreach (IntPtr lpOther in mpScans)
+            {
+                if (lpOther == (IntPtr)ppScan)
+                    continue;
+                ScanSection.State lpTarget = Native.Of<ScanSection.State>(Scan.Of((void*)lpOther).mpSection);
+                lpTarget.mpFeatures = lpSource.mpFeatures.ConvertAll(lpPoint => (float[])lpPoint.Clone());
+                lpTarget.mpCodedFeatures = lpSource.mpCodedFeatures.ConvertAll(lpPoint => (float[])lpPoint.Clone());
+                lpTarget.mpFeatureSelected.Clear();
+                lpTarget.mpCodedFeatureSelected.Clear();
+            }
+        }
+
         public Scan* GetCurrentScan()
         {
             return mCurrentScan < 0 || mCurrentScan >= mpScans.Count ? null : (Scan*)mpScans[mCurrentScan];
@@ -91,7 +109,8 @@ namespace Engine
 
         /// <summary>
         /// Writes the session: the sensors' template sections, the process mode, then each scan with
-        /// its facets ("Facet=" and nine coordinates).
+        /// its facets ("Facet=" and nine coordinates) and positioning features ("Feature=",
+        /// "CodedFeature=" and three).
         /// </summary>
         public void SaveSession(string ppFileName)
         {
@@ -108,9 +127,11 @@ namespace Engine
                 {
                     Scan.State lpState = Scan.Of((void*)lpScan);
                     lpWriter.WriteLine("Scan=" + lpState.mpName);
-                    foreach (float[] lpFacet in Native.Of<ScanSection.State>(lpState.mpSection).mpFacets)
+                    ScanSection.State lpSection = Native.Of<ScanSection.State>(lpState.mpSection);
+                    foreach (KeyValuePair<string, List<float[]>> lpData in new Dictionary<string, List<float[]>> { { "Facet", lpSection.mpFacets }, { "Feature", lpSection.mpFeatures }, { "CodedFeature", lpSection.mpCodedFeatures } })
                     {
-                        lpWriter.WriteLine("Facet=" + string.Join(" ", Array.ConvertAll(lpFacet, lValue => lValue.ToString("R", CultureInfo.InvariantCulture))));
+                        foreach (float[] lpValues in lpData.Value)
+                            lpWriter.WriteLine(lpData.Key + "=" + string.Join(" ", Array.ConvertAll(lpValues, lValue => lValue.ToString("R", CultureInfo.InvariantCulture))));
                     }
                 }
             }
@@ -144,9 +165,12 @@ namespace Engine
                     lCurrentScan = int.Parse(lpLine.Value, CultureInfo.InvariantCulture);
                 else if (lpLine.Key == "Session/Scan")
                     CreateScan(lpLine.Value);
-                else if (lpLine.Key == "Session/Facet" && mpScans.Count > 0)
-                    Native.Of<ScanSection.State>(Scan.Of((void*)mpScans[mpScans.Count - 1]).mpSection).mpFacets.Add(
+                else if (mpScans.Count > 0 && (lpLine.Key == "Session/Facet" || lpLine.Key == "Session/Feature" || lpLine.Key == "Session/CodedFeature"))
+                {
+                    ScanSection.State lpSection = Native.Of<ScanSection.State>(Scan.Of((void*)mpScans[mpScans.Count - 1]).mpSection);
+                    (lpLine.Key == "Session/Facet" ? lpSection.mpFacets : lpLine.Key == "Session/Feature" ? lpSection.mpFeatures : lpSection.mpCodedFeatures).Add(
                         Array.ConvertAll(lpLine.Value.Split(' '), lText => float.Parse(lText, CultureInfo.InvariantCulture)));
+                }
             }
             mCurrentScan = lCurrentScan < mpScans.Count ? lCurrentScan : mpScans.Count - 1;
             mLoadingSession = false;

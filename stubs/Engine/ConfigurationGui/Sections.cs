@@ -79,6 +79,8 @@ public unsafe partial struct ScanSection
         /// <summary>Native views of the feature counts, for callers that read them through a pointer.</summary>
         public IntPtr mpFeaturesArray;
         public IntPtr mpCodedFeaturesArray;
+        public List<bool> mpFeatureInactive = new List<bool>();
+        public List<bool> mpCodedFeatureInactive = new List<bool>();
         public List<bool> mpBoundarySelected = new List<bool>();
         public List<int> mpCurves = new List<int>();
 
@@ -131,6 +133,44 @@ public unsafe partial struct ScanSection
             List<bool> lpFlags = Get().Selection(lCoded);
             for (int lIndex = 0; lIndex < lpFlags.Count; lIndex++)
                 lpFlags[lIndex] = pSelected ?? !lpFlags[lIndex];
+        }
+    }
+
+    /// <summary>A feature's three coordinates (native, so that a pointer to them stays put), null for none.</summary>
+    public float* GetFeature(int pIndex, bool pCoded)
+    {
+        List<float[]> lpFeatures = pCoded ? Get().mpCodedFeatures : Get().mpFeatures;
+        if (pIndex < 0 || pIndex >= lpFeatures.Count)
+            return null;
+        float* lpPoint = (float*)Marshal.AllocHGlobal(3 * sizeof(float));
+        for (int lAxis = 0; lAxis < 3; lAxis++)
+            lpPoint[lAxis] = lpFeatures[pIndex][lAxis];
+        return lpPoint;
+    }
+
+    /// <summary>Activates or deactivates a feature (a deactivated one takes no part in positioning).</summary>
+    public void SetFeatureActivation(int pIndex, bool pCoded, bool pActive)
+    {
+        State lpState = Get();
+        List<bool> lpInactive = pCoded ? lpState.mpCodedFeatureInactive : lpState.mpFeatureInactive;
+        while (lpInactive.Count < (pCoded ? lpState.mpCodedFeatures.Count : lpState.mpFeatures.Count))
+            lpInactive.Add(false);
+        if (pIndex >= 0 && pIndex < lpInactive.Count)
+            lpInactive[pIndex] = !pActive;
+    }
+
+    public void DeleteFeature(int pIndex, bool pCoded)
+    {
+        State lpState = Get();
+        List<float[]> lpFeatures = pCoded ? lpState.mpCodedFeatures : lpState.mpFeatures;
+        List<bool> lpSelected = lpState.Selection(pCoded);
+        List<bool> lpInactive = pCoded ? lpState.mpCodedFeatureInactive : lpState.mpFeatureInactive;
+        if (pIndex >= 0 && pIndex < lpFeatures.Count)
+        {
+            lpFeatures.RemoveAt(pIndex);
+            lpSelected.RemoveAt(pIndex);
+            if (pIndex < lpInactive.Count)
+                lpInactive.RemoveAt(pIndex);
         }
     }
 
@@ -277,6 +317,19 @@ public unsafe partial struct ScanSection
     {
         List<bool> lpFlags = Get().mpRecycledFacetSelected;
         return pKey >= 1 && pKey <= lpFlags.Count && lpFlags[pKey - 1];
+    }
+
+    public void DeleteSelectedRecycledFacets()
+    {
+        State lpState = Get();
+        for (int lIndex = lpState.mpRecycledFacets.Count - 1; lIndex >= 0; lIndex--)
+        {
+            if (lpState.mpRecycledFacetSelected[lIndex])
+            {
+                lpState.mpRecycledFacets.RemoveAt(lIndex);
+                lpState.mpRecycledFacetSelected.RemoveAt(lIndex);
+            }
+        }
     }
 
     public void SetRecycledFacetSelection(int pKey, bool pSelected)
