@@ -201,13 +201,13 @@ namespace Program.Tests
       parameters.TextureContrastBrightnessApplied += () => applied++;
 
       UserParametersSurface surface = parameters.GetSurfaceParameters();
-      surface.SetResolutionLevel( UserParametersBase.ResolutionLevel.High );
+      surface.SetResolutionLevel( ConfigurationGui.UserParametersBase.ResolutionLevel.High );
       Assert.True( parameters.IsSurfaceParametersChanged() );
       Assert.True( surface.ApplyParameters() );
       Assert.False( parameters.IsSurfaceParametersChanged() );
-      surface.SetResolutionLevel( UserParametersBase.ResolutionLevel.Low );
+      surface.SetResolutionLevel( ConfigurationGui.UserParametersBase.ResolutionLevel.Low );
       surface.ResetParameters();
-      Assert.Equal( UserParametersBase.ResolutionLevel.High, surface.GetResolutionLevel() );
+      Assert.Equal( ConfigurationGui.UserParametersBase.ResolutionLevel.High, surface.GetResolutionLevel() );
 
       surface.SetVolumeSize( 50.0f );
       Assert.False( surface.ApplyParameters() );
