@@ -12,7 +12,7 @@ namespace SensorParametersHandyScanGui
     using System.Xml.Serialization;
     using System.Xml.Schema;
 
-	using Utilities;
+	// using Utilities; (no such namespace: nothing of it is used here)
 	using Calibration;
 	using Sensor;
 	using UtilitiesGui;
@@ -657,19 +657,19 @@ namespace SensorParametersHandyScanGui
 			resources.ApplyResources(mpLastCalibrationLabel, "mpLastCalibrationLabel");
 			mpLastCalibrationLabel.Name = "mpLastCalibrationLabel";
 			mpViewer2d1Viewer3dControl.BackColor = SystemColors.ControlDark;
-			mpViewer2d1Viewer3dControl.CurrentMoveMode = MoveMode.ROTATE;
+			mpViewer2d1Viewer3dControl.CurrentMoveMode = MoveMode.Move3D;
 			resources.ApplyResources(mpViewer2d1Viewer3dControl, "mpViewer2d1Viewer3dControl");
-			mpViewer2d1Viewer3dControl.ManipulationMode = TransformationMode.NONE;
+			mpViewer2d1Viewer3dControl.ManipulationMode = TransformationMode.MoveViewpoint;
 			mpViewer2d1Viewer3dControl.Name = "mpViewer2d1Viewer3dControl";
 			mpViewer2d2Viewer3dControl.BackColor = SystemColors.ControlDark;
-			mpViewer2d2Viewer3dControl.CurrentMoveMode = MoveMode.ROTATE;
+			mpViewer2d2Viewer3dControl.CurrentMoveMode = MoveMode.Move3D;
 			resources.ApplyResources(mpViewer2d2Viewer3dControl, "mpViewer2d2Viewer3dControl");
-			mpViewer2d2Viewer3dControl.ManipulationMode = TransformationMode.NONE;
+			mpViewer2d2Viewer3dControl.ManipulationMode = TransformationMode.MoveViewpoint;
 			mpViewer2d2Viewer3dControl.Name = "mpViewer2d2Viewer3dControl";
 			mpViewer2d3Viewer3dControl.BackColor = SystemColors.ControlDark;
-			mpViewer2d3Viewer3dControl.CurrentMoveMode = MoveMode.ROTATE;
+			mpViewer2d3Viewer3dControl.CurrentMoveMode = MoveMode.Move3D;
 			resources.ApplyResources(mpViewer2d3Viewer3dControl, "mpViewer2d3Viewer3dControl");
-			mpViewer2d3Viewer3dControl.ManipulationMode = TransformationMode.NONE;
+			mpViewer2d3Viewer3dControl.ManipulationMode = TransformationMode.MoveViewpoint;
 			mpViewer2d3Viewer3dControl.Name = "mpViewer2d3Viewer3dControl";
 			mpLaserPictureBox.BackColor = Color.Black;
 			resources.ApplyResources(mpLaserPictureBox, "mpLaserPictureBox");
