@@ -246,7 +246,7 @@ namespace SensorParametersHandyScanGui
 		  // 
 		  mpLookUpTableTemperatureLabel.Location = new System.Drawing.Point( 7, 506 );
 		  mpLookUpTableTemperatureLabel.Name = "mpLookUpTableTemperatureLabel";
-		  mpLookUpTableTemperatureLabel.Size = new System.Drawing.Size( 72, 13 );
+		  mpLookUpTableTemperatureLabel.Size = new System.Drawing.Size( 72, 16 );
 		  mpLookUpTableTemperatureLabel.TabIndex = 27;
 		  mpLookUpTableTemperatureLabel.Text = "Temperature";
 		  // 

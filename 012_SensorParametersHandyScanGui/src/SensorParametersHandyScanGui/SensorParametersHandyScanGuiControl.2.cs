@@ -33,6 +33,7 @@ namespace SensorParametersHandyScanGui
 		private void AddTabPage(string ppText, Control ppControl)
 		{
 			TabPage lpTabPage = new TabPage(ppText);
+			lpTabPage.AutoScroll = true;
 			lpTabPage.Controls.Add(ppControl);
 			mpParametersTabControl.TabPages.Add(lpTabPage);
 		}

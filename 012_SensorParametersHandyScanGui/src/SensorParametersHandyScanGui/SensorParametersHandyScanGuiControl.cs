@@ -460,7 +460,7 @@ namespace SensorParametersHandyScanGui
             // 
             label8.Location = new System.Drawing.Point(4, 35);
             label8.Name = "mpEpipolarErrorThresholdLabel";
-            label8.Size = new System.Drawing.Size(104, 13);
+            label8.Size = new System.Drawing.Size(104, 16);
             label8.TabIndex = 21;
             label8.Text = "Epipolar Threshold";
             // 
