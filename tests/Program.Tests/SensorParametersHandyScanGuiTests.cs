@@ -152,6 +152,11 @@ namespace Program.Tests
             state.lastDiagnosticCode = RecalibratorStereoAndLaser.VerifyDiagnosticCode.Type.RECALIBRATION_NEEDED;
             state.goodSampleCvGroupCount = 3;
             state.lastGoodMinimumSampleCount = 10;
+            state.currentSensorPose = new RecalibratorStereoAndLaser.SensorPose();
+            state.nextSensorPose = new RecalibratorStereoAndLaser.SensorPose();
+            state.currentSensorPose.pose[3] = 10;
+            state.nextSensorPose.pose[3] = 25;
+            state.nextSensorPose.laserPosition[1] = 4;
             var recorder = Engine.Native.Of<CalibrationErrorsRecorder.State>(recalibrator->GetRecorder());
             recorder.temperature = 31.5f;
             recorder.stereoErrors = new[] { new[] { 0.1f, 0.3f, 0.2f }, new[] { 1f } };
@@ -172,6 +177,12 @@ namespace Program.Tests
                 Assert.Equal("A recalibration is needed: press Optimize.", Get<Label>(calibration, "mpDiagnosticLabel").Text);
                 Assert.Equal("Measurements 3 of 10", Get<Label>(calibration, "mpMeasurementsLabel").Text);
                 Assert.Equal(RecalibratorStereoAndLaser.OperatingMode.Type.ANALYZE_OPERATING_MODE, recalibrator->GetMode());
+                // The viewers look at the sensor where the recalibrator says it is (and draw it there).
+                for (var until = DateTime.Now.AddMilliseconds(500); DateTime.Now < until;)
+                    Application.DoEvents();
+                Pose3d* viewpoint;
+                Get<Viewer3d.Viewer3dControl>(calibration, "mpViewer2d1Viewer3dControl").GetViewpointManager().GetViewpointPose(&viewpoint);
+                Assert.Equal(10, viewpoint->mMatrix[3]);
                 var analyze = Field<AnalyzeCalibrationForm>(calibration, "mpAnalyzeForm");
                 Assert.True(analyze.Visible);
                 Assert.Equal("31.5", Get<TextBox>(analyze, "mpTemperatureTextBox").Text);
