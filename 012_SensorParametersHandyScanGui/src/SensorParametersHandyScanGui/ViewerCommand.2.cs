@@ -28,8 +28,6 @@ namespace SensorParametersHandyScanGui
       mpRedColor = new Color3d( "SensorRedColor", Color.Red );
       mpGreenColor = new Color3d( "SensorGreenColor", Color.Lime );
       mpGrayColor = new Color3d( "SensorGrayColor", Color.Gray );
-      // Camera 1 is the origin of the sensor's model.
-      mpCamera1PoseInSensorModel = Pose3d.Construct( (Pose3d*)NativeModule.New( (uint)sizeof( Pose3d ) ) );
 
       byte* lpRed = stackalloc byte[3];
       lpRed[0] = 255; lpRed[1] = 0; lpRed[2] = 0;
@@ -54,17 +52,11 @@ namespace SensorParametersHandyScanGui
       return (Bitmap)mpControl.mpResourceManager.GetObject( ppName );
     }
 
-    private unsafe void ReleaseUnmanagedResources()
+    /// <summary>
+    /// The recoloured bitmaps are this command's own; the sensor models belong to the engine.
+    /// </summary>
+    private void ReleaseUnmanagedResources()
     {
-      if( mpCamera1PoseInSensorModel != null )
-      {
-        NativeModule.DestroyPose( mpCamera1PoseInSensorModel );
-        NativeModule.Delete( mpCamera1PoseInSensorModel );
-        mpCamera1PoseInSensorModel = null;
-      }
-      // The sensor models belong to the engine.
-      mpSensorModel = null;
-      mpSensorModelFlat = null;
       foreach( Bitmap lpBitmap in new Bitmap[] { mpRotateClockRedBitmap, mpRotateCClockRedBitmap, mpHelperUpRedBitmap, mpHelperDownRedBitmap, mpHelperLeftRedBitmap, mpHelperRightRedBitmap,
                                                  mpRotateClockYellowBitmap, mpRotateCClockYellowBitmap, mpHelperUpYellowBitmap, mpHelperDownYellowBitmap, mpHelperLeftYellowBitmap, mpHelperRightYellowBitmap } )
       {
