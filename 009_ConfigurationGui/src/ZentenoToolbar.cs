@@ -7,9 +7,9 @@ namespace ConfigurationGui
 {
 	/// <summary>
 	/// Toolbar of four buttons that reports clicks through ButtonClick; the attached form's state
-	/// is applied through ZentenoToolbarUpdate on each Update call.
+	/// is applied through AiconToolbarUpdate on each Update call.
 	/// </summary>
-	public class ZentenoToolbar:System.Windows.Forms.UserControl
+	public class AiconToolbar:System.Windows.Forms.UserControl
 	{
 		/// <summary>
 		/// Values are set explicitly, so they stay fixed when members are reordered; Photo is 0 and
@@ -32,8 +32,8 @@ namespace ConfigurationGui
 
         #region Non-Public Instances
 
-		internal ZentenoToolbarUpdate		mpControlUpdate = null;
-		internal ZentenoForm				mpZentenoForm = null;
+		internal AiconToolbarUpdate		mpControlUpdate = null;
+		internal AiconForm				mpZentenoForm = null;
         #endregion
 
         #region Component Designer generated code
@@ -56,7 +56,7 @@ namespace ConfigurationGui
 		//
 		//*******************************************************************************
 
-		public ZentenoToolbar()
+		public AiconToolbar()
 		{
 			// Stays false unless construction reaches its end, so the finally block can tell a
 			// thrown exception from success.
@@ -116,12 +116,12 @@ namespace ConfigurationGui
 		//
 		//*******************************************************************************
 
-		public void AttachForm(ZentenoForm	ppZentenoForm)
+		public void AttachForm(AiconForm	ppZentenoForm)
 		{
             mpZentenoForm = ppZentenoForm;
             // A new updater replaces any earlier one, so attaching a second form drops the first
             // form from Update.
-            mpControlUpdate = new ZentenoToolbarUpdate(ppZentenoForm, this);
+            mpControlUpdate = new AiconToolbarUpdate(ppZentenoForm, this);
 		}
 
 		#region " Update and Set up Validation Rules " 
@@ -288,7 +288,7 @@ namespace ConfigurationGui
 		/// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConfigurationGui.ZentenoToolbar));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConfigurationGui.AiconToolbar));
             mpStaticPanel = new System.Windows.Forms.Panel();
             mpEditModelButton = new ProcessGui.VxScanToolBarButton();
             mpResetButton = new ProcessGui.VxScanToolBarButton();
@@ -312,36 +312,36 @@ namespace ConfigurationGui
             resources.ApplyResources(mpEditModelButton, "mpEditModelButton");
             mpEditModelButton.Name = "mpEditModelButton";
             mpEditModelButton.VxScanButtonShowText = true;
-            mpEditModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Top;
+            mpEditModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
             mpEditModelButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Bottom;
-            mpEditModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Normal;
+            mpEditModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpResetButton
             // 
             resources.ApplyResources(mpResetButton, "mpResetButton");
             mpResetButton.Name = "mpResetButton";
             mpResetButton.VxScanButtonShowText = true;
-            mpResetButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Top;
+            mpResetButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
             mpResetButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Bottom;
-            mpResetButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Normal;
+            mpResetButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpPhotoButton
             // 
             resources.ApplyResources(mpPhotoButton, "mpPhotoButton");
             mpPhotoButton.Name = "mpPhotoButton";
             mpPhotoButton.VxScanButtonShowText = true;
-            mpPhotoButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Top;
+            mpPhotoButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
             mpPhotoButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Bottom;
-            mpPhotoButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Emphasized;
+            mpPhotoButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // mpCreateModelButton
             // 
             resources.ApplyResources(mpCreateModelButton, "mpCreateModelButton");
             mpCreateModelButton.Name = "mpCreateModelButton";
             mpCreateModelButton.VxScanButtonShowText = true;
-            mpCreateModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Top;
+            mpCreateModelButton.VxScanImageAlign = ProcessGui.VxScanToolBarButton.ImageAlign.Center;
             mpCreateModelButton.VxScanTextAlign = ProcessGui.VxScanToolBarButton.TextAlign.Bottom;
-            mpCreateModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Normal;
+            mpCreateModelButton.VxScanToolBarButtonStyle = ProcessGui.VxScanToolBarButton.ButtonStyle.Push;
             // 
             // ZentenoToolbar
             // 
