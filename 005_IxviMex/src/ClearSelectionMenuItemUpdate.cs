@@ -43,7 +43,7 @@ namespace IxviMex
 			bool lAvailable =	( GetDisplayType() == ConfigurationGui.DisplayType.Points ) ||
 								( GetDisplayType() == ConfigurationGui.DisplayType.Features );
 
-			lAvailable = lAvailable || ( GetDisplayType() == ConfigurationGui.DisplayType.Surface && GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.OUTPUT__ORIENTED_BOUNDING_BOX );
+			lAvailable = lAvailable || ( GetDisplayType() == ConfigurationGui.DisplayType.Surface && GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitSelection );
 
 			if ( GetDisplayType() == ConfigurationGui.DisplayType.Facets )
 			{

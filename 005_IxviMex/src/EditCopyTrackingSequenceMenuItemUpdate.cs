@@ -45,7 +45,7 @@ namespace IxviMex
 
 				// Checked last; the && skips the facet lookup once an earlier condition has
 				// already failed.
-				lbEnabled = lbEnabled && GetConfigurationGuiForm().GetScan().GetSelectedFacet() != null;
+				lbEnabled = lbEnabled && ((Scan*)GetConfigurationGuiForm().GetScan())->GetSelectedFacet() != null;
 			}
 
 			// Written only on change so an unchanged item is not touched.

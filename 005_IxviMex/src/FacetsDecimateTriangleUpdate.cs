@@ -95,7 +95,7 @@ namespace IxviMex
             }
             else
             {
-                ScanFacetsParameters @ref = GetFacetsParameters();
+                UserParametersFacets @ref = GetFacetsParameters();
                 {
                     TrackBar withBlock = mpTrackBar;
                     // The slider uses hundredths of the threshold, so a threshold of 0.25 becomes

@@ -44,7 +44,7 @@ namespace IxviMex
             }
             else
             {
-                ScanFacetsParameters @ref = GetFacetsParameters();
+                UserParametersFacets @ref = GetFacetsParameters();
                 mpCheckBox.Checked = @ref.GetPositioningFeaturesFilling();
             }
         }

@@ -50,7 +50,7 @@ namespace IxviMex
             }
             else
             {
-                ScanFacetsParameters @ref = GetFacetsParameters();
+                UserParametersFacets @ref = GetFacetsParameters();
                 {
                     TrackBar withBlock = mpTrackBar;
                     // sent value in units, UI needs percentage

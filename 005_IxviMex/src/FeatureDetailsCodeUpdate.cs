@@ -18,7 +18,7 @@ namespace IxviMex
     /// Updater for the coded-target row of the feature details panel: a caption label and a status
     /// label that shows the numeric code of the last selected coded feature.
     /// </summary>
-    internal class FeatureDetailsCodeUpdate : VxScanExpandoControlUpdateBase
+    internal unsafe class FeatureDetailsCodeUpdate : VxScanExpandoControlUpdateBase
     {
         Expando mpExpando = default(Expando);
         Label mpLabel = default(Label);
@@ -50,7 +50,7 @@ namespace IxviMex
                 {
                     // Only a coded selection yields a feature pointer; otherwise iptr stays
                     // IntPtr.Zero and the label keeps its previous text.
-                    iptr = @ref.GetScanCodedFeature(@ref.GetLastSelectedScanFeatureIndex());
+                    iptr = NativeFeatureFunctions.GetScanCodedFeature((Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan(), @ref.GetLastSelectedScanFeatureIndex());
                 }
                 // Skipping a zero pointer keeps the native call from receiving an empty handle.
                 if (iptr != IntPtr.Zero)

@@ -507,7 +507,7 @@ namespace IxviMex
         private System.ValueType mpPanelWidth;
         private System.ValueType mpPanelHeight;
         /// <summary>
-        /// Starts as NotSetup and is not read or written by any method shown here.
+        /// Starts as NotSet and is not read or written by any method shown here.
         /// </summary>
         private IxviMex.SelectionMode mSelectionMode;
 
@@ -519,7 +519,7 @@ namespace IxviMex
             mpButton = ppButton;
             mpPanelWidth = ppPanelWidth;
             mpPanelHeight = ppPanelHeight;
-            mSelectionMode = IxviMex.SelectionMode.NotSetup;
+            mSelectionMode = IxviMex.SelectionMode.NotSet;
 
             //Set initial conditions
             mpButton.Enabled = false;

@@ -67,7 +67,7 @@ namespace IxviMex
 		/// </summary>
 		public override void SetAvailable()
 		{
-			bool lAvailable = ( GetDisplayType() == ConfigurationGui.DisplayType.Surface && GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.OUTPUT__ORIENTED_BOUNDING_BOX );
+			bool lAvailable = ( GetDisplayType() == ConfigurationGui.DisplayType.Surface && GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitSelection );
 
 			if ( GetDisplayType() == ConfigurationGui.DisplayType.Facets )
 			{

@@ -771,7 +771,7 @@ namespace IxviMex
             }
             // The count is passed as int. A uint above int.MaxValue would wrap to a negative
             // number here.
-            GetVxScanForm().GetVxScanExpandos().UpdateEstimatedFacetCountLabel((int)(lEstimatedFacetCount));
+            mpVxScanForm.GetVxScanExpando().UpdateEstimatedFacetCountLabel((int)(lEstimatedFacetCount));
         }
 
         override public void SetVisible()
@@ -819,21 +819,21 @@ namespace IxviMex
             // planes, each axis shows only the span between its minimum and maximum planes.
             if(GetSurfaceParameters().GetUseClippingPlanes())
             {
-                double lClippingPlaneMaximumX = GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MAXIMUM_X);
+                double lClippingPlaneMaximumX = GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MaximumX);
                 // The plane positions are scaled by half the volume size. A span from -1 to 1
                 // therefore gives the full size: 2 * 0.5 * 300 = 300 in the display unit.
                 lPrimaryXVolumeSize =
-                    (lClippingPlaneMaximumX - GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MINIMUM_X)) * 0.5
+                    (lClippingPlaneMaximumX - GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MinimumX)) * 0.5
                     * UtilitiesGui.UnitsManager.MillimeterToLengthUnit(GetSurfaceParameters().GetVolumeSize());
 
-                double lClippingPlaneMaximumY = GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MAXIMUM_Y);
+                double lClippingPlaneMaximumY = GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MaximumY);
                 lPrimaryYVolumeSize =
-                    (lClippingPlaneMaximumY - GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MINIMUM_Y)) * 0.5
+                    (lClippingPlaneMaximumY - GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MinimumY)) * 0.5
                     * UtilitiesGui.UnitsManager.MillimeterToLengthUnit(GetSurfaceParameters().GetVolumeSize());
 
-                double lClippingPlaneMaximumZ = GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MAXIMUM_Z);
+                double lClippingPlaneMaximumZ = GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MaximumZ);
                 lPrimaryZVolumeSize =
-                    (lClippingPlaneMaximumZ - GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MINIMUM_Z)) * 0.5
+                    (lClippingPlaneMaximumZ - GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MinimumZ)) * 0.5
                     * UtilitiesGui.UnitsManager.MillimeterToLengthUnit(GetSurfaceParameters().GetVolumeSize());
             }
             mpLabel.Text = GetResourceManager().GetString("VxScanExpandoSurfaceVolumeSize") + " : "

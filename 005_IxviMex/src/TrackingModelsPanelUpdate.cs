@@ -141,7 +141,7 @@ namespace IxviMex
 				lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
 					GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 				// Requires an acquired model on the current scan as well as an accepted GUI state.
-				lpEnabled = lpEnabled && GetConfigurationGuiForm().GetScan().GetAcquiredModel() != null ? true : false;
+				lpEnabled = lpEnabled && ((Scan*)GetConfigurationGuiForm().GetScan())->GetAcquiredModel() != null ? true : false;
 			}
 
 			if (mpButton.Enabled != lpEnabled)

@@ -91,7 +91,7 @@ namespace IxviMex
 				lpEnabled = lpEnabled && !GetCreatingEntity();
 				// Evaluates as (enabled && model exists) ? true : false, so a missing model
 				// disables the button.
-				lpEnabled = lpEnabled && GetConfigurationGuiForm().GetScan().GetAcquiredModel() != null ? true : false;
+				lpEnabled = lpEnabled && ((Scan*)GetConfigurationGuiForm().GetScan())->GetAcquiredModel() != null ? true : false;
 			}
 
 			if (mpButton.Enabled != lpEnabled)
@@ -140,7 +140,7 @@ namespace IxviMex
 				lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
 					GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 				lpEnabled = lpEnabled && !GetCreatingEntity();
-				lpEnabled = lpEnabled && GetConfigurationGuiForm().GetScan().GetAcquiredModel() != null ? true : false;
+				lpEnabled = lpEnabled && ((Scan*)GetConfigurationGuiForm().GetScan())->GetAcquiredModel() != null ? true : false;
 			}
 
 			if (mpButton.Enabled != lpEnabled)

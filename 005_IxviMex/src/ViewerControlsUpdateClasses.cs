@@ -647,7 +647,7 @@ namespace IxviMex
             lState = GetDisplayType() == DisplayType.Feature || lState;
             // The probing mode is read through mpVxScanForm, where the other conditions use the
             // GetTrackerManagerGui helper.
-            lState = mpVxScanForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.PickAndPlace || lState;
+            lState = mpVxScanForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.OpticalProbing || lState;
 
             if (mpMenuItem.Available != lState)
                 mpMenuItem.Available = lState;
@@ -701,7 +701,7 @@ namespace IxviMex
 
             lState = GetTrackerManagerGui().IsRigidBodyCreationStarted() || lState;
             lState = GetDisplayType() == DisplayType.Feature || lState;
-            lState = mpVxScanForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.PickAndPlace || lState;
+            lState = mpVxScanForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.OpticalProbing || lState;
 
             if (mpMenuItem.Available != lState)
                 mpMenuItem.Available = lState;
@@ -754,7 +754,7 @@ namespace IxviMex
 
             lState = GetTrackerManagerGui().IsRigidBodyCreationStarted() || lState;
             lState = GetDisplayType() == DisplayType.Feature || lState;
-            lState = mpVxScanForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.PickAndPlace || lState;
+            lState = mpVxScanForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.OpticalProbing || lState;
 
             if (mpMenuItem.Available != lState)
                 mpMenuItem.Available = lState;

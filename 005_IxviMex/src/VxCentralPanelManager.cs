@@ -120,6 +120,17 @@ namespace IxviMex	{
 			}
 
 		}
+		/// <summary>Shows the tracking sequence in another view (asked by the view in use) and refreshes the panel.</summary>
+		private void SwitchSequenceShowMode(TrackingSequenceShowMode pMode)	{
+			mSequenceShowMode = pMode;
+			Update();
+		}
+		private void mpTrackingGraph_SwitchToTableView()	{ SwitchSequenceShowMode(TrackingSequenceShowMode.Table); }
+		private void mpTrackingGraph_SwitchToProjectionView()	{ SwitchSequenceShowMode(TrackingSequenceShowMode.Projection); }
+		private void mpTrackingTable_SwitchToGraphView()	{ SwitchSequenceShowMode(TrackingSequenceShowMode.Graphics); }
+		private void mpTrackingTable_SwitchToProjectionView()	{ SwitchSequenceShowMode(TrackingSequenceShowMode.Projection); }
+		private void mpTrackingProjection_SwitchToGraphView()	{ SwitchSequenceShowMode(TrackingSequenceShowMode.Graphics); }
+		private void mpTrackingProjection_SwitchToTableView()	{ SwitchSequenceShowMode(TrackingSequenceShowMode.Table); }
 		public void UpdateData()	{
 			mpVxScanViewer.RefreshViewer3d();
 		}

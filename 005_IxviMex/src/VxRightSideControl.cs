@@ -359,6 +359,12 @@ namespace IxviMex
 			}
 		}
 
+		/// <summary>The tip's tool tip is on while the pointer is over a probe row (the leave handler turns it off).</summary>
+		private void mpProbesDataGridView_CellMouseEnter(object sender, DataGridViewCellEventArgs e) 
+		{
+			this.mpProbeTipToolTip.Active = e.RowIndex > -1;
+		}
+
 		private void mpProbesDataGridView_CellMouseLeave(object sender, DataGridViewCellEventArgs e) 
 		{
 			this.mpProbeTipToolTip.Active = false;

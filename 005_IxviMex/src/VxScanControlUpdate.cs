@@ -339,7 +339,7 @@ namespace IxviMex
 			lAvailable |= ((GetDisplayType() == DisplayType.Boundary) && mpVxScanForm.GetTrackerManagerGui().IsProbingStarted());
 			lAvailable |= ((GetDisplayType() == DisplayType.Splat) && mpVxScanForm.GetTrackerManagerGui().IsProbingStarted());
 			lAvailable |= GetTrackerManagerGui().IsRigidBodyCreationStarted();
-			lAvailable |= mpVxScanForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.PM_NONE;
+			lAvailable |= mpVxScanForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.NoProbing;
 			if (mpMenuItem.Available != lAvailable)
 			{
 				mpMenuItem.Available = lAvailable;

@@ -400,7 +400,7 @@ namespace IxviMex
 			bool lSectionsInScan = false;
 			if (mpVxScanForm.GetConfigurationGuiForm().GetScan() != null)
 			{
-				ScanSection* lpScanSection = mpVxScanForm.GetConfigurationGuiForm().GetScan().GetScanSections();
+				ScanSection* lpScanSection = ((Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan())->GetScanSections();
 				if (lpScanSection != null)
 				{
 					if (lpScanSection->GetSectionCount() > 0)

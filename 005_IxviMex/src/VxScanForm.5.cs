@@ -585,7 +585,7 @@ namespace IxviMex
 			GetSelectionManager().SetDisplayType(DisplayType.Features);
 
 			// Allow features displacement if static, disable if dynamic
-			if (mpConfigurationGuiForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.STATIC)
+			if (mpConfigurationGuiForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.TouchProbing)
 			{
 				DisableFeaturesMoveObjectMode();
 			}
@@ -699,7 +699,7 @@ namespace IxviMex
 			{
 				// Wait for the user to specify the session file to open
 				// Update display if file has been loaded
-				if (mpConfigurationGuiForm.LoadSessionFile(null, true, null) != ConfigurationGuiForm.FunctionResult.RESULT_ERROR)
+				if (mpConfigurationGuiForm.LoadSessionFile(null, true, null) != ConfigurationGuiForm.FunctionResult.Error)
 				{
 					// Clear session changed flag
 					mSessionChanged = false;
@@ -805,7 +805,7 @@ namespace IxviMex
 				{
 					GetVxScanTreeView().CollapseAllNodesInCurrentScan();
 				}
-				mpConfigurationGuiForm.GetTrackerManagerGui().StartRigidBodyCreation(RigidBodyCreationMode.STATIC);
+				mpConfigurationGuiForm.GetTrackerManagerGui().StartRigidBodyCreation(RigidBodyCreationMode.DetectFeatures);
 				DisableFeaturesMoveObjectMode();
 			}
 

@@ -532,7 +532,7 @@ namespace IxviMex
                     // acquired, scan features are supported, and feature definition is
                     // NOT_FINALIZED. Example: at frame 1, or with features finalized, the scan
                     // starts without asking.
-                    if ((pScanSection->GetCurrentFrameNumber() > 1) && (mpConfigurationGuiForm.IsScanFeaturesSupported()) && (pScanSection->GetCurrentScanMode()->GetScanFeatureDefinitionState() == ConfigurationGui.IProcess.FeaturesProcess.State.NOT_FINALIZED))
+                    if ((pScanSection->GetCurrentFrameNumber() > 1) && (mpConfigurationGuiForm.IsScanFeaturesSupported()) && (pScanSection->GetCurrentScanMode()->GetScanFeatureDefinitionState() == FeaturesProcess.State.NOT_FINALIZED))
                     {
                         if (MessageBox.Show(this,
                                             mpResourceManager.GetString("VxScanFormMessageScanReset"),

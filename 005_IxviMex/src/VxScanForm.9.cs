@@ -12,7 +12,7 @@ namespace IxviMex
         {
             // One check per brush or shape item, all compared against the single selection mode,
             // gives radio-button behaviour across these items.
-            bool mState = (GetFacetsSelectionMode() == (ConfigurationGui.SelectionMode.SelectionModeLargeBrush));
+            bool mState = (GetFacetsSelectionMode() == (SelectionMode.LargeBrush));
 
             // Writes only on change to avoid redundant repaint and CheckedChanged events on every
             // refresh.
@@ -35,7 +35,7 @@ namespace IxviMex
         {
             // Through and visible depth are exclusive values of one setting, so exactly one of
             // this item and the visible item is checked.
-            bool mState = (GetFacetsSelectionDepth() == (ConfigurationGui.SelectionDepth.SelectionDepthThrough));
+            bool mState = (GetFacetsSelectionDepth() == (SelectionDepth.Through));
 
             if (mpMenu.Checked != mState)
             {
@@ -54,7 +54,7 @@ namespace IxviMex
         }
         public override void SetState()
         {
-            bool mState = (GetFacetsSelectionDepth() == (ConfigurationGui.SelectionDepth.SelectionDepthVisible));
+            bool mState = (GetFacetsSelectionDepth() == (SelectionDepth.Visible));
 
             if (mpMenu.Checked != mState)
             {
@@ -188,7 +188,7 @@ namespace IxviMex
 
             // The menu also follows its root menu through IsRootMenuEnabled, so it is disabled
             // whenever the root is, even if every local condition holds.
-            mState = (GetConfigurationGuiForm().IsScanValid() && mState && (GetDisplayType() != (ConfigurationGui.DisplayType.Photogrammetry))) && UtilitiesGui.Helpers.IsRootMenuEnabled(mpMenu);
+            mState = (GetConfigurationGuiForm().IsScanValid() && mState && (GetDisplayType() != (ConfigurationGui.DisplayType.Photogrammetry))) && GlobalFunctions.IsRootMenuEnabled(mpMenu);
 
             if (mpMenu.Enabled != mState)
             {

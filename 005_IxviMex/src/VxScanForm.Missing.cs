@@ -23,6 +23,14 @@ namespace IxviMex
 			return Assembly.GetExecutingAssembly().GetName().Version.ToString();
 		}
 
+		private FromToEntityManager mpFromToEntityManager = new FromToEntityManager();
+
+		/// <summary>The channel to the entity manager (versions and licence for the about box).</summary>
+		internal FromToEntityManager GetFromToEntityManager()
+		{
+			return mpFromToEntityManager;
+		}
+
 		private void Cleanup()
 		{
 			Terminate();

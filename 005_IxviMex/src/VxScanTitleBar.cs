@@ -243,6 +243,14 @@ namespace IxviMex
 				mpSessionText = Path.GetFileNameWithoutExtension(mpConfigurationGuiForm.GetSessionFileName());
 		}
 
+		/// <summary>Names an unlicensed installation in the title; a licensed one adds nothing.</summary>
+		void UpdateLicenseText()
+		{
+			VersionInfo lInfo = new VersionInfo();
+			mpVxScanForm.GetFromToEntityManager().GetVersionInfo(ref lInfo);
+			mpLicenseText = lInfo.licenseOption < 0 ? "Unlicensed Version" : "";
+		}
+
 		void UpdateDiagnosticModeText()
 		{
 			if (mpConfigurationGuiForm.IsDiagnosticModeEnable())

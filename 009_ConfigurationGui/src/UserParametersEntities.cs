@@ -8,7 +8,7 @@ namespace ConfigurationGui
     /// <summary>
     /// User parameters for entities
     /// </summary>
-    public class UserParametersEntities : UserParametersBase, IDisposable
+    public partial class UserParametersEntities : UserParametersBase, IDisposable
     {
         /// <summary>
         /// Error boudaries of current boundary

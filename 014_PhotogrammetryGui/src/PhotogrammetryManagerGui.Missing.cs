@@ -26,6 +26,15 @@ namespace PhotogrammetryGui
       }
 
       /// <summary>
+      /// The photogrammetry sensor's type, as the main window's title names it: the sensor's
+      /// configuration key ("" without a manager).
+      /// </summary>
+      public string GetSensorType()
+      {
+         return GetSensorKey();
+      }
+
+      /// <summary>
       /// Asks the engine whether the photogrammetry licence is valid; without a manager it is not.
       /// When it is not, the user is told (if pop-ups are on).
       /// </summary>

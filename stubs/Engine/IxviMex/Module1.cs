@@ -119,6 +119,9 @@ namespace Vx.clEntity2
             /// <summary>A reference tagged complete by its wizard.</summary>
             public bool mComplete;
         }
+
+        /// <summary>Whether the entity is selected (as the reference list reads it).</summary>
+        public bool __IsSelected() { fixed (EntityBase* lpThis = &this) return Native.Of<State>(lpThis).mSelected; }
     }
 }
 

@@ -31,3 +31,37 @@ public static unsafe partial class CTrackManager_Bridge
         lpState.mCurrentScaleBar = lpState.mpScaleBars.Count - 1;
     }
 }
+
+/// <summary>The acquisition settings a tracking sequence was recorded with (the tracker's defaults until set).</summary>
+public partial class TrackingSequenceState
+{
+    public TriggerType.Type TriggerType = global::TriggerType.Type.MASTER;
+    public TriggerPolarityType.Type TriggerPolarity = TriggerPolarityType.Type.HIGH;
+    public float AcquisitionRate = 30.0f;
+    public int DecimationRate;
+    public int FilterDelay;
+}
+
+public unsafe partial struct TrackingSequence
+{
+    public float GetAcquisitionRate() { return State.AcquisitionRate; }
+    public TriggerType.Type GetTriggerType() { return State.TriggerType; }
+    public TriggerPolarityType.Type GetTriggerPolarity() { return State.TriggerPolarity; }
+    public int GetDecimationRate() { return State.DecimationRate; }
+    public int GetFilterDelay() { return State.FilterDelay; }
+
+    /// <summary>The time selected in the sequence.</summary>
+    public uint GetModelSequenceTiming() { return State.SelectedTime; }
+
+    /// <summary>The features seen at the selected time in the first pModelCount models.</summary>
+    public int GetModelFeatureCount(int pModelCount)
+    {
+        int lTimeIndex = State.Times.IndexOf(State.SelectedTime);
+        int lCount = 0;
+        if (lTimeIndex < 0)
+            return 0;
+        for (int lModel = 0; lModel < pModelCount && lModel < State.Models.Count; lModel++)
+            lCount += State.Models[lModel].Samples[lTimeIndex].Features.Count;
+        return lCount;
+    }
+}

@@ -250,12 +250,31 @@ public unsafe partial struct ScanSection
             lpState.mpEntities.RemoveAt(lpState.mpEntities.Count - 1);
     }
 
-    /// <summary>Removes the preview reference, keeping the current one.</summary>
+    /// <summary>Erases what the preview reference shows: it is back on the current reference (same transformation, no flip).</summary>
     public void EraseReference(uint pCurrentIndex, uint pPreviewIndex)
     {
         State lpState = Section;
-        if (pPreviewIndex != pCurrentIndex && pPreviewIndex < lpState.mpEntities.Count)
-            lpState.mpEntities.RemoveAt((int)pPreviewIndex);
+        if (pPreviewIndex == pCurrentIndex || pPreviewIndex >= lpState.mpEntities.Count || pCurrentIndex >= lpState.mpEntities.Count)
+            return;
+        Native.Of<Vx.clEntity2.EntityBase.State>((void*)lpState.mpEntities[(int)pCurrentIndex]).mpTransformation.CopyTo(Native.Of<Vx.clEntity2.EntityBase.State>((void*)lpState.mpEntities[(int)pPreviewIndex]).mpTransformation, 0);
+        for (int lAxis = 0; lAxis < 3; lAxis++)
+            lpState.mpFlippedAxes.Remove((int)pPreviewIndex * 3 + lAxis);
+    }
+
+    /// <summary>Adds an align reference entity (at the origin, unnamed) at the end of the section's entities; its index.</summary>
+    public uint AddAlignReference()
+    {
+        State lpState = Section;
+        lpState.mpEntities.Add(Native.Handle(new Vx.clEntity2.EntityBase.State { mType = EntityType.Type.Reference }));
+        return (uint)(lpState.mpEntities.Count - 1);
+    }
+
+    /// <summary>Sets a reference's transformation: its translation (x, y, z) and its rotation angles about x, y, z.</summary>
+    public void SetReferenceTransformation(uint pIndex, double[] ppTranslation, double[] ppRotation)
+    {
+        double[] lpTransformation = Native.Of<Vx.clEntity2.EntityBase.State>((void*)Section.mpEntities[(int)pIndex]).mpTransformation;
+        ppTranslation.CopyTo(lpTransformation, 0);
+        ppRotation.CopyTo(lpTransformation, 3);
     }
 
     /// <summary>Flips one axis of a reference (a second flip of the same axis undoes it).</summary>
@@ -372,5 +391,97 @@ namespace Vx.clDBEntity
         }
 
         public int __GetPointCount() { fixed (DBBoundary* lpThis = &this) return Native.Of<State>(lpThis).mPointCount; }
+    }
+}
+
+public unsafe partial struct Scan
+{
+    /// <summary>The tracking model acquired into the scan (the first one), or null.</summary>
+    public TrackingModel* GetAcquiredModel()
+    {
+        List<IntPtr> lpModels = St.mpTrackingModels;
+        return lpModels.Count > 0 ? (TrackingModel*)lpModels[0] : null;
+    }
+
+    /// <summary>The scan's section when one of its facets is selected, else null.</summary>
+    public void* GetSelectedFacet()
+    {
+        ScanSection.State lpSection = Native.Of<ScanSection.State>(St.mpSection);
+        return lpSection.Flags(lpSection.mpFacetSelected).Contains(true) ? (void*)St.mpSection : null;
+    }
+
+    /// <summary>The scan's sections (the current one heads them).</summary>
+    public ScanSection* GetScanSections() { return St.mpSection; }
+}
+
+public unsafe partial struct ScanSection
+{
+    public partial class State
+    {
+        /// <summary>The frames acquired into the section so far, and how far the scan's feature definition is.</summary>
+        public int mCurrentFrameNumber;
+        public FeaturesProcess.State mFeatureDefinitionState = FeaturesProcess.State.NOT_STARTED;
+    }
+
+    public int GetCurrentFrameNumber() { return Section.mCurrentFrameNumber; }
+
+    /// <summary>The scan mode the section is acquired in (a view of the section's own state).</summary>
+    public ScanMode* GetCurrentScanMode()
+    {
+        fixed (ScanSection* lpThis = &this)
+            return (ScanMode*)lpThis;
+    }
+}
+
+/// <summary>The scan mode a section is acquired in: a view with the section's leading handle.</summary>
+public unsafe partial struct ScanMode
+{
+    public IntPtr mHandle;
+
+    public FeaturesProcess.State GetScanFeatureDefinitionState()
+    {
+        fixed (ScanMode* lpThis = &this)
+            return Native.Of<ScanSection.State>(lpThis).mFeatureDefinitionState;
+    }
+}
+
+/// <summary>The positioning features process of a scan.</summary>
+public partial struct FeaturesProcess
+{
+    /// <summary>How far the scan's positioning features are defined.</summary>
+    public enum State { NOT_STARTED = 0, NOT_FINALIZED = 1, FINALIZED = 2 }
+}
+
+namespace Vx.clEntity2
+{
+    public unsafe partial struct EntityBase
+    {
+        public unsafe partial class State
+        {
+            /// <summary>A reference's transformation: translation x, y, z then rotation angles about x, y, z.</summary>
+            public double[] mpTransformation = new double[6];
+            /// <summary>The type tags a reference's wizard gave it.</summary>
+            public global::Reference.TypeId.Type mTypeTags;
+        }
+    }
+}
+
+public unsafe partial struct Reference
+{
+    public partial struct TypeId
+    {
+        [Flags]
+        public enum Type { None = 0, AlignReference = 1, OptionComplete = 2 }
+    }
+
+    /// <summary>Tags the reference with its type (a complete one is kept when unfinished references are emptied).</summary>
+    public void SetTypeTagged(TypeId.Type pType)
+    {
+        fixed (Reference* lpThis = &this)
+        {
+            Vx.clEntity2.EntityBase.State lpState = Native.Of<Vx.clEntity2.EntityBase.State>(lpThis);
+            lpState.mTypeTags = pType;
+            lpState.mComplete = (pType & TypeId.Type.OptionComplete) != 0;
+        }
     }
 }
