@@ -628,6 +628,41 @@ namespace IxviMex
  
         private static ConfigurationGui.ConfigurationGuiForm mpConfigurationGuiForm = null;
 
+        /// <summary>
+        /// The splash window: the splash image ("SplashScreen" of the image table; without it a plain
+        /// window with the caption) and the program's version over it.
+        /// </summary>
+        public SplashScreen()
+        {
+            mpImageManager = new System.Resources.ResourceManager("IxviMex.ImageTable", System.Reflection.Assembly.GetExecutingAssembly());
+            Bitmap lpMainImage = null;
+            try
+            {
+                lpMainImage = mpImageManager.GetObject("SplashScreen") as Bitmap;
+            }
+            catch (System.Resources.MissingManifestResourceException)
+            {
+            }
+            if (lpMainImage == null)
+            {
+                lpMainImage = new Bitmap(1095, 670);
+                using (Graphics lpGraphics = Graphics.FromImage(lpMainImage))
+                using (Font lpFont = new Font(FontFamily.GenericSansSerif, 36.0f, FontStyle.Bold))
+                {
+                    lpGraphics.Clear(Color.White);
+                    lpGraphics.DrawString(mpCaption, lpFont, Brushes.SteelBlue, 40.0f, 250.0f);
+                }
+            }
+            mpMainImageBrush = new TextureBrush(lpMainImage, System.Drawing.Drawing2D.WrapMode.Clamp);
+            ClientSize = lpMainImage.Size;
+            Text = mpCaption;
+
+            mpVersion = VxScanForm.GetVxScanFormVersion();
+            mpVersionFont = new Font(FontFamily.GenericSansSerif, 10.0f);
+            mpVerstionBrush = new SolidBrush(Color.Gray);
+            mVersionPosition = new PointF(DefaultVersionPosition, VersionPositionY);
+        }
+
 		public static void ShowSplashScreen(string ppCaption, ConfigurationGui.ConfigurationGuiForm ppConfigurationGuiForm)
 		{
 			// Only one splash may exist; a second call while one is showing is ignored, and the
