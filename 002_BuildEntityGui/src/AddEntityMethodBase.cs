@@ -8,6 +8,7 @@ using System.Resources;
 using Viewer3d;
 using UtilitiesGui;
 using ProcessGui;
+using Vx.clEntity2; // the engine's EntityBase
 
 namespace BuildEntityGui
 {

@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildDistanceCommand : BuildEntityCommandBase
     {
         private BuildDistanceControl mpControl;
+
+        public unsafe BuildDistanceCommand(void* ppPrimarySection, BuildDistanceControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildEntityBestFitCommand : BuildEntityCommandBase
     {
         private BuildEntityBestFitControl mpControl;
+
+        public unsafe BuildEntityBestFitCommand(void* ppPrimarySection, BuildEntityBestFitControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace BuildEntityGui
     using UtilitiesGui;
     using Viewer3d;
 
-    public partial class BuildEntityBestFitControl : AddEntityMethodBase
+    public unsafe partial class BuildEntityBestFitControl : AddEntityMethodBase
     {
         internal GroupBox mpStep1PlaneGroupBox;
         internal RadioButton mpStep1FitPlaneRadioButton;

@@ -45,5 +45,34 @@ namespace BuildEntityGui
             mpAxisZColor              = new Viewer3d.Color3d(Color.FromArgb(0, 0, 255));
 
         }
+
+        /// <summary>
+        /// Draws a set of positioning features (a point array of their centres) as spheres of the
+        /// features' size, grown by pAddToRadius.
+        /// </summary>
+        protected unsafe void DrawPositioningFeaturesSet(void* ppFeatures, ViewpointManager ppViewpointManager, Viewer3dPainter ppPainter,
+                                                         Viewer3d.Color3d ppColor, float pAddToRadius)
+        {
+            float* lpCenter = stackalloc float[3];
+            float* lpOffset = stackalloc float[3];
+            lpOffset[0] = lpOffset[1] = lpOffset[2] = 0.0f;
+            foreach (double[] lpFeature in ScanEntityNative.Of(ppFeatures).mpPoints)
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    lpCenter[i] = (float)lpFeature[i];
+                }
+                ppPainter.DrawSphere((tvmet.Vector3f*)lpCenter, sFeatureRadius + pAddToRadius, ppColor, true, false, (tvmet.Vector3f*)lpOffset);
+            }
+        }
+
+        protected unsafe void DrawCodedFeaturesSet(void* ppFeatures, ViewpointManager ppViewpointManager, Viewer3dPainter ppPainter,
+                                                   Viewer3d.Color3d ppColor)
+        {
+            DrawPositioningFeaturesSet(ppFeatures, ppViewpointManager, ppPainter, ppColor, 0.0f);
+        }
+
+        // Radius (mm) of a positioning feature as drawn.
+        private const float sFeatureRadius = 3.0f;
     }
 }

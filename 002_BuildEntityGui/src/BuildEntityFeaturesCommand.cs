@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildEntityFeaturesCommand : BuildEntityCommandBase
     {
         private BuildEntityFeaturesControl mpControl;
+
+        public unsafe BuildEntityFeaturesCommand(void* ppPrimarySection, BuildEntityFeaturesControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

@@ -13,7 +13,7 @@ namespace BuildEntityGui
     /// Wizard step that builds a best-fit line or plane from selected scan features; steps run
     /// Initialization, Selection, ParametersAndResult, Finished.
     /// </summary>
-    public class BuildEntityFeaturesControl : AddEntityMethodBase
+    public partial class BuildEntityFeaturesControl : AddEntityMethodBase
     {
         /// <summary>
         /// The numeric values are explicit and Plane is 0, so an uninitialized field reads as

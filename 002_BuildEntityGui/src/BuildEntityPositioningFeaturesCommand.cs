@@ -20,6 +20,14 @@ namespace BuildEntityGui
 
 	    private float mAddToRadius;
 
+        public unsafe BuildEntityPositioningFeaturesCommand(void* ppPrimarySection, BuildEntityFeaturesControl ppEntityControl,
+                                                            BuildPointFeaturesControl ppPointControl) : base(ppPrimarySection)
+        {
+            mpEntityControl = ppEntityControl;
+            mpPointControl = ppPointControl;
+            mAddToRadius = 0.0f;
+        }
+
         public override unsafe bool ExecuteCommand(ViewpointManager ppViewpointManager, Viewer3dPainter ppPainter, Viewer3dMouseManagerBase ppMouseManager, Viewer3dCache ppCache)
         {
 	        //we don't have primitive so much because we define it by our onw (3 special points for a triangle, etc, so we need to work 

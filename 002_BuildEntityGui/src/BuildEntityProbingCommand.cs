@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildEntityProbingCommand : BuildEntityCommandBase
     {
         private BuildEntityProbingControl mpControl;
+
+        public unsafe BuildEntityProbingCommand(void* ppPrimarySection, BuildEntityProbingControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

@@ -42,6 +42,26 @@ namespace BuildEntityGui
 			// negative sign is allowed.
 			UtilitiesGui.Utilities.NumericOnly(e);
 		}
+
+		//-----------------------------------------------------------------------
+		//
+		// The section's entity creation: begun, and undone
+		//
+		//-----------------------------------------------------------------------
+		public static unsafe void AddBuildEntityFeaturesToPrimarySection(void* ppPrimarySection)
+		{
+			EntityKernel.BeginCreation(ppPrimarySection);
+		}
+
+		public static unsafe void RemoveBuildEntityFeaturesFromPrimarySection(void* ppPrimarySection)
+		{
+			EntityKernel.RemoveCreated(ppPrimarySection);
+		}
+
+		public static unsafe void FreePrimarySectionClass(void* ppPrimarySection)
+		{
+			EntityKernel.RemoveCreated(ppPrimarySection);
+		}
 	}
 
 

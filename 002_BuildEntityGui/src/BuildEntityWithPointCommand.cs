@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildEntityWithPointCommand : BuildEntityCommandBase
     {
         private BuildEntityWithPointControl mpControl;
+
+        public unsafe BuildEntityWithPointCommand(void* ppPrimarySection, BuildEntityWithPointControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

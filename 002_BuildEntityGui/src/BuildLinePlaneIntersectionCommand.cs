@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildLinePlaneIntersectionCommand : BuildEntityCommandBase
     {
         private BuildLinePlaneIntersectionControl mpControl;
+
+        public unsafe BuildLinePlaneIntersectionCommand(void* ppPrimarySection, BuildLinePlaneIntersectionControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

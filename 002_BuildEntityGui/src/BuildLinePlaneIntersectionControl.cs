@@ -12,7 +12,7 @@ namespace BuildEntityGui
 	/// Wizard step that builds a line where two planes intersect; both planes are picked in one
 	/// selector, so there is only one selection step.
 	/// </summary>
-	public unsafe class BuildLinePlaneIntersectionControl : AddEntityMethodBase
+	public unsafe partial class BuildLinePlaneIntersectionControl : AddEntityMethodBase
 	{
 		internal GroupBox mpStep1GroupBox;
 		internal Label mpStep1Label;

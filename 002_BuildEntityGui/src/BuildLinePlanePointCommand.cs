@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildLinePlanePointCommand : BuildEntityCommandBase
     {
         private BuildLinePlanePointControl mpControl;
+
+        public unsafe BuildLinePlanePointCommand(void* ppPrimarySection, BuildLinePlanePointControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

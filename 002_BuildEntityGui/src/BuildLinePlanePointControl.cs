@@ -12,7 +12,7 @@ namespace BuildEntityGui
 	/// Wizard step that builds a line through a point, square to a plane; the plane is picked
 	/// first, then the point, each in its own group box.
 	/// </summary>
-	public unsafe class BuildLinePlanePointControl : AddEntityMethodBase
+	public unsafe partial class BuildLinePlanePointControl : AddEntityMethodBase
 	{
 		/// <summary>
 		/// Plane is 0 so it is the default value of the field; a new control therefore starts on

@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildLineProjectionPlaneCommand : BuildEntityCommandBase
     {
         private BuildLineProjectionPlaneControl mpControl;
+
+        public unsafe BuildLineProjectionPlaneCommand(void* ppPrimarySection, BuildLineProjectionPlaneControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

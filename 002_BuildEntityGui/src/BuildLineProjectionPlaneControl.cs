@@ -12,7 +12,7 @@ namespace BuildEntityGui
 	/// Wizard step that builds a line by projecting an axis onto a plane; the axis is picked first,
 	/// then the plane, each in its own group box.
 	/// </summary>
-	public unsafe class BuildLineProjectionPlaneControl : AddEntityMethodBase
+	public unsafe partial class BuildLineProjectionPlaneControl : AddEntityMethodBase
 	{
 		/// <summary>
 		/// Axis takes the implicit value 0, so a new control starts on the axis step.

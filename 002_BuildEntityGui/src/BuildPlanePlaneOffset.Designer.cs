@@ -67,7 +67,7 @@ namespace BuildEntityGui
                     {
                         if (OffsetType == BuildPlanePlaneOffset.OffsetType.Point)
                         {
-                            Functions.ye(mpPrimarySection, EntityType.Type.Reference3d);
+                            Functions.ye(mpPrimarySection, EntityType.Type.Point); // was: Reference3d, the native spelling of the point kind
                             this.mSelectionState = BuildPlanePlaneOffset.InternalSelectionState.Point;
                         }
                     }

@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildPlanePlaneOffsetCommand : BuildEntityCommandBase
     {
         private BuildPlanePlaneOffset mpControl;
+
+        public unsafe BuildPlanePlaneOffsetCommand(void* ppPrimarySection, BuildPlanePlaneOffset ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildPoint2LinesCommand : BuildEntityCommandBase
     {
         private BuildPoint2LinesControl mpControl;
+
+        public unsafe BuildPoint2LinesCommand(void* ppPrimarySection, BuildPoint2LinesControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildPoint2PointsCommand : BuildEntityCommandBase
     {
         private BuildPoint2PointsControl mpControl;
+
+        public unsafe BuildPoint2PointsCommand(void* ppPrimarySection, BuildPoint2PointsControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildPoint3PlanesCommand : BuildEntityCommandBase
     {
         private BuildPoint3PlanesControl mpControl;
+
+        public unsafe BuildPoint3PlanesCommand(void* ppPrimarySection, BuildPoint3PlanesControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

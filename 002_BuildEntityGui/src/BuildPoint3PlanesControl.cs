@@ -10,7 +10,7 @@ using Viewer3d;
 /// Wizard panel that builds a point from three planes picked in one selector; Next is offered only
 /// once exactly three are selected.
 /// </summary>
-public class BuildPoint3PlanesControl : AddEntityMethodBase
+public partial class BuildPoint3PlanesControl : AddEntityMethodBase
 {
 	internal GroupBox mpSelectionStepGroupBox;
 

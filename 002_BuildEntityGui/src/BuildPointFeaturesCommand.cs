@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildPointFeaturesCommand : BuildEntityCommandBase
     {
         private BuildPointFeaturesControl mpControl;
+
+        public unsafe BuildPointFeaturesCommand(void* ppPrimarySection, BuildPointFeaturesControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

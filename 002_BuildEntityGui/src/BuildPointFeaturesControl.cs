@@ -9,7 +9,7 @@ using Viewer3d;
 /// <summary>
 /// Wizard panel that builds a point from a single selected scan feature.
 /// </summary>
-public class BuildPointFeaturesControl : AddEntityMethodBase
+public partial class BuildPointFeaturesControl : AddEntityMethodBase
 {
 	internal GroupBox mpStep1GroupBox;
 

@@ -11,7 +11,7 @@ using Viewer3d;
 /// Wizard panel that builds the point where a chosen line meets a chosen plane, in two sub-steps:
 /// first the line (Axis), then the plane.
 /// </summary>
-public class BuildPointIntersectionPlaneLine : AddEntityMethodBase
+public partial class BuildPointIntersectionPlaneLine : AddEntityMethodBase
 {
 	/// <summary>
 	/// Sub-step within the Selection state; Axis always comes before Plane.

@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildPointIntersectionPlaneLineCommand : BuildEntityCommandBase
     {
         private BuildPointIntersectionPlaneLine mpControl;
+
+        public unsafe BuildPointIntersectionPlaneLineCommand(void* ppPrimarySection, BuildPointIntersectionPlaneLine ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

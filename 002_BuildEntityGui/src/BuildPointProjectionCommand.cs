@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildPointProjectionCommand : BuildEntityCommandBase
     {
         private BuildPointProjectionControl mpControl;
+
+        public unsafe BuildPointProjectionCommand(void* ppPrimarySection, BuildPointProjectionControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

@@ -11,7 +11,7 @@ namespace BuildEntityGui
     /// Selection runs in two sub-steps, Point then SecondElement, both inside
     /// ControlState.Selection.
     /// </summary>
-    public class BuildPointProjectionControl : AddEntityMethodBase
+    public partial class BuildPointProjectionControl : AddEntityMethodBase
     {
         public enum ElementOnWichToProject
         {

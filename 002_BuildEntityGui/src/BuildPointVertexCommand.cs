@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildPointVertexCommand : BuildEntityCommandBase
     {
         private BuildPointVertexControl mpControl;
+
+        public unsafe BuildPointVertexCommand(void* ppPrimarySection, BuildPointVertexControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace BuildEntityGui
     /// Wizard step that creates a point from one picked vertex and shows its X, Y and Z in
     /// read-only boxes.
     /// </summary>
-    public class BuildPointVertexControl : AddEntityMethodBase
+    public partial class BuildPointVertexControl : AddEntityMethodBase
     {
         // Selected vertex
         internal float[] mpVertex;

@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildReferenceDuplicateReferenceCommand : BuildEntityCommandBase
     {
         private BuildReferenceDuplicateReferenceControl mpControl;
+
+        public unsafe BuildReferenceDuplicateReferenceCommand(void* ppPrimarySection, BuildReferenceDuplicateReferenceControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace BuildEntityGui {
 	/// <summary>
 	/// Summary description for BuildReferenceDuplicateReferenceControl.
 	/// </summary>
-	public class BuildReferenceDuplicateReferenceControl: AddEntityMethodBase {
+	public unsafe partial class BuildReferenceDuplicateReferenceControl: AddEntityMethodBase {
 
 		internal System.Windows.Forms.GroupBox mpStep1GroupBox;
 		internal System.Windows.Forms.Label mpStep1Label;
@@ -108,7 +108,7 @@ namespace BuildEntityGui {
 					return (mpConfigurationGuiForm.GetSelectionManager().GetFeaturesSelection().GetSelectedScanFeaturesCount() == 1)
 						? true : false;
 				else if (this.mpReferenceEntitySelectorControl.GetSelectedEntity() != null)
-					return (this.mpReferenceEntitySelectorControl.GetSelectedEntity().GetReferenceType() == ReferenceType.ControlReference)
+					return (((Reference*)this.mpReferenceEntitySelectorControl.GetSelectedEntity())->GetReferenceType() == ReferenceType.ControlReference)
 						? true : false;
 			}
 			// Reached in every state but Selection, and in Selection when the selector has no

@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildReferencePLPFixedOriginCommand : BuildEntityCommandBase
     {
         private BuildReferencePLPFixedOriginControl mpControl;
+
+        public unsafe BuildReferencePLPFixedOriginCommand(void* ppPrimarySection, BuildReferencePLPFixedOriginControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace BuildEntityGui
 
 	using Viewer3d;
 
-	public class BuildReferencePLPFixedOriginControl : AddEntityMethodBase
+	public unsafe partial class BuildReferencePLPFixedOriginControl : AddEntityMethodBase
 	{
 		/// <summary>
 		/// The numeric values follow the wizard order (plane, then line, then point), and each step

@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildReferencePLPProjectedOriginCommand : BuildEntityCommandBase
     {
         private BuildReferencePLPProjectedOriginControl mpControl;
+
+        public unsafe BuildReferencePLPProjectedOriginCommand(void* ppPrimarySection, BuildReferencePLPProjectedOriginControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }

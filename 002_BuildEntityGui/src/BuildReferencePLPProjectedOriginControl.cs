@@ -6,7 +6,7 @@ using ConfigurationGui;
 
 namespace BuildEntityGui
 {
-    public partial class BuildReferencePLPProjectedOriginControl : AddEntityMethodBase
+    public unsafe partial class BuildReferencePLPProjectedOriginControl : AddEntityMethodBase
     {
         #region Nested Public Enums
         /// <summary>

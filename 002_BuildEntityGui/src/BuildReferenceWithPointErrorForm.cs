@@ -12,7 +12,7 @@ namespace BuildEntityGui
     /// Owned window listing each reference point with its total error and its X, Y and Z errors;
     /// closing by the user only hides it so it can be shown again.
     /// </summary>
-    public class BuildReferenceWithPointErrorForm : Form
+    public partial class BuildReferenceWithPointErrorForm : Form
     {
         internal System.Windows.Forms.DataGridView mpPointErrorDataGridView;
         internal System.Windows.Forms.DataGridViewTextBoxColumn mpPointColumn;

@@ -8,5 +8,10 @@ namespace BuildEntityGui
     public class BuildVxPolylineVertexCommand : BuildEntityCommandBase
     {
         private BuildVxPolylineVertexControl mpControl;
+
+        public unsafe BuildVxPolylineVertexCommand(void* ppPrimarySection, BuildVxPolylineVertexControl ppControl) : base(ppPrimarySection)
+        {
+            mpControl = ppControl;
+        }
     }
 }
