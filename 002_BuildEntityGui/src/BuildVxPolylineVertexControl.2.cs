@@ -78,6 +78,10 @@ namespace BuildEntityGui
         /// </summary>
         private unsafe void mpStep1DataGridView_SelectionChanged(object sender, System.EventArgs e)
         {
+            if (this.mpSelectedVertex == null)
+            {
+                return;
+            }
             while (this.mpSelectedVertex->mCount > 0)
             {
                 VXPOLYLINE.RemoveAt(this.mpSelectedVertex, 0);
