@@ -101,6 +101,8 @@ namespace BuildEntityGui
 		{
 			mCurrentEntityIndex = pIndex;
 			mEntityCreated = true;
+			// A new entity is named as the section names it (its type and the next free number).
+			EntityUtilities.RenameEntity((uint)mCurrentEntityIndex, EntityUtilities.GetEntityName((uint)mCurrentEntityIndex, mpPrimarySection), mpPrimarySection);
 			mpNameTextBox.Text = EntityUtilities.GetEntityName((uint)mCurrentEntityIndex, mpPrimarySection);
 		}
 

@@ -305,7 +305,7 @@ namespace Program.Tests
                 using (Open(method))
                 {
                     Assert.Equal(AddEntityMethodBase.ControlState.Selection, method.GetCurrentControlState());
-                    Assert.True(method.Height > 100, method.Name);
+                    Assert.All(method.Controls.Cast<Control>().Where(child => child.Visible), child => Assert.True(child.Bottom <= method.Height, method.Name));
                     Assert.Contains(method.Controls.Cast<Control>(), child => child.Visible && child.Enabled && child is GroupBox && child.Text.Length > 0);
                 }
             }
