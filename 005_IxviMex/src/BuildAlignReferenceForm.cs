@@ -223,21 +223,21 @@ namespace IxviMex
 		/// </summary>
 		private unsafe void mpFlipXButton_Click(object sender, System.EventArgs e)
 		{
-			mpPrimarySection->FlipAlignReference((int)mPreviewReferenceIndex, ScanSection.FlipAxisType.Type.X);
+			mpPrimarySection->FlipAlignReference((int)mPreviewReferenceIndex, ScanSection.FlipAxisType.Type.X_AXIS);
 			mpVxScanForm.GetViewer3dControl().RefreshDisplay();
 			mFlipX = mFlipX ? false : true;
 		}
 
 		private unsafe void mpFlipYButton_Click(object sender, System.EventArgs e)
 		{
-			mpPrimarySection->FlipAlignReference((int)mPreviewReferenceIndex, ScanSection.FlipAxisType.Type.Y);
+			mpPrimarySection->FlipAlignReference((int)mPreviewReferenceIndex, ScanSection.FlipAxisType.Type.Y_AXIS);
 			mpVxScanForm.GetViewer3dControl().RefreshDisplay();
 			mFlipY = mFlipY ? false : true;
 		}
 
 		private unsafe void mpFlipZButton_Click(object sender, System.EventArgs e)
 		{
-			mpPrimarySection->FlipAlignReference((int)mPreviewReferenceIndex, ScanSection.FlipAxisType.Type.Z);
+			mpPrimarySection->FlipAlignReference((int)mPreviewReferenceIndex, ScanSection.FlipAxisType.Type.Z_AXIS);
 			mpVxScanForm.GetViewer3dControl().RefreshDisplay();
 			mFlipZ = mFlipZ ? false : true;
 		}

@@ -246,7 +246,7 @@ namespace IxviMex
             if (mCurrentState == WizardState.InMethod)
             {
                 // Let the method handle it
-                if (mpAddEntityMethod.GoToPreviousState() == AddEntityMethodBase.ControlState.FirstState)
+                if (mpAddEntityMethod.GoToPreviousState() == AddEntityMethodBase.ControlState.Selection)
                 {
                     // If the wizard ask to go before the last state, reset
                     // a few things

@@ -90,11 +90,16 @@ namespace IxviMex
             return ppScan == null ? null : Scan.Of(ppScan).mpSection;
         }
 
-        /// <summary>Removes the references still being built (not yet tagged complete) from the section.</summary>
+        /// <summary>Removes the reference frames shown as construction aids (sketch entities) from the section.</summary>
         public static void EmptyReferenceEntities(ScanSection* ppSection)
         {
             if (ppSection != null)
-                Native.Of<ScanSection.State>(ppSection).mpEntities.RemoveAll(lpEntity => Native.Of<Vx.clEntity2.EntityBase.State>((void*)lpEntity).mType == EntityType.Type.Reference && !Native.Of<Vx.clEntity2.EntityBase.State>((void*)lpEntity).mComplete);
+            {
+                ScanSection.State lpState = Native.Of<ScanSection.State>(ppSection);
+                Predicate<IntPtr> lIsSketchReference = lpEntity => lpState.mpSketchEntities.Contains(lpEntity) && Native.Of<Vx.clEntity2.EntityBase.State>((void*)lpEntity).mType == EntityType.Type.Reference;
+                lpState.mpEntities.RemoveAll(lIsSketchReference);
+                lpState.mpSketchEntities.RemoveAll(lIsSketchReference);
+            }
         }
 
         /// <summary>Removes the sketch entities from the section.</summary>

@@ -179,12 +179,6 @@ public unsafe partial struct ScanSection
         public IntPtr mpEntityArray;
         public int mEntityArrayLength;
         public bool mDisplayIfNoneDisplayed = true;
-        public List<int> mpFlippedAxes = new List<int>();
-    }
-
-    public partial struct FlipAxisType
-    {
-        public enum Type { X = 0, Y = 1, Z = 2 }
     }
 
     private State Section { get { fixed (ScanSection* lpThis = &this) return Native.Of<State>(lpThis); } }
@@ -250,40 +244,39 @@ public unsafe partial struct ScanSection
             lpState.mpEntities.RemoveAt(lpState.mpEntities.Count - 1);
     }
 
-    /// <summary>Erases what the preview reference shows: it is back on the current reference (same transformation, no flip).</summary>
+    /// <summary>Erases what the preview reference shows: it is back on the current reference (same origin and axes).</summary>
     public void EraseReference(uint pCurrentIndex, uint pPreviewIndex)
     {
-        State lpState = Section;
-        if (pPreviewIndex == pCurrentIndex || pPreviewIndex >= lpState.mpEntities.Count || pCurrentIndex >= lpState.mpEntities.Count)
-            return;
-        Native.Of<Vx.clEntity2.EntityBase.State>((void*)lpState.mpEntities[(int)pCurrentIndex]).mpTransformation.CopyTo(Native.Of<Vx.clEntity2.EntityBase.State>((void*)lpState.mpEntities[(int)pPreviewIndex]).mpTransformation, 0);
-        for (int lAxis = 0; lAxis < 3; lAxis++)
-            lpState.mpFlippedAxes.Remove((int)pPreviewIndex * 3 + lAxis);
+        fixed (ScanSection* lpThis = &this)
+        {
+            Vx.clEntity2.EntityBase.State lpCurrent = EntityKernel.Entity(lpThis, pCurrentIndex);
+            Vx.clEntity2.EntityBase.State lpPreview = EntityKernel.Entity(lpThis, pPreviewIndex);
+            if (pPreviewIndex == pCurrentIndex || lpCurrent == null || lpPreview == null)
+                return;
+            lpCurrent.mpPosition.CopyTo(lpPreview.mpPosition, 0);
+            lpCurrent.mpAxes.CopyTo(lpPreview.mpAxes, 0);
+        }
     }
 
-    /// <summary>Adds an align reference entity (at the origin, unnamed) at the end of the section's entities; its index.</summary>
+    /// <summary>Adds an align reference (on the section's origin and axes, unnamed) at the end of the section's entities; its index.</summary>
     public uint AddAlignReference()
     {
-        State lpState = Section;
-        lpState.mpEntities.Add(Native.Handle(new Vx.clEntity2.EntityBase.State { mType = EntityType.Type.Reference }));
-        return (uint)(lpState.mpEntities.Count - 1);
+        fixed (ScanSection* lpThis = &this)
+            return (uint)EntityKernel.BuildReferenceCopy(lpThis, new double[3], new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1 });
     }
 
-    /// <summary>Sets a reference's transformation: its translation (x, y, z) and its rotation angles about x, y, z.</summary>
+    /// <summary>Moves a reference from where it was made: offsets along and rotations (degrees) about x, y, z.</summary>
     public void SetReferenceTransformation(uint pIndex, double[] ppTranslation, double[] ppRotation)
     {
-        double[] lpTransformation = Native.Of<Vx.clEntity2.EntityBase.State>((void*)Section.mpEntities[(int)pIndex]).mpTransformation;
-        ppTranslation.CopyTo(lpTransformation, 0);
-        ppRotation.CopyTo(lpTransformation, 3);
+        fixed (ScanSection* lpThis = &this)
+            EntityKernel.TransformReference(lpThis, (int)pIndex, ppTranslation, ppRotation);
     }
 
-    /// <summary>Flips one axis of a reference (a second flip of the same axis undoes it).</summary>
+    /// <summary>Turns a reference half a turn so that one axis points the other way.</summary>
     public void FlipAlignReference(int pIndex, FlipAxisType.Type pAxis)
     {
-        List<int> lpFlipped = Section.mpFlippedAxes;
-        int lKey = pIndex * 3 + (int)pAxis;
-        if (!lpFlipped.Remove(lKey))
-            lpFlipped.Add(lKey);
+        fixed (ScanSection* lpThis = &this)
+            EntityKernel.FlipAxis(lpThis, pIndex, (int)pAxis);
     }
 
     public void SetDisplayIfNoneDisplayed() { Section.mDisplayIfNoneDisplayed = true; }
@@ -458,8 +451,6 @@ namespace Vx.clEntity2
     {
         public unsafe partial class State
         {
-            /// <summary>A reference's transformation: translation x, y, z then rotation angles about x, y, z.</summary>
-            public double[] mpTransformation = new double[6];
             /// <summary>The type tags a reference's wizard gave it.</summary>
             public global::Reference.TypeId.Type mTypeTags;
         }
