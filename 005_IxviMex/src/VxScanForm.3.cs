@@ -396,7 +396,9 @@ public partial class VxScanForm : System.Windows.Forms.Form
 	/// </summary>
 	public void Update()
 	{
-		if(mMainThreadId == (int)Module1.GetCurrentThreadId() && mInUpdate == false)
+		// Nothing to show before the configuration form is attached (InitializeForm's first
+		// software-definition update runs before it is).
+		if(mMainThreadId == (int)Module1.GetCurrentThreadId() && mInUpdate == false && mpConfigurationGuiForm != null)
 		{
 			mInUpdate = true;
 
