@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ConfigurationGui;
+using IxviMex;
+using UtilitiesGui;
+using Xunit;
+using GuiState = ConfigurationGui.ConfigurationGuiForm.GuiState;
+
+namespace Program.Tests
+{
+  public class IxviMexTests : IDisposable
+  {
+    readonly string mInstallation = Path.Combine( Path.GetTempPath(), "IxviMexTests" );
+    readonly string mPreviousInstallation;
+    readonly bool mPreviousShowLicenseText;
+    VxScanForm mForm;
+
+    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
+
+    // The installation holds the shipped template; the licence text was agreed to (the registry says so).
+    public IxviMexTests()
+    {
+      mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
+      mPreviousShowLicenseText = RegistryManager.Instance.ShowLicenseText.GetBool();
+      if( Directory.Exists( mInstallation ) )
+        Directory.Delete( mInstallation, true );
+      Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
+      File.Copy( ShippedTemplate, Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ) );
+      RegistryManager.Instance.InstallationPath.Set( mInstallation );
+      RegistryManager.Instance.SetConfigurationId( 893448941 ); // the program's key for its encoded settings (as the main window sets it)
+      RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
+      RegistryManager.Instance.ShowLicenseText.SetBool( false );
+    }
+
+    public void Dispose()
+    {
+      if( mForm != null )
+      {
+        mForm.GetConfigurationGuiForm().DisablePopUps();
+        mForm.Dispose();
+      }
+      RegistryManager.Instance.InstallationPath.Set( mPreviousInstallation );
+      RegistryManager.Instance.ShowLicenseText.SetBool( mPreviousShowLicenseText );
+    }
+
+    // The main window as the program opens it: a new session from the default templates.
+    VxScanForm Open()
+    {
+      mForm = new VxScanForm();
+      Application.DoEvents();
+      return mForm;
+    }
+
+    static ToolStripMenuItem Menu( Form form, string name ) =>
+      Items( form.MainMenuStrip.Items ).OfType<ToolStripMenuItem>().Single( item => item.Name == name );
+
+    static IEnumerable<ToolStripItem> Items( ToolStripItemCollection items ) =>
+      items.Cast<ToolStripItem>().SelectMany( item => new[] { item }.Concat( item is ToolStripDropDownItem menu ? Items( menu.DropDownItems ) : Enumerable.Empty<ToolStripItem>() ) );
+
+    [Fact]
+    public void TheMainWindowOpensWithANewSessionFromTheShippedTemplate()
+    {
+      VxScanForm form = Open();
+
+      Assert.True( form.Visible );
+      Assert.Same( form, VxScanForm.GetVxScanForm() );
+      Assert.True( form.GetConfigurationGuiForm().IsSessionValid() );
+      Assert.True( form.GetConfigurationGuiForm().IsScannerReady() );
+      Assert.Equal( Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ), form.GetConfigurationGuiForm().GetScannerTemplateFileName() );
+      Assert.Equal( GuiState.Stopped, form.GetGuiState() );
+      Assert.StartsWith( GlobalDefinitionsBase.Instance().GetSoftwareName(), form.Text );
+    }
+
+    [Fact]
+    public void TheUpdatePassEnablesAndShowsMenuItemsByState()
+    {
+      VxScanForm form = Open();
+      ToolStripMenuItem newSession = Menu( form, "mpFileNewSessionToolStripMenuItem" );
+
+      form.Update();
+      Assert.True( newSession.Enabled );
+      Assert.True( newSession.Available );
+
+      // Running: a new session may not be opened.
+      form.GetConfigurationGuiForm().SetGuiState( GuiState.Running );
+      form.Update();
+      Assert.False( newSession.Enabled );
+
+      form.GetConfigurationGuiForm().SetGuiState( GuiState.Stopped );
+      form.Update();
+      Assert.True( newSession.Enabled );
+
+      // Outside the full display the item is not offered at all.
+      form.SetDisplayMode( DisplayMode.ViewerOnly );
+      form.Update();
+      Assert.False( newSession.Available );
+      form.SetDisplayMode( DisplayMode.Full );
+      form.Update();
+      Assert.True( newSession.Available );
+    }
+  }
+}
