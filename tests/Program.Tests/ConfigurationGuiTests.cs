@@ -17,7 +17,7 @@ namespace Program.Tests
     readonly string mPreviousInstallation;
     readonly List<ConfigurationGuiForm> mForms = new List<ConfigurationGuiForm>();
 
-    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( typeof( ConfigurationGuiForm ).Assembly.Location ), "Configuration", "HandyScan.cst" );
+    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ) /* the build folder, not the test runner's shadow copy */, "Configuration", "HandyScan.cst" );
 
     public ConfigurationGuiTests()
     {
@@ -26,6 +26,7 @@ namespace Program.Tests
         Directory.Delete( mInstallation, true );
       Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
       RegistryManager.Instance.InstallationPath.Set( mInstallation );
+      RegistryManager.Instance.SetConfigurationId( 893448941 ); // the key of the encoded settings, as the form sets it (not left to an earlier test)
       RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
       RegistryManager.Instance.EnableDiagnosticMode.Set( "False" );
     }
