@@ -17,10 +17,12 @@ namespace Program.Tests
     readonly string mPreviousInstallation;
     readonly List<ConfigurationGuiForm> mForms = new List<ConfigurationGuiForm>();
 
-    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( typeof( ConfigurationGuiForm ).Assembly.Location ), "Configuration", "HandyScan.cst" );
+    static string ShippedTemplate => Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "Configuration", "HandyScan.cst" );
 
     public ConfigurationGuiTests()
     {
+      // The id the form itself sets in its constructor: the encoded entries need it before any form exists.
+      RegistryManager.Instance.SetConfigurationId( 893448941 );
       mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
       if( Directory.Exists( mInstallation ) )
         Directory.Delete( mInstallation, true );
@@ -312,7 +314,9 @@ namespace Program.Tests
         {
           asked = true;
           Find<TextBox>( dialog, "mpPasswordCodeTextBox" ).Text = "any key";
-          Find<Button>( dialog, "mpOkButton" ).PerformClick();
+          // Posted, so that the refusal's modal loop runs outside this tick.
+          Button ok = Find<Button>( dialog, "mpOkButton" );
+          dialog.BeginInvoke( (Action)ok.PerformClick );
         }
         return false;
       } ) )

@@ -79,11 +79,8 @@ public static unsafe partial class ConfigurationGuiNative
     public static BoundingBox3d DefaultVolume()
     {
         BoundingBox3d lVolume = new BoundingBox3d();
-        for (int lAxis = 0; lAxis < 3; lAxis++)
-        {
-            lVolume.mMin[lAxis] = -500.0;
-            lVolume.mMax[lAxis] = 500.0;
-        }
+        Pose3d.Construct(&lVolume.mPose);
+        ConfigurationGui.Module1.aws(&lVolume, &lVolume.mPose, 1000.0f);
         return lVolume;
     }
 
@@ -160,6 +157,10 @@ public static unsafe partial class ConfigurationGuiNative
         TextureProjectionPrimitive.State lpState = new TextureProjectionPrimitive.State();
         for (int lIndex = 0; lIndex < 12; lIndex++)
             lpState.mpFrame[lIndex] = (lIndex == 3 || lIndex == 7 || lIndex == 11) ? 1.0f : 0.0f;
+        // A new primitive is a sphere of 500 mm at the origin: each dimension within the limits the
+        // texture parameters check (above 0, at most 5000 for the halved ones).
+        for (int lIndex = 0; lIndex < 3; lIndex++)
+            lpState.mpDimensions[lIndex] = 500.0f;
         return Native.New<TextureProjectionPrimitive>(lpState);
     }
 

@@ -140,6 +140,9 @@ namespace Engine
         /// <summary>Replaces the session by the one of a session file; false when it cannot be read.</summary>
         public bool LoadSession(string ppFileName)
         {
+            // The load replaces the session: one that fails leaves none, as the form has already
+            // torn the process flow down.
+            DestroySession();
             ConfigurationFile lpFile;
             try
             {
@@ -150,7 +153,6 @@ namespace Engine
                 return false;
             }
             mLoadingSession = true;
-            DestroySession();
             foreach (string lSensor in new string[] { Scanner, Tracker, Photogrammetry })
             {
                 if (lpFile.mpSections.ContainsKey(lSensor))
