@@ -911,8 +911,25 @@ public static unsafe partial class EntityKernel
                 lpEntity = lpCircle == null ? null : New(pType, lpCircle, lpNormal);
                 break;
             case EntityType.Type.Cylinder:
-                lpCircle = lCount < 4 || lpValues[1] < Epsilon ? null : Circle(ppPoints, c, Column(lpVectors, 0));
-                lpEntity = lpCircle == null ? null : New(pType, lpCircle, Column(lpVectors, 0));
+                // The axis is the principal direction around which the points lie best on a circle.
+                double lBest = double.MaxValue;
+                for (int k = 0; k < 3 && lCount >= 4 && lpValues[1] >= Epsilon; k++)
+                {
+                    double[] lpFit = Circle(ppPoints, c, Column(lpVectors, k));
+                    Vx.clEntity2.EntityBase.State lpTry = lpFit == null ? null : New(pType, lpFit, Column(lpVectors, k));
+                    if (lpTry == null)
+                        continue;
+                    lpTry.mValue = lpFit[3];
+                    double lResidual = 0;
+                    foreach (double[] p in ppPoints)
+                        lResidual += Deviation(lpTry, p) * Deviation(lpTry, p);
+                    if (lResidual < lBest)
+                    {
+                        lBest = lResidual;
+                        lpCircle = lpFit;
+                        lpEntity = lpTry;
+                    }
+                }
                 break;
             case EntityType.Type.Sphere:
                 double[,] m = new double[4, 4];
