@@ -7,7 +7,7 @@ using TrackerGui;
 using TrackingGui;
 using PhotogrammetryGui;
 using BuildEntityGui;
-using DiversUtilities;
+// using DiversUtilities; (no such library here, nothing of it is used)
 
 namespace IxviMex
 {
@@ -40,7 +40,7 @@ namespace IxviMex
 
             if (GetConfigurationGuiForm().GetScan() != null)
             {
-                ScanSection* sectionScan = GetConfigurationGuiForm().GetScan()->cast<ScanSection>();
+                ScanSection* sectionScan = ((Scan*)GetConfigurationGuiForm().GetScan())->GetScanSection();
 
                 if (sectionScan != null)
                 {

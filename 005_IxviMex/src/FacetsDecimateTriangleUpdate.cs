@@ -12,7 +12,7 @@ namespace IxviMex
     using PhotoDisplay;
     using ProcessGui;
 
-    using vxfile = UtilitiesGui.VxFile;
+    // using vxfile = UtilitiesGui.VxFile; (no such class here, the alias is not used)
 
     /// <summary>
     /// Updater for the decimate triangle slider, with its title label and its off and max end
@@ -95,7 +95,7 @@ namespace IxviMex
             }
             else
             {
-                ScanFacetsParameters @ref = GetFacetsParameters();
+                UserParametersFacets @ref = GetFacetsParameters();
                 {
                     TrackBar withBlock = mpTrackBar;
                     // The slider uses hundredths of the threshold, so a threshold of 0.25 becomes
@@ -107,7 +107,7 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) || (GetGuiState() == ConfigurationGuiForm.GuiState.EditingScanFacets);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             // In protect-facets mode all four controls are greyed out even when the GUI state
             // would otherwise allow editing.
             isEnabled = isEnabled && (IsProtectFacetsModeEnabled() == false);

@@ -6,7 +6,7 @@ using TrackerGui;
 using TrackingGui;
 using PhotogrammetryGui;
 using BuildEntityGui;
-using DiversUtilities;
+// using DiversUtilities; (no such library here, nothing of it is used)
 
 namespace IxviMex
 {
@@ -31,9 +31,9 @@ namespace IxviMex
         public override void SetEnabled()
         {
             // Needs the scanning or session open state and also a valid session.
-            Boolean leButtonEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.kGuiScanning);
+            Boolean leButtonEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
-            leButtonEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.kGuiSessionOpen;
+            leButtonEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             leButtonEnabled = (Boolean)(GetConfigurationGuiForm().IsSessionValid() &&
                 (leButtonEnabled));
@@ -49,8 +49,8 @@ namespace IxviMex
             Boolean leButtonVisible = GetConfigurationGuiForm().IsAiconSupported();
             leButtonVisible = (Boolean)(leButtonVisible && (!GetCreatingEntity()));
 
-            leButtonVisible = (Boolean)((leButtonVisible) && (GetDisplayMode() != VxScanForm.DisplayMode.EditFeatures));
-            leButtonVisible = (Boolean)((leButtonVisible) && (GetDisplayMode() != VxScanForm.DisplayMode.EditFeaturesWithParameters));
+            leButtonVisible = (Boolean)((leButtonVisible) && (GetDisplayMode() != DisplayMode.EditFeatures));
+            leButtonVisible = (Boolean)((leButtonVisible) && (GetDisplayMode() != DisplayMode.EditFeaturesWithParameters));
 
             // Visibility goes through the panel's ShowControl and HideControl, so the panel can
             // handle its own layout.

@@ -6,7 +6,7 @@ using TrackerGui;
 using TrackingGui;
 using PhotogrammetryGui;
 using BuildEntityGui;
-using VxScanner;
+// using VxScanner; (no such library here, nothing of it is used)
 
 namespace IxviMex
 {
@@ -42,9 +42,9 @@ namespace IxviMex
         public override void SetEnabled()
         {
             // Enabled only while scanning or while a session is open.
-            Boolean leExpandoEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.kGuiScanning);
+            Boolean leExpandoEnabled = (Boolean)(GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 
-            leExpandoEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.kGuiSessionOpen;
+            leExpandoEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             if (mpExpando.Enabled != leExpandoEnabled)
                 mpExpando.Enabled = leExpandoEnabled;
@@ -54,7 +54,7 @@ namespace IxviMex
         {
             // In the features display it needs a valid scan and at least one supported positioning
             // feature type.
-            Boolean leExpandoVisible = (Boolean)(GetDisplayType() == ConfigurationGui.DisplayType.kDisplayFeatures);
+            Boolean leExpandoVisible = (Boolean)(GetDisplayType() == ConfigurationGui.DisplayType.Features);
 
             leExpandoVisible = (Boolean)((GetConfigurationGuiForm().IsScanValid() && 
                 (leExpandoVisible) && (GetFeaturesParameters().GetSupportedPositioningFeatureTypeCount() != 0)));
@@ -62,7 +62,7 @@ namespace IxviMex
             // The ORed term comes after the scan and feature type checks, so editing features with
             // parameters shows the panel even without a valid scan or any supported type.
             leExpandoVisible = (Boolean)((leExpandoVisible) ||
-                GetDisplayMode() == VxScanForm.DisplayMode.EditFeaturesWithParameters);
+                GetDisplayMode() == DisplayMode.EditFeaturesWithParameters);
 
             if (mpExpando.Visible != leExpandoVisible)
                 mpExpando.Visible = leExpandoVisible;

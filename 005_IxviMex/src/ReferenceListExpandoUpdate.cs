@@ -57,9 +57,9 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lbEnabled = ( GetGuiState() == global::ConfigurationGui.ConfigurationGuiForm.GuiState.Standby );
+			bool lbEnabled = ( GetGuiState() == global::ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped );
 			
-			lbEnabled |= ( GetGuiState() == global::ConfigurationGui.ConfigurationGuiForm.GuiState.ValidationPanelActive );
+			lbEnabled |= ( GetGuiState() == global::ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled );
 
 			if( mpExpando.Enabled != lbEnabled )
 			{
@@ -72,7 +72,7 @@ namespace IxviMex
 			XPExplorerBar.Expando lpExpando = mpExpando;
 
 			// Shown only in the reference editing display mode.
-			bool lbVisible = ( GetDisplayMode() == VxScanForm.DisplayMode.EditReferenceWithParameters );
+			bool lbVisible = ( GetDisplayMode() == DisplayMode.EditReferenceWithParameters );
 
 			if( lpExpando.Visible != lbVisible )
 			{

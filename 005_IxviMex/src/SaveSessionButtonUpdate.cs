@@ -47,8 +47,8 @@ namespace IxviMex
             // Unlike new and open, diagnostic mode is not checked, but the current scan must be
             // valid.
             bool lEnabled =
-                (GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY) &&
+                (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) &&
                     !GetSurfaceParameters().IsMovingVolume() &&
                     !GetSurfaceParameters().IsMovingClippingPlanes() &&
                 !IsMovingTextureProjectionPrimitive() &&
@@ -64,7 +64,7 @@ namespace IxviMex
 
         public override void SetVisible()
         {
-            bool lVisible = GetDisplayMode() == VxScanForm.DisplayMode.Full;
+            bool lVisible = GetDisplayMode() == DisplayMode.Full;
 
             if (mpButton.Visible != lVisible)
             {

@@ -72,8 +72,8 @@ namespace IxviMex
         override public void SetEnabled()
         {
             bool lbEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
             
             // The control is disabled when automatic volume positioning has no curves to position
             // from, and while the volume or the clipping planes are being moved interactively.
@@ -151,8 +151,8 @@ namespace IxviMex
         override public void SetEnabled()
         {
             bool lbEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
             
             lbEnabled = lbEnabled &&
                 !(GetConfigurationGuiForm().IsCurveArrayEmpty() && GetAutomaticVolumePositioningUsed()) &&
@@ -206,8 +206,8 @@ namespace IxviMex
         override public void SetEnabled()
         {
             bool lbEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
             
             lbEnabled = lbEnabled &&
                 !GetSurfaceParameters().IsMovingVolume() &&
@@ -328,8 +328,8 @@ namespace IxviMex
         override public void SetEnabled()
         {
             bool lbEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
             
             lbEnabled = lbEnabled &&
                 !(GetConfigurationGuiForm().IsCurveArrayEmpty() && GetAutomaticVolumePositioningUsed());
@@ -385,8 +385,8 @@ namespace IxviMex
         override public void SetEnabled()
         {
             bool lbEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
             
             // Refining requires a valid surface, in addition to the idle state and no interactive
             // move in progress.
@@ -455,14 +455,14 @@ namespace IxviMex
         override public void SetVisible()
         {
             bool lbVisible =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             unsafe
             {
                 // The scan is a native pointer. A null pointer forces the warning to be hidden so
                 // that IsSurfaceNotAvailable is never given null.
-                IxviMex.Scan* lpScan = (IxviMex.Scan*)GetConfigurationGuiForm().GetScan();
+                Scan* lpScan = (Scan*)GetConfigurationGuiForm().GetScan();
                 if (lpScan != null)
                 {
                     lbVisible = IxviMex.Module1.IsSurfaceNotAvailable(lpScan) && lbVisible;
@@ -518,13 +518,13 @@ namespace IxviMex
         override public void SetVisible()
         {
             bool lbVisible =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             unsafe
             {
                 // A null scan hides the button before the native query is called.
-                IxviMex.Scan* lpScan = (IxviMex.Scan*)GetConfigurationGuiForm().GetScan();
+                Scan* lpScan = (Scan*)GetConfigurationGuiForm().GetScan();
                 if (lpScan != null) {
                     lbVisible = IxviMex.Module1.IsSurfaceNotAvailable(lpScan) && lbVisible;
                 } else {
@@ -621,8 +621,8 @@ namespace IxviMex
         override public void SetEnabled()
         {
             bool lbEnabled =
-                GetGuiState() == ConfigurationGuiForm.GuiState.Idle ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.Visible;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             if (mpExpando.Enabled != lbEnabled)
             {
@@ -636,7 +636,7 @@ namespace IxviMex
             // The panel is shown only for a valid scan while the display is set to surface
             // parameters.
             bool lbVisible = GetConfigurationGuiForm().IsScanValid() 
-                && GetDisplayType() == DisplayType.SURFACE_PARAMETERS;
+                && GetDisplayType() == DisplayType.Surface;
             
             if(mpExpando.Visible != lbVisible)
             {
@@ -730,10 +730,10 @@ namespace IxviMex
             {
                 unsafe
                 {
-                    IxviMex.ScanSection* lpScanSection = IxviMex.Module1.GetScanSection((IxviMex.Scan*)GetConfigurationGuiForm().GetScan());
+                    ScanSection* lpScanSection = IxviMex.Module1.GetScanSection((Scan*)GetConfigurationGuiForm().GetScan());
                     if (lpScanSection != null)
                     {
-                        IxviMex.Octree* lpOctree = IxviMex.Module1.GetOctree(lpScanSection);
+                        Octree* lpOctree = IxviMex.Module1.GetOctree(lpScanSection);
                         uint lNumberSurfacePoints = IxviMex.Module1.GetNumberSurfacePoints(lpOctree);
                         // Each surface point is scaled by one quarter, so 1000 points give an
                         // estimate of 250 facets before the resolution factor is applied.
@@ -771,7 +771,7 @@ namespace IxviMex
             }
             // The count is passed as int. A uint above int.MaxValue would wrap to a negative
             // number here.
-            GetVxScanForm().GetVxScanExpandos().UpdateEstimatedFacetCountLabel((int)(lEstimatedFacetCount));
+            mpVxScanForm.GetVxScanExpando().UpdateEstimatedFacetCountLabel((int)(lEstimatedFacetCount));
         }
 
         override public void SetVisible()
@@ -819,21 +819,21 @@ namespace IxviMex
             // planes, each axis shows only the span between its minimum and maximum planes.
             if(GetSurfaceParameters().GetUseClippingPlanes())
             {
-                double lClippingPlaneMaximumX = GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MAXIMUM_X);
+                double lClippingPlaneMaximumX = GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MaximumX);
                 // The plane positions are scaled by half the volume size. A span from -1 to 1
                 // therefore gives the full size: 2 * 0.5 * 300 = 300 in the display unit.
                 lPrimaryXVolumeSize =
-                    (lClippingPlaneMaximumX - GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MINIMUM_X)) * 0.5
+                    (lClippingPlaneMaximumX - GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MinimumX)) * 0.5
                     * UtilitiesGui.UnitsManager.MillimeterToLengthUnit(GetSurfaceParameters().GetVolumeSize());
 
-                double lClippingPlaneMaximumY = GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MAXIMUM_Y);
+                double lClippingPlaneMaximumY = GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MaximumY);
                 lPrimaryYVolumeSize =
-                    (lClippingPlaneMaximumY - GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MINIMUM_Y)) * 0.5
+                    (lClippingPlaneMaximumY - GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MinimumY)) * 0.5
                     * UtilitiesGui.UnitsManager.MillimeterToLengthUnit(GetSurfaceParameters().GetVolumeSize());
 
-                double lClippingPlaneMaximumZ = GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MAXIMUM_Z);
+                double lClippingPlaneMaximumZ = GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MaximumZ);
                 lPrimaryZVolumeSize =
-                    (lClippingPlaneMaximumZ - GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MINIMUM_Z)) * 0.5
+                    (lClippingPlaneMaximumZ - GetSurfaceParameters().GetClippingPlanes(UserParametersBase.ClippingPlanesType.MinimumZ)) * 0.5
                     * UtilitiesGui.UnitsManager.MillimeterToLengthUnit(GetSurfaceParameters().GetVolumeSize());
             }
             mpLabel.Text = GetResourceManager().GetString("VxScanExpandoSurfaceVolumeSize") + " : "

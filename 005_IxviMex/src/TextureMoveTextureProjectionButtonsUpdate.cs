@@ -9,7 +9,7 @@ namespace IxviMex
 	/// <summary>
 	/// Summary description for TextureMoveTextureProjectionButtonsUpdate.
 	/// </summary>
-	class TextureMoveTextureProjectionButtonsUpdate : VxScanExpandoControlUpdateBase
+	unsafe class TextureMoveTextureProjectionButtonsUpdate : VxScanExpandoControlUpdateBase
 	{
 		private Expando mpExpando;
 		private ValueType mpExpandoHeight;
@@ -40,7 +40,7 @@ namespace IxviMex
 		{
 			// The button is hidden only for eUndefined, so it stays visible even when the type is
 			// None.
-			bool current_condition = ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType != TextureProjectionPrimitive.ProjectionType.Type.eUndefined );
+			bool current_condition = ( GetTextureParameters().GetTextureProjectionPrimitive() != null );
 			if( mpButton.Visible != current_condition )
 			{
 				mpButton.Visible = current_condition;
@@ -63,7 +63,7 @@ namespace IxviMex
 		{
 			// The button stays enabled during a move as well as in the Default state, so the user
 			// can toggle the move off again. In any other state it is disabled.
-			bool current_condition = ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Default ) || ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.MovingTextureProjectionPrimitive );
+			bool current_condition = ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped ) || ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled );
 			if( mpButton.Enabled != current_condition )
 			{
 				mpButton.Enabled = current_condition;

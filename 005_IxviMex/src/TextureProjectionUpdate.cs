@@ -10,7 +10,7 @@ namespace IxviMex
 	/// <summary>
 	/// Summary description for TextureProjectionUpdate.
 	/// </summary>
-	class TextureProjectionUpdate : VxScanExpandoControlUpdateBase
+	unsafe class TextureProjectionUpdate : VxScanExpandoControlUpdateBase
 	{
 		private Expando mpExpando;
 		private ValueType mpExpandoHeight;
@@ -62,18 +62,18 @@ namespace IxviMex
 				try{
 					// Maps the primitive's projection type onto the item order filled in the
 					// constructor. Reordering the items or the cases means changing both together.
-					switch (GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType){
+					switch (GetTextureParameters().GetTextureProjectionPrimitive() == null ? (TextureProjectionPrimitive.ProjectionType.Type)(-1) : ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType()){
 						
-						case TextureProjectionPrimitive.ProjectionType.Type.eNone:
+						case (TextureProjectionPrimitive.ProjectionType.Type)(-1): // no primitive
 							mpComboBox.SelectedIndex = 0;
 							break;
-						case TextureProjectionPrimitive.ProjectionType.Type.eSpherical:
+						case TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE:
 							mpComboBox.SelectedIndex = 1;
 							break;
-						case TextureProjectionPrimitive.ProjectionType.Type.eCylindrical:
+						case TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER:
 							mpComboBox.SelectedIndex = 2;
 							break;
-						case TextureProjectionPrimitive.ProjectionType.Type.eCubic:
+						case TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX:
 							mpComboBox.SelectedIndex = 3;
 							break;
 						// Any other type, eUndefined included, is shown as the first item, "None".
@@ -99,10 +99,10 @@ namespace IxviMex
 			/// The goal here is to setup a proper test condition to see if we should enable (set this to true) or disable
 			/// (set this to false) this control.
 			/// </summary>
-			bool current_condition = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Default);
+			bool current_condition = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
 			// The list can be used in the Default state or while the primitive is being moved. It
 			// also needs a valid surface.
-			current_condition = current_condition || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.MovingTextureProjectionPrimitive );
+			current_condition = current_condition || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled );
 			current_condition = GetConfigurationGuiForm().IsSurfaceValid() && current_condition;
 						
 			//For us to Enable the mpComboBox Control, we need to make sure if (SurfaceExists and not currently moving primitive

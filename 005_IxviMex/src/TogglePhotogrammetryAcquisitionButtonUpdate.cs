@@ -56,14 +56,14 @@ namespace IxviMex
           mpButton.VxScanButtonPushed = true;
           mpButton.AttachButtonImage("mpStopPhoto32", mpToolBar.mpImageManager);
           mpButton.VxScanButtonToolTip = GetResourceManager().GetString("VxScanToolBarStopPhotoAcquisitionButtonToolTip");
-          mpButton.SetCurrentTextWithPossibleText(ProcessGui.VxScanToolBarButton.SelectableTextElement.ElementType.INTERACTIVITY);
+          mpButton.SetCurrentTextWithPossibleText(ProcessGui.VxScanToolBarButton.SelectableTextElement.ElementType.Running);
         }
         else
         {
           mpButton.VxScanButtonPushed = false;
           mpButton.AttachButtonImage("mpPlayPhoto32", mpToolBar.mpImageManager);
           mpButton.VxScanButtonToolTip = GetResourceManager().GetString("VxScanToolBarStartPhotoAcquisitionButtonToolTip");
-          mpButton.SetCurrentTextWithPossibleText(ProcessGui.VxScanToolBarButton.SelectableTextElement.ElementType.ACQUISITION);
+          mpButton.SetCurrentTextWithPossibleText(ProcessGui.VxScanToolBarButton.SelectableTextElement.ElementType.Stopped);
         }
       }
 
@@ -71,7 +71,7 @@ namespace IxviMex
       {
         // Allowed only in the Start or Idle interface states, so acquisition cannot be toggled
         // while another operation is in progress.
-        bool lnEnable = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Start || GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Idle;
+        bool lnEnable = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped;
         if (mpButton.Enabled != lnEnable) mpButton.Enabled = lnEnable;
       }
     }

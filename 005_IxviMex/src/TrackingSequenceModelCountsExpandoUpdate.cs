@@ -2,7 +2,7 @@
 
 using System;
 using System.Windows.Forms;
-using UILibrary;
+// using UILibrary; (no such library here, nothing of it is used)
 using System.Drawing.Imaging;
 using System.Text;
 using TrackerGui;
@@ -38,7 +38,7 @@ namespace IxviMex
         {
             if (GetConfigurationGuiForm().GetScan() != null)
             {
-                Scan* pScan = GetConfigurationGuiForm().GetScan();
+                Scan* pScan = (Scan*)GetConfigurationGuiForm().GetScan();
 
                 if (pScan->TrackingSequence != null)
                 {

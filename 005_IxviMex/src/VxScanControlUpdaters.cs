@@ -400,7 +400,7 @@ namespace IxviMex
 			bool lSectionsInScan = false;
 			if (mpVxScanForm.GetConfigurationGuiForm().GetScan() != null)
 			{
-				ScanSection* lpScanSection = mpVxScanForm.GetConfigurationGuiForm().GetScan().GetScanSections();
+				ScanSection* lpScanSection = ((Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan())->GetScanSections();
 				if (lpScanSection != null)
 				{
 					if (lpScanSection->GetSectionCount() > 0)
@@ -522,7 +522,7 @@ namespace IxviMex
 	/// </summary>
 	internal class VxRightSideControlUpdateBase : ControlUpdateBase 
 	{
-		protected VxRightSideControl qh;
+		protected VxRightSideControl mpVxRightSideControl;
 
 		public VxRightSideControlUpdateBase(
 			VxScanForm ppVxScanForm,
@@ -530,7 +530,25 @@ namespace IxviMex
 			:
 			base(ppVxScanForm)
 		{
-			qh = ppVxRightSideControl;
+			mpVxRightSideControl = ppVxRightSideControl;
+		}
+
+		/// <summary>Shows or hides a control, touching it only on a change.</summary>
+		protected void _ShowControl(Control ppControl, bool pVisible)
+		{
+			if (ppControl.Visible != pVisible)
+			{
+				ppControl.Visible = pVisible;
+			}
+		}
+
+		/// <summary>Enables or disables a combo box, touching it only on a change.</summary>
+		protected void _EnableComboBox(ComboBox ppComboBox, bool pEnabled)
+		{
+			if (ppComboBox.Enabled != pEnabled)
+			{
+				ppComboBox.Enabled = pEnabled;
+			}
 		}
 	}
 
@@ -539,25 +557,31 @@ namespace IxviMex
 	{
 		private Panel mpPanel;
 
+		public VxCentralMainPanelUpdate(VxScanForm ppVxScanForm, VxCentralPanelManager ppVxCentralPanelManager, Panel ppPanel)
+			: base(ppVxScanForm, ppVxCentralPanelManager)
+		{
+			mpPanel = ppPanel;
+		}
+
 		public override void SetState()
 		{
 			// Each GUI state picks the control for the central area. States without a dedicated
 			// control fall back to the 3D viewer.
 			switch (mpVxScanForm.GetGuiState())
 			{
-				case ConfigurationGuiForm.GuiState.Start:
+				case ConfigurationGuiForm.GuiState.AllEnabled:
 					break;
-				case ConfigurationGuiForm.GuiState.Retrieve:
-				case ConfigurationGuiForm.GuiState.Live:
-				case ConfigurationGuiForm.GuiState.Scan:
-				case ConfigurationGuiForm.GuiState.Reconstruct:
-				case ConfigurationGuiForm.GuiState.Model:
-				case ConfigurationGuiForm.GuiState.Process:
-				case ConfigurationGuiForm.GuiState.ViewTexture:
-				case ConfigurationGuiForm.GuiState.PositionImporter:
+				case ConfigurationGuiForm.GuiState.AllDisabled:
+				case ConfigurationGuiForm.GuiState.EntityCreation:
+				case ConfigurationGuiForm.GuiState.Stopped:
+				case ConfigurationGuiForm.GuiState.Running:
+				case ConfigurationGuiForm.GuiState.Suspended:
+				case ConfigurationGuiForm.GuiState.Stepping:
+				case ConfigurationGuiForm.GuiState.Preview:
+				case ConfigurationGuiForm.GuiState.Probing:
 					PutControlInPanel(mpVxCentralPanelManager.mpViewer3d);
 					break;
-				case ConfigurationGuiForm.GuiState.CalibrateTracker:
+				case ConfigurationGuiForm.GuiState.TrackerCalibration:
 					// When the tracker manager has no calibration control, the 3D viewer is shown
 					// instead. When it has one, it is refreshed right after being placed.
 					if (mpVxScanForm.GetTrackerManagerGui().GetTrackerCalibrationControl() != null)
@@ -570,7 +594,7 @@ namespace IxviMex
 						PutControlInPanel(mpVxCentralPanelManager.mpViewer3d);
 					}
 					break;
-				case ConfigurationGuiForm.GuiState.CalibrateProbe:
+				case ConfigurationGuiForm.GuiState.ProbeCalibration:
 					// Same fallback as tracker calibration: the 3D viewer is shown when no probe
 					// calibration control exists.
 					if (mpVxScanForm.GetTrackerManagerGui().GetProbeCalibrationControl() != null)
@@ -583,10 +607,10 @@ namespace IxviMex
 						PutControlInPanel(mpVxCentralPanelManager.mpViewer3d);
 					}
 					break;
-				case ConfigurationGuiForm.GuiState.CreateRegisteredImage:
+				case ConfigurationGuiForm.GuiState.RigidBodyCreation:
 					PutControlInPanel(mpVxCentralPanelManager.mpViewer3d);
 					break;
-				case ConfigurationGuiForm.GuiState.ProbePhotogrammetry:
+				case ConfigurationGuiForm.GuiState.Photogrammetry:
 				{
 					PhotogrammetryManagerGui lpPhotogrammetryManagerGui = mpVxScanForm.GetPhotogrammetryManagerGui();
 					PutControlInPanel(lpPhotogrammetryManagerGui.GetPhotogrammetryControl());
@@ -617,9 +641,15 @@ namespace IxviMex
 
 	}
 
-	internal class VxCentralSplitterUpdate : VxCentralControlUpdateBase
+	internal unsafe class VxCentralSplitterUpdate : VxCentralControlUpdateBase
 	{
 		private Splitter mpSplitter;
+
+		public VxCentralSplitterUpdate(VxScanForm ppVxScanForm, VxCentralPanelManager ppVxCentralPanelManager, Splitter ppSplitter)
+			: base(ppVxScanForm, ppVxCentralPanelManager)
+		{
+			mpSplitter = ppSplitter;
+		}
 
 		/// <summary>
 		/// This condition must stay the same as the one in VxCentralBottomPanelUpdate.SetVisible so
@@ -627,27 +657,27 @@ namespace IxviMex
 		/// </summary>
 		public override void SetVisible()
 		{
-			bool lVisible = ((GetDisplayType() == DisplayType.TrackingGraph) ||
-							 (GetDisplayType() == DisplayType.TrackingTable) ||
-							 (GetDisplayType() == DisplayType.TrackingProjection));
+			bool lVisible = ((GetDisplayType() == DisplayType.TrackingSequence) ||
+							 (GetDisplayType() == DisplayType.TrackingSequenceModel) ||
+							 (GetDisplayType() == DisplayType.TrackingSequenceModelFeature));
 
 			// The splitter is shown only for a tracking display type, with tracking supported and
 			// a scan loaded.
 			lVisible &= mpVxScanForm.GetConfigurationGuiForm().IsTrackingSupported();
 			
-			lVisible &= (mpVxScanForm.GetConfigurationGuiForm().GetScan() != IntPtr.Zero);
+			lVisible &= ((IntPtr)mpVxScanForm.GetConfigurationGuiForm().GetScan() != IntPtr.Zero);
 			// Modes not listed here add no condition, so for them visibility rests only on the
 			// checks above.
 			switch(mpVxCentralPanelManager.mSequenceShowMode)
 			{
-				case TrackingSequenceShowMode.Graph:
-					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingGraphControlState() == StatusFormState.Show);
+				case TrackingSequenceShowMode.Graphics:
+					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingGraphControlState() == StatusFormState.Docked);
 					break;
 				case TrackingSequenceShowMode.Table:
-					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingTableControlState() == StatusFormState.Show);
+					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingTableControlState() == StatusFormState.Docked);
 					break;
 				case TrackingSequenceShowMode.Projection:
-					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingProjectionControlState() == StatusFormState.Show);
+					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingProjectionControlState() == StatusFormState.Docked);
 					break;
 			}
 
@@ -660,10 +690,16 @@ namespace IxviMex
 		}
 	}
 
-	internal class VxCentralBottomPanelUpdate : VxCentralControlUpdateBase
+	internal unsafe class VxCentralBottomPanelUpdate : VxCentralControlUpdateBase
 	{
 		private Panel mpPanel;
 		bool mShownAtLeastOnce = false;
+
+		public VxCentralBottomPanelUpdate(VxScanForm ppVxScanForm, VxCentralPanelManager ppVxCentralPanelManager, Panel ppPanel)
+			: base(ppVxScanForm, ppVxCentralPanelManager)
+		{
+			mpPanel = ppPanel;
+		}
 
 		/// <summary>
 		/// This logic is kept the same as the splitter's, so the panel and its splitter always
@@ -671,23 +707,23 @@ namespace IxviMex
 		/// </summary>
 		public override void SetVisible()
 		{
-			bool lVisible = ((GetDisplayType() == DisplayType.TrackingGraph) ||
-							 (GetDisplayType() == DisplayType.TrackingTable) ||
-							 (GetDisplayType() == DisplayType.TrackingProjection));
+			bool lVisible = ((GetDisplayType() == DisplayType.TrackingSequence) ||
+							 (GetDisplayType() == DisplayType.TrackingSequenceModel) ||
+							 (GetDisplayType() == DisplayType.TrackingSequenceModelFeature));
 
 			lVisible &= mpVxScanForm.GetConfigurationGuiForm().IsTrackingSupported();
 
-			lVisible &= (mpVxScanForm.GetConfigurationGuiForm().GetScan() != IntPtr.Zero);
+			lVisible &= ((IntPtr)mpVxScanForm.GetConfigurationGuiForm().GetScan() != IntPtr.Zero);
 			switch(mpVxCentralPanelManager.mSequenceShowMode)
 			{
-				case TrackingSequenceShowMode.Graph:
-					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingGraphControlState() == StatusFormState.Show);
+				case TrackingSequenceShowMode.Graphics:
+					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingGraphControlState() == StatusFormState.Docked);
 					break;
 				case TrackingSequenceShowMode.Table:
-					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingTableControlState() == StatusFormState.Show);
+					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingTableControlState() == StatusFormState.Docked);
 					break;
 				case TrackingSequenceShowMode.Projection:
-					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingProjectionControlState() == StatusFormState.Show);
+					lVisible &= (mpVxScanForm.GetTrackerManagerGui().GetTrackingProjectionControlState() == StatusFormState.Docked);
 					break;
 			}
 
@@ -705,7 +741,7 @@ namespace IxviMex
 			{
 				switch(mpVxCentralPanelManager.mSequenceShowMode)
 				{
-					case TrackingSequenceShowMode.Graph:
+					case TrackingSequenceShowMode.Graphics:
 						{
 							TrackerManagerGui lTrackerManagerGui = mpVxScanForm.GetTrackerManagerGui();
 							PutControlInPanel(lTrackerManagerGui.GetTrackingGraphControl());
@@ -757,6 +793,20 @@ namespace IxviMex
 	}
 
 
+
+	/// <summary>
+	/// Central panel main updater: the main panel, its splitter and the bottom (tracking) panel.
+	/// </summary>
+	internal class VxCentralControlUpdate : VxCentralControlUpdateBase
+	{
+		public VxCentralControlUpdate(VxScanForm ppVxScanForm, VxCentralPanelManager ppVxCentralPanelManager)
+			: base(ppVxScanForm, ppVxCentralPanelManager)
+		{
+			AddChild(new VxCentralMainPanelUpdate(mpVxScanForm, mpVxCentralPanelManager, mpVxCentralPanelManager.mpMainPanel));
+			AddChild(new VxCentralSplitterUpdate(mpVxScanForm, mpVxCentralPanelManager, mpVxCentralPanelManager.mpSplitter));
+			AddChild(new VxCentralBottomPanelUpdate(mpVxScanForm, mpVxCentralPanelManager, mpVxCentralPanelManager.mpBottomPanel));
+		}
+	}
 
 	/// <summary>
 	/// Tree view control updater.
@@ -972,7 +1022,7 @@ namespace IxviMex
 		{
 			bool lIsEnabled;
 			lIsEnabled  = GetTrackerManagerGui().GetAllowCalibrationVolumeChanges() &&
-				(GetGuiState() == ConfigurationGuiForm.GuiState.CalibrateTracker);
+				(GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration);
 
 			// When a tracker calibration control exists, it can also veto changes. When it is
 			// absent, it adds no condition.

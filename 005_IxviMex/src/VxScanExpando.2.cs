@@ -221,16 +221,16 @@ namespace IxviMex
                 switch (this.mpSurfaceResolutionLevelComboBox.SelectedIndex)
                 {
                     case 0:
-                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(UserParametersBase.ResolutionLevel.ResolutionLevelHigh);
+                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.High);
                         break;
                     case 1:
-                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(UserParametersBase.ResolutionLevel.ResolutionLevelMedium);
+                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.Medium);
                         break;
                     case 2:
-                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(UserParametersBase.ResolutionLevel.ResolutionLevelLow);
+                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.Low);
                         break;
                     default:
-                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(UserParametersBase.ResolutionLevel.ResolutionLevelMedium);
+                        this.mpVxScanForm.GetSurfaceParameters().SetResolutionLevel(ConfigurationGui.UserParametersBase.ResolutionLevel.Medium);
                         break;
                 }
             }
@@ -511,7 +511,7 @@ namespace IxviMex
             // The restore runs first, then the display switches to the recycled facets view, then
             // the form is refreshed so the view shows the updated state.
             this.mpVxScanForm.GetConfigurationGuiForm().RestoreSelectedDeletedFacets();
-            this.mpVxScanForm.GetSelectionManager().SetDisplayType(DisplayType.DisplayTypeModelRecycledFacets);
+            this.mpVxScanForm.GetSelectionManager().SetDisplayType(DisplayType.RecycleBin);
             this.mpVxScanForm.Update();
         }
 
@@ -529,7 +529,7 @@ namespace IxviMex
         {
             // The display type is switched to positioning features before the selection is
             // cleared, so the clearing applies in that view.
-            this.mpVxScanForm.GetSelectionManager().SetDisplayType(DisplayType.DisplayTypeModelPositioningFeatures);
+            this.mpVxScanForm.GetSelectionManager().SetDisplayType(DisplayType.Features);
             this.mpVxScanForm.GetFeaturesSelection().ClearFeaturesSelection();
         }
 

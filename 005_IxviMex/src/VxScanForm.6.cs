@@ -41,7 +41,7 @@ namespace IxviMex
             // alike.
             if (GetVxScanViewer() != null)
             {
-                GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.Disabled);
+                GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.None);
             }
         }
 
@@ -158,7 +158,7 @@ namespace IxviMex
             SetShowEntityColorMap(false);
 
             // Go to the "3d display mode"
-            GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.SCAN_OPTICAL);
+            GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Project);
         }
 
         /// <summary>
@@ -244,7 +244,7 @@ namespace IxviMex
                 if (mpConfigurationGuiForm.IsDeleteFacetsSupported() == false)
                 {
                     // If the first mode is selected, we change the mode
-                    if ((mFacetsEditionMode == EditionMode.Delete) || (mFacetsEditionMode == EditionMode.NO_EDITION))
+                    if ((mFacetsEditionMode == EditionMode.Delete) || (mFacetsEditionMode == EditionMode.Recycle))
                     {
                         // We do this to be sure that the method that is called corresponds
                         // to the mode displayed in the command panel
@@ -409,19 +409,19 @@ namespace IxviMex
                 switch (pSelectionMode)
                 {
                     case SelectionMode.Rectangle:
-                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.RECTANGLE);
+                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.Rectangle);
                         break;
                     case SelectionMode.FreeForm:
-                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.FREE_FORM);
+                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.FreeForm);
                         break;
                     case SelectionMode.SmallBrush:
-                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.SMALL_BRUSH);
+                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.SmallBrush);
                         break;
                     case SelectionMode.MedBrush:
-                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.MEDIUM_BRUSH);
+                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.MediumBrush);
                         break;
                     case SelectionMode.LargeBrush:
-                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.LARGE_BRUSH);
+                        GetPhotogrammetryManagerGui().SetFeaturesSelectionMode(Viewer3d.SelectionMode.LargeBrush);
                         break;
                 }
             }
@@ -462,14 +462,14 @@ namespace IxviMex
             {
                 switch (pProcessMode)
                 {
-                    case ConfigurationGui.ConfigurationGuiForm.ProcessMode.BLIND:
-                        mpConfigurationGuiForm.SetProcessMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.BLIND);
+                    case ConfigurationGui.ConfigurationGuiForm.ProcessMode.Normal:
+                        mpConfigurationGuiForm.SetProcessMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.Normal);
                         break;
-                    case ConfigurationGui.ConfigurationGuiForm.ProcessMode.MODEL_DEFINITION:
-                        mpConfigurationGuiForm.SetProcessMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.MODEL_DEFINITION);
+                    case ConfigurationGui.ConfigurationGuiForm.ProcessMode.PositioningOnly:
+                        mpConfigurationGuiForm.SetProcessMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.PositioningOnly);
                         break;
-                    case ConfigurationGui.ConfigurationGuiForm.ProcessMode.ADD_ON:
-                        mpConfigurationGuiForm.SetProcessMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.ADD_ON);
+                    case ConfigurationGui.ConfigurationGuiForm.ProcessMode.CalibrationTarget:
+                        mpConfigurationGuiForm.SetProcessMode(ConfigurationGui.ConfigurationGuiForm.ProcessMode.CalibrationTarget);
                         break;
                 }
             }
@@ -481,7 +481,7 @@ namespace IxviMex
         /// </summary>
         internal void ToggleScan()
         {
-            if (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.SCAN_STARTED)
+            if (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Running)
             {
                 RecordScan();
             }
@@ -532,7 +532,7 @@ namespace IxviMex
                     // acquired, scan features are supported, and feature definition is
                     // NOT_FINALIZED. Example: at frame 1, or with features finalized, the scan
                     // starts without asking.
-                    if ((pScanSection->GetCurrentFrameNumber() > 1) && (mpConfigurationGuiForm.IsScanFeaturesSupported()) && (pScanSection->GetCurrentScanMode()->GetScanFeatureDefinitionState() == ConfigurationGui.IProcess.FeaturesProcess.State.NOT_FINALIZED))
+                    if ((pScanSection->GetCurrentFrameNumber() > 1) && (mpConfigurationGuiForm.IsScanFeaturesSupported()) && (pScanSection->GetCurrentScanMode()->GetScanFeatureDefinitionState() == FeaturesProcess.State.NOT_FINALIZED))
                     {
                         if (MessageBox.Show(this,
                                             mpResourceManager.GetString("VxScanFormMessageScanReset"),
@@ -909,10 +909,10 @@ namespace IxviMex
             ExportEntity();
         }
 
-        internal void mpFileImportSurfaceToolStripMenuItem_Click(Object sender, EventArgs e)
+        internal unsafe void mpFileImportSurfaceToolStripMenuItem_Click(Object sender, EventArgs e)
         {
             // The form is shown modeless, so this handler returns at once while the import runs.
-            ImportScansForm lImportScansForm = new ImportScansForm(mpConfigurationGuiForm, this, true);
+            ImportScansForm lImportScansForm = new ImportScansForm(mpConfigurationGuiForm, GetSurfaceParameters(), null, ImportScansForm.NewFlag(true));
             lImportScansForm.Show();
         }
 
@@ -1098,19 +1098,19 @@ namespace IxviMex
 
         internal void mpPhotoDisplayMode3dToolStripMenuItem_Click(Object sender, EventArgs e)
         {
-            GetPhotogrammetryManagerGui().GetPhotogrammetryControl().SetDisplayMode(PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.UNKNOWN_CAMERA_CLOSE_FORM);
+            GetPhotogrammetryManagerGui().GetPhotogrammetryControl().SetDisplayMode(PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.Viewer3d);
             Update();
         }
 
         internal void mpPhotoDisplayMode2dToolStripMenuItem1_Click(Object sender, EventArgs e)
         {
-            GetPhotogrammetryManagerGui().GetPhotogrammetryControl().SetDisplayMode(PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.KNOWN_CAMERA_FAR_FORM);
+            GetPhotogrammetryManagerGui().GetPhotogrammetryControl().SetDisplayMode(PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.Viewer2d);
             Update();
         }
 
         internal void mpPhotoDisplayModeCombinedToolStripMenuItem_Click(Object sender, EventArgs e)
         {
-            GetPhotogrammetryManagerGui().GetPhotogrammetryControl().SetDisplayMode(PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.COMBINED_FORM);
+            GetPhotogrammetryManagerGui().GetPhotogrammetryControl().SetDisplayMode(PhotogrammetryGui.PhotogrammetryControl.PhotogrammetryDisplayMode.Combined);
             Update();
         }
 

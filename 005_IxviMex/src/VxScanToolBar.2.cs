@@ -11,18 +11,18 @@ namespace IxviMex
 	using System.Resources;
 
 	using BuildEntityGui;
-	using Configuration;
+	// using Configuration; (no such library here, nothing of it is used)
 	using ConfigurationGui;
-	using Photogrammetry;
+	// using Photogrammetry; (no such library here, nothing of it is used)
 	using System.Text;
-	using Tracking;
-	using TrackerInterface;
+	// using Tracking; (no such library here, nothing of it is used)
+	// using TrackerInterface; (no such library here, nothing of it is used)
 	using UtilitiesGui;
 	using ProcessGui;
 	using PhotoDisplay;
 	using IxviMex;
 	using TrackerGui;
-	using GuiInterface;
+	// using GuiInterface; (no such library here, nothing of it is used)
 
 	#endregion
 	/// <summary>
@@ -39,12 +39,7 @@ namespace IxviMex
 	{
 		#region private Member Variables
 
-		private VxScanToolBarUpdate		mpControlUpdate = null;
-	
-		private VxScanForm				mpVxScanForm = null;
-
-		private ResourceManager			mpStringManager = null;
-		private ResourceManager			mpImageManager = null;
+		// mpControlUpdate, mpVxScanForm, mpStringManager, mpImageManager: declared once, in VxScanToolBar.cs
 
 
 		#endregion
@@ -147,8 +142,8 @@ namespace IxviMex
 				mpFeaturesSelectionButton.SetPossibleText(
 					new VxScanToolBarButton.SelectableTextElement[]
 					{
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonRectangle"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionRectangle),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonFreeForm"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionFreeForm)
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonRectangle"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeRectangle),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonFreeForm"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeFreeForm)
 					}
 				);
 
@@ -158,22 +153,22 @@ namespace IxviMex
 				mpSurfaceSelectionButton.SetPossibleText(
 					new VxScanToolBarButton.SelectableTextElement[]
 					{
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonRectangle"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionRectangle),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonFreeForm"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionFreeForm),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonSmallBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionSmallBrush),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonMedBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionMediumBrush),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonLargeBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionLargeBrush)
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonRectangle"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeRectangle),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonFreeForm"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeFreeForm),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonSmallBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeSmallBrush),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonMedBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeMediumBrush),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonLargeBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeLargeBrush)
 					}
 				);
 
 				mpFacetsSelectionButton.SetPossibleText(
 					new VxScanToolBarButton.SelectableTextElement[]
 					{
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonRectangle"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionRectangle),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonFreeForm"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionFreeForm),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonSmallBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionSmallBrush),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonMedBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionMediumBrush),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonLargeBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionLargeBrush)
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonRectangle"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeRectangle),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonFreeForm"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeFreeForm),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonSmallBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeSmallBrush),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonMedBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeMediumBrush),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarSelectionModeButtonLargeBrush"), VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeLargeBrush)
 					}
 				);
 
@@ -183,12 +178,12 @@ namespace IxviMex
 				mpFacetsEditModeButton.SetPossibleText(
 					new VxScanToolBarButton.SelectableTextElement[]
 					{
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonRecycle"), VxScanToolBarButton.SelectableTextElement.ElementType.EditDisable),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonDelete"), VxScanToolBarButton.SelectableTextElement.ElementType.EditDelete),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonIncreaseResolution"), VxScanToolBarButton.SelectableTextElement.ElementType.EditIncreaseResolution),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonDecreaseResolution"), VxScanToolBarButton.SelectableTextElement.ElementType.EditDecreaseResolution),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonProtectFacets"), VxScanToolBarButton.SelectableTextElement.ElementType.EditProtectEdits),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonUnprotectFacets"), VxScanToolBarButton.SelectableTextElement.ElementType.EditUnprotectEdits)
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonRecycle"), VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeRecycle),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonDelete"), VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeDelete),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonIncreaseResolution"), VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeIncrease),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonDecreaseResolution"), VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeDecrease),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonProtectFacets"), VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeExclude),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarEditModeButtonUnprotectFacets"), VxScanToolBarButton.SelectableTextElement.ElementType.FacetEditionModeInclude)
 					}
 				);
 
@@ -223,8 +218,8 @@ namespace IxviMex
 				mpPhotogrammetryAcquisitionButton.SetPossibleText(
 					new VxScanToolBarButton.SelectableTextElement[]
 					{
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarStartPhotoAcquisition"), VxScanToolBarButton.SelectableTextElement.ElementType.StartPhotoAcquisition),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarStopPhotoAcquisition"), VxScanToolBarButton.SelectableTextElement.ElementType.StopPhotoAcquisition)
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarStartPhotoAcquisition"), VxScanToolBarButton.SelectableTextElement.ElementType.Stopped),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarStopPhotoAcquisition"), VxScanToolBarButton.SelectableTextElement.ElementType.Running)
 					}
 				);
 
@@ -232,9 +227,9 @@ namespace IxviMex
 				mpPhotogrammetryDisplayModeButton.SetPossibleText(
 					new VxScanToolBarButton.SelectableTextElement[]
 					{
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarPhotogrammetryDisplayMode3D"), VxScanToolBarButton.SelectableTextElement.ElementType.PhotogrammetryDisplay3d),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarPhotogrammetryDisplayMode2D"), VxScanToolBarButton.SelectableTextElement.ElementType.PhotogrammetryDisplay2d),
-						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarPhotogrammetryDisplayModeCombined"), VxScanToolBarButton.SelectableTextElement.ElementType.PhotogrammetryDisplayBoth)
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarPhotogrammetryDisplayMode3D"), VxScanToolBarButton.SelectableTextElement.ElementType.PhotogrammetryDisplayMode3D),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarPhotogrammetryDisplayMode2D"), VxScanToolBarButton.SelectableTextElement.ElementType.PhotogrammetryDisplayMode2D),
+						new VxScanToolBarButton.SelectableTextElement((string)mpStringManager.GetString("VxScanToolBarPhotogrammetryDisplayModeCombined"), VxScanToolBarButton.SelectableTextElement.ElementType.PhotogrammetryDisplayModeCombined)
 					}
 				);
 

@@ -176,12 +176,12 @@ namespace IxviMex
         /// </summary>
         internal void mpScanModeSurfaceToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_ScanModeMenuClick(ConfigurationGuiForm.ProcessMode.Surface);
+            raise_ScanModeMenuClick(ConfigurationGuiForm.ProcessMode.Normal);
         }
 
         internal void mpScanModePositioningFeaturesToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_ScanModeMenuClick(ConfigurationGuiForm.ProcessMode.Features);
+            raise_ScanModeMenuClick(ConfigurationGuiForm.ProcessMode.PositioningOnly);
         }
 
         internal void mpScanModeCalibrationTargetToolStripMenuItem_Click(Object sender, System.EventArgs e)
@@ -365,12 +365,12 @@ namespace IxviMex
         /// </summary>
         internal void mpSurfaceFitVolumeFitAllCurvesToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_SurfaceFitVolumeMenuClick(UserParametersBase.FitVolumeMode.FitAll);
+            raise_SurfaceFitVolumeMenuClick(ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves);
         }
 
         internal void mpSurfaceFitVolumeFitSelectionToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_SurfaceFitVolumeMenuClick(UserParametersBase.FitVolumeMode.FitSelection);
+            raise_SurfaceFitVolumeMenuClick(ConfigurationGui.UserParametersBase.FitVolumeMode.FitSelection);
         }
 
         /// <summary>
@@ -505,12 +505,12 @@ namespace IxviMex
         /// </summary>
         internal void mpPhotogrammetryDisplayMode3DToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_PhotogrammetryDisplayModeMenuClick(PhotogrammetryControl.PhotogrammetryDisplayMode.FourPanels3D);
+            raise_PhotogrammetryDisplayModeMenuClick(PhotogrammetryControl.PhotogrammetryDisplayMode.Viewer3d);
         }
 
         internal void mpPhotogrammetryDisplayMode2DToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            raise_PhotogrammetryDisplayModeMenuClick(PhotogrammetryControl.PhotogrammetryDisplayMode.Full2D);
+            raise_PhotogrammetryDisplayModeMenuClick(PhotogrammetryControl.PhotogrammetryDisplayMode.Viewer2d);
         }
 
         internal void mpPhotogrammetryDisplayModeCombinedToolStripMenuItem_Click(Object sender, System.EventArgs e)
@@ -555,7 +555,7 @@ namespace IxviMex
                             // The tallest minimum height wins, so no button is squeezed below what
                             // it needs. For example, minimum heights of 24, 32 and 28 give every
                             // button a height of 32.
-                            vlHeight = ((ProcessGui.VxScanToolBarButton) vpSubControl).VxScanButtonMinimumHeight;
+                            vlHeight = (int)((ProcessGui.VxScanToolBarButton) vpSubControl).VxScanButtonMinimumHeight;
                             if (vlHeight > vlMaxHeight)
                             {
                                 vlMaxHeight = vlHeight;

@@ -21,6 +21,25 @@ namespace IxviMex
             RemoveProject
         }
 
+        /// <summary>
+        /// The node images of the designer's image stream, in its order; the images added in
+        /// InitializeImageList follow them.
+        /// </summary>
+        public enum ImageIndex
+        {
+            ProjectIndex,
+            FeaturesClosedIndex,
+            AliveFeaturesIndex,
+            DeadFeaturesIndex,
+            EntitiesIndex,
+            PointsIndex,
+            SurfaceIndex,
+            FacetsIndex,
+            EmptyRecycleBinIndex,
+            FullRecycleBinIndex,
+            TextureIndex
+        }
+
         public delegate void TreeViewButtonClickDelegate(ButtonID pButtonID);
         public event TreeViewButtonClickDelegate TreeViewButtonClick;
 
@@ -197,7 +216,7 @@ namespace IxviMex
             if (GetCurrentProjectNode() != null)
             {
                 // Get the features node
-                VxScanTreeNode lFeaturesNode = TreeViewMS.GetTreeNodeFromText(
+                VxScanTreeNode lFeaturesNode = (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(
                     GetCurrentProjectNode().Nodes, mpConfigurationGuiForm
                     .GetStringManager().GetPositioningNodeName());
 
@@ -229,7 +248,7 @@ namespace IxviMex
             if (GetCurrentProjectNode() != null)
             {
                 // Get the entities node
-                VxScanTreeNode lEntitiesNode = TreeViewMS.GetTreeNodeFromText(
+                VxScanTreeNode lEntitiesNode = (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(
                     GetCurrentProjectNode().Nodes, mpConfigurationGuiForm
                     .GetStringManager().GetEntitiesNodeName());
 
@@ -259,7 +278,7 @@ namespace IxviMex
             if (GetCurrentProjectNode() != null)
             {
                 // Get the recycle bin node
-                VxScanTreeNode lRecycleBinNode = TreeViewMS.GetTreeNodeFromText(
+                VxScanTreeNode lRecycleBinNode = (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(
                     GetCurrentProjectNode().Nodes, mpConfigurationGuiForm.GetStringManager()
                     .GetRecycleBinName());
 
@@ -289,7 +308,7 @@ namespace IxviMex
             if (GetCurrentProjectNode() != null)
             {
                 // Get the boundaries node
-                VxScanTreeNode lBoundariesNode = TreeViewMS.GetTreeNodeFromText(
+                VxScanTreeNode lBoundariesNode = (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(
                     GetCurrentProjectNode().Nodes, mpConfigurationGuiForm.GetStringManager()
                     .GetFacetsNodeName());
 
@@ -319,7 +338,7 @@ namespace IxviMex
             if (GetCurrentProjectNode() != null)
             {
                 // Get the Tracking models node
-                VxScanTreeNode lTrackingModelsNode = TreeViewMS.GetTreeNodeFromText(
+                VxScanTreeNode lTrackingModelsNode = (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(
                     GetCurrentProjectNode().Nodes, mpConfigurationGuiForm.GetStringManager()
                     .GetTrackingModelsNodeName());
 
@@ -350,7 +369,7 @@ namespace IxviMex
             if (GetCurrentProjectNode() != null)
             {
                 // Get the tracking sequences node
-                VxScanTreeNode lTrackingSequencesNode = TreeViewMS.GetTreeNodeFromText(
+                VxScanTreeNode lTrackingSequencesNode = (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(
                     GetCurrentProjectNode().Nodes, mpConfigurationGuiForm.GetStringManager()
                     .GetTrackingSequencesNodeName());
 
@@ -452,7 +471,7 @@ namespace IxviMex
         {
             // A project node is found by its display text. Two projects with the same name cannot
             // be told apart.
-            return TreeViewMS.GetTreeNodeFromText(mpSessionTreeView.Nodes,
+            return (VxScanTreeNode)TreeViewMS.GetTreeNodeFromText(mpSessionTreeView.Nodes,
                 mpSelectedProjectNodeText);
         }
 
@@ -582,7 +601,7 @@ namespace IxviMex
             mpAddProjectButton.VxButtonLayout = VxToolBarButton.ImageTextAlign
                 .ImageAboveText;
             mpAddProjectButton.VxToolBarButtonStyle = VxToolBarButton
-                .ButtonStyle.NoHover;
+                .ButtonStyle.Push;
             mpAddProjectButton.AttachButtonImage("mpAddProject22",
                 mpImageManager);
             mpAddProjectButton.VxButtonText = mpStringManager
@@ -599,7 +618,7 @@ namespace IxviMex
             mpRemoveProjectButton.VxButtonLayout = VxToolBarButton.ImageTextAlign
                 .ImageAboveText;
             mpRemoveProjectButton.VxToolBarButtonStyle = VxToolBarButton
-                .ButtonStyle.NoHover;
+                .ButtonStyle.Push;
             mpRemoveProjectButton.AttachButtonImage("mpRemoveProject22",
                 mpImageManager);
             mpRemoveProjectButton.VxButtonText = mpStringManager
@@ -626,7 +645,7 @@ namespace IxviMex
                 // Nothing is built while the configuration GUI is still initializing. The next
                 // update after that state rebuilds the project nodes.
                 if (mpConfigurationGuiForm.GetGuiState() != ConfigurationGuiForm
-                    .GuiState.Initializing)
+                    .GuiState.AllDisabled)
                 {
                     // With no scans, the tree and the remembered project text are reset and the
                     // method returns early. This is done before BeginUpdate, so no EndUpdate is
@@ -839,7 +858,7 @@ namespace IxviMex
 
                                 break;
 
-                            case DisplayType.PositioningFeature:
+                            case DisplayType.Feature:
 
                                 // Coded and plain positioning features are looked up in separate
                                 // selection sets, using the node's Data as the key.
@@ -856,7 +875,7 @@ namespace IxviMex
                                         ((mpVxScanForm.GetSelectionManager().GetDisplayType() ==
                                         DisplayType.Features) ||
                                         (mpVxScanForm.GetSelectionManager().GetDisplayType() ==
-                                        DisplayType.PositioningFeature)))
+                                        DisplayType.Feature)))
                                 {
                                     lNode.Parent.Expand();
                                 }
@@ -875,7 +894,7 @@ namespace IxviMex
 
                                 break;
 
-                            case DisplayType.FullEntity:
+                            case DisplayType.Entity:
 
                                 lSelected = mpVxScanForm.GetEntitiesSelection()
                                     .IsEntitySelected(lNode.Data);
@@ -887,7 +906,7 @@ namespace IxviMex
                                     if ((mpVxScanForm.GetSelectionManager().GetDisplayType() ==
                                         DisplayType.Entities) ||
                                         (mpVxScanForm.GetSelectionManager().GetDisplayType() ==
-                                        DisplayType.FullEntity))
+                                        DisplayType.Entity))
                                     {
                                         lNode.Parent.Expand();
                                     }
@@ -937,7 +956,7 @@ namespace IxviMex
                             case DisplayType.TrackingModel:
                                 lSelected = lNode.CurrentlySelected;
                                 break;
-                            case DisplayType.TrackingModelRelation:
+                            case DisplayType.TrackingModelFeature:
                                 lSelected = lNode.CurrentlySelected;
                                 break;
 
@@ -954,7 +973,7 @@ namespace IxviMex
 
                                 break;
 
-                            case DisplayType.Facet:
+                            case DisplayType.Boundary:
 
                                 lSelected = mpVxScanForm.GetBoundariesSelection()
                                     .IsBoundarySelected(lNode.Data);
@@ -963,7 +982,7 @@ namespace IxviMex
                                 if ((lSelected) &&
                                         (lNode.Parent.IsExpanded == false) &&
                                         ((mpVxScanForm.GetSelectionManager().GetDisplayType() ==
-                                        DisplayType.Facet)))
+                                        DisplayType.Boundary)))
                                 {
                                     lNode.Parent.Expand();
                                 }
@@ -983,7 +1002,7 @@ namespace IxviMex
 
                                 break;
 
-                            case DisplayType.Recycled:
+                            case DisplayType.DeletedFacets:
 
                                 lSelected = mpVxScanForm.GetFacetsSelection()
                                     .IsRecycledFacetSelected(lNode.Data);
@@ -994,7 +1013,7 @@ namespace IxviMex
                                         ((mpVxScanForm.GetSelectionManager().GetDisplayType() ==
                                         DisplayType.Facets) ||
                                         (mpVxScanForm.GetSelectionManager().GetDisplayType() ==
-                                        DisplayType.Recycled) ||
+                                        DisplayType.DeletedFacets) ||
                                         (mpVxScanForm.GetSelectionManager().GetDisplayType() ==
                                         DisplayType.RecycleBin)))
                                 {
@@ -1079,7 +1098,7 @@ namespace IxviMex
 
                 DisplayType lType = ppNode.Type;
 
-                if (mpConfigurationGuiForm.GetGuiState() == ConfigurationGuiForm.GuiState.ScanInProgress)
+                if (mpConfigurationGuiForm.GetGuiState() == ConfigurationGuiForm.GuiState.Running)
                 {
                     // During a scan, the only nodes that can be selected are Features, Project or
                     // Surface, and only in the project already selected. Any other choice cancels
@@ -1097,7 +1116,7 @@ namespace IxviMex
                 // selected. Everything else is cancelled before the scan-change logic below runs.
                 if (mpVxScanForm.GetTrackerManagerGui().IsProbingStarted() == true)
                 {
-                    if (((lType == DisplayType.Entities) || (lType == DisplayType.FullEntity))
+                    if (((lType == DisplayType.Entities) || (lType == DisplayType.Entity))
                         && lSelectedScanName.Equals(lOldScanName))
                     {
                         // Let them select
@@ -1161,7 +1180,7 @@ namespace IxviMex
                         mpVxScanForm.GetFeaturesSelection().ClearFeaturesSelection();
 
                     break;
-                case DisplayType.PositioningFeature:
+                case DisplayType.Feature:
 
                     mpSessionTreeView.ClearNodesSelection();
                     break;
@@ -1172,7 +1191,7 @@ namespace IxviMex
 
                     break;
 
-                case DisplayType.FullEntity:
+                case DisplayType.Entity:
                     mpSessionTreeView.ClearNodesSelection();
                     break;
 
@@ -1195,7 +1214,7 @@ namespace IxviMex
                     break;
                 case DisplayType.TrackingModel:
                     break;
-                case DisplayType.TrackingModelRelation:
+                case DisplayType.TrackingModelFeature:
                     break;
                 case DisplayType.Facets:
 
@@ -1204,7 +1223,7 @@ namespace IxviMex
 
                     break;
 
-                case DisplayType.Facet:
+                case DisplayType.Boundary:
 
                     mpSessionTreeView.ClearNodesSelection();
 
@@ -1216,7 +1235,7 @@ namespace IxviMex
 
                     break;
 
-                case DisplayType.Recycled:
+                case DisplayType.DeletedFacets:
 
                     mpSessionTreeView.ClearNodesSelection();
                    
@@ -1280,14 +1299,14 @@ namespace IxviMex
                         case DisplayType.Features:
                         case DisplayType.Surface:
                         case DisplayType.Points:
-                        case DisplayType.Entity:
+                        // case DisplayType.Entity: (the entity node has its own case below)
                         case DisplayType.TrackingModels:
                         case DisplayType.TrackingSequences:
                         case DisplayType.TrackingModel:
                         case DisplayType.TrackingSequence:
                             break;
                         
-                        case DisplayType.PositioningFeature:
+                        case DisplayType.Feature:
 
                             // For a positioning feature, the native selection stays only if it is
                             // the single selected feature. Coded and plain features are checked
@@ -1306,7 +1325,7 @@ namespace IxviMex
 
                                 break;
 
-                        case DisplayType.FullEntity:
+                        case DisplayType.Entity:
 
                             if ((mpConfigurationGuiForm.GetSelectionManager().GetEntitiesSelection()
                                 .GetSelectedEntitiesCount() != 1) ||
@@ -1322,7 +1341,7 @@ namespace IxviMex
                           
                             break;
 
-                        case DisplayType.Facet:
+                        case DisplayType.Boundary:
 
                             if ((mpConfigurationGuiForm.GetSelectionManager().GetBoundariesSelection()
                                 .GetSelectedBoundariesCount() != 1) ||
@@ -1334,7 +1353,7 @@ namespace IxviMex
 
                             break;
 
-                        case DisplayType.Recycled:
+                        case DisplayType.DeletedFacets:
 
                             if ((mpConfigurationGuiForm.GetSelectionManager().GetFacetsSelection()
                                 .GetSelectedRecycledFacetCount() != 1) ||
@@ -1425,7 +1444,7 @@ namespace IxviMex
 
                                         break;
 
-                                    case DisplayType.Point:
+                                    case DisplayType.PointMark:
                                         break;
 
                                     case DisplayType.Points:
@@ -1528,7 +1547,7 @@ namespace IxviMex
                 // For those, shortcut interception is cancelled so typed keys reach the label
                 // editor.
                 if (((e.Node as VxScanTreeNode).Type != DisplayType.Project) &&
-                    ((e.Node as VxScanTreeNode).Type != DisplayType.FullEntity) &&
+                    ((e.Node as VxScanTreeNode).Type != DisplayType.Entity) &&
                     ((e.Node as VxScanTreeNode).CanChangeName() == false))
                 {
                     e.CancelEdit = true;
@@ -1561,23 +1580,23 @@ namespace IxviMex
                 // Check if the right click in process is compatible with the
                 // actual state.
 
-                if ((mpConfigurationGuiForm.GetGuiState() == ConfigurationGuiForm.GuiState.Idle) ||
-                    (mpConfigurationGuiForm.GetGuiState() == ConfigurationGuiForm.GuiState.DiagnosticEntityManagerRunning))
+                if ((mpConfigurationGuiForm.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) ||
+                    (mpConfigurationGuiForm.GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled))
                 {
                     // The context menu follows the tree's current selected node, not the node
                     // under the cursor.
-                    VxScanTreeNode lcurrentNode = mpSessionTreeView.GetCurrentSelectedNode();
+                    VxScanTreeNode lcurrentNode = (VxScanTreeNode)mpSessionTreeView.GetCurrentSelectedNode();
 
                     if (lcurrentNode != null)
                     {
                         // If this project or if no sub node selection, then sends the context menu
                         if ((lcurrentNode.Type == DisplayType.Project) ||
-                            (lcurrentNode.Type == DisplayType.PositioningFeature) ||
+                            (lcurrentNode.Type == DisplayType.Feature) ||
                             (lcurrentNode.Type == DisplayType.Entities) ||
-                            (lcurrentNode.Type == DisplayType.FullEntity) ||
-                            (lcurrentNode.Type == DisplayType.Facet) ||
+                            (lcurrentNode.Type == DisplayType.Entity) ||
+                            (lcurrentNode.Type == DisplayType.Boundary) ||
                             (lcurrentNode.Type == DisplayType.RecycleBin) ||
-                            (lcurrentNode.Type == DisplayType.Recycled) ||
+                            (lcurrentNode.Type == DisplayType.DeletedFacets) ||
                             (lcurrentNode.HaveContextMenu()))
                         {
                             if (ConfigureContextMenu(lcurrentNode) == false)
@@ -1671,13 +1690,13 @@ namespace IxviMex
 
         internal void mpMakeOriginToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            VxScanTreeNode lcurrentNode = mpSessionTreeView.GetCurrentSelectedNode();
+            VxScanTreeNode lcurrentNode = (VxScanTreeNode)mpSessionTreeView.GetCurrentSelectedNode();
 
             if (lcurrentNode != null)
             {
                 // Only a full entity with a non-negative Data value can become the origin. A
                 // negative value is ignored.
-                if ((lcurrentNode.Type == DisplayType.FullEntity) &&
+                if ((lcurrentNode.Type == DisplayType.Entity) &&
                     (lcurrentNode.Data >= 0))
                 {
                     // Set the reference as the new origin reference
@@ -1760,9 +1779,9 @@ namespace IxviMex
 
         //*******************************************************************************
 
-        private void mpImportScansToolStripMenuItem_Click(object sender, EventArgs e)
+        private unsafe void mpImportScansToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new ImportScansForm(mpConfigurationGuiForm, mpVxScanForm, true).Show();
+            new ImportScansForm(mpConfigurationGuiForm, mpVxScanForm.GetSurfaceParameters(), null, ImportScansForm.NewFlag(true)).Show();
         }
 
         private void mpAddSingleCodedFeatureModelToolStripMenuItem_Click(object sender, EventArgs e)
