@@ -20,7 +20,7 @@ namespace Program.Tests
 
     static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
 
-    // The installation holds the shipped template; the licence text was agreed to (the registry says so).
+    // The installation holds the shipped template; the licence text is agreed to on its form.
     public IxviMexTests()
     {
       mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
@@ -32,7 +32,7 @@ namespace Program.Tests
       RegistryManager.Instance.InstallationPath.Set( mInstallation );
       RegistryManager.Instance.SetConfigurationId( 893448941 ); // the program's key for its encoded settings (as the main window sets it)
       RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
-      RegistryManager.Instance.ShowLicenseText.SetBool( false );
+      Licence.AgreeWhenAsked();
     }
 
     public void Dispose()
