@@ -1,0 +1,248 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ConfigurationGui;
+using IxviMex;
+using UtilitiesGui;
+using Xunit;
+
+namespace Program.Tests
+{
+  /// <summary>
+  /// The panels of the main window: a tree node chosen shows its toolbar panel and its expandos (in
+  /// the display modes with parameters, which the scanning API's host sets); Apply writes the
+  /// parameters to the session, Cancel restores them.
+  /// </summary>
+  public class IxviMexPanelsTests : IDisposable
+  {
+    readonly string mInstallation = Path.Combine( Path.GetTempPath(), "IxviMexPanelsTests" );
+    readonly string mPreviousInstallation;
+    readonly bool mPreviousShowLicenseText;
+    VxScanForm mForm;
+
+    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
+
+    public IxviMexPanelsTests()
+    {
+      mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
+      mPreviousShowLicenseText = RegistryManager.Instance.ShowLicenseText.GetBool();
+      if( Directory.Exists( mInstallation ) )
+        Directory.Delete( mInstallation, true );
+      Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
+      RegistryManager.Instance.InstallationPath.Set( mInstallation );
+      RegistryManager.Instance.SetConfigurationId( 893448941 );
+      RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
+    }
+
+    // The main window opens a new session from the installation's template (the shipped one, its
+    // scanner supporting what the panels show, with the sensors given), and a scan is added from
+    // the tree's button.
+    void Open( params string[] sensors )
+    {
+      File.WriteAllLines( Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ),
+        File.ReadAllLines( ShippedTemplate ).Concat( new[] { "Supports=Texture,EntityCreation,Align,ClippingPlanes,ComputePoints" } ).Concat( sensors.SelectMany( sensor => new[] { "[" + sensor + "]", "Version=1" } ) ) );
+      Licence.AgreeWhenAsked();
+      mForm = new VxScanForm();
+      Application.DoEvents();
+      Call( mForm.GetVxScanTreeView(), "mpAddProjectButton_VxToolBarButton_Click" );
+      mForm.Update();
+    }
+
+    public void Dispose()
+    {
+      if( mForm != null )
+      {
+        mForm.GetConfigurationGuiForm().DisablePopUps();
+        mForm.Dispose();
+      }
+      RegistryManager.Instance.InstallationPath.Set( mPreviousInstallation );
+      RegistryManager.Instance.ShowLicenseText.SetBool( mPreviousShowLicenseText );
+    }
+
+    static T Field<T>( object owner, string name ) =>
+      (T)owner.GetType().GetField( name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic ).GetValue( owner );
+
+    static void Call( object owner, string name, params object[] args ) =>
+      owner.GetType().GetMethod( name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic ).Invoke( owner, args );
+
+    // A control of the left side's expandos, and a panel of the toolbar.
+    T E<T>( string name ) => Field<T>( mForm.GetVxScanExpando(), name );
+    Panel P( string name ) => Field<Panel>( Field<VxScanToolBar>( mForm, "mpVxScanToolBar" ), name );
+
+    static IEnumerable<TreeNode> Nodes( TreeNodeCollection nodes ) =>
+      nodes.Cast<TreeNode>().SelectMany( node => new[] { node }.Concat( Nodes( node.Nodes ) ) );
+
+    // The user clicks the tree node of the given type; the update pass follows.
+    void Choose( DisplayType type )
+    {
+      VxScanTreeView tree = mForm.GetVxScanTreeView();
+      TreeView view = Field<TreeView>( tree, "mpSessionTreeView" );
+      TreeNode node = Nodes( view.Nodes ).OfType<VxScanTreeNode>().First( n => n.Type == type );
+      Call( tree, "mpSessionTreeView_NodeMouseClick", view, new TreeNodeMouseClickEventArgs( node, MouseButtons.Left, 1, 0, 0 ) );
+      Application.DoEvents();
+      mForm.Update();
+    }
+
+    void Show( DisplayMode mode )
+    {
+      mForm.SetDisplayMode( mode );
+      mForm.Update();
+    }
+
+    static T Parameter<T>( string key ) => ConfigurationGuiNative.GetParameter( key, default( T ) );
+
+    [Fact]
+    public void ThePositioningPanelShowsAndItsParametersApplyAndCancel()
+    {
+      Open( "Tracker" );
+      Choose( DisplayType.Features );
+      Assert.True( P( "mpFeaturesPanel" ).Visible );
+
+      Show( DisplayMode.EditFeaturesWithParameters );
+      Assert.True( E<Control>( "mpPositioningDetailsExpando" ).Visible );
+      Assert.True( E<Control>( "mpPositioningParametersExpando" ).Visible );
+      ComboBox type = E<ComboBox>( "mpPositioningParametersFeaturesTypeComboBox" );
+      type.SelectedIndex = 1;
+      Positioning3dFeatureType.Type applied = mForm.GetFeaturesParameters().GetPositioningFeatureType();
+      E<Button>( "mpPositioningParametersApplyButton" ).PerformClick();
+      mForm.Update();
+      Assert.Equal( applied, Parameter<Positioning3dFeatureType.Type>( "Features.PositioningFeatureType" ) );
+
+      type.SelectedIndex = 0;
+      Assert.NotEqual( applied, mForm.GetFeaturesParameters().GetPositioningFeatureType() );
+      E<Button>( "mpPositioningParametersCancelButton" ).PerformClick();
+      mForm.Update();
+      Assert.Equal( applied, mForm.GetFeaturesParameters().GetPositioningFeatureType() );
+      Assert.Equal( 1, type.SelectedIndex );
+    }
+
+    [Fact]
+    public void TheSurfacePanelShowsAndItsParametersApplyAndCancel()
+    {
+      Open();
+      Choose( DisplayType.Surface );
+      Assert.True( P( "mpSurfacePanel" ).Visible );
+
+      Show( DisplayMode.ScanWithParameters );
+      Choose( DisplayType.Surface );
+      Assert.True( E<Control>( "mpSurfaceDetailsExpando" ).Visible );
+      Assert.True( E<Control>( "mpSurfaceParametersExpando" ).Visible );
+      E<Control>( "mpSurfaceResolutionTextBox" ).Text = "2.5";
+      E<Button>( "mpSurfaceParametersApplyButton" ).PerformClick();
+      mForm.Update();
+      Assert.Equal( 2.5f, Parameter<float>( "Surface.OctreeResolution" ) );
+
+      E<Control>( "mpSurfaceResolutionTextBox" ).Text = "4";
+      E<Button>( "mpSurfaceParametersCancelButton" ).PerformClick();
+      mForm.Update();
+      Assert.Equal( 2.5f, Parameter<float>( "Surface.OctreeResolution" ) );
+      Assert.Equal( 2.5f, mForm.GetSurfaceParameters().GetOctreeResolution() );
+      Assert.Equal( 2.5, double.Parse( E<Control>( "mpSurfaceResolutionTextBox" ).Text ) );
+    }
+
+    [Fact]
+    public void TheFacetsPanelShowsAndItsParametersApplyAndCancel()
+    {
+      Open();
+      Choose( DisplayType.Facets );
+      Assert.True( P( "mpFacetsPanel" ).Visible );
+
+      Show( DisplayMode.EditFacetsWithParameters );
+      Assert.True( E<Control>( "mpFacetsDetailsExpando" ).Visible );
+      Assert.True( E<Control>( "mpFacetsParametersExpando" ).Visible );
+      TrackBar spikes = E<TrackBar>( "mpFacetsSpikeFilterTrackBar" );
+      int applied = spikes.Value == spikes.Maximum ? spikes.Minimum : spikes.Maximum;
+      spikes.Value = applied;
+      double level = mForm.GetFacetsParameters().GetSpikeFilterLevel();
+      E<Button>( "mpFacetsApplyButton" ).PerformClick();
+      mForm.Update();
+      Assert.Equal( level, Parameter<double>( "Facets.SpikeFilterLevel" ) );
+
+      spikes.Value = ( spikes.Minimum + spikes.Maximum ) / 2;
+      E<Button>( "mpFacetsCancelButton" ).PerformClick();
+      mForm.Update();
+      Assert.Equal( level, mForm.GetFacetsParameters().GetSpikeFilterLevel() );
+      Assert.Equal( applied, spikes.Value );
+    }
+
+    [Fact]
+    public void TheEntitiesPanelShowsWithItsDetails()
+    {
+      Open();
+      Choose( DisplayType.Entities );
+      Assert.True( P( "mpEntitiesPanel" ).Visible );
+
+      Show( DisplayMode.EditReferenceWithParameters );
+      Assert.True( E<Control>( "mpEntitiesDetailsExpando" ).Visible );
+      Assert.StartsWith( "0", E<Control>( "mpEntitiesDetailsLabel" ).Text );
+    }
+
+    [Fact]
+    public void TheTexturePanelShowsAndItsParametersApplyAndCancel()
+    {
+      Open();
+      Choose( DisplayType.Texture );
+      Assert.True( P( "mpTexturePanel" ).Visible );
+
+      Show( DisplayMode.TextureWithParameters );
+      Assert.True( E<Control>( "mpTextureParametersExpando" ).Visible );
+      E<Control>( "mpTextureResolutionValueTextBox" ).Text = "2";
+      E<Button>( "mpTextureApplyButton" ).PerformClick();
+      mForm.Update();
+      Assert.Equal( 2f, Parameter<float>( "Texture.Resolution" ) );
+
+      E<Control>( "mpTextureResolutionValueTextBox" ).Text = "3";
+      E<Button>( "mpTextureCancelButton" ).PerformClick();
+      mForm.Update();
+      Assert.Equal( 2f, mForm.GetTextureParameters().GetTextureResolution() );
+      Assert.Equal( 2, double.Parse( E<Control>( "mpTextureResolutionValueTextBox" ).Text ) );
+    }
+
+    // Tracking is a licensed option of the tracker: without its licence, its models and sequences
+    // are not offered.
+    [Fact]
+    public void TheTrackingPanelsAreNotOfferedWithoutTheTrackingLicence()
+    {
+      Open( "Tracker" );
+      Assert.True( mForm.GetConfigurationGuiForm().IsTrackerCreated() );
+      Assert.False( mForm.GetConfigurationGuiForm().IsTrackingSupported() );
+      TreeView view = Field<TreeView>( mForm.GetVxScanTreeView(), "mpSessionTreeView" );
+      Assert.DoesNotContain( Nodes( view.Nodes ).OfType<VxScanTreeNode>(), n => n.Type == DisplayType.TrackingModels || n.Type == DisplayType.TrackingSequences );
+
+      Show( DisplayMode.ScanWithParameters );
+      mForm.GetSelectionManager().SetDisplayType( DisplayType.TrackingModels );
+      mForm.Update();
+      Assert.False( P( "mpTrackingModelsPanel" ).Visible );
+      Assert.False( E<Control>( "mpTrackingModelsDetailExpando" ).Visible );
+    }
+
+    [Fact]
+    public void ThePhotogrammetryPanelShowsWhenPhotogrammetryStarts()
+    {
+      Open( "Photogrammetry" );
+      ToolStripMenuItem photogrammetry = Field<ToolStripMenuItem>( mForm, "mpProjectPhotogrammetryToolStripMenuItem" );
+      photogrammetry.PerformClick();
+      mForm.Update();
+      Assert.True( mForm.GetPhotogrammetryManagerGui().IsPhotogrammetryStarted() );
+      Assert.True( P( "mpPhotogrammetryPanel" ).Visible );
+
+      Show( DisplayMode.Photogrammetry );
+      Assert.True( E<Control>( "mpPhotogrammetryDetailsExpando" ).Visible );
+      Assert.True( E<Control>( "mpPhotogrammetryParametersExpando" ).Visible );
+    }
+
+    [Fact]
+    public void TheRecycleBinPanelShowsWithItsDetails()
+    {
+      Open();
+      Show( DisplayMode.EditFacetsWithParameters );
+      Choose( DisplayType.RecycleBin );
+      Assert.True( E<Control>( "mpRecycleBinDetailExpando" ).Visible );
+      Assert.True( E<Control>( "mpDeletedFacetsExpando" ).Visible );
+      Assert.Equal( "0", E<Control>( "mpRecycleBinDeletedDetailsLabel" ).Text );
+    }
+  }
+}
