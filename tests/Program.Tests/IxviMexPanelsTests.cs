@@ -43,7 +43,7 @@ namespace Program.Tests
     void Open( params string[] sensors )
     {
       File.WriteAllLines( Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ),
-        File.ReadAllLines( ShippedTemplate ).Concat( new[] { "Supports=Texture,EntityCreation,Align,ClippingPlanes,ComputePoints" } ).Concat( sensors.SelectMany( sensor => new[] { "[" + sensor + "]", "Version=1" } ) ) );
+        File.ReadAllLines( ShippedTemplate ).Concat( new[] { "Supports=Texture,EntityCreation,Align,ClippingPlanes,ComputePoints", "PositioningFeatureTypes=RegularSphere,BundleAdjustmentFeatures" } ).Concat( sensors.SelectMany( sensor => new[] { "[" + sensor + "]", "Version=1" } ) ) );
       Licence.AgreeWhenAsked();
       mForm = new VxScanForm();
       Application.DoEvents();
@@ -105,18 +105,19 @@ namespace Program.Tests
       Assert.True( E<Control>( "mpPositioningDetailsExpando" ).Visible );
       Assert.True( E<Control>( "mpPositioningParametersExpando" ).Visible );
       ComboBox type = E<ComboBox>( "mpPositioningParametersFeaturesTypeComboBox" );
-      type.SelectedIndex = 1;
+      type.SelectedIndex = 0;
       Positioning3dFeatureType.Type applied = mForm.GetFeaturesParameters().GetPositioningFeatureType();
       E<Button>( "mpPositioningParametersApplyButton" ).PerformClick();
       mForm.Update();
+      Assert.Equal( Positioning3dFeatureType.Type.RegularSphere, applied );
       Assert.Equal( applied, Parameter<Positioning3dFeatureType.Type>( "Features.PositioningFeatureType" ) );
 
-      type.SelectedIndex = 0;
+      type.SelectedIndex = 1;
       Assert.NotEqual( applied, mForm.GetFeaturesParameters().GetPositioningFeatureType() );
       E<Button>( "mpPositioningParametersCancelButton" ).PerformClick();
       mForm.Update();
       Assert.Equal( applied, mForm.GetFeaturesParameters().GetPositioningFeatureType() );
-      Assert.Equal( 1, type.SelectedIndex );
+      Assert.Equal( 0, type.SelectedIndex );
     }
 
     [Fact]
@@ -224,8 +225,23 @@ namespace Program.Tests
     {
       Open( "Photogrammetry" );
       ToolStripMenuItem photogrammetry = Field<ToolStripMenuItem>( mForm, "mpProjectPhotogrammetryToolStripMenuItem" );
-      photogrammetry.PerformClick();
+      List<string> messages = new List<string>();
+      using( Timer timer = new Timer { Interval = 50 } )
+      {
+        // The user answers OK to the warnings starting photogrammetry shows (its licence is not valid).
+        timer.Tick += delegate
+        {
+          foreach( Form box in Application.OpenForms.Cast<Form>().Where( f => f.GetType().Name == "MessageBoxForm" && f.Visible ).ToArray() )
+          {
+            messages.Add( (string)box.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( box ) );
+            box.DialogResult = DialogResult.OK;
+          }
+        };
+        timer.Start();
+        photogrammetry.PerformClick();
+      }
       mForm.Update();
+      Assert.StartsWith( "No valid photogrammetry licence", Assert.Single( messages ) );
       Assert.True( mForm.GetPhotogrammetryManagerGui().IsPhotogrammetryStarted() );
       Assert.True( P( "mpPhotogrammetryPanel" ).Visible );
 
@@ -242,7 +258,7 @@ namespace Program.Tests
       Choose( DisplayType.RecycleBin );
       Assert.True( E<Control>( "mpRecycleBinDetailExpando" ).Visible );
       Assert.True( E<Control>( "mpDeletedFacetsExpando" ).Visible );
-      Assert.Equal( "0", E<Control>( "mpRecycleBinDeletedDetailsLabel" ).Text );
+      Assert.Empty( E<ListView>( "mpDeletedFacetsListView" ).Items );
     }
   }
 }
