@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BuildEntityGui;
+using ConfigurationGui;
+using Engine;
+using IxviMex;
+using UtilitiesGui;
+using Xunit;
+using EntityState = Vx.clEntity2.EntityBase.State;
+using GuiState = ConfigurationGui.ConfigurationGuiForm.GuiState;
+
+namespace Program.Tests
+{
+  /// <summary>The main window's entity jobs: the entity wizard, the align reference, import scans, rename.</summary>
+  public unsafe class IxviMexEntitiesTests : IDisposable
+  {
+    readonly string mInstallation = Path.Combine( Path.GetTempPath(), "IxviMexEntitiesTests" );
+    readonly string mPreviousInstallation;
+    readonly bool mPreviousShowLicenseText;
+    VxScanForm mForm;
+
+    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
+
+    public IxviMexEntitiesTests()
+    {
+      mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
+      mPreviousShowLicenseText = RegistryManager.Instance.ShowLicenseText.GetBool();
+      if( Directory.Exists( mInstallation ) )
+        Directory.Delete( mInstallation, true );
+      Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
+      File.Copy( ShippedTemplate, Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ) );
+      RegistryManager.Instance.InstallationPath.Set( mInstallation );
+      RegistryManager.Instance.SetConfigurationId( 893448941 );
+      RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
+      Licence.AgreeWhenAsked();
+      mForm = new VxScanForm();
+      Application.DoEvents();
+      ProcessManager.Of( ProcessManager.Instance() ).CreateScan( "Scan" ); // the session's scan, as the engine makes it when scanning starts
+      mForm.Update();
+    }
+
+    public void Dispose()
+    {
+      mForm.GetConfigurationGuiForm().DisablePopUps();
+      mForm.Dispose();
+      RegistryManager.Instance.InstallationPath.Set( mPreviousInstallation );
+      RegistryManager.Instance.ShowLicenseText.SetBool( mPreviousShowLicenseText );
+    }
+
+    static T Field<T>( object owner, string name )
+    {
+      for( Type type = owner.GetType(); type != null; type = type.BaseType )
+      {
+        FieldInfo field = type.GetField( name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public );
+        if( field != null )
+          return (T)field.GetValue( owner );
+      }
+      throw new MissingFieldException( name );
+    }
+
+    void* Section => ((Scan*)mForm.GetConfigurationGuiForm().GetScan())->GetScanSection();
+
+    List<EntityState> Entities => EntityKernel.Section( Section ).mpEntities.Select( entity => EntityKernel.Of( (void*)entity ) ).ToList();
+
+    ToolStripMenuItem Menu( string name ) =>
+      Items( mForm.MainMenuStrip.Items ).OfType<ToolStripMenuItem>().Single( item => item.Name == name );
+
+    static IEnumerable<ToolStripItem> Items( ToolStripItemCollection items ) =>
+      items.Cast<ToolStripItem>().SelectMany( item => new[] { item }.Concat( item is ToolStripDropDownItem menu ? Items( menu.DropDownItems ) : Enumerable.Empty<ToolStripItem>() ) );
+
+    static T OpenForm<T>() where T : Form => Application.OpenForms.OfType<T>().SingleOrDefault();
+
+    /// <summary>Answers the next modal form of type T the way a user does, once it is shown.</summary>
+    static void Answer<T>( Action<T> answer ) where T : Form
+    {
+      Timer timer = new Timer { Interval = 100 };
+      timer.Tick += ( s, e ) =>
+      {
+        T form = OpenForm<T>();
+        if( form != null && form.Visible )
+        {
+          timer.Stop();
+          timer.Dispose();
+          answer( form );
+        }
+      };
+      timer.Start();
+    }
+
+    [Fact]
+    public void AddPointBuildsThePointWhereThreePlanesMeet()
+    {
+      EntityKernel.Add( Section, EntityType.Type.Plane, new double[] { 1, 0, 0 }, new double[] { 1, 0, 0 } );
+      EntityKernel.Add( Section, EntityType.Type.Plane, new double[] { 0, 2, 0 }, new double[] { 0, 1, 0 } );
+      EntityKernel.Add( Section, EntityType.Type.Plane, new double[] { 0, 0, 3 }, new double[] { 0, 0, 1 } );
+      mForm.Update();
+
+      Menu( "mpEditAddPointToolStripMenuItem" ).PerformClick();
+      EntityFrameWizard wizard = OpenForm<EntityFrameWizard>();
+      Assert.NotNull( wizard );
+      Assert.Equal( GuiState.EntityCreation, mForm.GetGuiState() );
+      Field<ComboBox>( wizard, "mpBuildingModeComboBox" ).SelectedIndex = 4; // three planes
+      AddEntityMethodBase method = Field<AddEntityMethodBase>( wizard, "mpAddEntityMethod" );
+      Assert.IsType<BuildPoint3PlanesControl>( method );
+      for( int i = 0; i < 3; i++ )
+        Field<EntitySelectorControl>( method, "mpPlaneEntitySelectorControl" ).SetSelectedEntity( i, i );
+      Button next = Field<Button>( wizard, "mpNextButton" );
+      next.PerformClick();
+      Field<Button>( wizard, "mpBackButton" ).PerformClick();
+      Assert.Equal( AddEntityMethodBase.ControlState.Selection, method.GetCurrentControlState() );
+      next.PerformClick();
+      next.PerformClick();
+      Application.DoEvents();
+
+      Assert.Null( OpenForm<EntityFrameWizard>() );
+      Assert.Equal( GuiState.Stopped, mForm.GetGuiState() );
+      EntityState point = Entities.Last();
+      Assert.Equal( 4, Entities.Count );
+      Assert.Equal( EntityType.Type.Point, point.mType );
+      Assert.Equal( new double[] { 1, 2, 3 }, point.mpPosition.Take( 3 ).Select( v => Math.Round( v, 6 ) ) );
+    }
+
+    [Fact]
+    public void AlignBuildsAReferenceMovedByTheOffsetTyped()
+    {
+      Menu( "mpEditAlignToolStripMenuItem" ).PerformClick();
+      BuildAlignReferenceForm align = OpenForm<BuildAlignReferenceForm>();
+      Assert.NotNull( align );
+      Field<TextBox>( align, "mpXAxisOffsetTextBox" ).Text = "10";
+      Field<Button>( align, "mpOkButton" ).PerformClick();
+      Application.DoEvents();
+
+      Assert.Null( OpenForm<BuildAlignReferenceForm>() );
+      Assert.Equal( GuiState.Stopped, mForm.GetGuiState() );
+      EntityState reference = Entities.Single();
+      Assert.Equal( EntityType.Type.Reference, reference.mType );
+      Assert.Equal( 10.0, reference.mpPosition[0], 6 );
+      Assert.Equal( 0, ((ScanSection*)Section)->GetOriginReferenceIndex() );
+    }
+
+    [Fact]
+    public void ImportScansAddsTheChosenScanOfAnotherSession()
+    {
+      string session = Path.Combine( mInstallation, "Other.ses" );
+      File.WriteAllLines( session, new[] { "[Session]", "Scan=Part", "Facet=0 0 0 1 0 0 0 1 0", "Facet=1 0 0 1 1 0 0 1 0" } );
+      int facets = EntityKernel.Section( Section ).mpFacets.Count;
+
+      Menu( "mpFileImportSurfaceToolStripMenuItem" ).PerformClick();
+      ImportScansForm import = OpenForm<ImportScansForm>();
+      Assert.NotNull( import );
+      OpenFileDialog dialog = FileAccessControl.Instance().GetSessionOpenDialog();
+      Timer timer = new Timer { Interval = 100 };
+      timer.Tick += ( s, e ) =>
+      {
+        if( Field<Form>( dialog, "form" ) is Form form && form.Visible )
+        {
+          timer.Stop();
+          timer.Dispose();
+          Field<ComboBox>( dialog, "fileNameComboBox" ).Text = session;
+          Field<Button>( dialog, "openSaveButton" ).PerformClick();
+        }
+      };
+      timer.Start();
+      Field<Button>( import, "mpAddSessionButton" ).PerformClick();
+      DataGridView scans = Field<DataGridView>( import, "mpSessionsDataGridView" );
+      DataGridViewRow part = scans.Rows.Cast<DataGridViewRow>().Last();
+      part.Cells[Field<DataGridViewColumn>( import, "mpImportColumn" ).Index].Value = true;
+      Field<Button>( import, "mpImportButton" ).PerformClick();
+      Application.DoEvents();
+
+      Assert.Null( OpenForm<ImportScansForm>() );
+      Assert.Equal( facets + 2, EntityKernel.Section( Section ).mpFacets.Count );
+    }
+
+    [Fact]
+    public void RenameGivesTheSelectedEntityTheNameTyped()
+    {
+      EntityKernel.Add( Section, EntityType.Type.Plane, new double[] { 0, 0, 0 }, new double[] { 0, 0, 1 } );
+      EntityKernel.Add( Section, EntityType.Type.Point, new double[] { 1, 1, 1 }, null );
+      mForm.GetEntitiesSelection().SelectEntity( new[] { 1 } );
+      mForm.Update();
+
+      Answer<RenameEntityForm>( form =>
+      {
+        Field<TextBox>( form, "mpReferenceTypeTextBox" ).Text = "Corner";
+        Field<Button>( form, "mpOkButton" ).PerformClick();
+      } );
+      Field<Button>( mForm.GetVxScanExpando(), "mpRenameReferenceButton" ).PerformClick();
+
+      Assert.Equal( "Corner", Entities[1].mpName );
+      Assert.NotEqual( "Corner", Entities[0].mpName );
+    }
+  }
+}
