@@ -39,7 +39,8 @@ namespace Program.Tests
       Licence.AgreeWhenAsked();
       mForm = new VxScanForm();
       Application.DoEvents();
-      ProcessManager.Of( ProcessManager.Instance() ).CreateScan( "Scan" ); // the session's scan, as the engine makes it when scanning starts
+      ProcessManager.Of( ProcessManager.Instance() ).CreateScan( "Scan" ); // the session's scan, as scanning leaves it: a surface of one facet
+      EntityKernel.Section( Section ).mpFacets.Add( new float[] { 0, 0, 0, 1, 0, 0, 0, 1, 0 } );
       mForm.Update();
     }
 
@@ -127,6 +128,8 @@ namespace Program.Tests
     [Fact]
     public void AlignBuildsAReferenceMovedByTheOffsetTyped()
     {
+      mForm.GetSelectionManager().SetDisplayType( DisplayType.Entities );
+      mForm.Update();
       Menu( "mpEditAlignToolStripMenuItem" ).PerformClick();
       BuildAlignReferenceForm align = OpenForm<BuildAlignReferenceForm>();
       Assert.NotNull( align );
