@@ -263,6 +263,7 @@ namespace IxviMex
 			}
 			// Set before Close so the closing handler does not run its own erase.
 			mReadyToClose = true;
+			this.Enabled = true; // Mono does not close a disabled form
 			Close();
 		}
 

@@ -116,7 +116,7 @@ namespace IxviMex
                 {
                     // The name is passed exactly as typed, with no trimming; only the empty string
                     // is rejected.
-                    EntityUtilities.RenameSelectedEntity(mpReferenceTypeTextBox.Text, (void*)mpConfigurationGuiForm.GetScan());
+                    EntityUtilities.RenameSelectedEntity(mpReferenceTypeTextBox.Text, ((Scan*)mpConfigurationGuiForm.GetScan())->GetScanSection());
 
                     DialogResult = DialogResult.OK;
                 }

@@ -184,6 +184,7 @@ namespace Program.Tests
     {
       EntityKernel.Add( Section, EntityType.Type.Plane, new double[] { 0, 0, 0 }, new double[] { 0, 0, 1 } );
       EntityKernel.Add( Section, EntityType.Type.Point, new double[] { 1, 1, 1 }, null );
+      mForm.SetDisplayMode( DisplayMode.EditReferenceWithParameters );
       mForm.GetEntitiesSelection().SelectEntity( new[] { 1 } );
       mForm.Update();
 
