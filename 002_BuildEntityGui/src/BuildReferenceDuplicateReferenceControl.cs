@@ -86,7 +86,7 @@ namespace BuildEntityGui {
 				if (mCopyFromCodedFeature)
 					Module1.pg(mpPrimarySection);
 				else
-					Module1.ye(mpPrimarySection, EntityType.Type.S_REFERENCE);
+					Module1.ye(mpPrimarySection, EntityType.Type.Reference);
 				Module1.pf(mpPrimarySection);
 				InvalidateViewer();
 				// Go back to the Selection state

@@ -56,7 +56,7 @@ namespace IxviMex
 						// A result of -1 means no position to restore, so the list stays empty.
 						if( lnIndex != -1 )
 						{
-							Vx.clEntity2.EntityBase* lpEntity = lpcScanSection[0].__GetFirstEntity( EntityType.Type.ENTITYTYPE_POINT );
+							Vx.clEntity2.EntityBase* lpEntity = lpcScanSection[0].__GetFirstEntity( EntityType.Type.Point );
 
 							while( lpEntity != null )
 							{

@@ -383,7 +383,7 @@ public static unsafe partial class ModuleDynamicGui
     }
 }
 
-/// <summary>Kinds of scan entities (the names the parts use; ENTITYTYPE_POINT and S_REFERENCE are the native spellings).</summary>
+/// <summary>Kinds of scan entities (the names the parts use).</summary>
 public partial class EntityType
 {
     public enum Type
@@ -398,9 +398,7 @@ public partial class EntityType
         Circle,
         Distance,
         TriangleModel,
-        Primitive,
-        ENTITYTYPE_POINT = Point,
-        S_REFERENCE = Reference
+        Primitive
     }
 }
 
