@@ -1,6 +1,6 @@
 using System;
 
-using VxScanApiBase;
+using static VxScanApiBase;
 using IxviMex;
 using ConfigurationGui;
 

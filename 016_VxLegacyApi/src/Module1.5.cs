@@ -1,7 +1,7 @@
 using System;
 using VxScanApiBridgeCpp;
 using UtilitiesGui;
-using VxScanApiBase;
+using static VxScanApiBase;
 using ConfigurationGui;
 using IxviMex;
 using MViewerSdk;

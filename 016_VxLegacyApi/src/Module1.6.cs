@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Security;
 
-using VxScanApiBase;
+using static VxScanApiBase;
 
 internal partial class Module1
 {

@@ -4,7 +4,7 @@ using VxScanApi;
 
 namespace VxScanApi {
 	internal static partial class Module1 {
-		[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+		[System.Runtime.InteropServices.DllImport("libc", EntryPoint = "free", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
 		[System.Security.SuppressUnmanagedCodeSecurity]
 		public static extern unsafe void ReleaseNativeObject(void* pObject);
 
