@@ -8,18 +8,27 @@ namespace TrackerGui
     /// </summary>
     class TipButtonsUpdate : ProbesAndTipsUpdateBase
     {
+        public TipButtonsUpdate(TrackerManagerGui ppTrackerGui, ProbesAndTipsForm ppForm, Button ppAddButton, Button ppRemoveButton, Button ppCalibrateButton, ValueType ppPanelHeight)
+            : base(ppTrackerGui, ppForm)
+        {
+            mpAddButton = ppAddButton;
+            mpRemoveButton = ppRemoveButton;
+            mpCalibrateButton = ppCalibrateButton;
+            mpPanelHeight = ppPanelHeight;
+        }
+
         internal ValueType mpPanelHeight;
 
         internal Button mpAddButton;
         internal Button mpRemoveButton;
         internal Button mpCalibrateButton;
 
-        public override void SetEnabled()
+        public override unsafe void SetEnabled()
         {
             ProbesAndTipsForm lForm = mpForm;
 
             // Add needs a tip name being edited, a name not already in use, and a probing manager.
-            bool lAddEnabled = ControlUpdateBase.GetUpdater(lForm.mpTipNameTextBox).mCurrentlyEditing == true;
+            bool lAddEnabled = ControlUpdateBase.GetUpdater(lForm.mpTipNameTextBox).IsCurrentlyEditing() == true;
 
             lAddEnabled &= !lForm.IsProbeTipAlreadyExist();
 
@@ -34,7 +43,7 @@ namespace TrackerGui
             bool lCalibrationEnabled = lForm.mpProbingManager != null;
             // The && stops this call when there is no probing manager; calibration needs more than
             // one probing method available.
-            lCalibrationEnabled = lCalibrationEnabled && lForm.mpProbingManager.GetNumberOfProbingMethodAvailables() > 1;
+            lCalibrationEnabled = lCalibrationEnabled && lForm.mpProbingManager->GetNumberOfProbingMethodAvailables() > 1;
 
             mpCalibrateButton.Enabled = lCalibrationEnabled;
         }
