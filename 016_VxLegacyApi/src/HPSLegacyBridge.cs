@@ -89,10 +89,19 @@ partial class HPSLegacyBridge : IDisposable
         mpProbeDirection = (float*)Marshal.AllocHGlobal(3 * sizeof(float)).ToPointer();
         mpLastMeasuredPosition = (float*)Marshal.AllocHGlobal(3 * sizeof(float)).ToPointer();
         mpLastMeasuredDirection = (float*)Marshal.AllocHGlobal(3 * sizeof(float)).ToPointer();
+
+        // The tracker manager's status is followed until DisconnectEvents.
+        if (GetTrackerManagerGui() != null)
+        {
+            GetTrackerManagerGui().StatusChangedEvent += new TrackerManagerGui.StatusChangedDelegate(mpTrackerManagerGui_StatusChangedEvent);
+            mEventConnected = true;
+        }
     }
 
     void Cleanup()
     {
+        DisconnectEvents();
+
         // Free memory
         unsafe
         {

@@ -28,12 +28,18 @@ public unsafe partial struct HPSLegacyApi
     }
 
     /// <summary>The events passed to the host's event callback.</summary>
-    public enum Event { HideInspectorInterfaceWindow, StatusChanged, ScanGuiShown, ScanGuiHidden }
+    public enum Event { HideInspectorInterfaceWindow, StatusChanged }
 
     /// <summary>Asks the host to hide its inspection window (the scan window is being hidden).</summary>
     public static void HideInspectorInterfaceWindow(HPSLegacyImplementation* ppImplementation)
     {
         HPSLegacyImplementation.OnEvent(ppImplementation, Event.HideInspectorInterfaceWindow);
+    }
+
+    /// <summary>Tells the host that the tracker's status (readiness, probe, tips) was read again.</summary>
+    public static void StatusChanged(HPSLegacyImplementation* ppImplementation)
+    {
+        HPSLegacyImplementation.OnEvent(ppImplementation, Event.StatusChanged);
     }
 }
 
@@ -94,7 +100,7 @@ public unsafe partial struct VxTrackingLegacyApi
     }
 
     /// <summary>The events passed to the host's callbacks.</summary>
-    public enum Event { UpdateRequested, RigidBodyAccepted, TrackerCalibrationStopped, TrackingDataReady, ScanGuiHidden }
+    public enum Event { UpdateRequested, RigidBodyAccepted, TrackerCalibrationStopped, TrackingDataReady }
 }
 
 /// <summary>A callback object of the host (see VxScanCallbackBase).</summary>

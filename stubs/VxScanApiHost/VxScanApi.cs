@@ -246,9 +246,6 @@ public unsafe partial struct VxScanApiImplementation
     [FieldOffset(456)] public VxScanCallbackBase* mpOnEventAdditionalEvent4Callback;
     [FieldOffset(464)] public VxScanCallbackBase* mpOnEventAdditionalEvent5Callback;
 
-    /// <summary>The one API object of the process (the DLL's global), kept by the host's factory.</summary>
-    public static VxScanApiImplementation* sApiImplementationPtr;
-
     /// <summary>The events the bridge passes to the host's event callback, with their data.</summary>
     public enum Event
     {
