@@ -56,33 +56,33 @@ internal unsafe partial class Module1
 			}
 		}
 
-		// This maps the form's result enum to the API's enum member by member, so both enums must
-		// keep matching names.
+		// This maps the form's results to the API's codes one by one; the form names its results
+		// otherwise, so each case reads the form's own name.
 		switch(result)
 		{
 			case FunctionResult.Ok:
 				return VxScanApiBase.FunctionResult.Type.Ok;
-			case FunctionResult.NoHardware:
+			case FunctionResult.NoSensorSupport:
 				return VxScanApiBase.FunctionResult.Type.NoHardware;
-			case FunctionResult.NoSessionLoaded:
+			case FunctionResult.ConfigurationFileNotFound:
 				return VxScanApiBase.FunctionResult.Type.NoSessionLoaded;
-			case FunctionResult.BadStateMachineTransition:
+			case FunctionResult.ErrorProcessMode:
 				return VxScanApiBase.FunctionResult.Type.BadStateMachineTransition;
-			case FunctionResult.VolumeOutOfSphere:
+			case FunctionResult.ErrorWritingFile:
 				return VxScanApiBase.FunctionResult.Type.VolumeOutOfSphere;
-			case FunctionResult.VerificationFailed:
+			case FunctionResult.ErrorReadingFile:
 				return VxScanApiBase.FunctionResult.Type.VerificationFailed;
-			case FunctionResult.CameraFailure:
+			case FunctionResult.CannotInitializeSensor:
 				return VxScanApiBase.FunctionResult.Type.CameraFailure;
-			case FunctionResult.ScannerFailure:
+			case FunctionResult.SensorNotInitialized:
 				return VxScanApiBase.FunctionResult.Type.ScannerFailure;
-			case FunctionResult.ProcessingFailure:
+			case FunctionResult.CannotSaveSessionFile:
 				return VxScanApiBase.FunctionResult.Type.ProcessingFailure;
-			case FunctionResult.SessionLicenseProhibit:
+			case FunctionResult.LicenseNotFound:
 				return VxScanApiBase.FunctionResult.Type.SessionLicenseProhibit;
-			case FunctionResult.GeneralFailure:
+			case FunctionResult.Error:
 				return VxScanApiBase.FunctionResult.Type.GeneralFailure;
-			case FunctionResult.Cancelled:
+			case FunctionResult.CanceledByUser:
 				return VxScanApiBase.FunctionResult.Type.Cancelled;
 			// Any result not listed above is reported to the host as Ok. A member added to the
 			// form's enum needs its own case here, or it reads as success.
@@ -127,27 +127,27 @@ internal unsafe partial class Module1
 		{
 			case FunctionResult.Ok:
 				return VxScanApiBase.FunctionResult.Type.Ok;
-			case FunctionResult.NoHardware:
+			case FunctionResult.NoSensorSupport:
 				return VxScanApiBase.FunctionResult.Type.NoHardware;
-			case FunctionResult.NoSessionLoaded:
+			case FunctionResult.ConfigurationFileNotFound:
 				return VxScanApiBase.FunctionResult.Type.NoSessionLoaded;
-			case FunctionResult.BadStateMachineTransition:
+			case FunctionResult.ErrorProcessMode:
 				return VxScanApiBase.FunctionResult.Type.BadStateMachineTransition;
-			case FunctionResult.VolumeOutOfSphere:
+			case FunctionResult.ErrorWritingFile:
 				return VxScanApiBase.FunctionResult.Type.VolumeOutOfSphere;
-			case FunctionResult.VerificationFailed:
+			case FunctionResult.ErrorReadingFile:
 				return VxScanApiBase.FunctionResult.Type.VerificationFailed;
-			case FunctionResult.CameraFailure:
+			case FunctionResult.CannotInitializeSensor:
 				return VxScanApiBase.FunctionResult.Type.CameraFailure;
-			case FunctionResult.ScannerFailure:
+			case FunctionResult.SensorNotInitialized:
 				return VxScanApiBase.FunctionResult.Type.ScannerFailure;
-			case FunctionResult.ProcessingFailure:
+			case FunctionResult.CannotSaveSessionFile:
 				return VxScanApiBase.FunctionResult.Type.ProcessingFailure;
-			case FunctionResult.SessionLicenseProhibit:
+			case FunctionResult.LicenseNotFound:
 				return VxScanApiBase.FunctionResult.Type.SessionLicenseProhibit;
-			case FunctionResult.GeneralFailure:
+			case FunctionResult.Error:
 				return VxScanApiBase.FunctionResult.Type.GeneralFailure;
-			case FunctionResult.Cancelled:
+			case FunctionResult.CanceledByUser:
 				return VxScanApiBase.FunctionResult.Type.Cancelled;
 			default:
 				return VxScanApiBase.FunctionResult.Type.Ok;
@@ -197,27 +197,27 @@ internal unsafe partial class Module1
 		{
 			case FunctionResult.Ok:
 				return VxScanApiBase.FunctionResult.Type.Ok;
-			case FunctionResult.NoHardware:
+			case FunctionResult.NoSensorSupport:
 				return VxScanApiBase.FunctionResult.Type.NoHardware;
-			case FunctionResult.NoSessionLoaded:
+			case FunctionResult.ConfigurationFileNotFound:
 				return VxScanApiBase.FunctionResult.Type.NoSessionLoaded;
-			case FunctionResult.BadStateMachineTransition:
+			case FunctionResult.ErrorProcessMode:
 				return VxScanApiBase.FunctionResult.Type.BadStateMachineTransition;
-			case FunctionResult.VolumeOutOfSphere:
+			case FunctionResult.ErrorWritingFile:
 				return VxScanApiBase.FunctionResult.Type.VolumeOutOfSphere;
-			case FunctionResult.VerificationFailed:
+			case FunctionResult.ErrorReadingFile:
 				return VxScanApiBase.FunctionResult.Type.VerificationFailed;
-			case FunctionResult.CameraFailure:
+			case FunctionResult.CannotInitializeSensor:
 				return VxScanApiBase.FunctionResult.Type.CameraFailure;
-			case FunctionResult.ScannerFailure:
+			case FunctionResult.SensorNotInitialized:
 				return VxScanApiBase.FunctionResult.Type.ScannerFailure;
-			case FunctionResult.ProcessingFailure:
+			case FunctionResult.CannotSaveSessionFile:
 				return VxScanApiBase.FunctionResult.Type.ProcessingFailure;
-			case FunctionResult.SessionLicenseProhibit:
+			case FunctionResult.LicenseNotFound:
 				return VxScanApiBase.FunctionResult.Type.SessionLicenseProhibit;
-			case FunctionResult.GeneralFailure:
+			case FunctionResult.Error:
 				return VxScanApiBase.FunctionResult.Type.GeneralFailure;
-			case FunctionResult.Cancelled:
+			case FunctionResult.CanceledByUser:
 				return VxScanApiBase.FunctionResult.Type.Cancelled;
 			default:
 				return VxScanApiBase.FunctionResult.Type.Ok;
@@ -255,27 +255,27 @@ internal unsafe partial class Module1
 		{
 			case FunctionResult.Ok:
 				return VxScanApiBase.FunctionResult.Type.Ok;
-			case FunctionResult.NoHardware:
+			case FunctionResult.NoSensorSupport:
 				return VxScanApiBase.FunctionResult.Type.NoHardware;
-			case FunctionResult.NoSessionLoaded:
+			case FunctionResult.ConfigurationFileNotFound:
 				return VxScanApiBase.FunctionResult.Type.NoSessionLoaded;
-			case FunctionResult.BadStateMachineTransition:
+			case FunctionResult.ErrorProcessMode:
 				return VxScanApiBase.FunctionResult.Type.BadStateMachineTransition;
-			case FunctionResult.VolumeOutOfSphere:
+			case FunctionResult.ErrorWritingFile:
 				return VxScanApiBase.FunctionResult.Type.VolumeOutOfSphere;
-			case FunctionResult.VerificationFailed:
+			case FunctionResult.ErrorReadingFile:
 				return VxScanApiBase.FunctionResult.Type.VerificationFailed;
-			case FunctionResult.CameraFailure:
+			case FunctionResult.CannotInitializeSensor:
 				return VxScanApiBase.FunctionResult.Type.CameraFailure;
-			case FunctionResult.ScannerFailure:
+			case FunctionResult.SensorNotInitialized:
 				return VxScanApiBase.FunctionResult.Type.ScannerFailure;
-			case FunctionResult.ProcessingFailure:
+			case FunctionResult.CannotSaveSessionFile:
 				return VxScanApiBase.FunctionResult.Type.ProcessingFailure;
-			case FunctionResult.SessionLicenseProhibit:
+			case FunctionResult.LicenseNotFound:
 				return VxScanApiBase.FunctionResult.Type.SessionLicenseProhibit;
-			case FunctionResult.GeneralFailure:
+			case FunctionResult.Error:
 				return VxScanApiBase.FunctionResult.Type.GeneralFailure;
-			case FunctionResult.Cancelled:
+			case FunctionResult.CanceledByUser:
 				return VxScanApiBase.FunctionResult.Type.Cancelled;
 			default:
 				return VxScanApiBase.FunctionResult.Type.Ok;
@@ -312,27 +312,27 @@ internal unsafe partial class Module1
 		{
 			case FunctionResult.Ok:
 				return VxScanApiBase.FunctionResult.Type.Ok;
-			case FunctionResult.NoHardware:
+			case FunctionResult.NoSensorSupport:
 				return VxScanApiBase.FunctionResult.Type.NoHardware;
-			case FunctionResult.NoSessionLoaded:
+			case FunctionResult.ConfigurationFileNotFound:
 				return VxScanApiBase.FunctionResult.Type.NoSessionLoaded;
-			case FunctionResult.BadStateMachineTransition:
+			case FunctionResult.ErrorProcessMode:
 				return VxScanApiBase.FunctionResult.Type.BadStateMachineTransition;
-			case FunctionResult.VolumeOutOfSphere:
+			case FunctionResult.ErrorWritingFile:
 				return VxScanApiBase.FunctionResult.Type.VolumeOutOfSphere;
-			case FunctionResult.VerificationFailed:
+			case FunctionResult.ErrorReadingFile:
 				return VxScanApiBase.FunctionResult.Type.VerificationFailed;
-			case FunctionResult.CameraFailure:
+			case FunctionResult.CannotInitializeSensor:
 				return VxScanApiBase.FunctionResult.Type.CameraFailure;
-			case FunctionResult.ScannerFailure:
+			case FunctionResult.SensorNotInitialized:
 				return VxScanApiBase.FunctionResult.Type.ScannerFailure;
-			case FunctionResult.ProcessingFailure:
+			case FunctionResult.CannotSaveSessionFile:
 				return VxScanApiBase.FunctionResult.Type.ProcessingFailure;
-			case FunctionResult.SessionLicenseProhibit:
+			case FunctionResult.LicenseNotFound:
 				return VxScanApiBase.FunctionResult.Type.SessionLicenseProhibit;
-			case FunctionResult.GeneralFailure:
+			case FunctionResult.Error:
 				return VxScanApiBase.FunctionResult.Type.GeneralFailure;
-			case FunctionResult.Cancelled:
+			case FunctionResult.CanceledByUser:
 				return VxScanApiBase.FunctionResult.Type.Cancelled;
 			default:
 				return VxScanApiBase.FunctionResult.Type.Ok;
@@ -415,27 +415,27 @@ internal unsafe partial class Module1
 		{
 			case FunctionResult.Ok:
 				return VxScanApiBase.FunctionResult.Type.Ok;
-			case FunctionResult.NoHardware:
+			case FunctionResult.NoSensorSupport:
 				return VxScanApiBase.FunctionResult.Type.NoHardware;
-			case FunctionResult.NoSessionLoaded:
+			case FunctionResult.ConfigurationFileNotFound:
 				return VxScanApiBase.FunctionResult.Type.NoSessionLoaded;
-			case FunctionResult.BadStateMachineTransition:
+			case FunctionResult.ErrorProcessMode:
 				return VxScanApiBase.FunctionResult.Type.BadStateMachineTransition;
-			case FunctionResult.VolumeOutOfSphere:
+			case FunctionResult.ErrorWritingFile:
 				return VxScanApiBase.FunctionResult.Type.VolumeOutOfSphere;
-			case FunctionResult.VerificationFailed:
+			case FunctionResult.ErrorReadingFile:
 				return VxScanApiBase.FunctionResult.Type.VerificationFailed;
-			case FunctionResult.CameraFailure:
+			case FunctionResult.CannotInitializeSensor:
 				return VxScanApiBase.FunctionResult.Type.CameraFailure;
-			case FunctionResult.ScannerFailure:
+			case FunctionResult.SensorNotInitialized:
 				return VxScanApiBase.FunctionResult.Type.ScannerFailure;
-			case FunctionResult.ProcessingFailure:
+			case FunctionResult.CannotSaveSessionFile:
 				return VxScanApiBase.FunctionResult.Type.ProcessingFailure;
-			case FunctionResult.SessionLicenseProhibit:
+			case FunctionResult.LicenseNotFound:
 				return VxScanApiBase.FunctionResult.Type.SessionLicenseProhibit;
-			case FunctionResult.GeneralFailure:
+			case FunctionResult.Error:
 				return VxScanApiBase.FunctionResult.Type.GeneralFailure;
-			case FunctionResult.Cancelled:
+			case FunctionResult.CanceledByUser:
 				return VxScanApiBase.FunctionResult.Type.Cancelled;
 			default:
 				return VxScanApiBase.FunctionResult.Type.Ok;
@@ -469,27 +469,27 @@ internal unsafe partial class Module1
 		{
 			case FunctionResult.Ok:
 				return VxScanApiBase.FunctionResult.Type.Ok;
-			case FunctionResult.NoHardware:
+			case FunctionResult.NoSensorSupport:
 				return VxScanApiBase.FunctionResult.Type.NoHardware;
-			case FunctionResult.NoSessionLoaded:
+			case FunctionResult.ConfigurationFileNotFound:
 				return VxScanApiBase.FunctionResult.Type.NoSessionLoaded;
-			case FunctionResult.BadStateMachineTransition:
+			case FunctionResult.ErrorProcessMode:
 				return VxScanApiBase.FunctionResult.Type.BadStateMachineTransition;
-			case FunctionResult.VolumeOutOfSphere:
+			case FunctionResult.ErrorWritingFile:
 				return VxScanApiBase.FunctionResult.Type.VolumeOutOfSphere;
-			case FunctionResult.VerificationFailed:
+			case FunctionResult.ErrorReadingFile:
 				return VxScanApiBase.FunctionResult.Type.VerificationFailed;
-			case FunctionResult.CameraFailure:
+			case FunctionResult.CannotInitializeSensor:
 				return VxScanApiBase.FunctionResult.Type.CameraFailure;
-			case FunctionResult.ScannerFailure:
+			case FunctionResult.SensorNotInitialized:
 				return VxScanApiBase.FunctionResult.Type.ScannerFailure;
-			case FunctionResult.ProcessingFailure:
+			case FunctionResult.CannotSaveSessionFile:
 				return VxScanApiBase.FunctionResult.Type.ProcessingFailure;
-			case FunctionResult.SessionLicenseProhibit:
+			case FunctionResult.LicenseNotFound:
 				return VxScanApiBase.FunctionResult.Type.SessionLicenseProhibit;
-			case FunctionResult.GeneralFailure:
+			case FunctionResult.Error:
 				return VxScanApiBase.FunctionResult.Type.GeneralFailure;
-			case FunctionResult.Cancelled:
+			case FunctionResult.CanceledByUser:
 				return VxScanApiBase.FunctionResult.Type.Cancelled;
 			default:
 				return VxScanApiBase.FunctionResult.Type.Ok;
@@ -526,27 +526,27 @@ internal unsafe partial class Module1
 		{
 			case FunctionResult.Ok:
 				return VxScanApiBase.FunctionResult.Type.Ok;
-			case FunctionResult.NoHardware:
+			case FunctionResult.NoSensorSupport:
 				return VxScanApiBase.FunctionResult.Type.NoHardware;
-			case FunctionResult.NoSessionLoaded:
+			case FunctionResult.ConfigurationFileNotFound:
 				return VxScanApiBase.FunctionResult.Type.NoSessionLoaded;
-			case FunctionResult.BadStateMachineTransition:
+			case FunctionResult.ErrorProcessMode:
 				return VxScanApiBase.FunctionResult.Type.BadStateMachineTransition;
-			case FunctionResult.VolumeOutOfSphere:
+			case FunctionResult.ErrorWritingFile:
 				return VxScanApiBase.FunctionResult.Type.VolumeOutOfSphere;
-			case FunctionResult.VerificationFailed:
+			case FunctionResult.ErrorReadingFile:
 				return VxScanApiBase.FunctionResult.Type.VerificationFailed;
-			case FunctionResult.CameraFailure:
+			case FunctionResult.CannotInitializeSensor:
 				return VxScanApiBase.FunctionResult.Type.CameraFailure;
-			case FunctionResult.ScannerFailure:
+			case FunctionResult.SensorNotInitialized:
 				return VxScanApiBase.FunctionResult.Type.ScannerFailure;
-			case FunctionResult.ProcessingFailure:
+			case FunctionResult.CannotSaveSessionFile:
 				return VxScanApiBase.FunctionResult.Type.ProcessingFailure;
-			case FunctionResult.SessionLicenseProhibit:
+			case FunctionResult.LicenseNotFound:
 				return VxScanApiBase.FunctionResult.Type.SessionLicenseProhibit;
-			case FunctionResult.GeneralFailure:
+			case FunctionResult.Error:
 				return VxScanApiBase.FunctionResult.Type.GeneralFailure;
-			case FunctionResult.Cancelled:
+			case FunctionResult.CanceledByUser:
 				return VxScanApiBase.FunctionResult.Type.Cancelled;
 			default:
 				return VxScanApiBase.FunctionResult.Type.Ok;
@@ -583,27 +583,27 @@ internal unsafe partial class Module1
 		{
 			case FunctionResult.Ok:
 				return VxScanApiBase.FunctionResult.Type.Ok;
-			case FunctionResult.NoHardware:
+			case FunctionResult.NoSensorSupport:
 				return VxScanApiBase.FunctionResult.Type.NoHardware;
-			case FunctionResult.NoSessionLoaded:
+			case FunctionResult.ConfigurationFileNotFound:
 				return VxScanApiBase.FunctionResult.Type.NoSessionLoaded;
-			case FunctionResult.BadStateMachineTransition:
+			case FunctionResult.ErrorProcessMode:
 				return VxScanApiBase.FunctionResult.Type.BadStateMachineTransition;
-			case FunctionResult.VolumeOutOfSphere:
+			case FunctionResult.ErrorWritingFile:
 				return VxScanApiBase.FunctionResult.Type.VolumeOutOfSphere;
-			case FunctionResult.VerificationFailed:
+			case FunctionResult.ErrorReadingFile:
 				return VxScanApiBase.FunctionResult.Type.VerificationFailed;
-			case FunctionResult.CameraFailure:
+			case FunctionResult.CannotInitializeSensor:
 				return VxScanApiBase.FunctionResult.Type.CameraFailure;
-			case FunctionResult.ScannerFailure:
+			case FunctionResult.SensorNotInitialized:
 				return VxScanApiBase.FunctionResult.Type.ScannerFailure;
-			case FunctionResult.ProcessingFailure:
+			case FunctionResult.CannotSaveSessionFile:
 				return VxScanApiBase.FunctionResult.Type.ProcessingFailure;
-			case FunctionResult.SessionLicenseProhibit:
+			case FunctionResult.LicenseNotFound:
 				return VxScanApiBase.FunctionResult.Type.SessionLicenseProhibit;
-			case FunctionResult.GeneralFailure:
+			case FunctionResult.Error:
 				return VxScanApiBase.FunctionResult.Type.GeneralFailure;
-			case FunctionResult.Cancelled:
+			case FunctionResult.CanceledByUser:
 				return VxScanApiBase.FunctionResult.Type.Cancelled;
 			default:
 				return VxScanApiBase.FunctionResult.Type.Ok;
@@ -638,27 +638,27 @@ internal unsafe partial class Module1
 		{
 			case FunctionResult.Ok:
 				return VxScanApiBase.FunctionResult.Type.Ok;
-			case FunctionResult.NoHardware:
+			case FunctionResult.NoSensorSupport:
 				return VxScanApiBase.FunctionResult.Type.NoHardware;
-			case FunctionResult.NoSessionLoaded:
+			case FunctionResult.ConfigurationFileNotFound:
 				return VxScanApiBase.FunctionResult.Type.NoSessionLoaded;
-			case FunctionResult.BadStateMachineTransition:
+			case FunctionResult.ErrorProcessMode:
 				return VxScanApiBase.FunctionResult.Type.BadStateMachineTransition;
-			case FunctionResult.VolumeOutOfSphere:
+			case FunctionResult.ErrorWritingFile:
 				return VxScanApiBase.FunctionResult.Type.VolumeOutOfSphere;
-			case FunctionResult.VerificationFailed:
+			case FunctionResult.ErrorReadingFile:
 				return VxScanApiBase.FunctionResult.Type.VerificationFailed;
-			case FunctionResult.CameraFailure:
+			case FunctionResult.CannotInitializeSensor:
 				return VxScanApiBase.FunctionResult.Type.CameraFailure;
-			case FunctionResult.ScannerFailure:
+			case FunctionResult.SensorNotInitialized:
 				return VxScanApiBase.FunctionResult.Type.ScannerFailure;
-			case FunctionResult.ProcessingFailure:
+			case FunctionResult.CannotSaveSessionFile:
 				return VxScanApiBase.FunctionResult.Type.ProcessingFailure;
-			case FunctionResult.SessionLicenseProhibit:
+			case FunctionResult.LicenseNotFound:
 				return VxScanApiBase.FunctionResult.Type.SessionLicenseProhibit;
-			case FunctionResult.GeneralFailure:
+			case FunctionResult.Error:
 				return VxScanApiBase.FunctionResult.Type.GeneralFailure;
-			case FunctionResult.Cancelled:
+			case FunctionResult.CanceledByUser:
 				return VxScanApiBase.FunctionResult.Type.Cancelled;
 			default:
 				return VxScanApiBase.FunctionResult.Type.Ok;

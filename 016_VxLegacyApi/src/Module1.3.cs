@@ -56,40 +56,40 @@ internal unsafe partial class Module1
 		// listed in the switch falls to the default branch.
 		switch (VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().SaveScannerTemplate(fileName))
 		{
-		case ConfigurationGuiForm.FunctionResult.Success:
+		case ConfigurationGuiForm.FunctionResult.Ok:
 			result = VxScanApiBase.FunctionResult.Type.Success;
 			break;
-		case ConfigurationGuiForm.FunctionResult.Failure:
+		case ConfigurationGuiForm.FunctionResult.Error:
 			result = VxScanApiBase.FunctionResult.Type.Failure;
 			break;
-		case ConfigurationGuiForm.FunctionResult.InvalidState:
+		case ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
 			result = VxScanApiBase.FunctionResult.Type.InvalidState;
 			break;
-		case ConfigurationGuiForm.FunctionResult.Cancel:
+		case ConfigurationGuiForm.FunctionResult.CanceledByUser:
 			result = VxScanApiBase.FunctionResult.Type.Cancel;
 			break;
-		case ConfigurationGuiForm.FunctionResult.Wait:
+		case ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
 			result = VxScanApiBase.FunctionResult.Type.Wait;
 			break;
-		case ConfigurationGuiForm.FunctionResult.Busy:
+		case ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
 			result = VxScanApiBase.FunctionResult.Type.Busy;
 			break;
-		case ConfigurationGuiForm.FunctionResult.EmptyScan:
+		case ConfigurationGuiForm.FunctionResult.NoValidScan:
 			result = VxScanApiBase.FunctionResult.Type.EmptyScan;
 			break;
-		case ConfigurationGuiForm.FunctionResult.MissingConfiguration:
+		case ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
 			result = VxScanApiBase.FunctionResult.Type.MissingConfiguration;
 			break;
-		case ConfigurationGuiForm.FunctionResult.ScannerTemplateInUse:
+		case ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
 			result = VxScanApiBase.FunctionResult.Type.ScannerTemplateInUse;
 			break;
-		case ConfigurationGuiForm.FunctionResult.IncompatibleScannerTemplate:
+		case ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
 			result = VxScanApiBase.FunctionResult.Type.IncompatibleScannerTemplate;
 			break;
-		case ConfigurationGuiForm.FunctionResult.UndefinedScannerTemplate:
+		case ConfigurationGuiForm.FunctionResult.NoSensorSupport:
 			result = VxScanApiBase.FunctionResult.Type.UndefinedScannerTemplate;
 			break;
-		case ConfigurationGuiForm.FunctionResult.MissingOptimizableFeature:
+		case ConfigurationGuiForm.FunctionResult.NoPositioningObject:
 			result = VxScanApiBase.FunctionResult.Type.MissingOptimizableFeature;
 			break;
 		default:
@@ -180,40 +180,40 @@ internal unsafe partial class Module1
 		VxScanApiBase.FunctionResult.Type result;
 		switch (VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().Start())
 		{
-		case ConfigurationGuiForm.FunctionResult.Success:
+		case ConfigurationGuiForm.FunctionResult.Ok:
 			result = VxScanApiBase.FunctionResult.Type.Success;
 			break;
-		case ConfigurationGuiForm.FunctionResult.Failure:
+		case ConfigurationGuiForm.FunctionResult.Error:
 			result = VxScanApiBase.FunctionResult.Type.Failure;
 			break;
-		case ConfigurationGuiForm.FunctionResult.InvalidState:
+		case ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
 			result = VxScanApiBase.FunctionResult.Type.InvalidState;
 			break;
-		case ConfigurationGuiForm.FunctionResult.Cancel:
+		case ConfigurationGuiForm.FunctionResult.CanceledByUser:
 			result = VxScanApiBase.FunctionResult.Type.Cancel;
 			break;
-		case ConfigurationGuiForm.FunctionResult.Wait:
+		case ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
 			result = VxScanApiBase.FunctionResult.Type.Wait;
 			break;
-		case ConfigurationGuiForm.FunctionResult.Busy:
+		case ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
 			result = VxScanApiBase.FunctionResult.Type.Busy;
 			break;
-		case ConfigurationGuiForm.FunctionResult.EmptyScan:
+		case ConfigurationGuiForm.FunctionResult.NoValidScan:
 			result = VxScanApiBase.FunctionResult.Type.EmptyScan;
 			break;
-		case ConfigurationGuiForm.FunctionResult.MissingConfiguration:
+		case ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
 			result = VxScanApiBase.FunctionResult.Type.MissingConfiguration;
 			break;
-		case ConfigurationGuiForm.FunctionResult.ScannerTemplateInUse:
+		case ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
 			result = VxScanApiBase.FunctionResult.Type.ScannerTemplateInUse;
 			break;
-		case ConfigurationGuiForm.FunctionResult.IncompatibleScannerTemplate:
+		case ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
 			result = VxScanApiBase.FunctionResult.Type.IncompatibleScannerTemplate;
 			break;
-		case ConfigurationGuiForm.FunctionResult.UndefinedScannerTemplate:
+		case ConfigurationGuiForm.FunctionResult.NoSensorSupport:
 			result = VxScanApiBase.FunctionResult.Type.UndefinedScannerTemplate;
 			break;
-		case ConfigurationGuiForm.FunctionResult.MissingOptimizableFeature:
+		case ConfigurationGuiForm.FunctionResult.NoPositioningObject:
 			result = VxScanApiBase.FunctionResult.Type.MissingOptimizableFeature;
 			break;
 		default:
@@ -354,15 +354,15 @@ internal unsafe partial class Module1
 	{
 		if (pScanMode == VxScanApiBase.ScanMode.Type.Scan)
 		{
-			VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().SetProcessMode(ConfigurationGuiForm.ProcessMode.Scan);
+			VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().SetProcessMode(ConfigurationGuiForm.ProcessMode.Normal);
 		}
 		else if (pScanMode == VxScanApiBase.ScanMode.Type.ScanFeatures && VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().IsScanFeaturesSupported())
 		{
-			VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().SetProcessMode(ConfigurationGuiForm.ProcessMode.ScanFeatures);
+			VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().SetProcessMode(ConfigurationGuiForm.ProcessMode.PositioningOnly);
 		}
 		else
 		{
-			VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().SetProcessMode(ConfigurationGuiForm.ProcessMode.Scan);
+			VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().SetProcessMode(ConfigurationGuiForm.ProcessMode.Normal);
 		}
 	}
 
@@ -373,11 +373,11 @@ internal unsafe partial class Module1
 	internal static VxScanApiBase.ScanMode.Type tj(VxScanApiImplementation* e)
 	{
 		ConfigurationGuiForm.ProcessMode processMode = VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().GetProcessMode();
-		if (processMode == ConfigurationGuiForm.ProcessMode.Scan)
+		if (processMode == ConfigurationGuiForm.ProcessMode.Normal)
 		{
 			return VxScanApiBase.ScanMode.Type.Scan;
 		}
-		if (processMode != ConfigurationGuiForm.ProcessMode.ScanFeatures)
+		if (processMode != ConfigurationGuiForm.ProcessMode.PositioningOnly)
 		{
 			return VxScanApiBase.ScanMode.Type.Scan;
 		}
@@ -794,29 +794,29 @@ internal unsafe partial class Module1
 	{
 		switch (VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().OpenPositioningFeatures())
 		{
-		case ConfigurationGuiForm.FunctionResult.Success:
+		case ConfigurationGuiForm.FunctionResult.Ok:
 			return VxScanApiBase.FunctionResult.Type.Success;
-		case ConfigurationGuiForm.FunctionResult.Failure:
+		case ConfigurationGuiForm.FunctionResult.Error:
 			return VxScanApiBase.FunctionResult.Type.Failure;
-		case ConfigurationGuiForm.FunctionResult.InvalidState:
+		case ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
 			return VxScanApiBase.FunctionResult.Type.InvalidState;
-		case ConfigurationGuiForm.FunctionResult.Cancel:
+		case ConfigurationGuiForm.FunctionResult.CanceledByUser:
 			return VxScanApiBase.FunctionResult.Type.Cancel;
-		case ConfigurationGuiForm.FunctionResult.Wait:
+		case ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
 			return VxScanApiBase.FunctionResult.Type.Wait;
-		case ConfigurationGuiForm.FunctionResult.Busy:
+		case ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
 			return VxScanApiBase.FunctionResult.Type.Busy;
-		case ConfigurationGuiForm.FunctionResult.EmptyScan:
+		case ConfigurationGuiForm.FunctionResult.NoValidScan:
 			return VxScanApiBase.FunctionResult.Type.EmptyScan;
-		case ConfigurationGuiForm.FunctionResult.MissingConfiguration:
+		case ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
 			return VxScanApiBase.FunctionResult.Type.MissingConfiguration;
-		case ConfigurationGuiForm.FunctionResult.ScannerTemplateInUse:
+		case ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
 			return VxScanApiBase.FunctionResult.Type.ScannerTemplateInUse;
-		case ConfigurationGuiForm.FunctionResult.IncompatibleScannerTemplate:
+		case ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
 			return VxScanApiBase.FunctionResult.Type.IncompatibleScannerTemplate;
-		case ConfigurationGuiForm.FunctionResult.UndefinedScannerTemplate:
+		case ConfigurationGuiForm.FunctionResult.NoSensorSupport:
 			return VxScanApiBase.FunctionResult.Type.UndefinedScannerTemplate;
-		case ConfigurationGuiForm.FunctionResult.MissingOptimizableFeature:
+		case ConfigurationGuiForm.FunctionResult.NoPositioningObject:
 			return VxScanApiBase.FunctionResult.Type.MissingOptimizableFeature;
 		default:
 			return VxScanApiBase.FunctionResult.Type.Success;

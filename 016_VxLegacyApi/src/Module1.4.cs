@@ -27,77 +27,77 @@ internal partial class Module1
 		guiResult = VxScanApiBridge.Instance(e->PApi)
 			.GetConfigurationGuiForm().OpenPositioningFeatures(fileName);
 
-		// Each form result is translated one to one into the API result type; Cancel is reported
+		// Each form result is translated one to one into the API result type; CanceledByUser is reported
 		// to the client as OperatorAction.
 		switch(guiResult)
 		{
-			case ConfigurationGuiForm.FunctionResult.Success:
+			case ConfigurationGuiForm.FunctionResult.Ok:
 			{
 				result = VxScanApiBase.FunctionResult.Type.Success;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.Fail:
+			case ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
 			{
 				result = VxScanApiBase.FunctionResult.Type.Fail;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.FileExist:
+			case ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
 			{
 				result = VxScanApiBase.FunctionResult.Type.FileDontExist;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.OperatorNotLogged:
+			case ConfigurationGuiForm.FunctionResult.LicenseNotFound:
 			{
 				result = VxScanApiBase.FunctionResult.Type.OperatorNotLogged;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.NoDocumentOpened:
+			case ConfigurationGuiForm.FunctionResult.NoValidScan:
 			{
 				result = VxScanApiBase.FunctionResult.Type.NoDocumentOpened;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.NoScanWindowOpened:
+			case ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
 			{
 				result = VxScanApiBase.FunctionResult.Type.NoScanWindowOpened;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.ScanIsMeasuring:
+			case ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
 			{
 				result = VxScanApiBase.FunctionResult.Type.ScanIsMeasuring;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.ScanIsMoving:
+			case ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
 			{
 				result = VxScanApiBase.FunctionResult.Type.ScanIsMoving;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.BadFileContent:
+			case ConfigurationGuiForm.FunctionResult.Error:
 			{
 				result = VxScanApiBase.FunctionResult.Type.BadFileContent;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.TooManyFeatures:
+			case ConfigurationGuiForm.FunctionResult.NoPositioningObject:
 			{
 				result = VxScanApiBase.FunctionResult.Type.TooManyFeatures;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.UnSupported:
+			case ConfigurationGuiForm.FunctionResult.NoSensorSupport:
 			{
 				result = VxScanApiBase.FunctionResult.Type.UnSupported;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.Cancel:
+			case ConfigurationGuiForm.FunctionResult.CanceledByUser:
 			{
 				result = VxScanApiBase.FunctionResult.Type.OperatorAction;
 			}
@@ -139,73 +139,73 @@ internal partial class Module1
 
 		switch(guiResult)
 		{
-			case ConfigurationGuiForm.FunctionResult.Success:
+			case ConfigurationGuiForm.FunctionResult.Ok:
 			{
 				result = VxScanApiBase.FunctionResult.Type.Success;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.Fail:
+			case ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
 			{
 				result = VxScanApiBase.FunctionResult.Type.Fail;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.FileExist:
+			case ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
 			{
 				result = VxScanApiBase.FunctionResult.Type.FileDontExist;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.OperatorNotLogged:
+			case ConfigurationGuiForm.FunctionResult.LicenseNotFound:
 			{
 				result = VxScanApiBase.FunctionResult.Type.OperatorNotLogged;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.NoDocumentOpened:
+			case ConfigurationGuiForm.FunctionResult.NoValidScan:
 			{
 				result = VxScanApiBase.FunctionResult.Type.NoDocumentOpened;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.NoScanWindowOpened:
+			case ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
 			{
 				result = VxScanApiBase.FunctionResult.Type.NoScanWindowOpened;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.ScanIsMeasuring:
+			case ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
 			{
 				result = VxScanApiBase.FunctionResult.Type.ScanIsMeasuring;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.ScanIsMoving:
+			case ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
 			{
 				result = VxScanApiBase.FunctionResult.Type.ScanIsMoving;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.BadFileContent:
+			case ConfigurationGuiForm.FunctionResult.Error:
 			{
 				result = VxScanApiBase.FunctionResult.Type.BadFileContent;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.TooManyFeatures:
+			case ConfigurationGuiForm.FunctionResult.NoPositioningObject:
 			{
 				result = VxScanApiBase.FunctionResult.Type.TooManyFeatures;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.UnSupported:
+			case ConfigurationGuiForm.FunctionResult.NoSensorSupport:
 			{
 				result = VxScanApiBase.FunctionResult.Type.UnSupported;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.Cancel:
+			case ConfigurationGuiForm.FunctionResult.CanceledByUser:
 			{
 				result = VxScanApiBase.FunctionResult.Type.OperatorAction;
 			}
@@ -241,73 +241,73 @@ internal partial class Module1
 
 		switch(guiResult)
 		{
-			case ConfigurationGuiForm.FunctionResult.Success:
+			case ConfigurationGuiForm.FunctionResult.Ok:
 			{
 				result = VxScanApiBase.FunctionResult.Type.Success;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.Fail:
+			case ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
 			{
 				result = VxScanApiBase.FunctionResult.Type.Fail;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.FileExist:
+			case ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
 			{
 				result = VxScanApiBase.FunctionResult.Type.FileDontExist;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.OperatorNotLogged:
+			case ConfigurationGuiForm.FunctionResult.LicenseNotFound:
 			{
 				result = VxScanApiBase.FunctionResult.Type.OperatorNotLogged;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.NoDocumentOpened:
+			case ConfigurationGuiForm.FunctionResult.NoValidScan:
 			{
 				result = VxScanApiBase.FunctionResult.Type.NoDocumentOpened;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.NoScanWindowOpened:
+			case ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
 			{
 				result = VxScanApiBase.FunctionResult.Type.NoScanWindowOpened;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.ScanIsMeasuring:
+			case ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
 			{
 				result = VxScanApiBase.FunctionResult.Type.ScanIsMeasuring;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.ScanIsMoving:
+			case ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
 			{
 				result = VxScanApiBase.FunctionResult.Type.ScanIsMoving;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.BadFileContent:
+			case ConfigurationGuiForm.FunctionResult.Error:
 			{
 				result = VxScanApiBase.FunctionResult.Type.BadFileContent;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.TooManyFeatures:
+			case ConfigurationGuiForm.FunctionResult.NoPositioningObject:
 			{
 				result = VxScanApiBase.FunctionResult.Type.TooManyFeatures;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.UnSupported:
+			case ConfigurationGuiForm.FunctionResult.NoSensorSupport:
 			{
 				result = VxScanApiBase.FunctionResult.Type.UnSupported;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.Cancel:
+			case ConfigurationGuiForm.FunctionResult.CanceledByUser:
 			{
 				result = VxScanApiBase.FunctionResult.Type.OperatorAction;
 			}
@@ -347,73 +347,73 @@ internal partial class Module1
 
 		switch(guiResult)
 		{
-			case ConfigurationGuiForm.FunctionResult.Success:
+			case ConfigurationGuiForm.FunctionResult.Ok:
 			{
 				result = VxScanApiBase.FunctionResult.Type.Success;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.Fail:
+			case ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
 			{
 				result = VxScanApiBase.FunctionResult.Type.Fail;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.FileExist:
+			case ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
 			{
 				result = VxScanApiBase.FunctionResult.Type.FileDontExist;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.OperatorNotLogged:
+			case ConfigurationGuiForm.FunctionResult.LicenseNotFound:
 			{
 				result = VxScanApiBase.FunctionResult.Type.OperatorNotLogged;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.NoDocumentOpened:
+			case ConfigurationGuiForm.FunctionResult.NoValidScan:
 			{
 				result = VxScanApiBase.FunctionResult.Type.NoDocumentOpened;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.NoScanWindowOpened:
+			case ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
 			{
 				result = VxScanApiBase.FunctionResult.Type.NoScanWindowOpened;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.ScanIsMeasuring:
+			case ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
 			{
 				result = VxScanApiBase.FunctionResult.Type.ScanIsMeasuring;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.ScanIsMoving:
+			case ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
 			{
 				result = VxScanApiBase.FunctionResult.Type.ScanIsMoving;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.BadFileContent:
+			case ConfigurationGuiForm.FunctionResult.Error:
 			{
 				result = VxScanApiBase.FunctionResult.Type.BadFileContent;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.TooManyFeatures:
+			case ConfigurationGuiForm.FunctionResult.NoPositioningObject:
 			{
 				result = VxScanApiBase.FunctionResult.Type.TooManyFeatures;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.UnSupported:
+			case ConfigurationGuiForm.FunctionResult.NoSensorSupport:
 			{
 				result = VxScanApiBase.FunctionResult.Type.UnSupported;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.Cancel:
+			case ConfigurationGuiForm.FunctionResult.CanceledByUser:
 			{
 				result = VxScanApiBase.FunctionResult.Type.OperatorAction;
 			}
@@ -452,73 +452,73 @@ internal partial class Module1
 
 		switch(guiResult)
 		{
-			case ConfigurationGuiForm.FunctionResult.Success:
+			case ConfigurationGuiForm.FunctionResult.Ok:
 			{
 				result = VxScanApiBase.FunctionResult.Type.Success;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.Fail:
+			case ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
 			{
 				result = VxScanApiBase.FunctionResult.Type.Fail;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.FileExist:
+			case ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
 			{
 				result = VxScanApiBase.FunctionResult.Type.FileDontExist;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.OperatorNotLogged:
+			case ConfigurationGuiForm.FunctionResult.LicenseNotFound:
 			{
 				result = VxScanApiBase.FunctionResult.Type.OperatorNotLogged;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.NoDocumentOpened:
+			case ConfigurationGuiForm.FunctionResult.NoValidScan:
 			{
 				result = VxScanApiBase.FunctionResult.Type.NoDocumentOpened;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.NoScanWindowOpened:
+			case ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
 			{
 				result = VxScanApiBase.FunctionResult.Type.NoScanWindowOpened;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.ScanIsMeasuring:
+			case ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
 			{
 				result = VxScanApiBase.FunctionResult.Type.ScanIsMeasuring;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.ScanIsMoving:
+			case ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
 			{
 				result = VxScanApiBase.FunctionResult.Type.ScanIsMoving;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.BadFileContent:
+			case ConfigurationGuiForm.FunctionResult.Error:
 			{
 				result = VxScanApiBase.FunctionResult.Type.BadFileContent;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.TooManyFeatures:
+			case ConfigurationGuiForm.FunctionResult.NoPositioningObject:
 			{
 				result = VxScanApiBase.FunctionResult.Type.TooManyFeatures;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.UnSupported:
+			case ConfigurationGuiForm.FunctionResult.NoSensorSupport:
 			{
 				result = VxScanApiBase.FunctionResult.Type.UnSupported;
 			}
 			break;
 
-			case ConfigurationGuiForm.FunctionResult.Cancel:
+			case ConfigurationGuiForm.FunctionResult.CanceledByUser:
 			{
 				result = VxScanApiBase.FunctionResult.Type.OperatorAction;
 			}

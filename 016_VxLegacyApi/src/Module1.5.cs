@@ -12,7 +12,7 @@ internal unsafe partial class Module1
 {
     /// <summary>
     /// With no file name given, the form decides the target itself. Each result from the form is
-    /// translated to the API enumeration one to one, by name.
+    /// translated to the API enumeration one to one.
     /// </summary>
     internal static unsafe VxScanApiBase.FunctionResult.Type ExportEntity(VxScanApiImplementation* pImplementation)
     {
@@ -20,40 +20,40 @@ internal unsafe partial class Module1
         // The first argument is always false in every export overload shown here.
         switch (VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().ExportEntity(false))
         {
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
                 result = VxScanApiBase.FunctionResult.Type.Success;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Cancel:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
                 result = VxScanApiBase.FunctionResult.Type.Cancel;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.LastScanFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
                 result = VxScanApiBase.FunctionResult.Type.LastScanFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.LidarConfigurationFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
                 result = VxScanApiBase.FunctionResult.Type.LidarConfigurationFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoScan:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
                 result = VxScanApiBase.FunctionResult.Type.NoScan;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoProject:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
                 result = VxScanApiBase.FunctionResult.Type.NoProject;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.VolumeLoadingFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
                 result = VxScanApiBase.FunctionResult.Type.VolumeLoadingFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SurfaceExportFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
                 result = VxScanApiBase.FunctionResult.Type.SurfaceExportFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.OctreeAllocationFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
                 result = VxScanApiBase.FunctionResult.Type.OctreeAllocationFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.OctreeTooBig:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
                 result = VxScanApiBase.FunctionResult.Type.OctreeTooBig;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.VolumeAlreadyExists:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
                 result = VxScanApiBase.FunctionResult.Type.VolumeAlreadyExists;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ExportFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
                 result = VxScanApiBase.FunctionResult.Type.ExportFailed;
                 break;
             default:
@@ -75,40 +75,40 @@ internal unsafe partial class Module1
         string str = new string(ppFileName);
         switch (VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().ExportEntity(false, str))
         {
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
                 result = VxScanApiBase.FunctionResult.Type.Success;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Cancel:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
                 result = VxScanApiBase.FunctionResult.Type.Cancel;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.LastScanFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
                 result = VxScanApiBase.FunctionResult.Type.LastScanFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.LidarConfigurationFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
                 result = VxScanApiBase.FunctionResult.Type.LidarConfigurationFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoScan:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
                 result = VxScanApiBase.FunctionResult.Type.NoScan;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoProject:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
                 result = VxScanApiBase.FunctionResult.Type.NoProject;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.VolumeLoadingFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
                 result = VxScanApiBase.FunctionResult.Type.VolumeLoadingFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SurfaceExportFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
                 result = VxScanApiBase.FunctionResult.Type.SurfaceExportFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.OctreeAllocationFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
                 result = VxScanApiBase.FunctionResult.Type.OctreeAllocationFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.OctreeTooBig:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
                 result = VxScanApiBase.FunctionResult.Type.OctreeTooBig;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.VolumeAlreadyExists:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
                 result = VxScanApiBase.FunctionResult.Type.VolumeAlreadyExists;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ExportFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
                 result = VxScanApiBase.FunctionResult.Type.ExportFailed;
                 break;
             default:
@@ -129,40 +129,40 @@ internal unsafe partial class Module1
         string str = new string(ppFileName);
         switch (VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().ExportEntity(false, str))
         {
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
                 result = VxScanApiBase.FunctionResult.Type.Success;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Cancel:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
                 result = VxScanApiBase.FunctionResult.Type.Cancel;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.LastScanFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
                 result = VxScanApiBase.FunctionResult.Type.LastScanFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.LidarConfigurationFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
                 result = VxScanApiBase.FunctionResult.Type.LidarConfigurationFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoScan:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
                 result = VxScanApiBase.FunctionResult.Type.NoScan;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoProject:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
                 result = VxScanApiBase.FunctionResult.Type.NoProject;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.VolumeLoadingFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
                 result = VxScanApiBase.FunctionResult.Type.VolumeLoadingFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SurfaceExportFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
                 result = VxScanApiBase.FunctionResult.Type.SurfaceExportFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.OctreeAllocationFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
                 result = VxScanApiBase.FunctionResult.Type.OctreeAllocationFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.OctreeTooBig:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
                 result = VxScanApiBase.FunctionResult.Type.OctreeTooBig;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.VolumeAlreadyExists:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
                 result = VxScanApiBase.FunctionResult.Type.VolumeAlreadyExists;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ExportFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
                 result = VxScanApiBase.FunctionResult.Type.ExportFailed;
                 break;
             default:
@@ -187,49 +187,49 @@ internal unsafe partial class Module1
         if (pMode != VxScanApiBase.SaveEntitiesMode.Mode.UserMode)
         {
             // Any mode that is neither UserMode nor AcquisitionMode is exported as User.
-            ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode exportMode1 = (pMode == VxScanApiBase.SaveEntitiesMode.Mode.AcquisitionMode ? ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode.Acquisition : ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode.User);
+            ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode exportMode1 = (pMode == VxScanApiBase.SaveEntitiesMode.Mode.AcquisitionMode ? ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode.Step : ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode.Iges);
             exportMode = exportMode1;
         }
         else
         {
-            exportMode = ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode.User;
+            exportMode = ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode.Iges;
         }
         switch (VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().ExportEntity(false, str, exportMode))
         {
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
                 result = VxScanApiBase.FunctionResult.Type.Success;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Cancel:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
                 result = VxScanApiBase.FunctionResult.Type.Cancel;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.LastScanFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
                 result = VxScanApiBase.FunctionResult.Type.LastScanFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.LidarConfigurationFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
                 result = VxScanApiBase.FunctionResult.Type.LidarConfigurationFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoScan:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
                 result = VxScanApiBase.FunctionResult.Type.NoScan;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoProject:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
                 result = VxScanApiBase.FunctionResult.Type.NoProject;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.VolumeLoadingFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
                 result = VxScanApiBase.FunctionResult.Type.VolumeLoadingFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SurfaceExportFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
                 result = VxScanApiBase.FunctionResult.Type.SurfaceExportFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.OctreeAllocationFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
                 result = VxScanApiBase.FunctionResult.Type.OctreeAllocationFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.OctreeTooBig:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
                 result = VxScanApiBase.FunctionResult.Type.OctreeTooBig;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.VolumeAlreadyExists:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
                 result = VxScanApiBase.FunctionResult.Type.VolumeAlreadyExists;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ExportFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
                 result = VxScanApiBase.FunctionResult.Type.ExportFailed;
                 break;
             default:
@@ -252,49 +252,49 @@ internal unsafe partial class Module1
         if (pMode != VxScanApiBase.SaveEntitiesMode.Mode.UserMode)
         {
             // Any mode that is neither UserMode nor AcquisitionMode is exported as User.
-            ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode exportMode1 = (pMode == VxScanApiBase.SaveEntitiesMode.Mode.AcquisitionMode ? ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode.Acquisition : ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode.User);
+            ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode exportMode1 = (pMode == VxScanApiBase.SaveEntitiesMode.Mode.AcquisitionMode ? ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode.Step : ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode.Iges);
             exportMode = exportMode1;
         }
         else
         {
-            exportMode = ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode.User;
+            exportMode = ConfigurationGui.ConfigurationGuiForm.ExportEntitiesMode.Iges;
         }
         switch (VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().ExportEntity(false, str, exportMode))
         {
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
                 result = VxScanApiBase.FunctionResult.Type.Success;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Cancel:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
                 result = VxScanApiBase.FunctionResult.Type.Cancel;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.LastScanFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
                 result = VxScanApiBase.FunctionResult.Type.LastScanFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.LidarConfigurationFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
                 result = VxScanApiBase.FunctionResult.Type.LidarConfigurationFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoScan:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
                 result = VxScanApiBase.FunctionResult.Type.NoScan;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoProject:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
                 result = VxScanApiBase.FunctionResult.Type.NoProject;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.VolumeLoadingFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
                 result = VxScanApiBase.FunctionResult.Type.VolumeLoadingFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SurfaceExportFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
                 result = VxScanApiBase.FunctionResult.Type.SurfaceExportFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.OctreeAllocationFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
                 result = VxScanApiBase.FunctionResult.Type.OctreeAllocationFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.OctreeTooBig:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
                 result = VxScanApiBase.FunctionResult.Type.OctreeTooBig;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.VolumeAlreadyExists:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
                 result = VxScanApiBase.FunctionResult.Type.VolumeAlreadyExists;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ExportFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
                 result = VxScanApiBase.FunctionResult.Type.ExportFailed;
                 break;
             default:
@@ -423,17 +423,17 @@ internal unsafe partial class Module1
         // The surface parameters are fetched again before each write. A concurrent change between
         // reads could therefore mix values from two parameter states.
         ConfigurationGui.UserParametersSurface surfaceParameters = VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().GetParametersManager().GetSurfaceParameters();
-        *pMinOffsetX = surfaceParameters.GetClippingPlanes(ConfigurationGui.UserParametersBase.ClippingPlanesType.MinX);
+        *pMinOffsetX = surfaceParameters.GetClippingPlanes(ConfigurationGui.UserParametersBase.ClippingPlanesType.MinimumX);
         ConfigurationGui.UserParametersSurface userParametersSurface = VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().GetParametersManager().GetSurfaceParameters();
-        *pMaxOffsetX = userParametersSurface.GetClippingPlanes(ConfigurationGui.UserParametersBase.ClippingPlanesType.MaxX);
+        *pMaxOffsetX = userParametersSurface.GetClippingPlanes(ConfigurationGui.UserParametersBase.ClippingPlanesType.MaximumX);
         ConfigurationGui.UserParametersSurface surfaceParameters1 = VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().GetParametersManager().GetSurfaceParameters();
-        *pMinOffsetY = surfaceParameters1.GetClippingPlanes(ConfigurationGui.UserParametersBase.ClippingPlanesType.MinY);
+        *pMinOffsetY = surfaceParameters1.GetClippingPlanes(ConfigurationGui.UserParametersBase.ClippingPlanesType.MinimumY);
         ConfigurationGui.UserParametersSurface userParametersSurface1 = VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().GetParametersManager().GetSurfaceParameters();
-        *pMaxOffsetY = userParametersSurface1.GetClippingPlanes(ConfigurationGui.UserParametersBase.ClippingPlanesType.MaxY);
+        *pMaxOffsetY = userParametersSurface1.GetClippingPlanes(ConfigurationGui.UserParametersBase.ClippingPlanesType.MaximumY);
         ConfigurationGui.UserParametersSurface surfaceParameters2 = VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().GetParametersManager().GetSurfaceParameters();
-        *pMinOffsetZ = surfaceParameters2.GetClippingPlanes(ConfigurationGui.UserParametersBase.ClippingPlanesType.MinZ);
+        *pMinOffsetZ = surfaceParameters2.GetClippingPlanes(ConfigurationGui.UserParametersBase.ClippingPlanesType.MinimumZ);
         ConfigurationGui.UserParametersSurface surfaceParameters3 = VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().GetParametersManager().GetSurfaceParameters();
-        *pMaxOffsetZ = surfaceParameters3.GetClippingPlanes(ConfigurationGui.UserParametersBase.ClippingPlanesType.MaxZ);
+        *pMaxOffsetZ = surfaceParameters3.GetClippingPlanes(ConfigurationGui.UserParametersBase.ClippingPlanesType.MaximumZ);
     }
     internal static unsafe void ApplySurfaceParameters(VxScanApiImplementation* pImplementation)
     {
@@ -627,7 +627,7 @@ internal unsafe partial class Module1
         return num;
     }
     /// <summary>
-    /// The form's result for saving facets is translated name by name into the API enumeration, in
+    /// The form's result for saving facets is translated one by one into the API enumeration, in
     /// the same way as the export results.
     /// </summary>
     internal static unsafe VxScanApiBase.FunctionResult.Type SaveFacets(VxScanApiImplementation* pImplementation)
@@ -635,40 +635,40 @@ internal unsafe partial class Module1
         VxScanApiBase.FunctionResult.Type result;
         switch (VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().SaveFacets())
         {
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
                 result = VxScanApiBase.FunctionResult.Type.Success;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Cancel:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
                 result = VxScanApiBase.FunctionResult.Type.Cancel;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.LastScanFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
                 result = VxScanApiBase.FunctionResult.Type.LastScanFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.LidarConfigurationFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
                 result = VxScanApiBase.FunctionResult.Type.LidarConfigurationFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoScan:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
                 result = VxScanApiBase.FunctionResult.Type.NoScan;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoProject:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
                 result = VxScanApiBase.FunctionResult.Type.NoProject;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.VolumeLoadingFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
                 result = VxScanApiBase.FunctionResult.Type.VolumeLoadingFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SurfaceExportFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
                 result = VxScanApiBase.FunctionResult.Type.SurfaceExportFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.OctreeAllocationFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
                 result = VxScanApiBase.FunctionResult.Type.OctreeAllocationFailed;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.OctreeTooBig:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
                 result = VxScanApiBase.FunctionResult.Type.OctreeTooBig;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.VolumeAlreadyExists:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
                 result = VxScanApiBase.FunctionResult.Type.VolumeAlreadyExists;
                 break;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ExportFailed:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
                 result = VxScanApiBase.FunctionResult.Type.ExportFailed;
                 break;
             default:

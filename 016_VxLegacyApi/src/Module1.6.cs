@@ -16,46 +16,47 @@ internal partial class Module1
         FunctionResult.Type rReturnCode = FunctionResult.Type.NotDefined;
         string lFilePath = new string(ppFileName);
         ConfigurationGui.ConfigurationGuiForm.FunctionResult lResultCode = VxScanApiBridge.Instance(e->rId).GetConfigurationGuiForm().SaveFacets(lFilePath);
-        // Every form result has its own native code. The names differ for two of them:
-        // NoFacetsToSave becomes NoStlToSave and TextureNotPresent becomes NoTextureToSave. Any
+        // Every form result has its own native code, under another name: NoValidTriangleModel (an
+        // empty scan) becomes NoStlToSave, ErrorWritingFile (a file that cannot be written) becomes
+        // InvalidParameter. Any
         // value not listed here becomes NotDefined, so a result added to the form later still
         // yields a defined code.
         switch (lResultCode)
         {
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
             rReturnCode = FunctionResult.Type.OK;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoFacetsToSave:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
             rReturnCode = FunctionResult.Type.NoStlToSave;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NotSaved:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
             rReturnCode = FunctionResult.Type.NotSaved;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoOutputDestination:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
             rReturnCode = FunctionResult.Type.NoOutputDestination;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.InvalidParameter:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
             rReturnCode = FunctionResult.Type.InvalidParameter;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CutIsRunning:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
             rReturnCode = FunctionResult.Type.CutIsRunning;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FlipIsRunning:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
             rReturnCode = FunctionResult.Type.FlipIsRunning;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureLoading:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
             rReturnCode = FunctionResult.Type.TextureLoading;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureBuilding:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
             rReturnCode = FunctionResult.Type.TextureBuilding;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureNotPresent:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
             rReturnCode = FunctionResult.Type.NoTextureToSave;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureSaving:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotSaveSessionFile:
             rReturnCode = FunctionResult.Type.TextureSaving;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Failed:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
             rReturnCode = FunctionResult.Type.Failed;
             break;
         default:
@@ -78,40 +79,40 @@ internal partial class Module1
         // copies in step so every entry point reports identical codes.
         switch (lResultCode)
         {
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
             rReturnCode = FunctionResult.Type.OK;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoFacetsToSave:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
             rReturnCode = FunctionResult.Type.NoStlToSave;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NotSaved:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
             rReturnCode = FunctionResult.Type.NotSaved;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoOutputDestination:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
             rReturnCode = FunctionResult.Type.NoOutputDestination;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.InvalidParameter:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
             rReturnCode = FunctionResult.Type.InvalidParameter;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CutIsRunning:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
             rReturnCode = FunctionResult.Type.CutIsRunning;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FlipIsRunning:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
             rReturnCode = FunctionResult.Type.FlipIsRunning;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureLoading:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
             rReturnCode = FunctionResult.Type.TextureLoading;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureBuilding:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
             rReturnCode = FunctionResult.Type.TextureBuilding;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureNotPresent:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
             rReturnCode = FunctionResult.Type.NoTextureToSave;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureSaving:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotSaveSessionFile:
             rReturnCode = FunctionResult.Type.TextureSaving;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Failed:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
             rReturnCode = FunctionResult.Type.Failed;
             break;
         default:
@@ -122,33 +123,33 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Narrow-path overload with an explicit save mode. The native mode is translated one-to-one
-    /// into the form's mode before saving.
+    /// Narrow-path overload with an explicit save mode. The window's modes are file formats:
+    /// every native mode saves binary STL, the window's own default.
     /// </summary>
     internal static unsafe FunctionResult.Type SaveFacets(VxScanApiImplementation* e, sbyte* ppFileName, SaveFacetsMode.Mode pMode)
     {
         FunctionResult.Type rReturnCode = FunctionResult.Type.NotDefined;
-        ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Local;
+        ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL;
         string lFilePath = new string(ppFileName);
 
-        // A mode value that is not listed falls back to Local, the same as the initial value. An
-        // out-of-range native mode therefore saves as Local instead of failing.
+        // The window's save modes are file formats and name none of these: every mode, listed or
+        // not, saves binary STL.
         switch (pMode)
         {
-        case SaveFacetsMode.Mode.Auto: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Auto; break;
-        case SaveFacetsMode.Mode.Local: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Local; break;
-        case SaveFacetsMode.Mode.Global: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Global; break;
-        case SaveFacetsMode.Mode.Model: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Model; break;
-        case SaveFacetsMode.Mode.Object: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Object; break;
-        case SaveFacetsMode.Mode.ObjectTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.ObjectTexture; break;
-        case SaveFacetsMode.Mode.ObjectFillTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.ObjectFillTexture; break;
-        case SaveFacetsMode.Mode.Scan: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Scan; break;
-        case SaveFacetsMode.Mode.ScanTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.ScanTexture; break;
-        case SaveFacetsMode.Mode.ScanFillTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.ScanFillTexture; break;
-        case SaveFacetsMode.Mode.Pose: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Pose; break;
-        case SaveFacetsMode.Mode.PoseTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.PoseTexture; break;
-        case SaveFacetsMode.Mode.PoseFillTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.PoseFillTexture; break;
-        default: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Local; break;
+        case SaveFacetsMode.Mode.Auto: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.Local: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.Global: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.Model: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.Object: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.ObjectTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.ObjectFillTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.Scan: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.ScanTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.ScanFillTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.Pose: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.PoseTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.PoseFillTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        default: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
         }
 
         // The translated mode goes with the path. Which facets and which texture variant get
@@ -157,40 +158,40 @@ internal partial class Module1
 
         switch (lResultCode)
         {
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
             rReturnCode = FunctionResult.Type.OK;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoFacetsToSave:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
             rReturnCode = FunctionResult.Type.NoStlToSave;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NotSaved:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
             rReturnCode = FunctionResult.Type.NotSaved;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoOutputDestination:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
             rReturnCode = FunctionResult.Type.NoOutputDestination;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.InvalidParameter:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
             rReturnCode = FunctionResult.Type.InvalidParameter;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CutIsRunning:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
             rReturnCode = FunctionResult.Type.CutIsRunning;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FlipIsRunning:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
             rReturnCode = FunctionResult.Type.FlipIsRunning;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureLoading:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
             rReturnCode = FunctionResult.Type.TextureLoading;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureBuilding:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
             rReturnCode = FunctionResult.Type.TextureBuilding;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureNotPresent:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
             rReturnCode = FunctionResult.Type.NoTextureToSave;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureSaving:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotSaveSessionFile:
             rReturnCode = FunctionResult.Type.TextureSaving;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Failed:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
             rReturnCode = FunctionResult.Type.Failed;
             break;
         default:
@@ -207,66 +208,66 @@ internal partial class Module1
     internal static unsafe FunctionResult.Type SaveFacets(VxScanApiImplementation* e, char* ppFileName, SaveFacetsMode.Mode pMode)
     {
         FunctionResult.Type rReturnCode = FunctionResult.Type.NotDefined;
-        ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Local;
+        ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL;
         string lFilePath = new string(ppFileName);
 
-        // Unknown modes fall back to Local here as well, which keeps both overloads consistent.
+        // Every mode saves binary STL here as well, which keeps both overloads consistent.
         switch (pMode)
         {
-        case SaveFacetsMode.Mode.Auto: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Auto; break;
-        case SaveFacetsMode.Mode.Local: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Local; break;
-        case SaveFacetsMode.Mode.Global: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Global; break;
-        case SaveFacetsMode.Mode.Model: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Model; break;
-        case SaveFacetsMode.Mode.Object: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Object; break;
-        case SaveFacetsMode.Mode.ObjectTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.ObjectTexture; break;
-        case SaveFacetsMode.Mode.ObjectFillTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.ObjectFillTexture; break;
-        case SaveFacetsMode.Mode.Scan: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Scan; break;
-        case SaveFacetsMode.Mode.ScanTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.ScanTexture; break;
-        case SaveFacetsMode.Mode.ScanFillTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.ScanFillTexture; break;
-        case SaveFacetsMode.Mode.Pose: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Pose; break;
-        case SaveFacetsMode.Mode.PoseTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.PoseTexture; break;
-        case SaveFacetsMode.Mode.PoseFillTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.PoseFillTexture; break;
-        default: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.Local; break;
+        case SaveFacetsMode.Mode.Auto: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.Local: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.Global: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.Model: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.Object: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.ObjectTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.ObjectFillTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.Scan: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.ScanTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.ScanFillTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.Pose: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.PoseTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        case SaveFacetsMode.Mode.PoseFillTexture: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
+        default: lMode = ConfigurationGui.ConfigurationGuiForm.SaveFacetsMode.BinarySTL; break;
         }
 
         ConfigurationGui.ConfigurationGuiForm.FunctionResult lResultCode = VxScanApiBridge.Instance(e->rId).GetConfigurationGuiForm().SaveFacets(lFilePath, lMode);
 
         switch (lResultCode)
         {
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
             rReturnCode = FunctionResult.Type.OK;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoFacetsToSave:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
             rReturnCode = FunctionResult.Type.NoStlToSave;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NotSaved:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
             rReturnCode = FunctionResult.Type.NotSaved;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoOutputDestination:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
             rReturnCode = FunctionResult.Type.NoOutputDestination;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.InvalidParameter:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
             rReturnCode = FunctionResult.Type.InvalidParameter;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CutIsRunning:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
             rReturnCode = FunctionResult.Type.CutIsRunning;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FlipIsRunning:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
             rReturnCode = FunctionResult.Type.FlipIsRunning;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureLoading:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
             rReturnCode = FunctionResult.Type.TextureLoading;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureBuilding:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
             rReturnCode = FunctionResult.Type.TextureBuilding;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureNotPresent:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
             rReturnCode = FunctionResult.Type.NoTextureToSave;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureSaving:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotSaveSessionFile:
             rReturnCode = FunctionResult.Type.TextureSaving;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Failed:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
             rReturnCode = FunctionResult.Type.Failed;
             break;
         default:
@@ -654,40 +655,40 @@ internal partial class Module1
         // not listed.
         switch (lResultCode)
         {
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
             rReturnCode = FunctionResult.Type.OK;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoFacetsToSave:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
             rReturnCode = FunctionResult.Type.NoStlToSave;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NotSaved:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
             rReturnCode = FunctionResult.Type.NotSaved;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoOutputDestination:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
             rReturnCode = FunctionResult.Type.NoOutputDestination;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.InvalidParameter:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
             rReturnCode = FunctionResult.Type.InvalidParameter;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CutIsRunning:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
             rReturnCode = FunctionResult.Type.CutIsRunning;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FlipIsRunning:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
             rReturnCode = FunctionResult.Type.FlipIsRunning;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureLoading:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
             rReturnCode = FunctionResult.Type.TextureLoading;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureBuilding:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
             rReturnCode = FunctionResult.Type.TextureBuilding;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureNotPresent:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
             rReturnCode = FunctionResult.Type.NoTextureToSave;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureSaving:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotSaveSessionFile:
             rReturnCode = FunctionResult.Type.TextureSaving;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Failed:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
             rReturnCode = FunctionResult.Type.Failed;
             break;
         default:
@@ -708,40 +709,40 @@ internal partial class Module1
         ConfigurationGui.ConfigurationGuiForm.FunctionResult lResultCode = VxScanApiBridge.Instance(e->rId).GetConfigurationGuiForm().OpenTexture(lFilePath);
         switch (lResultCode)
         {
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
             rReturnCode = FunctionResult.Type.OK;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoFacetsToSave:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
             rReturnCode = FunctionResult.Type.NoStlToSave;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NotSaved:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
             rReturnCode = FunctionResult.Type.NotSaved;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoOutputDestination:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
             rReturnCode = FunctionResult.Type.NoOutputDestination;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.InvalidParameter:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
             rReturnCode = FunctionResult.Type.InvalidParameter;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CutIsRunning:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
             rReturnCode = FunctionResult.Type.CutIsRunning;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FlipIsRunning:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
             rReturnCode = FunctionResult.Type.FlipIsRunning;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureLoading:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
             rReturnCode = FunctionResult.Type.TextureLoading;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureBuilding:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotInitializeSensor:
             rReturnCode = FunctionResult.Type.TextureBuilding;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureNotPresent:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
             rReturnCode = FunctionResult.Type.NoTextureToSave;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.TextureSaving:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CannotSaveSessionFile:
             rReturnCode = FunctionResult.Type.TextureSaving;
             break;
-        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Failed:
+        case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
             rReturnCode = FunctionResult.Type.Failed;
             break;
         default:

@@ -199,7 +199,7 @@ internal unsafe partial class Module1
         // The window is maximized only for the duration of calibration and restored to normal
         // afterwards.
         Bridge(e).SetGuiMaximized(true);
-        Bridge(e).ShowGui(IxviMex.DisplayMode.TrackerCalibration, false);
+        Bridge(e).ShowGui(IxviMex.DisplayMode.TrackerCalibrationOnly, false);
         Bridge(e).GetConfigurationGuiForm().GetTrackerManagerGui().StartTrackerCalibration();
         Bridge(e).SetGuiMaximized(false);
         RestoreGlContext(e);
@@ -244,7 +244,7 @@ internal unsafe partial class Module1
 
     internal static bool IsReferenceDetected(VxTrackingLegacyApiImplementation* e)
     {
-        return Bridge(e).GetTrackerManagerGui().GetReferenceDetectionStatusState() == UtilitiesGui.StatusFormState.Ok;
+        return Bridge(e).GetTrackerManagerGui().GetReferenceDetectionStatusState() == UtilitiesGui.StatusFormState.Docked;
     }
 
     /// <summary>

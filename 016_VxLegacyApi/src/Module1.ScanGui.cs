@@ -21,5 +21,4 @@ internal unsafe partial class Module1
 			}
 		}
 	}
-
 }

@@ -512,12 +512,12 @@ internal unsafe partial class Module1
 		*((byte*)pThis + 21) = 1;
 		// The GUI is maximized only for the duration of the calibration call and returned to
 		// normal size before the OpenGL context is restored.
-		HPSLegacyBridge.Instance(*((int*)pThis + 1)).SetGuiMaximized(maximized: true);
-		HPSLegacyBridge.Instance(*((int*)pThis + 1)).ShowGui(IxviMex.DisplayMode.CalibrateTrackerSelectPhase, persistent: false);
+		HPSLegacyBridge.Instance(*((int*)pThis + 1)).SetGuiMaximized(pMaximized: true);
+		HPSLegacyBridge.Instance(*((int*)pThis + 1)).ShowGui(IxviMex.DisplayMode.TrackerCalibrationOnly, pFitToScreen: false);
 		// This dereferences the tracker manager GUI without a null check, unlike
 		// IsTrackerCalibrationPossible, so callers are expected to check that first.
 		HPSLegacyBridge.Instance(*((int*)pThis + 1)).GetConfigurationGuiForm().GetTrackerManagerGui().StartTrackerCalibration();
-		HPSLegacyBridge.Instance(*((int*)pThis + 1)).SetGuiMaximized(maximized: false);
+		HPSLegacyBridge.Instance(*((int*)pThis + 1)).SetGuiMaximized(pMaximized: false);
 		if (*((byte*)pThis + 8) != 0 && *((int*)pThis + 4) != 0)
 		{
 			wglMakeCurrent(*((int*)pThis + 3), (uint)*((int*)pThis + 4));
@@ -546,7 +546,7 @@ internal unsafe partial class Module1
 	internal static bool IsReferenceDetected(HPSLegacyImplementation* pThis)
 	{
 		// Has no null check on the tracker manager GUI, unlike the Is...Possible methods.
-		return HPSLegacyBridge.Instance(*((int*)pThis + 1)).GetConfigurationGuiForm().GetTrackerManagerGui().GetReferenceDetectionStatusState() == UtilitiesGui.StatusFormState.TrackerDetected;
+		return HPSLegacyBridge.Instance(*((int*)pThis + 1)).GetConfigurationGuiForm().GetTrackerManagerGui().GetReferenceDetectionStatusState() == UtilitiesGui.StatusFormState.Docked;
 	}
 
 	internal static void GetTrackerStatusColor(HPSLegacyImplementation* pThis, a.aa* ppColor)
@@ -628,10 +628,10 @@ internal unsafe partial class Module1
 		*((int*)pThis + 3) = wglGetCurrentDC();
 		*((int*)pThis + 4) = wglGetCurrentContext();
 		*((byte*)pThis + 22) = 1;
-		HPSLegacyBridge.Instance(*((int*)pThis + 1)).SetGuiMaximized(maximized: true);
-		HPSLegacyBridge.Instance(*((int*)pThis + 1)).ShowGui(IxviMex.DisplayMode.CalibrateTrackerProbing, persistent: false);
+		HPSLegacyBridge.Instance(*((int*)pThis + 1)).SetGuiMaximized(pMaximized: true);
+		HPSLegacyBridge.Instance(*((int*)pThis + 1)).ShowGui(IxviMex.DisplayMode.ProbeCalibrationOnly, pFitToScreen: false);
 		HPSLegacyBridge.Instance(*((int*)pThis + 1)).GetConfigurationGuiForm().GetTrackerManagerGui().StartProbeCalibration(pTipIndex);
-		HPSLegacyBridge.Instance(*((int*)pThis + 1)).SetGuiMaximized(maximized: false);
+		HPSLegacyBridge.Instance(*((int*)pThis + 1)).SetGuiMaximized(pMaximized: false);
 		if (*((byte*)pThis + 8) != 0 && *((int*)pThis + 4) != 0)
 		{
 			wglMakeCurrent(*((int*)pThis + 3), (uint)*((int*)pThis + 4));
@@ -681,7 +681,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsProbeDetected(HPSLegacyImplementation* pThis)
 	{
-		return HPSLegacyBridge.Instance(*((int*)pThis + 1)).GetConfigurationGuiForm().GetTrackerManagerGui().GetProbeDetectionStatusState() == UtilitiesGui.StatusFormState.TrackerDetected;
+		return HPSLegacyBridge.Instance(*((int*)pThis + 1)).GetConfigurationGuiForm().GetTrackerManagerGui().GetProbeDetectionStatusState() == UtilitiesGui.StatusFormState.Docked;
 	}
 
 	internal static void GetProbingStatusColor(HPSLegacyImplementation* pThis, a.aa* ppColor)
@@ -713,7 +713,7 @@ internal unsafe partial class Module1
 			{
 				HPSLegacyBridge.Instance(*((int*)pThis + 1)).HideGui();
 			}
-			HPSLegacyBridge.Instance(*((int*)pThis + 1)).ShowGui(IxviMex.DisplayMode.Acquire, persistent: true);
+			HPSLegacyBridge.Instance(*((int*)pThis + 1)).ShowGui(IxviMex.DisplayMode.ScanWithParameters, pFitToScreen: true);
 		}
 		else if (pMode == HPSLegacyApi.ProbingMode.Type.Master)
 		{
@@ -806,9 +806,9 @@ internal unsafe partial class Module1
 			return false;
 		}
 		TrackerGui.TrackerManagerGui trackerManagerGui = HPSLegacyBridge.Instance(*((int*)pThis + 1)).GetConfigurationGuiForm().GetTrackerManagerGui();
-		// force is false, so removal is left to the tip manager's own rules; true is returned once
-		// the call completes whatever it decided.
-		HPSLegacyBridge.Instance(*((int*)pThis + 1)).GetConfigurationGuiForm().GetTrackerManagerGui().RemoveTip(trackerManagerGui.GetTipIndexFromName(text), force: false);
+		// The tip template is not updated (false); true is returned once the call completes
+		// whatever the tip manager decided.
+		HPSLegacyBridge.Instance(*((int*)pThis + 1)).GetConfigurationGuiForm().GetTrackerManagerGui().RemoveTip(trackerManagerGui.GetTipIndexFromName(text), pUpdateTemplate: false);
 		return true;
 	}
 }

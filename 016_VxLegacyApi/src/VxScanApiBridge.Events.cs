@@ -157,9 +157,9 @@ partial class VxScanApiBridge
     }
 
     /// <summary>The name of the deleted facets at an index of the recycle bin, as the recycle bin shows it.</summary>
-    private unsafe String GetDeletedFacetsNameString(int pIndex)
+    private String GetDeletedFacetsNameString(int pIndex)
     {
-        return VxLegacyApi.Module1.GetRecycledFacetsName((Scan*)this.mpConfigurationGuiForm.GetScan(), this.GetRecycledFacetsKey(pIndex));
+        return this.mpConfigurationGuiForm.GetStringManager().GetDeletedFacetsDefaultName(this.GetRecycledFacetsKey(pIndex));
     }
 
     public unsafe sbyte* GetDeletedFacetsName(int pIndex)

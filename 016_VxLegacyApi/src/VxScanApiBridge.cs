@@ -943,7 +943,7 @@ partial class VxScanApiBridge : IDisposable
             this.mpVxScanForm.GetVxScanTreeView().RefreshFeaturesChildNodes();
             if (pSetTreeView)
             {
-                this.mpConfigurationGuiForm.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.POSITIONING_FEATURES);
+                this.mpConfigurationGuiForm.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Features);
             }
         }
     }
@@ -1040,11 +1040,11 @@ partial class VxScanApiBridge : IDisposable
             return (VxScanApiBase.FunctionResult.Type.RESULT_MISSING);
         }
 
-        ShowScanGui(IxviMex.DisplayMode.ALIGN_ONLY);
+        ShowScanGui(IxviMex.DisplayMode.EditReference);
 
         if (this.mpVxScanForm != null)
         {
-            this.mpVxScanForm.SetAddEntityMode(IxviMex.AddEntityMode.REFERENCE_ONLY);
+            this.mpVxScanForm.SetAddEntityMode(IxviMex.AddEntityMode.AddReference);
             this.mpVxScanForm.StartAddEntityWizard();
         }
 
@@ -1068,7 +1068,7 @@ partial class VxScanApiBridge : IDisposable
             return (VxScanApiBase.FunctionResult.Type.RESULT_MISSING);
         }
 
-        ShowScanGui(IxviMex.DisplayMode.ALIGN_ONLY);
+        ShowScanGui(IxviMex.DisplayMode.EditReference);
 
         if (this.mpVxScanForm != null)
         {
@@ -1104,7 +1104,7 @@ partial class VxScanApiBridge : IDisposable
             this.mpVxScanForm.GetVxScanTreeView().RefreshEntitiesChildNodes();
             if (pSetTreeView)
             {
-                this.mpConfigurationGuiForm.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.ENTITIES);
+                this.mpConfigurationGuiForm.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Entities);
             }
         }
     }
@@ -1272,7 +1272,7 @@ partial class VxScanApiBridge : IDisposable
     {
         if (this.mpVxScanForm != null)
         {
-            this.mpConfigurationGuiForm.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.SELECT_FACET);
+            this.mpConfigurationGuiForm.GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Facet);
             return (VxScanApiBase.FunctionResult.Type.RESULT_OK);
         }
 

@@ -13,29 +13,29 @@ internal partial class VxScanApiTranslation
         string text = new string(ppFileName);
         switch (VxScanApiBridge.Instance(e->mInstanceId).GetConfigurationGuiForm().OpenTexture(text))
         {
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
                 return VxScanApiBase.FunctionResult.Type.Success;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileNotExist:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
                 return VxScanApiBase.FunctionResult.Type.FailedFileNotExist;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileExtensionNotRecognized:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
                 return VxScanApiBase.FunctionResult.Type.FailedFileExtensionNotRecognized;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileIO:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
                 return VxScanApiBase.FunctionResult.Type.FailedFileIO;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileExtensionNotSpecified:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
                 return VxScanApiBase.FunctionResult.Type.FailedFileExtensionNotSpecified;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedNotTriangleMesh:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
                 return VxScanApiBase.FunctionResult.Type.FailedNotTriangleMesh;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedTextureDimensionsNotPowerOfTwo:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
                 return VxScanApiBase.FunctionResult.Type.FailedTextureDimensionsNotPowerOfTwo;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedCameraPositionInvalid:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
                 return VxScanApiBase.FunctionResult.Type.FailedCameraPositionInvalid;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedUnknown:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
                 return VxScanApiBase.FunctionResult.Type.FailedUnknown;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedNoPhotographs:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoSensorSupport:
                 return VxScanApiBase.FunctionResult.Type.FailedNoPhotographs;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedProcessAbortedByUser:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
                 return VxScanApiBase.FunctionResult.Type.FailedProcessAbortedByUser;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedTextureNotPresent:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
                 return VxScanApiBase.FunctionResult.Type.FailedTextureNotPresent;
             default:
                 return VxScanApiBase.FunctionResult.Type.Success;
@@ -50,29 +50,29 @@ internal partial class VxScanApiTranslation
     {
         switch (VxScanApiBridge.Instance(e->mInstanceId).GetConfigurationGuiForm().SaveTexture())
         {
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
                 return VxScanApiBase.FunctionResult.Type.Success;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileNotExist:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
                 return VxScanApiBase.FunctionResult.Type.FailedFileNotExist;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileExtensionNotRecognized:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
                 return VxScanApiBase.FunctionResult.Type.FailedFileExtensionNotRecognized;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileIO:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
                 return VxScanApiBase.FunctionResult.Type.FailedFileIO;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileExtensionNotSpecified:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
                 return VxScanApiBase.FunctionResult.Type.FailedFileExtensionNotSpecified;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedNotTriangleMesh:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
                 return VxScanApiBase.FunctionResult.Type.FailedNotTriangleMesh;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedTextureDimensionsNotPowerOfTwo:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
                 return VxScanApiBase.FunctionResult.Type.FailedTextureDimensionsNotPowerOfTwo;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedCameraPositionInvalid:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
                 return VxScanApiBase.FunctionResult.Type.FailedCameraPositionInvalid;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedUnknown:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
                 return VxScanApiBase.FunctionResult.Type.FailedUnknown;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedNoPhotographs:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoSensorSupport:
                 return VxScanApiBase.FunctionResult.Type.FailedNoPhotographs;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedProcessAbortedByUser:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
                 return VxScanApiBase.FunctionResult.Type.FailedProcessAbortedByUser;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedTextureNotPresent:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
                 return VxScanApiBase.FunctionResult.Type.FailedTextureNotPresent;
             default:
                 return VxScanApiBase.FunctionResult.Type.Success;
@@ -88,29 +88,29 @@ internal partial class VxScanApiTranslation
         string text = new string(ppFileName);
         switch (VxScanApiBridge.Instance(e->mInstanceId).GetConfigurationGuiForm().SaveTexture(text))
         {
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
                 return VxScanApiBase.FunctionResult.Type.Success;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileNotExist:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
                 return VxScanApiBase.FunctionResult.Type.FailedFileNotExist;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileExtensionNotRecognized:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
                 return VxScanApiBase.FunctionResult.Type.FailedFileExtensionNotRecognized;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileIO:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
                 return VxScanApiBase.FunctionResult.Type.FailedFileIO;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileExtensionNotSpecified:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
                 return VxScanApiBase.FunctionResult.Type.FailedFileExtensionNotSpecified;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedNotTriangleMesh:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
                 return VxScanApiBase.FunctionResult.Type.FailedNotTriangleMesh;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedTextureDimensionsNotPowerOfTwo:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
                 return VxScanApiBase.FunctionResult.Type.FailedTextureDimensionsNotPowerOfTwo;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedCameraPositionInvalid:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
                 return VxScanApiBase.FunctionResult.Type.FailedCameraPositionInvalid;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedUnknown:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
                 return VxScanApiBase.FunctionResult.Type.FailedUnknown;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedNoPhotographs:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoSensorSupport:
                 return VxScanApiBase.FunctionResult.Type.FailedNoPhotographs;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedProcessAbortedByUser:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
                 return VxScanApiBase.FunctionResult.Type.FailedProcessAbortedByUser;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedTextureNotPresent:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
                 return VxScanApiBase.FunctionResult.Type.FailedTextureNotPresent;
             default:
                 return VxScanApiBase.FunctionResult.Type.Success;
@@ -126,29 +126,29 @@ internal partial class VxScanApiTranslation
         string text = new string(ppFileName);
         switch (VxScanApiBridge.Instance(e->mInstanceId).GetConfigurationGuiForm().SaveTexture(text))
         {
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Success:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
                 return VxScanApiBase.FunctionResult.Type.Success;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileNotExist:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
                 return VxScanApiBase.FunctionResult.Type.FailedFileNotExist;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileExtensionNotRecognized:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
                 return VxScanApiBase.FunctionResult.Type.FailedFileExtensionNotRecognized;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileIO:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
                 return VxScanApiBase.FunctionResult.Type.FailedFileIO;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedFileExtensionNotSpecified:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
                 return VxScanApiBase.FunctionResult.Type.FailedFileExtensionNotSpecified;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedNotTriangleMesh:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
                 return VxScanApiBase.FunctionResult.Type.FailedNotTriangleMesh;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedTextureDimensionsNotPowerOfTwo:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
                 return VxScanApiBase.FunctionResult.Type.FailedTextureDimensionsNotPowerOfTwo;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedCameraPositionInvalid:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
                 return VxScanApiBase.FunctionResult.Type.FailedCameraPositionInvalid;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedUnknown:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
                 return VxScanApiBase.FunctionResult.Type.FailedUnknown;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedNoPhotographs:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoSensorSupport:
                 return VxScanApiBase.FunctionResult.Type.FailedNoPhotographs;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedProcessAbortedByUser:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
                 return VxScanApiBase.FunctionResult.Type.FailedProcessAbortedByUser;
-            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.FailedTextureNotPresent:
+            case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
                 return VxScanApiBase.FunctionResult.Type.FailedTextureNotPresent;
             default:
                 return VxScanApiBase.FunctionResult.Type.Success;
@@ -418,13 +418,13 @@ internal partial class VxScanApiTranslation
                     .GetConfigurationGuiForm().GetParametersManager().GetTextureParameters()
                 .GetTextureProjectionPrimitive()))
         {
-            case TextureProjectionPrimitive.ProjectionType.Type.PERSPECTIVE:
+            case TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE:
                 return VxScanApiBase.ProjectionMode.Mode.Perspective;
-            case TextureProjectionPrimitive.ProjectionType.Type.ORTHOGRAPHIC:
+            case TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX:
                 return VxScanApiBase.ProjectionMode.Mode.Orthographic;
-            case TextureProjectionPrimitive.ProjectionType.Type.CYLINDRICAL:
+            case TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER:
                 return VxScanApiBase.ProjectionMode.Mode.Cylindrical;
-            case TextureProjectionPrimitive.ProjectionType.Type.MAPPING:
+            case (TextureProjectionPrimitive.ProjectionType.Type)3:
                 return VxScanApiBase.ProjectionMode.Mode.Mapping;
             default:
                 return VxScanApiBase.ProjectionMode.Mode.Perspective;
@@ -442,19 +442,19 @@ internal partial class VxScanApiTranslation
         switch (pMode)
         {
             case VxScanApiBase.ProjectionMode.Mode.Perspective:
-                type = TextureProjectionPrimitive.ProjectionType.Type.PERSPECTIVE;
+                type = TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE;
                 break;
             case VxScanApiBase.ProjectionMode.Mode.Orthographic:
-                type = TextureProjectionPrimitive.ProjectionType.Type.ORTHOGRAPHIC;
+                type = TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX;
                 break;
             case VxScanApiBase.ProjectionMode.Mode.Cylindrical:
-                type = TextureProjectionPrimitive.ProjectionType.Type.CYLINDRICAL;
+                type = TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER;
                 break;
             case VxScanApiBase.ProjectionMode.Mode.Mapping:
-                type = TextureProjectionPrimitive.ProjectionType.Type.MAPPING;
+                type = (TextureProjectionPrimitive.ProjectionType.Type)3;
                 break;
             default:
-                type = TextureProjectionPrimitive.ProjectionType.Type.PERSPECTIVE;
+                type = TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE;
                 break;
         }
         VxScanApiBridge.Instance(e->mInstanceId).GetConfigurationGuiForm().GetParametersManager()
@@ -471,13 +471,13 @@ internal partial class VxScanApiTranslation
                     .GetConfigurationGuiForm().GetParametersManager().GetTextureParameters()
                 .GetTextureProjectionPrimitive()))
         {
-            case TextureProjectionPrimitive.TextureSize.Type.SIZE_128:
+            case (TextureProjectionPrimitive.TextureSize.Type)128:
                 return VxScanApiBase.ProjectionTextureSize.Type.Size128;
-            case TextureProjectionPrimitive.TextureSize.Type.SIZE_256:
+            case TextureProjectionPrimitive.TextureSize.Type.Size256x256:
                 return VxScanApiBase.ProjectionTextureSize.Type.Size256;
-            case TextureProjectionPrimitive.TextureSize.Type.SIZE_512:
+            case TextureProjectionPrimitive.TextureSize.Type.Size512x512:
                 return VxScanApiBase.ProjectionTextureSize.Type.Size512;
-            case TextureProjectionPrimitive.TextureSize.Type.SIZE_1024:
+            case TextureProjectionPrimitive.TextureSize.Type.Size1024x1024:
                 return VxScanApiBase.ProjectionTextureSize.Type.Size1024;
             default:
                 return VxScanApiBase.ProjectionTextureSize.Type.Size256;
@@ -494,19 +494,19 @@ internal partial class VxScanApiTranslation
         switch (pType)
         {
             case VxScanApiBase.ProjectionTextureSize.Type.Size128:
-                type = TextureProjectionPrimitive.TextureSize.Type.SIZE_128;
+                type = (TextureProjectionPrimitive.TextureSize.Type)128;
                 break;
             case VxScanApiBase.ProjectionTextureSize.Type.Size256:
-                type = TextureProjectionPrimitive.TextureSize.Type.SIZE_256;
+                type = TextureProjectionPrimitive.TextureSize.Type.Size256x256;
                 break;
             case VxScanApiBase.ProjectionTextureSize.Type.Size512:
-                type = TextureProjectionPrimitive.TextureSize.Type.SIZE_512;
+                type = TextureProjectionPrimitive.TextureSize.Type.Size512x512;
                 break;
             case VxScanApiBase.ProjectionTextureSize.Type.Size1024:
-                type = TextureProjectionPrimitive.TextureSize.Type.SIZE_1024;
+                type = TextureProjectionPrimitive.TextureSize.Type.Size1024x1024;
                 break;
             default:
-                type = TextureProjectionPrimitive.TextureSize.Type.SIZE_256;
+                type = TextureProjectionPrimitive.TextureSize.Type.Size256x256;
                 break;
         }
         VxScanApiBridge.Instance(e->mInstanceId).GetConfigurationGuiForm().GetParametersManager()
@@ -750,7 +750,7 @@ internal partial class VxScanApiTranslation
             VxScanApiBase.LengthUnit.Type.Meter => UtilitiesGui.UnitsManager.LengthUnit.Meter, 
             VxScanApiBase.LengthUnit.Type.Centimeter => UtilitiesGui.UnitsManager.LengthUnit.Centimeter, 
             VxScanApiBase.LengthUnit.Type.Millimeter => UtilitiesGui.UnitsManager.LengthUnit.Millimeter, 
-            VxScanApiBase.LengthUnit.Type.Mikrometer => UtilitiesGui.UnitsManager.LengthUnit.Micrometer, 
+            VxScanApiBase.LengthUnit.Type.Mikrometer => UtilitiesGui.UnitsManager.LengthUnit.Millimeter, 
             VxScanApiBase.LengthUnit.Type.Inch => UtilitiesGui.UnitsManager.LengthUnit.Inch, 
             _ => UtilitiesGui.UnitsManager.LengthUnit.Meter, 
         };

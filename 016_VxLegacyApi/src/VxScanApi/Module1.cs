@@ -757,49 +757,49 @@ namespace VxScanApi {
         internal static unsafe VxScanApiBase.FunctionResult.Type Implementation_OpenSensorCalibration(VxScanApiImplementation* e) {
             VxScanApiBase.FunctionResult.Type _result;
             switch (VxScanApiBridge.Instance((int)e->VxScanApi).GetConfigurationGuiForm().ShowSensorCalibrationForm(VxScanApiBridge.Instance((int)e->VxScanApi).GetNavigationMode())) {
-                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.eFr_ERR_OK:
+                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Ok:
                     _result = VxScanApiBase.FunctionResult.Type.Ok;
                     break;
 
-                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.eFr_ERR_INVALID_CHOICE:
+                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.CanceledByUser:
                     _result = VxScanApiBase.FunctionResult.Type.InvalidChoice;
                     break;
 
-                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.eFr_ERR_INVALID_POINTER:
+                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoPositioningObject:
                     _result = VxScanApiBase.FunctionResult.Type.InvalidPointer;
                     break;
 
-                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.eFr_ERR_INVALID_STRING:
+                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorReadingFile:
                     _result = VxScanApiBase.FunctionResult.Type.InvalidString;
                     break;
 
-                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.eFr_ERR_INVALID_USE:
+                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorProcessMode:
                     _result = VxScanApiBase.FunctionResult.Type.InvalidUse;
                     break;
 
-                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.eFr_ERR_INVALID_SIZE:
+                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ErrorWritingFile:
                     _result = VxScanApiBase.FunctionResult.Type.InvalidSize;
                     break;
 
-                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.eFr_ERR_INVALID_PROJECT:
+                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidScan:
                     _result = VxScanApiBase.FunctionResult.Type.InvalidProject;
                     break;
 
-                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.eFr_ERR_INVALID_SETTING:
+                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.ConfigurationFileNotFound:
                     _result = VxScanApiBase.FunctionResult.Type.InvalidSetting;
                     break;
 
-                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.eFr_ERR_INVALID_BUILD:
+                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoSensorSupport:
                     _result = VxScanApiBase.FunctionResult.Type.InvalidBuild;
                     break;
 
-                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.eFr_ERR_NOT_INITIALIZED:
+                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.SensorNotInitialized:
                     _result = VxScanApiBase.FunctionResult.Type.NotInitialized;
                     break;
-                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.eFr_ERR_PROJECT_NOT_INITIALIZED:
+                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.NoValidTriangleModel:
                     _result = VxScanApiBase.FunctionResult.Type.ProjectNotInitialized;
                     break;
-                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.eFr_ERR_UNKNOWN:
+                case ConfigurationGui.ConfigurationGuiForm.FunctionResult.Error:
                     _result = VxScanApiBase.FunctionResult.Type.Unknown;
                     break;
                 // A GUI result with no case here is reported as Ok.
