@@ -183,6 +183,7 @@ namespace ImageProcessingHandyScanGui
 		#endregion
 	}
 
+#if false // a repeat: ViewPoints is built once, from ImageProcessingHandyScanGui.cs (the fuller copy, with All; same values)
 	/// <summary>
 	/// The explicit values fix each category's integer code, so do not reorder the members.
 	/// </summary>
@@ -192,6 +193,7 @@ namespace ImageProcessingHandyScanGui
 		Reliable = 1,
 		Saturated = 2
 	}
+#endif
 }
 
 [System.Reflection.Obfuscation(Exclude = true)]
