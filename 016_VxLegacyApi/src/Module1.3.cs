@@ -537,7 +537,7 @@ internal unsafe partial class Module1
 			*SavedRenderingContext(e) = wglGetCurrentContext();
 		}
 		string newScanName = new string(ppNewScanName);
-		VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().RenameScan(newScanName);
+		VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().RenameScan(VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().GetScanName(), newScanName);
 		if (PreservesGLContext(e))
 		{
 			uint renderingContext = (uint)*SavedRenderingContext(e);
@@ -556,7 +556,7 @@ internal unsafe partial class Module1
 			*SavedRenderingContext(e) = wglGetCurrentContext();
 		}
 		string newScanName = new string(ppNewScanName);
-		VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().RenameScan(newScanName);
+		VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().RenameScan(VxScanApiBridge.Instance(BridgeId(e)).GetConfigurationGuiForm().GetScanName(), newScanName);
 		if (PreservesGLContext(e))
 		{
 			uint renderingContext = (uint)*SavedRenderingContext(e);

@@ -699,11 +699,11 @@ internal partial class Module1
 		System.Int32* ppFeaturesIndex,
 		System.Int32 prCount)
 	{
-		// The pointer and count are handed on unchanged; the buffer must hold at least prCount
+		// Each of the prCount indices is selected in turn; the buffer must hold at least prCount
 		// integers.
-		VxScanApiBridge.Instance(e->PApi).GetConfigurationGuiForm()
+		for(int index = 0; index < prCount; index++) VxScanApiBridge.Instance(e->PApi).GetConfigurationGuiForm()
 			.GetSelectionManager().GetFeaturesSelection()
-			.SelectScanFeatures(ppFeaturesIndex, prCount);
+			.SelectScanFeature(ppFeaturesIndex[index]);
 
 		if(0 != e->IsGl)
 		{
@@ -779,7 +779,7 @@ internal partial class Module1
 		int state;
 		VxScanApiBase.PositioningFeatureState.Type featureState;
 
-		var feature = VxScanApiBridge.Instance(e->PApi).GetConfigurationGuiForm()
+		var feature = (ScanFeature*)VxScanApiBridge.Instance(e->PApi).GetConfigurationGuiForm()
 			.GetSelectionManager().GetFeaturesSelection()
 			.GetScanFeature((int)pIndex);
 		// The feature is read through the returned pointer without a null check, so pIndex must

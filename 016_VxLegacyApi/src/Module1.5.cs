@@ -1,12 +1,12 @@
 using System;
-using VxScanApiBridgeCpp;
+//using VxScanApiBridgeCpp;
 using UtilitiesGui;
 using static VxScanApiBase;
 using ConfigurationGui;
 using IxviMex;
-using MViewerSdk;
-using BuildEntityGui;
-using VxScanSdk;
+//using MViewerSdk;
+//using BuildEntityGui;
+//using VxScanSdk;
 
 internal unsafe partial class Module1
 {

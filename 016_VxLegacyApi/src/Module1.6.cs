@@ -586,7 +586,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetBoundaryFillType(VxScanApiImplementation *e, int pIndex, FillType.Type pFillType)
     {
-        ArmsImageNet.FillType.Type lNetFillType = VxScanApiInput.GetBoundaryFillType(pFillType);
+        FillType.Type lNetFillType = VxScanApiInput.GetBoundaryFillType(pFillType);
         VxScanApiBridge.Instance(e->rId).GetConfigurationGuiForm().GetParametersManager().GetFacetsParameters().SetBoundaryFillType(pIndex, lNetFillType);
     }
 

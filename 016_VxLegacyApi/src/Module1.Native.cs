@@ -120,6 +120,28 @@ internal unsafe partial class Module1
 		return Graphic.Wgl.wglMakeCurrent((HDC__*)pDC, (HGLRC__*)pContext);
 	}
 
+	// The engine (VxLegacyApi.Module1 in stubs/Engine).
+	internal static ScanSection* GetCurrentSection(Scan* e) { return VxLegacyApi.Module1.GetCurrentSection(e); }
+	internal static bool IsSectionActive(ScanSection* e) { return VxLegacyApi.Module1.IsSectionActive(e); }
+	internal static int GetSectionValue(ScanSection* e) { return VxLegacyApi.Module1.GetSectionValue(e); }
+	internal static void* GetSectionPositioning(ScanSection* e) { return VxLegacyApi.Module1.GetSectionPositioning(e); }
+	internal static void* GetScanCounters(Scan* e) { return VxLegacyApi.Module1.GetScanCounters(e); }
+	internal static ScanCommand.PositioningStatus.Type GetScanPositioningStatus(Scan* e) { return VxLegacyApi.Module1.GetScanPositioningStatus(e); }
+	internal static void ResetScan(Scan* e) { VxLegacyApi.Module1.ResetScan(e); }
+	internal static void CreateScanSection(Scan* e) { VxLegacyApi.Module1.CreateScanSection(e); }
+	internal static void GetSensorStandoff(Scan* e, double* prStandoff, bool* prIsValid) { VxLegacyApi.Module1.GetSensorStandoff(e, prStandoff, prIsValid); }
+	internal static ReferencingMode.Mode agw(Scan* e) { return e->GetReferencingMode(); }
+	internal static void* akc(Scan* e) { return VxLegacyApi.Module1.GetTrackingModels(e); }
+	internal static void agg(void* e, uint pCount) { VxLegacyApi.Module1.ResizeTrackingModels(e, pCount); }
+	internal static void* ahc(Scan* e) { return VxLegacyApi.Module1.GetCurrentSection(e); }
+	internal static Octree* ahq(void* e) { return VxLegacyApi.Module1.GetOctree((ScanSection*)e); }
+	internal static void* ahu(Octree* e) { return VxLegacyApi.Module1.GetOctreeBox(e); }
+	internal static void* ahw(Octree* e) { return VxLegacyApi.Module1.GetOctreeRange(e); }
+	[DllImport("libc", EntryPoint = "adz")]
+	internal static extern void adz(aw* e);
+	[DllImport("libc", EntryPoint = "aeb")]
+	internal static extern void aeb(be* e);
+
 	/// <summary>Ends the legacy probing API object: its bridge is disposed (the object's memory is the caller's to free).</summary>
 	internal static void km(HPSLegacyImplementation* e)
 	{

@@ -1198,7 +1198,7 @@ partial class VxScanApiBridge : IDisposable
 
         if (pKeys.GetLength(0) != 0)
         {
-            this.mpConfigurationGuiForm.GetSelectionManager().GetFacetsSelection().UnselectRecycledFacets(pKeys);
+            foreach (int pKey in pKeys) this.mpConfigurationGuiForm.GetSelectionManager().GetFacetsSelection().UnselectRecycledFacets(pKey);
         }
     }
 
@@ -1236,7 +1236,7 @@ partial class VxScanApiBridge : IDisposable
 
         if (pKeys.GetLength(0) != 0)
         {
-            this.mpConfigurationGuiForm.GetSelectionManager().GetFacetsSelection().SelectRecycledFacets(pKeys);
+            foreach (int pKey in pKeys) this.mpConfigurationGuiForm.GetSelectionManager().GetFacetsSelection().SelectRecycledFacets(pKey);
         }
     }
 
@@ -1290,7 +1290,7 @@ partial class VxScanApiBridge : IDisposable
         {
             pIndex[index] = *(ppSelectedIndex + index);
         }
-        this.mpConfigurationGuiForm.GetSelectionManager().GetFacetsSelection().SelectRecycledFacets(pIndex);
+        foreach (int pKey in pIndex) this.mpConfigurationGuiForm.GetSelectionManager().GetFacetsSelection().SelectRecycledFacets(pKey);
 
         return (VxScanApiBase.FunctionResult.Type.RESULT_OK);
     }

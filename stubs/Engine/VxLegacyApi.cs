@@ -1,4 +1,4 @@
-// Stand-in for the native engine and C++ runtime types that VxLegacyApi's native helpers (Module1) point at: the short compiler-made names, opaque or plain.
+// Stand-in for the native engine calls and types that VxLegacyApi's entry points (Module1) and bridge (Module1vc13) make and point at: the scan's section, positioning, counters, tracking models and octree, the colour map's error range, C++ new/delete, and the short compiler-made names (opaque or plain).
 using System;
 using System.Runtime.InteropServices;
 using Engine;
@@ -57,6 +57,20 @@ public unsafe partial struct ScanSection
         public int mValue;
         /// <summary>The section's positioning data as a native block: the feature count at byte 28.</summary>
         public int* mpPositioning;
+        /// <summary>The octree of the section's surface (none until the surface is built).</summary>
+        public Octree* mpOctree;
+    }
+}
+
+public unsafe partial struct Octree
+{
+    public partial class State
+    {
+        /// <summary>The octree's box and range values, each as a native block (the value at byte 28).</summary>
+        public int mBoxValue;
+        public int mRangeValue;
+        public int* mpBox;
+        public int* mpRange;
     }
 }
 
@@ -144,6 +158,24 @@ namespace VxLegacyApi
             return pIndex >= 0 && pIndex < lpSection.mpRecycledFacets.Count ? pIndex + 1 : 0;
         }
 
+        public static Octree* GetOctree(ScanSection* ppSection) { return Native.Of<ScanSection.State>(ppSection).mpOctree; }
+
+        public static void* GetOctreeBox(Octree* ppOctree)
+        {
+            Octree.State lpState = Native.Of<Octree.State>(ppOctree);
+            int* lpBlock = Block(ref lpState.mpBox);
+            lpBlock[7] = lpState.mBoxValue;
+            return lpBlock;
+        }
+
+        public static void* GetOctreeRange(Octree* ppOctree)
+        {
+            Octree.State lpState = Native.Of<Octree.State>(ppOctree);
+            int* lpBlock = Block(ref lpState.mpRange);
+            lpBlock[7] = lpState.mRangeValue;
+            return lpBlock;
+        }
+
         public static TextureProjectionPrimitive.ProjectionType.Type GetProjectionType(TextureProjectionPrimitive* ppPrimitive) { return ConfigurationGuiNative.TextureProjectionPrimitive_GetProjectionType(ppPrimitive); }
         public static TextureProjectionPrimitive.TextureSize.Type GetPixelSize(TextureProjectionPrimitive* ppPrimitive) { return ConfigurationGuiNative.TextureProjectionPrimitive_GetPixelSize(ppPrimitive); }
     }
@@ -164,9 +196,22 @@ public static unsafe partial class Module1vc13
     /// <summary>The scan behind the configuration window's scan pointer.</summary>
     public static Scan* GetScan(void* ppScan) { return (Scan*)ppScan; }
 
-    /// <summary>The scan's renderables are rebuilt on the next draw: its update is asked for again.</summary>
-    public static void InvalidateAllRenderers(Scan* ppScan) { if (ppScan != null) Scan.Of(ppScan).mWorkResult = 0; }
+    /// <summary>The renderer is not here: the scan's renderables have nothing to redraw.</summary>
+    public static void InvalidateAllRenderers(Scan* ppScan) { }
 
-    /// <summary>The scan's pending edits are taken in: its renderables are rebuilt.</summary>
-    public static void Commit(Scan* ppScan) { InvalidateAllRenderers(ppScan); }
+    /// <summary>The scan's edits are kept as they are made: nothing is pending.</summary>
+    public static void Commit(Scan* ppScan) { }
+}
+
+/// <summary>A positioning feature's native record: its state is the int at byte 40.</summary>
+public unsafe partial struct ScanFeature
+{
+    public int State
+    {
+        get
+        {
+            fixed (ScanFeature* lpThis = &this)
+                return *(int*)((byte*)lpThis + 40);
+        }
+    }
 }

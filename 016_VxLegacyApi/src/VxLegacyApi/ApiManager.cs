@@ -49,7 +49,7 @@ namespace VxLegacyApi
             {
                 return spInstance.mpConfigurationGuiForm.CreateSessionFromDefaultTemplates();
             }
-            return ConfigurationGuiForm.FunctionResult.Success;
+            return ConfigurationGuiForm.FunctionResult.Ok;
         }
 
         private ApiManager()
