@@ -158,7 +158,7 @@ internal unsafe partial class Module1
 
     internal static void SetSecondaryCallback(VxTrackingLegacyApiImplementation* e, VxTrackingLegacyCallbackBase* ppCallback)
     {
-        *(VxTrackingLegacyCallbackBase**)((byte*)e + 36) = ppCallback;
+        *(VxTrackingLegacyCallbackBase**)((byte*)e + 40) = ppCallback;
     }
 
     internal static bool IsTrackerCreated(VxTrackingLegacyApiImplementation* e)

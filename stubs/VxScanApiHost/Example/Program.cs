@@ -18,6 +18,11 @@ unsafe static class Program
         string lFolder = args.Length > 0 ? args[0] : Path.GetTempPath();
         Directory.CreateDirectory(lFolder);
 
+        // The API's installation (its installer's part): the API's folder, which holds the default
+        // templates (Configuration/*.cst).
+        string lInstallation = Path.GetDirectoryName(typeof(VxLegacyApi.ApiManager).Assembly.Location);
+        UtilitiesGui.RegistryManager.Instance.InstallationPath.Set(lInstallation);
+
         // The API object with the host's event callback, and its bridge.
         VxLegacyApi.ApiManager.AddInstance();
         VxScanApiImplementation* lpApi = VxScanApiImplementation.New();
@@ -30,12 +35,14 @@ unsafe static class Program
         Application.DoEvents();
         Print("scan window shown", VxScanApiBridge.Instance(lpApi->VxScanApi).IsScanGuiVisible());
 
-        // Facets: none in the new session's empty scan, then those of a session holding one facet.
+        // Facets: none in a new, empty scan, then those of a session (scanner and tracker) holding one.
+        Module1.tl(lpApi);
         string lFacets = Path.Combine(lFolder, "facets.stl");
         fixed (char* lpFacets = lFacets)
             Print("SaveFacets (empty scan)", Module1.SaveFacets(lpApi, lpFacets));
         string lSession = Path.Combine(lFolder, "one-facet.session");
-        File.WriteAllLines(lSession, new[] { "[Session]", "CurrentScan=0", "Scan=Part", "Facet=0 0 0 10 0 0 0 10 0" });
+        File.WriteAllLines(lSession, File.ReadAllLines(Path.Combine(lInstallation, "Configuration", "HandyScan.cst")));
+        File.AppendAllLines(lSession, new[] { "[Tracker]", "Version=1", "[Session]", "CurrentScan=0", "Scan=Part", "Facet=0 0 0 10 0 0 0 10 0" });
         fixed (char* lpSession = lSession)
             Print("LoadSessionFile", Module1.LoadSessionFile(lpApi, lpSession));
         fixed (char* lpFacets = lFacets)
@@ -45,9 +52,9 @@ unsafe static class Program
 
         // A parameter read, changed and read again.
         Print("GetSpikeFilterLevel", Module1.GetSpikeFilterLevel(lpApi));
-        Module1.SetSpikeFilterLevel(lpApi, 2.0);
+        Module1.SetSpikeFilterLevel(lpApi, 0.8);
         Module1.ApplyFacetsParameters(lpApi);
-        Print("GetSpikeFilterLevel after SetSpikeFilterLevel(2)", Module1.GetSpikeFilterLevel(lpApi));
+        Print("GetSpikeFilterLevel after SetSpikeFilterLevel(0.8)", Module1.GetSpikeFilterLevel(lpApi));
 
         // The probing API: a probe tip added (activated under a new name).
         HPSLegacyImplementation* lpProbing = HPSLegacyImplementation.New();
