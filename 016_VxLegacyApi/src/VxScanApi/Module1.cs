@@ -338,10 +338,12 @@ namespace VxScanApi {
                 System.Drawing.Bitmap _sourceBitmap;
                 _sourceBitmap = (System.Drawing.Bitmap)_resourceManager.GetObject(_imageName);
 
-                // A fresh 1x1 bitmap carries the default resolution, and the source is set to that
-                // resolution before its pixels are locked.
-                using (System.Drawing.Bitmap _aBitmap = new System.Drawing.Bitmap(1, 1)) {
-                    _sourceBitmap.SetResolution(_aBitmap.HorizontalResolution, _aBitmap.VerticalResolution);
+                // A fresh 1x1 bitmap's drawing surface carries the default resolution (under Mono the
+                // bitmap itself reports none), and the source is set to that resolution before its
+                // pixels are locked.
+                using (System.Drawing.Bitmap _aBitmap = new System.Drawing.Bitmap(1, 1))
+                using (System.Drawing.Graphics _aGraphics = System.Drawing.Graphics.FromImage(_aBitmap)) {
+                    _sourceBitmap.SetResolution(_aGraphics.DpiX, _aGraphics.DpiY);
                 }
 
                 System.Drawing.Rectangle _rectangle = new System.Drawing.Rectangle(0, 0, _sourceBitmap.Width, _sourceBitmap.Height);
