@@ -134,7 +134,7 @@ internal unsafe partial class Module1
 	internal static void* akc(Scan* e) { return VxLegacyApi.Module1.GetTrackingModels(e); }
 	internal static void agg(void* e, uint pCount) { VxLegacyApi.Module1.ResizeTrackingModels(e, pCount); }
 	internal static void* ahc(Scan* e) { return VxLegacyApi.Module1.GetCurrentSection(e); }
-	internal static Octree* ahq(void* e) { return VxLegacyApi.Module1.GetOctree((ScanSection*)e); }
+	internal static Octree* ahq(void* e) { return IxviMex.Module1.GetOctree((ScanSection*)e); }
 	internal static void* ahu(Octree* e) { return VxLegacyApi.Module1.GetOctreeBox(e); }
 	internal static void* ahw(Octree* e) { return VxLegacyApi.Module1.GetOctreeRange(e); }
 	[DllImport("libc", EntryPoint = "adz")]

@@ -57,8 +57,6 @@ public unsafe partial struct ScanSection
         public int mValue;
         /// <summary>The section's positioning data as a native block: the feature count at byte 28.</summary>
         public int* mpPositioning;
-        /// <summary>The octree of the section's surface (none until the surface is built).</summary>
-        public Octree* mpOctree;
     }
 }
 
@@ -157,8 +155,6 @@ namespace VxLegacyApi
             ScanSection.State lpSection = Native.Of<ScanSection.State>(Scan.Of((void*)ppScan).mpSection);
             return pIndex >= 0 && pIndex < lpSection.mpRecycledFacets.Count ? pIndex + 1 : 0;
         }
-
-        public static Octree* GetOctree(ScanSection* ppSection) { return Native.Of<ScanSection.State>(ppSection).mpOctree; }
 
         public static void* GetOctreeBox(Octree* ppOctree)
         {

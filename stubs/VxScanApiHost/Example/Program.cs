@@ -65,6 +65,12 @@ unsafe static class Program
             Print("SetActiveTip(\"Tip 6 mm\", 6, straight)", Module1.SetActiveTip(lpProbing, lpTip, 6.0f, false));
         Print("KrlGetTotalNumOfTips", VxScanApi.Module1.Implementation_KrlGetTotalNumOfTips(lpProbing));
 
+        // The host keeps the scan window's events going (DoEvents) for five seconds, then ends the API.
+        for (int lTick = 0; lTick < 50 && VxScanApiBridge.Instance(lpApi->VxScanApi).IsScanGuiVisible(); lTick++)
+        {
+            VxScanApi.Module1.Implementation_DoEvents(lpApi);
+            System.Threading.Thread.Sleep(100);
+        }
         Module1.TerminateHPSApiObject();
         VxScanApi.Module1.TerminateApiObject();
         return 0;
