@@ -12,7 +12,7 @@ namespace IxviMex
     using PhotoDisplay;
     using ProcessGui;
 
-    using vxfile = UtilitiesGui.VxFile;
+    // using vxfile = UtilitiesGui.VxFile; (no such class here, the alias is not used)
 
     /// <summary>
     /// Updater for the fill holes threshold slider, with its title label and its smaller and larger
@@ -50,7 +50,7 @@ namespace IxviMex
             }
             else
             {
-                ScanFacetsParameters @ref = GetFacetsParameters();
+                UserParametersFacets @ref = GetFacetsParameters();
                 {
                     TrackBar withBlock = mpTrackBar;
                     // sent value in units, UI needs percentage
@@ -63,7 +63,7 @@ namespace IxviMex
         {
             // The row appears only in the no-editions, edit-with-parameters and
             // protect-with-parameters display modes, and is hidden in every other mode.
-            bool isEnabled = (GetDisplayMode() == DisplayMode.NoEditions) || (GetDisplayMode() == DisplayMode.EditFacetsWithParameters) || (GetDisplayMode() == DisplayMode.ProtectFacetsWithParameters);
+            bool isEnabled = (GetDisplayMode() == DisplayMode.Full) || (GetDisplayMode() == DisplayMode.EditFacetsWithParameters) || (GetDisplayMode() == DisplayMode.ProtectFacetsWithParameters);
             if (isEnabled)
             {
                 mpExpando.ShowControl(mpTrackBar);
@@ -83,7 +83,7 @@ namespace IxviMex
         public override void SetEnabled()
         {
             // Protect-facets mode does not disable this row; only the GUI state does.
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) || (GetGuiState() == ConfigurationGuiForm.GuiState.EditingScanFacets);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             {
                 Label withBlock = mpTitleLabel;
                 if (withBlock.Enabled != isEnabled)

@@ -12,7 +12,7 @@ namespace IxviMex
     using PhotoDisplay;
     using ProcessGui;
 
-    using vxfile = UtilitiesGui.VxFile;
+    // using vxfile = UtilitiesGui.VxFile; (no such class here, the alias is not used)
 
     /// <summary>
     /// Updater for the checkbox that fills positioning features in the mesh.
@@ -44,14 +44,14 @@ namespace IxviMex
             }
             else
             {
-                ScanFacetsParameters @ref = GetFacetsParameters();
+                UserParametersFacets @ref = GetFacetsParameters();
                 mpCheckBox.Checked = @ref.GetPositioningFeaturesFilling();
             }
         }
 
         public override void SetEnabled()
         {
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) || (GetGuiState() == ConfigurationGuiForm.GuiState.EditingScanFacets);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             // In protect-facets mode the checkbox is greyed out even when the GUI state would
             // otherwise allow editing.
             isEnabled = isEnabled && (IsProtectFacetsModeEnabled() == false);

@@ -61,8 +61,8 @@ namespace IxviMex
         {
             bool lbCheck =
                 (GetDisplayType() == DisplayType.Facets)
-                || (GetDisplayType() == DisplayType.FacetSurface)
-                || (GetDisplayType() == DisplayType.FacetMeasurements);
+                || (GetDisplayType() == DisplayType.Facets)
+                || (GetDisplayType() == DisplayType.Boundary);
             // Shown for the three facet display types when either edition mode or the
             // triangle-only selection mode is on, unlike the edit-mode button, which needs edition
             // mode.
@@ -97,31 +97,31 @@ namespace IxviMex
                     mpButton.VxScanButtonPushed = (!lbIsFacetsMoveObjectModeEnabled);
                     mpButton.VxScanButtonEnabledMainButton = lbIsFacetsMoveObjectModeEnabled;
                     mpButton.AttachButtonImage("mpRectangleSelection32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetSelectRectangle);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeRectangle);
                     break;
                 case SelectionMode.FreeForm:
                     mpButton.VxScanButtonPushed = (!lbIsFacetsMoveObjectModeEnabled);
                     mpButton.VxScanButtonEnabledMainButton = lbIsFacetsMoveObjectModeEnabled;
                     mpButton.AttachButtonImage("mpFreeFormSelection32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetSelectFreeForm);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeFreeForm);
                     break;
                 case SelectionMode.SmallBrush:
                     mpButton.VxScanButtonPushed = (!lbIsFacetsMoveObjectModeEnabled);
                     mpButton.VxScanButtonEnabledMainButton = lbIsFacetsMoveObjectModeEnabled;
                     mpButton.AttachButtonImage("mpSmallBrush32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetSelectSmallBrush);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeSmallBrush);
                     break;
                 case SelectionMode.MedBrush:
                     mpButton.VxScanButtonPushed = (!lbIsFacetsMoveObjectModeEnabled);
                     mpButton.VxScanButtonEnabledMainButton = lbIsFacetsMoveObjectModeEnabled;
                     mpButton.AttachButtonImage("mpMediumBrush32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetSelectMediumBrush);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeMediumBrush);
                     break;
                 case SelectionMode.LargeBrush:
                     mpButton.VxScanButtonPushed = (!lbIsFacetsMoveObjectModeEnabled);
                     mpButton.VxScanButtonEnabledMainButton = lbIsFacetsMoveObjectModeEnabled;
                     mpButton.AttachButtonImage("mpLargeBrush32", GetImageManager());
-                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.FacetSelectLargeBrush);
+                    mpButton.SetCurrentTextWithPossibleText(VxScanToolBarButton.SelectableTextElement.ElementType.SelectionModeLargeBrush);
                     // Any other selection mode, such as the brush item's mode if it has one, falls
                     // through with no change, leaving the pushed state, icon and caption as they
                     // were.
@@ -132,11 +132,11 @@ namespace IxviMex
         public override void SetEnabled()
         {
 
-            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.LightEngine);
+            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             // Creating an entity or the protect-facets mode also enables the button, as does the
             // LightEngine state.
             lbCheck = GetCreatingEntity() || IsProtectFacetsModeEnabled() || lbCheck;
-            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.Cad);
+            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             // The display type must be Facets in every case; FacetSurface and FacetMeasurements
             // show the button but keep it disabled.
             lbCheck = (GetDisplayType() == DisplayType.Facets) && lbCheck;

@@ -12,7 +12,7 @@ namespace IxviMex
     using PhotoDisplay;
     using ProcessGui;
 
-    using vxfile = UtilitiesGui.VxFile;
+    // using vxfile = UtilitiesGui.VxFile; (no such class here, the alias is not used)
 
     /// <summary>
     /// Updater for the spike filter slider, with its title label and its off and max end labels.
@@ -94,7 +94,7 @@ namespace IxviMex
             }
             else
             {
-                ScanFacetsParameters @ref = GetFacetsParameters();
+                UserParametersFacets @ref = GetFacetsParameters();
                 {
                     TrackBar withBlock = mpTrackBar;
                     // The slider uses tenths of the filter level, so a level of 1.5 becomes
@@ -106,7 +106,7 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) || (GetGuiState() == ConfigurationGuiForm.GuiState.EditingScanFacets);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             // In protect-facets mode all four controls are greyed out even when the GUI state
             // would otherwise allow editing.
             isEnabled = isEnabled && (IsProtectFacetsModeEnabled() == false);

@@ -12,7 +12,7 @@ namespace IxviMex
     using PhotoDisplay;
     using ProcessGui;
 
-    using vxfile = UtilitiesGui.VxFile;
+    // using vxfile = UtilitiesGui.VxFile; (no such class here, the alias is not used)
 
     /// <summary>
     /// Parent updater for the feature details panel; it owns the panel's enabled and visible state
@@ -41,7 +41,7 @@ namespace IxviMex
         {
             // The panel is usable only in the Normal state or while scan facets are being edited;
             // in any other state it is greyed out.
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Normal) || (GetGuiState() == ConfigurationGuiForm.GuiState.EditingScanFacets);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
             {
                 Expando withBlock = mpExpando;
                 if (withBlock.Enabled != isEnabled)
@@ -55,7 +55,7 @@ namespace IxviMex
         {
             // The panel is shown only for a valid scan in the features-and-sensors display, and
             // only when positioning is also shown in the tree.
-            bool isVisible = (GetConfigurationGuiForm().IsScanValid() == true) && (GetDisplayType() == DisplayType.FeaturesAndSensors);
+            bool isVisible = (GetConfigurationGuiForm().IsScanValid() == true) && (GetDisplayType() == DisplayType.Feature);
             isVisible = GetShowPositioningInTree() && isVisible;
             {
                 Expando withBlock = mpExpando;

@@ -27,7 +27,7 @@ namespace IxviMex {
             // Must run before SetGuiState below, otherwise the saved state would already be
             // GUI_3D_OPERATION and closing would not restore the caller's state.
             mVxScanFormGuiStateBeforeWizard = mpConfigurationGuiForm.GetGuiState();
-            mpConfigurationGuiForm.SetGuiState(ConfigurationGuiForm.GuiState.GUI_3D_OPERATION);
+            mpConfigurationGuiForm.SetGuiState(ConfigurationGuiForm.GuiState.EntityCreation);
             mpMainTriangleModel = ppMainTriangleModel;
             mpMainModelVisible = ppMainModelVisible;
             mpMainTriangleRow = null;
@@ -60,9 +60,9 @@ namespace IxviMex {
                 mMainTriangleModelIsValid = mpMainTriangleModel != null;
             }
             // initialize the GUI
-            mpSurfaceUseManualVolumeCheckBox.Checked = ppUserParametersSurface.mUseManualVolume;
-            mpVolumeSizeTextBox.Text = ppUserParametersSurface.mSurfaceVolumeSize.ToString(UnitsManager.LengthUnitSmallFormat());
-            mpResolutionTextBox.Text = ppUserParametersSurface.mSurfaceResolution.ToString(UnitsManager.LengthUnitSmallFormat());
+            mpSurfaceUseManualVolumeCheckBox.Checked = !ppUserParametersSurface.GetUseAutomaticOctree();
+            mpVolumeSizeTextBox.Text = ppUserParametersSurface.GetVolumeSize().ToString(UnitsManager.LengthUnitSmallFormat());
+            mpResolutionTextBox.Text = ppUserParametersSurface.GetOctreeResolution().ToString(UnitsManager.LengthUnitSmallFormat());
             // Runs after the volume size text is set so the resolution labels are computed from
             // the stored volume size.
             UpdateResolutionComboBox();
@@ -600,9 +600,9 @@ namespace IxviMex {
             // mpViewer3d
             // 
             this.mpViewer3d.BackColor = System.Drawing.SystemColors.ControlDark;
-            this.mpViewer3d.CurrentMoveMode = Viewer3d.MoveMode.SIMPLE;
+            this.mpViewer3d.CurrentMoveMode = Viewer3d.MoveMode.Move3D;
             resources.ApplyResources(this.mpViewer3d, "mpViewer3d");
-            this.mpViewer3d.ManipulationMode = Viewer3d.TransformationMode.ROTATION;
+            this.mpViewer3d.ManipulationMode = Viewer3d.TransformationMode.MoveViewpoint;
             this.mpViewer3d.Name = "mpViewer3d";
             // 
             // mpAddSessionButton

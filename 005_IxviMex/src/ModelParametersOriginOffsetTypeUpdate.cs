@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using ConfigurationGui;
 using PhotogrammetryGui;
 using TrackerGui;
-using VxDataTypes;
+// using VxDataTypes; (no such library here, nothing of it is used)
 using XPExplorerBar;
 
 namespace IxviMex
@@ -31,7 +31,7 @@ namespace IxviMex
 		{
 			// The combo box can be used only in the INITIAL or COMPLETE state; any other state,
 			// such as calculating, disables it.
-			bool lEnabled = ((this.GetGuiState() == ConfigurationGuiForm.GuiState.INITIAL) || (this.GetGuiState() == ConfigurationGuiForm.GuiState.COMPLETE));
+			bool lEnabled = ((this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (this.GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled));
 			if (this.mpComboBox.Enabled != lEnabled)
 			{
 				this.mpComboBox.Enabled = lEnabled;

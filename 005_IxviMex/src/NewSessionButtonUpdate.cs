@@ -46,8 +46,8 @@ namespace IxviMex
         {
             // Allowed only in SETUP or READY, with no edit in progress and diagnostic mode off.
             bool lEnabled =
-                (GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY) &&
+                (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) &&
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !GetSurfaceParameters().IsMovingClippingPlanes() &&
                 !IsMovingTextureProjectionPrimitive() &&
@@ -64,7 +64,7 @@ namespace IxviMex
 
         public override void SetVisible()
         {
-            bool lVisible = GetDisplayMode() == VxScanForm.DisplayMode.Full;
+            bool lVisible = GetDisplayMode() == DisplayMode.Full;
 
             if (mpButton.Visible != lVisible)
             {

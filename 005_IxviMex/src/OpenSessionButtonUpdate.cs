@@ -47,8 +47,8 @@ namespace IxviMex
             // Diagnostic mode must be off, as for a new session, in addition to SETUP or READY and
             // no ongoing edit.
             bool lEnabled =
-                (GetGuiState() == ConfigurationGuiForm.GuiState.SETUP ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.READY) &&
+                (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) &&
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !GetSurfaceParameters().IsMovingClippingPlanes() &&
                 !IsMovingTextureProjectionPrimitive() &&
@@ -64,7 +64,7 @@ namespace IxviMex
 
         public override void SetVisible()
         {
-            bool lVisible = GetDisplayMode() == VxScanForm.DisplayMode.Full;
+            bool lVisible = GetDisplayMode() == DisplayMode.Full;
 
             if (mpButton.Visible != lVisible)
             {

@@ -54,7 +54,7 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lEnabled = !( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.READY );
+			bool lEnabled = !( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped );
 			if ( mpMenuItem.Enabled != lEnabled )
 			{
 				mpMenuItem.Enabled = lEnabled;
@@ -67,7 +67,7 @@ namespace IxviMex
 		/// </summary>
 		public override void SetAvailable()
 		{
-			bool lAvailable = ( GetDisplayType() == ConfigurationGui.DisplayType.Surface && GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.OUTPUT__ORIENTED_BOUNDING_BOX );
+			bool lAvailable = ( GetDisplayType() == ConfigurationGui.DisplayType.Surface && GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitSelection );
 
 			if ( GetDisplayType() == ConfigurationGui.DisplayType.Facets )
 			{

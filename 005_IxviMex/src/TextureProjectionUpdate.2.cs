@@ -11,7 +11,7 @@ namespace IxviMex
 	/// Separator between texture buttons. It is made visible and enabled once and has no
 	/// per-refresh overrides, so it follows only its panel.
 	/// </summary>
-	class TextureSeparator1ButtonUpdate : ControlUpdateBase
+	unsafe class TextureSeparator1ButtonUpdate : ControlUpdateBase
 	{
 		VxScanToolBar mpToolBar;
 		VxScanToolBarButton mpButton;
@@ -34,7 +34,7 @@ namespace IxviMex
 	/// <summary>
 	/// Drives the view-texture toggle. Its pushed look mirrors whether the texture view is shown.
 	/// </summary>
-	class ViewTextureButtonUpdate : ControlUpdateBase
+	unsafe class ViewTextureButtonUpdate : ControlUpdateBase
 	{
 		VxScanToolBar mpToolBar;
 		VxScanToolBarButton mpButton;
@@ -85,8 +85,8 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateNormal ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateMovingTextureProjectionPrimitive;
+			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
 			// Disabled while the projection primitive is being moved, even though that GUI state
 			// is accepted just above, so the view cannot change mid-move.
 			lpEnabled = GetConfigurationGuiForm().IsSurfaceValid() && lpEnabled && !IsMovingTextureProjectionPrimitive();
@@ -109,7 +109,7 @@ namespace IxviMex
 		}
 	}
 
-	class TextureSeparator2ButtonUpdate : ControlUpdateBase
+	unsafe class TextureSeparator2ButtonUpdate : ControlUpdateBase
 	{
 		VxScanToolBar mpToolBar;
 		VxScanToolBarButton mpButton;
@@ -132,7 +132,7 @@ namespace IxviMex
 	/// <summary>
 	/// Drives the move-projection-primitive toggle. It is pushed while a move is in progress.
 	/// </summary>
-	class MoveTextureProjectionPrimitiveButtonUpdate : ControlUpdateBase
+	unsafe class MoveTextureProjectionPrimitiveButtonUpdate : ControlUpdateBase
 	{
 		VxScanToolBar mpToolBar;
 		VxScanToolBarButton mpButton;
@@ -182,16 +182,16 @@ namespace IxviMex
 			// Unlike the view and save buttons, this one stays enabled during the moving state, so
 			// the user can press it again to end the move.
 			bool lpEnabled = GetConfigurationGuiForm().IsSurfaceValid() &&
-				(GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateNormal ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.GuiStateMovingTextureProjectionPrimitive);
+				(GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
 			// Only cylinder, sphere and plane projections can be moved. Any other projection type
 			// leaves the button disabled.
-			lpEnabled = lpEnabled && (GetTextureParameters().GetTextureProjectionPrimitive().GetProjectionType()
-				== TextureProjectionPrimitive.ProjectionType.TypeCylinder
-				|| GetTextureParameters().GetTextureProjectionPrimitive().GetProjectionType()
-				== TextureProjectionPrimitive.ProjectionType.TypeSphere
-				|| GetTextureParameters().GetTextureProjectionPrimitive().GetProjectionType()
-				== TextureProjectionPrimitive.ProjectionType.TypePlane);
+			lpEnabled = lpEnabled && (((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType()
+				== TextureProjectionPrimitive.ProjectionType.Type.TPST_CYLINDER
+				|| ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType()
+				== TextureProjectionPrimitive.ProjectionType.Type.TPST_SPHERE
+				|| ((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType()
+				== TextureProjectionPrimitive.ProjectionType.Type.TPST_BOX);
 			if (IsProtectFacetsModeEnabled())
 			{
 				if (mpButton.Enabled)
@@ -212,7 +212,7 @@ namespace IxviMex
 	/// <summary>
 	/// Owns the texture panel and its child buttons, which are refreshed through the child list.
 	/// </summary>
-	class TexturePanelUpdate : ControlUpdateBase
+	unsafe class TexturePanelUpdate : ControlUpdateBase
 	{
 		VxScanToolBar mpToolBar;
 		Panel mpPanel;
@@ -260,7 +260,7 @@ namespace IxviMex
 			// Shown only when a scan exists and either the simple display mode or the
 			// sample-texture display type is active.
 			bool lpVisible = GetConfigurationGuiForm().IsScanValid()
-				&& (GetDisplayMode() == DisplayMode.Simple || GetDisplayType() == DisplayType.DisplaySampleTexture);
+				&& (GetDisplayMode() == DisplayMode.Simple || GetDisplayType() == DisplayType.Texture);
 			if (mpPanel.Visible != lpVisible)
 			{
 				mpPanel.Visible = lpVisible;

@@ -9,7 +9,7 @@ namespace IxviMex
 	/// <summary>
 	/// Summary description for TextureResetTextureProjectionButtonsUpdate.
 	/// </summary>
-	class TextureResetTextureProjectionButtonsUpdate : VxScanExpandoControlUpdateBase
+	unsafe class TextureResetTextureProjectionButtonsUpdate : VxScanExpandoControlUpdateBase
 	{
 		private Expando mpExpando;
 		private ValueType mpExpandoHeight;
@@ -40,7 +40,7 @@ namespace IxviMex
 		{
 			// The button is hidden only for eUndefined, so it is still offered when the type is
 			// None.
-			bool current_condition = ( GetTextureParameters().GetTextureProjectionPrimitive().mProjectionType.mType != TextureProjectionPrimitive.ProjectionType.Type.eUndefined );
+			bool current_condition = ( GetTextureParameters().GetTextureProjectionPrimitive() != null );
 			if( mpButton.Visible != current_condition )
 			{
 				mpButton.Visible = current_condition;
@@ -51,7 +51,7 @@ namespace IxviMex
 		{
 			// Reset is allowed in the Default state and also while a move is in progress. It is
 			// disabled in every other state.
-			bool current_condition = ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Default ) || ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.MovingTextureProjectionPrimitive );
+			bool current_condition = ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped ) || ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled );
 			// The enabled property is written only when it changes, which avoids redundant
 			// repaints.
 			if( mpButton.Enabled != current_condition )

@@ -41,9 +41,9 @@ namespace IxviMex	{
 				mpViewer3d = new Viewer3d.Viewer3dControl();
 				mpViewer3d.BackColor = System.Drawing.SystemColors.ControlDark;
 				mpViewer3d.Dock = System.Windows.Forms.DockStyle.Fill;
-				mpViewer3d.CurrentMoveMode = Viewer3d.MoveMode.Model;
+				mpViewer3d.CurrentMoveMode = Viewer3d.MoveMode.Move3D;
 				mpViewer3d.Location = new System.Drawing.Point(0, 4);
-				mpViewer3d.ManipulationMode = Viewer3d.TransformationMode.PointSelect;
+				mpViewer3d.ManipulationMode = Viewer3d.TransformationMode.MoveViewpoint;
 				mpViewer3d.Name = "mpViewer3d";
 				mpViewer3d.Size = new System.Drawing.Size(308, 398);
 				mpViewer3d.TabIndex = 0;
@@ -120,6 +120,17 @@ namespace IxviMex	{
 			}
 
 		}
+		/// <summary>Shows the tracking sequence in another view (asked by the view in use) and refreshes the panel.</summary>
+		private void SwitchSequenceShowMode(TrackingSequenceShowMode pMode)	{
+			mSequenceShowMode = pMode;
+			Update();
+		}
+		private void mpTrackingGraph_SwitchToTableView()	{ SwitchSequenceShowMode(TrackingSequenceShowMode.Table); }
+		private void mpTrackingGraph_SwitchToProjectionView()	{ SwitchSequenceShowMode(TrackingSequenceShowMode.Projection); }
+		private void mpTrackingTable_SwitchToGraphView()	{ SwitchSequenceShowMode(TrackingSequenceShowMode.Graphics); }
+		private void mpTrackingTable_SwitchToProjectionView()	{ SwitchSequenceShowMode(TrackingSequenceShowMode.Projection); }
+		private void mpTrackingProjection_SwitchToGraphView()	{ SwitchSequenceShowMode(TrackingSequenceShowMode.Graphics); }
+		private void mpTrackingProjection_SwitchToTableView()	{ SwitchSequenceShowMode(TrackingSequenceShowMode.Table); }
 		public void UpdateData()	{
 			mpVxScanViewer.RefreshViewer3d();
 		}

@@ -19,8 +19,8 @@ namespace IxviMex
     public partial class VxScanForm : Form
 	{
         /// <summary>
-        /// Native Win32 thread id of the calling thread. UpdateSoftwareDefinition compares it with
-        /// mMainThreadId to tell whether it is running on the UI thread.
+        /// Native Win32 thread id of the calling thread. UpdateSoftwareDefinition compares the
+        /// thread with mMainThreadId through Module1.GetCurrentThreadId, as the rest of the form does.
         /// </summary>
         [DllImport("kernel32.dll", EntryPoint = "GetCurrentThreadId")]
         private static extern uint GetNativeThreadId();
@@ -189,7 +189,7 @@ namespace IxviMex
 			}
 
 			// Update tree
-            if (mMainThreadId == (int)GetNativeThreadId())
+            if (mMainThreadId == (int)Module1.GetCurrentThreadId())
             {
                 if (GetVxScanTreeView() != null)
                 {
@@ -324,7 +324,7 @@ namespace IxviMex
 			SetShowEntityColorMap(false);
 
 			// Reset current viewpoint
-			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.UNCHANGED);
+			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.None);
 
 			// Enable form
 			Enabled = true;
@@ -385,13 +385,13 @@ namespace IxviMex
 			GetVxScanViewer().ClearViewer3d();
 
 			// Handle target transition
-			if (mGoToFacetsOnStop && GetScanMode() != ConfigurationGuiForm.ProcessMode.POSITIONING_FEATURES)
+			if (mGoToFacetsOnStop && GetScanMode() != ConfigurationGuiForm.ProcessMode.PositioningOnly)
 			{
-				GetSelectionManager().SetDisplayType(DisplayType.FacetsData);
+				GetSelectionManager().SetDisplayType(DisplayType.Facets);
 			}
 
 			// Reset current viewpoint
-			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.UNCHANGED);
+			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.None);
 
 			// Update display
 			Update();
@@ -419,7 +419,7 @@ namespace IxviMex
 			GetVxScanViewer().ClearViewer3d();
 
 			// Reset and center viewpoint
-			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.ON);
+			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.ToSensorViewpoint);
 
 			// Update display
 			Update();
@@ -535,7 +535,7 @@ namespace IxviMex
 		{
 			// Switch to en empty display
 			DisableFacetsEditionMode();
-			GetSelectionManager().SetDisplayType(DisplayType.Empty);
+			GetSelectionManager().SetDisplayType(DisplayType.Project);
 		}
 
 		internal void mpConfigurationGuiForm_ViewTextureOpened()
@@ -582,10 +582,10 @@ namespace IxviMex
 		internal void TrackerManagerGui_ProbingStarted()
 		{
 			// Switch to the features display
-			GetSelectionManager().SetDisplayType(DisplayType.ProbingFeaturesData);
+			GetSelectionManager().SetDisplayType(DisplayType.Features);
 
 			// Allow features displacement if static, disable if dynamic
-			if (mpConfigurationGuiForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.STATIC)
+			if (mpConfigurationGuiForm.GetTrackerManagerGui().GetProbingMode() == ProbingMode.TouchProbing)
 			{
 				DisableFeaturesMoveObjectMode();
 			}
@@ -595,7 +595,7 @@ namespace IxviMex
 			}
 
 			// Reset current viewpoint
-			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.UNCHANGED);
+			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.None);
 
 			// Update display
 			Update();
@@ -604,7 +604,7 @@ namespace IxviMex
 		internal void TrackerManagerGui_ProbingStopped()
 		{
 			// Reset current viewpoint
-			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.UNCHANGED);
+			GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.None);
 
 			// Update display
 			Update();
@@ -614,7 +614,7 @@ namespace IxviMex
 		{
 			// Refresh view
 			GetVxScanTreeView().RefreshTrackingSequencesChildNodes();
-			GetSelectionManager().SetDisplayType(DisplayType.TrackingSequencesData);
+			GetSelectionManager().SetDisplayType(DisplayType.TrackingSequences);
 		}
 
 		internal void TrackerManagerGui_TrackingDataReady()
@@ -676,7 +676,7 @@ namespace IxviMex
 					{
 						GetVxScanTreeView().CollapseAllNodesInCurrentScan();
 					}
-					GetSelectionManager().SetDisplayType(DisplayType.Model);
+					GetSelectionManager().SetDisplayType(DisplayType.TrackingModels);
 				}
 
 				// Update tree
@@ -699,7 +699,7 @@ namespace IxviMex
 			{
 				// Wait for the user to specify the session file to open
 				// Update display if file has been loaded
-				if (mpConfigurationGuiForm.LoadSessionFile(null, true, null) != ConfigurationGuiForm.FunctionResult.RESULT_ERROR)
+				if (mpConfigurationGuiForm.LoadSessionFile(null, true, null) != ConfigurationGuiForm.FunctionResult.Error)
 				{
 					// Clear session changed flag
 					mSessionChanged = false;
@@ -713,8 +713,8 @@ namespace IxviMex
 					// Refresh display
 					if (mpConfigurationGuiForm.IsScanValid())
 					{
-						GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.CENTER);
-						GetSelectionManager().SetDisplayType(DisplayType.Model);
+						GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.FitToScreeen);
+						GetSelectionManager().SetDisplayType(DisplayType.TrackingModels);
 					}
 				}
 
@@ -747,8 +747,8 @@ namespace IxviMex
 				// Update display if file has been loaded
 				if (mShowPositioningInTree && mpConfigurationGuiForm.IsScanValid())
 				{
-					GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.FIT);
-					GetSelectionManager().SetDisplayType(DisplayType.FeaturesData);
+					GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.FitToScreeen);
+					GetSelectionManager().SetDisplayType(DisplayType.Features);
 				}
 			}
 		}
@@ -779,7 +779,7 @@ namespace IxviMex
 				GetVxScanTreeView().CollapseAllNodesInCurrentScan();
 			}
 			mpConfigurationGuiForm.CopyPositioningFeatures();
-			GetSelectionManager().SetDisplayType(DisplayType.FeaturesData);
+			GetSelectionManager().SetDisplayType(DisplayType.Features);
 			// Copying changes other scans, so the session is marked as unsaved.
 			mSessionChanged = true;
 		}
@@ -805,14 +805,14 @@ namespace IxviMex
 				{
 					GetVxScanTreeView().CollapseAllNodesInCurrentScan();
 				}
-				mpConfigurationGuiForm.GetTrackerManagerGui().StartRigidBodyCreation(RigidBodyCreationMode.STATIC);
+				mpConfigurationGuiForm.GetTrackerManagerGui().StartRigidBodyCreation(RigidBodyCreationMode.DetectFeatures);
 				DisableFeaturesMoveObjectMode();
 			}
 
 			// Reset current viewpoint
 			if (GetVxScanViewer() != null)
 			{
-				GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.UNCHANGED);
+				GetVxScanViewer().UpdateViewpointScanCommand(Viewer3d.ResetViewpoint.None);
 			}
 		}
 

@@ -60,7 +60,7 @@ namespace IxviMex
 
 		private bool mFacetsSelectTriangleOnlyModeEnabled;
 
-		private unsafe CurveStruct* mpSelectionCurve;
+		private unsafe SelectionCurve* mpSelectionCurve;
 
 		/// <summary>
 		/// Set while an update is running. The mNeedUpdate flags that follow record work requested
@@ -549,8 +549,8 @@ namespace IxviMex
 				{
 					// KEEP_VIEWPOINT refreshes the scan in the viewer without moving the camera.
 					// Shading display and the help provider are set only after that refresh.
-					GetVxScanViewer().UpdateViewpointScanCommand(ResetViewpoint.KEEP_VIEWPOINT);
-					GetSelectionManager().SetDisplayType(DisplayType.ShadingType);
+					GetVxScanViewer().UpdateViewpointScanCommand(ResetViewpoint.None);
+					GetSelectionManager().SetDisplayType(DisplayType.Project);
 					UpdateHelpProvider();
 					flag = true;
 				}
@@ -598,8 +598,8 @@ namespace IxviMex
 					}
 					else
 					{
-						GetVxScanViewer().UpdateViewpointScanCommand(ResetViewpoint.KEEP_VIEWPOINT);
-						GetSelectionManager().SetDisplayType(DisplayType.ShadingType);
+						GetVxScanViewer().UpdateViewpointScanCommand(ResetViewpoint.None);
+						GetSelectionManager().SetDisplayType(DisplayType.Project);
 						UpdateHelpProvider();
 						flag = true;
 					}

@@ -108,23 +108,23 @@ namespace IxviMex
 					{
 						switch(mpConfigurationGuiForm.GetGuiState())
 						{
-							case ConfigurationGui.ConfigurationGuiForm.GuiState.Cold: 
+							case ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled: 
 								if (mpVxScanForm.MinimizeBox == false)
 									mpVxScanForm.MinimizeBox = true;
 								break;
-							case ConfigurationGui.ConfigurationGuiForm.GuiState.Ready: 
+							case ConfigurationGui.ConfigurationGuiForm.GuiState.AllDisabled: 
 								if (mpVxScanForm.MinimizeBox == false)
 									mpVxScanForm.MinimizeBox = true;
 								break;
 							// Initializing leaves the boxes as they are.
-							case ConfigurationGui.ConfigurationGuiForm.GuiState.Initializing: 
+							case ConfigurationGui.ConfigurationGuiForm.GuiState.EntityCreation: 
 								break;
-							case ConfigurationGui.ConfigurationGuiForm.GuiState.Configuring: 
+							case ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped: 
 								if (mpVxScanForm.MinimizeBox == false)
 									mpVxScanForm.MinimizeBox = true;
 								break;
 							// Only Viewing also brings back the maximize box.
-							case ConfigurationGui.ConfigurationGuiForm.GuiState.Viewing: 
+							case ConfigurationGui.ConfigurationGuiForm.GuiState.Running: 
 								if (mpVxScanForm.MinimizeBox == false)
 									mpVxScanForm.MinimizeBox = true;
 								if (mpVxScanForm.MaximizeBox == false)
@@ -241,6 +241,14 @@ namespace IxviMex
 				mpSessionText = mpResourceManager.GetString("VxScanTitleBarNewSession");
 			else
 				mpSessionText = Path.GetFileNameWithoutExtension(mpConfigurationGuiForm.GetSessionFileName());
+		}
+
+		/// <summary>Names an unlicensed installation in the title; a licensed one adds nothing.</summary>
+		void UpdateLicenseText()
+		{
+			VersionInfo lInfo = new VersionInfo();
+			mpVxScanForm.GetFromToEntityManager().GetVersionInfo(ref lInfo);
+			mpLicenseText = lInfo.licenseOption < 0 ? "Unlicensed Version" : "";
 		}
 
 		void UpdateDiagnosticModeText()

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using ConfigurationGui;
 
 using UtilitiesGui;
-using Scan_ = ConfigurationGui.Scan;
+using Scan_ = global::Scan;
 
 namespace IxviMex
 {
@@ -33,33 +33,33 @@ namespace IxviMex
 
     public VxScanTreeNode(String pText, int pImageIndex, int pSelectedImageIndex, bool pSelection) : base(pText, pImageIndex, pSelectedImageIndex, pSelection)
     {
-      // Every constructor starts with DisplayType.None until Type is assigned.
-      mType = DisplayType.None;
+      // Every constructor starts with DisplayType.Project until Type is assigned.
+      mType = DisplayType.Project;
     }
 
     public VxScanTreeNode(String pText, bool pSelection) : base(pText, pSelection)
     {
-      mType = DisplayType.None;
+      mType = DisplayType.Project;
     }
 
     public VxScanTreeNode(bool pSelection) : base(pSelection)
     {
-      mType = DisplayType.None;
+      mType = DisplayType.Project;
     }
 
     public VxScanTreeNode(String pText, int pImageIndex, int pSelectedImageIndex) : base(pText, pImageIndex, pSelectedImageIndex)
     {
-      mType = DisplayType.None;
+      mType = DisplayType.Project;
     }
 
     public VxScanTreeNode(String pText) : base(pText)
     {
-      mType = DisplayType.None;
+      mType = DisplayType.Project;
     }
 
     public VxScanTreeNode() : base()
     {
-      mType = DisplayType.None;
+      mType = DisplayType.Project;
     }
 
 
@@ -143,7 +143,7 @@ namespace IxviMex
     {
       // By default selecting a node resets the scan's current display type with -1, and only when
       // a form and a scan are attached.
-      if (mpConfigurationGuiForm != null && mpConfigurationGuiForm.GetScan() != null) ConfigurationGui.Module1.ResetCurrentDisplayType((ConfigurationGui.Scan*)mpConfigurationGuiForm.GetScan(), -1);
+      if (mpConfigurationGuiForm != null && mpConfigurationGuiForm.GetScan() != null) ConfigurationGui.Module1.ResetCurrentDisplayType((Scan_*)mpConfigurationGuiForm.GetScan(), -1);
     }
 
     //

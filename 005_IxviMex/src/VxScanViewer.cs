@@ -18,7 +18,7 @@ using Viewer3d;
 
 namespace IxviMex
 {
-	public partial class VxScanViewer : IDisposable
+	public unsafe partial class VxScanViewer : IDisposable
 	{
 	public
 		delegate void SelectionCompletedDelegate();
@@ -151,8 +151,8 @@ namespace IxviMex
 			mpForegroundImage = null;
 			mShowVolumeBoundingBox = true;
 			mSmoothShading = true;
-			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.SHADED_FACES;
-			mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.CURVES;
+			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.Facets;
+			mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.Curves;
 			mShowTexture = true;
 			mShowProjectionPrimitive = true;
 			mUpdateCommandsRequested = false;
@@ -285,7 +285,7 @@ namespace IxviMex
 						}
 						// The viewpoint can be centered in every GUI state except running,
 						// validating and opening a backup file.
-						if (mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING_STATE && mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.Validate_STATE && mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.OPEN_BACKUP_FILENAME_STATE)
+						if (mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.Running && mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.AllDisabled && mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.AllDisabled)
 						{
 							mpViewer.CenterViewpointEnabled = true;
 						}
@@ -305,7 +305,7 @@ namespace IxviMex
 
 		public void ResetViewpointToSensorViewpoint()
 		{
-			this.UpdateViewpointScanCommand(ResetViewpoint.SENSOR_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.ToSensorViewpoint);
 			if (mpViewer != null)
 			{
 				mpViewer.RefreshRequested(true);
@@ -315,7 +315,7 @@ namespace IxviMex
 
 		public void ChangeViewpointToFitScreen()
 		{
-			this.UpdateViewpointScanCommand(ResetViewpoint.FIT_TO_SCREEN_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.FitToScreeen);
 			if (mpViewer != null)
 			{
 				mpViewer.RefreshRequested(true);
@@ -337,7 +337,7 @@ namespace IxviMex
 		{
 			mpLockViewpointToolStripMenuItem.Checked = pLock;
 			mpLockZoomToolStripMenuItem.Checked = false;
-			this.UpdateViewpointScanCommand(ResetViewpoint.KEEP_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.None);
 		}
 
 
@@ -355,7 +355,7 @@ namespace IxviMex
 		{
 			mpLockZoomToolStripMenuItem.Checked = pLock;
 			mpLockViewpointToolStripMenuItem.Checked = false;
-			this.UpdateViewpointScanCommand(ResetViewpoint.KEEP_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.None);
 		}
 
 
@@ -400,13 +400,13 @@ namespace IxviMex
 
 		internal void UpdateViewpointScanCommand()
 		{
-			this.UpdateViewpointScanCommand(ResetViewpoint.KEEP_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.None);
 		}
 
 
 		internal bool IsRunning()
 		{
-			return mpVxScanForm.GetConfigurationGuiForm().GetGuiState() == ConfigurationGuiForm.GuiState.RUNNING_STATE;
+			return mpVxScanForm.GetConfigurationGuiForm().GetGuiState() == ConfigurationGuiForm.GuiState.Running;
 		}
 
 
@@ -643,7 +643,7 @@ namespace IxviMex
 				{
 					// In the validate state, nothing but the background is drawn, unless an entity
 					// is being created.
-					bool lDrawCommand = mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.Validate_STATE || mpVxScanForm.GetCreatingEntity();
+					bool lDrawCommand = mpVxScanForm.GetGuiState() != ConfigurationGuiForm.GuiState.AllDisabled || mpVxScanForm.GetCreatingEntity();
 					// The whole command list is rebuilt between BeginUpdateCommands and
 					// EndUpdateCommands. The background command is always added first, so every
 					// other command draws over it.
@@ -660,61 +660,61 @@ namespace IxviMex
 						// case here gets only the background.
 						switch (mpVxScanForm.GetSelectionManager().GetDisplayType())
 						{
-							case DisplayType.SCAN_DISPLAY:
+							case DisplayType.Project:
 								this.CreateScanCommands();
 								break;
-							case DisplayType.FEATURES_DISPLAY:
+							case DisplayType.Features:
 								this.CreateFeaturesCommands();
 								break;
-							case DisplayType.FEATURE_DISPLAY:
+							case DisplayType.Feature:
 								this.CreateFeatureCommands();
 								break;
-							case DisplayType.ENTITIES_DISPLAY:
+							case DisplayType.Entities:
 								this.CreateEntitiesCommands();
 								break;
-							case DisplayType.ENTITY_DISPLAY:
+							case DisplayType.Entity:
 								this.CreateEntityCommands();
 								break;
-							case DisplayType.TRACKING_MODELS_DISPLAY:
+							case DisplayType.TrackingModels:
 								this.CreateTrackingModelsCommands();
 								break;
-							case DisplayType.TRACKING_MODEL_DISPLAY:
+							case DisplayType.TrackingModel:
 								this.CreateTrackingModelCommands();
 								break;
-							case DisplayType.TRACKING_MODEL_FEATURE_DISPLAY:
+							case DisplayType.TrackingModelFeature:
 								this.CreateTrackingModelFeatureCommands();
 								break;
-							case DisplayType.TRACKING_SEQUENCES_DISPLAY:
+							case DisplayType.TrackingSequences:
 								this.CreateTrackingSequencesCommands();
 								break;
-							case DisplayType.TRACKING_SEQUENCE_DISPLAY:
+							case DisplayType.TrackingSequence:
 								this.CreateTrackingSequenceCommands();
 								break;
-							case DisplayType.TRACKING_SEQUENCE_MODEL_DISPLAY:
+							case DisplayType.TrackingSequenceModel:
 								this.CreateTrackingSequenceModelCommands();
 								break;
-							case DisplayType.TRACKING_SEQUENCE_MODEL_FEATURE_DISPLAY:
+							case DisplayType.TrackingSequenceModelFeature:
 								this.CreateTrackingSequenceModelFeatureCommands();
 								break;
-							case DisplayType.POINTS_DISPLAY:
+							case DisplayType.Points:
 								this.CreatePointsCommands();
 								break;
-							case DisplayType.SURFACE_DISPLAY:
+							case DisplayType.Surface:
 								this.CreateSurfaceCommands();
 								break;
-							case DisplayType.FACETS_DISPLAY:
+							case DisplayType.Facets:
 								this.CreateFacetsCommands();
 								break;
-							case DisplayType.BOUNDARY_DISPLAY:
+							case DisplayType.Boundary:
 								this.CreateBoundaryCommands();
 								break;
-							case DisplayType.TEXTURE_DISPLAY:
+							case DisplayType.Texture:
 								this.CreateTextureCommands();
 								break;
-							case DisplayType.RECYCLE_BIN_DISPLAY:
+							case DisplayType.RecycleBin:
 								this.CreateRecycleBinCommands();
 								break;
-							case DisplayType.DELETED_FACETS_DISPLAY:
+							case DisplayType.DeletedFacets:
 								this.CreateDeletedFacetsCommands();
 								break;
 						}
@@ -732,13 +732,13 @@ namespace IxviMex
 
 		private void CreateScanCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				this.CreatePositioningFeaturesCommands(lpScan);
 				// While running, live splats, laser curves and 3D images are drawn. Otherwise the
 				// built facets and scan entities are drawn.
-				if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() == ConfigurationGuiForm.GuiState.RUNNING_STATE ? true : false)
+				if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() == ConfigurationGuiForm.GuiState.Running ? true : false)
 				{
 					this.CreateSplatsCommands(lpScan);
 					this.CreateLaserCurvesCommand(lpScan);
@@ -765,7 +765,7 @@ namespace IxviMex
 
 		private void CreateFeaturesCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				// During rigid body creation, the probe and scene replace the positioning
@@ -797,7 +797,7 @@ namespace IxviMex
 
 		private void CreateFeatureCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				if (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
@@ -827,7 +827,7 @@ namespace IxviMex
 		{
 			if (mpVxScanForm.GetConfigurationGuiForm().IsEntitySupported())
 			{
-				Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+				Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 				if (lpScan != null)
 				{
 					if (mpVxScanForm.GetTrackerManagerGui().IsProbingStarted())
@@ -853,7 +853,7 @@ namespace IxviMex
 		{
 			if (mpVxScanForm.GetConfigurationGuiForm().IsEntitySupported())
 			{
-				Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+				Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 				if (lpScan != null)
 				{
 					this.CreateFacetsCommands(lpScan);
@@ -877,7 +877,7 @@ namespace IxviMex
 		{
 			if (mpVxScanForm.GetConfigurationGuiForm().IsTrackingSupported())
 			{
-				Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+				Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 				if (lpScan != null)
 				{
 					if (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
@@ -905,7 +905,7 @@ namespace IxviMex
 
 		private void CreatePointsCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				this.CreateCurvesCommand(lpScan);
@@ -923,7 +923,7 @@ namespace IxviMex
 
 		private void CreateSurfaceCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				// Positioning features are drawn on the surface display while the volume or
@@ -934,7 +934,7 @@ namespace IxviMex
 				if (mpVxScanForm.GetParametersManager().IsSurfaceParametersChanged())
 				{
 					int lFlag;
-					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY && !mpVxScanForm.GetSurfaceParameters().GetUseAutomaticVolumePositioning() && mpVxScanForm.GetConfigurationGuiForm().IsCurveArrayEmpty())
+					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface && !mpVxScanForm.GetSurfaceParameters().GetUseAutomaticVolumePositioning() && mpVxScanForm.GetConfigurationGuiForm().IsCurveArrayEmpty())
 					{
 						lFlag = 1;
 					}
@@ -969,7 +969,7 @@ namespace IxviMex
 
 		private void CreateFacetsCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				this.CreateFacetsCommands(lpScan);
@@ -998,7 +998,7 @@ namespace IxviMex
 		{
 			if (mpVxScanForm.GetConfigurationGuiForm().IsTextureSupported())
 			{
-				Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+				Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 				if (lpScan != null)
 				{
 					this.CreateFacetsCommands(lpScan);
@@ -1018,7 +1018,7 @@ namespace IxviMex
 
 		private void CreateRecycleBinCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				this.CreateFacetsCommands(lpScan);
@@ -1036,7 +1036,7 @@ namespace IxviMex
 
 		private void CreateDeletedFacetsCommands()
 		{
-			Scan lpScan = mpVxScanForm.GetConfigurationGuiForm().GetScan();
+			Scan* lpScan = (Scan*)mpVxScanForm.GetConfigurationGuiForm().GetScan();
 			if (lpScan != null)
 			{
 				this.CreateFacetsCommands(lpScan);
@@ -1052,16 +1052,16 @@ namespace IxviMex
 		}
 
 
-		private void CreateEditedBoundingBoxCommand(Scan lpScan)
+		private void CreateEditedBoundingBoxCommand(Scan* lpScan)
 		{
 			bool lDisplayBoundingBox = false;
-			ScanSection lpScanSection = lpScan.ReferenceScanSection;
+			ScanSection* lpScanSection = lpScan->ReferenceScanSection;
 			if (lpScanSection != null)
 			{
 				// The reference section's box counts as present if either its minimum or its
 				// maximum has been set.
-				lDisplayBoundingBox = lpScanSection.SectionTotalBoundingBox.TheMin.Set;
-				lDisplayBoundingBox = lpScanSection.SectionTotalBoundingBox.TheMax.Set || lDisplayBoundingBox;
+				lDisplayBoundingBox = lpScanSection->SectionTotalBoundingBox.TheMin.Set;
+				lDisplayBoundingBox = lpScanSection->SectionTotalBoundingBox.TheMax.Set || lDisplayBoundingBox;
 			}
 			lDisplayBoundingBox = mpVxScanForm.GetParametersManager().IsSurfaceParametersChanged() && lDisplayBoundingBox;
 			lDisplayBoundingBox = mShowVolumeBoundingBox && lDisplayBoundingBox;
@@ -1073,19 +1073,19 @@ namespace IxviMex
 				// behaviour agree on what is being moved.
 				this.UpdateManipulationMode();
 				Color3d lFacesFillColor32 = mpMoveVolumeWireFrameColor;
-				mpViewer.AddCommand(new DrawEditedBoundingBoxCommand(mpVxScanForm.GetSurfaceParameters().GetVolumeBoundingBox(), lFacesFillColor32, lFacesFillColor32, true, mpVxScanForm.GetSurfaceParameters().IsMovingVolume()));
+				mpViewer.AddCommand(new DrawEditedBoundingBoxCommand((BoundingBox3d*)mpVxScanForm.GetSurfaceParameters().GetVolumeBoundingBox(), lFacesFillColor32, lFacesFillColor32, true, mpVxScanForm.GetSurfaceParameters().IsMovingVolume()));
 			}
 		}
 
 
-		private void CreateMovingClippingPlanesCommand(Scan lpScan)
+		private void CreateMovingClippingPlanesCommand(Scan* lpScan)
 		{
 			bool lDisplayBoundingBox = false;
-			ScanSection lpScanSection = lpScan.ReferenceScanSection;
+			ScanSection* lpScanSection = lpScan->ReferenceScanSection;
 			if (lpScanSection != null)
 			{
-				lDisplayBoundingBox = lpScanSection.SectionTotalBoundingBox.TheMin.Set;
-				lDisplayBoundingBox = lpScanSection.SectionTotalBoundingBox.TheMax.Set || lDisplayBoundingBox;
+				lDisplayBoundingBox = lpScanSection->SectionTotalBoundingBox.TheMin.Set;
+				lDisplayBoundingBox = lpScanSection->SectionTotalBoundingBox.TheMax.Set || lDisplayBoundingBox;
 			}
 			lDisplayBoundingBox = mpVxScanForm.GetParametersManager().IsSurfaceParametersChanged() && lDisplayBoundingBox;
 			lDisplayBoundingBox = mpVxScanForm.GetSurfaceParameters().GetUseClippingPlanes() && lDisplayBoundingBox;
@@ -1093,7 +1093,7 @@ namespace IxviMex
 			if (lDisplayBoundingBox && !mpVxScanForm.GetSurfaceParameters().GetUseAutomaticOctree())
 			{
 				this.UpdateManipulationMode();
-				mpViewer.AddCommand(new DrawMovingClippingPlanesCommand(mpVxScanForm.GetSurfaceParameters().GetVolumeBoundingBox(), mpMovingClippingPlanesColors3d, mpVxScanForm.GetSurfaceParameters().IsMovingClippingPlanes()));
+				mpViewer.AddCommand(new DrawMovingClippingPlanesCommand((BoundingBox3d*)mpVxScanForm.GetSurfaceParameters().GetVolumeBoundingBox(), mpMovingClippingPlanesColors3d, mpVxScanForm.GetSurfaceParameters().IsMovingClippingPlanes()));
 			}
 		}
 
@@ -1111,7 +1111,7 @@ namespace IxviMex
 		{
 			// Wizard commands are drawn only outside the running state, and only when the wizard
 			// supplies one.
-			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING_STATE)
+			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.Running)
 			{
 				if (mpVxScanForm.GetCreatingEntity())
 				{
@@ -1129,7 +1129,7 @@ namespace IxviMex
 
 		private void CreateBuildEntityCommand()
 		{
-			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING_STATE)
+			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.Running)
 			{
 				if (mpVxScanForm.GetCreatingEntity())
 				{
@@ -1149,7 +1149,7 @@ namespace IxviMex
 		{
 			// Probe and scene commands are drawn only outside the running state, and only while
 			// probing or rigid body creation is active.
-			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING_STATE)
+			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.Running)
 			{
 				if (mpVxScanForm.GetTrackerManagerGui().IsProbingStarted())
 				{
@@ -1162,7 +1162,7 @@ namespace IxviMex
 
 		private void CreateRigidBodyCreationCommands()
 		{
-			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING_STATE)
+			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.Running)
 			{
 				if (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
 				{
@@ -1176,7 +1176,7 @@ namespace IxviMex
 		private void CreateSelectionCommands()
 		{
 			// While scanning runs, no selection is allowed and any idle wrapper is released.
-			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() == ConfigurationGuiForm.GuiState.RUNNING_STATE)
+			if (mpVxScanForm.GetConfigurationGuiForm().GetGuiState() == ConfigurationGuiForm.GuiState.Running)
 			{
 				this.DeleteSelectionWrapper();
 			}
@@ -1191,28 +1191,28 @@ namespace IxviMex
 				{
 					switch (lpSelectionWrapper.GetSelectionMode())
 					{
-						case Viewer3d.SelectionMode.SINGLE:
+						case Viewer3d.SelectionMode.Rectangle:
 							// The cursors are read from embedded resources by name. A missing
 							// resource gives a null stream, which makes the Cursor constructor
 							// fail.
 							cursorStream = assembly.GetManifestResourceStream("select.cur");
 							mpViewer.Cursor = new Cursor(cursorStream);
 							mpViewer.AddSelectionCommand(new DrawSelectionCommand(lpSelectionWrapper));
-							mpViewer.CurrentMoveMode = MoveMode.DISABLE;
+							mpViewer.CurrentMoveMode = MoveMode.Move2D;
 							break;
-						case Viewer3d.SelectionMode.FREE_FORM:
+						case Viewer3d.SelectionMode.FreeForm:
 							cursorStream = assembly.GetManifestResourceStream("fselect.cur");
 							mpViewer.Cursor = new Cursor(cursorStream);
 							mpViewer.AddSelectionCommand(new DrawSelectionCommand(lpSelectionWrapper));
-							mpViewer.CurrentMoveMode = MoveMode.DISABLE;
+							mpViewer.CurrentMoveMode = MoveMode.Move2D;
 							break;
-						case Viewer3d.SelectionMode.SMALL_BRUSH:
-						case Viewer3d.SelectionMode.MED_BRUSH:
-						case Viewer3d.SelectionMode.LARGE_BRUSH:
+						case Viewer3d.SelectionMode.SmallBrush:
+						case Viewer3d.SelectionMode.MediumBrush:
+						case Viewer3d.SelectionMode.LargeBrush:
 							cursorStream = assembly.GetManifestResourceStream("bselect.cur");
 							mpViewer.Cursor = new Cursor(cursorStream);
 							mpViewer.AddSelectionCommand(new DrawBrushSelectionCommand(lpSelectionWrapper));
-							mpViewer.CurrentMoveMode = MoveMode.DISABLE;
+							mpViewer.CurrentMoveMode = MoveMode.Move2D;
 							break;
 						// The default case leaves CurrentMoveMode as it was before.
 						default:
@@ -1223,17 +1223,17 @@ namespace IxviMex
 				else
 				{
 					mpViewer.Cursor = Cursors.Default;
-					mpViewer.CurrentMoveMode = MoveMode.ENABLE;
+					mpViewer.CurrentMoveMode = MoveMode.Move3D;
 					// Click events are enabled whenever a non-empty scan is shown outside the
 					// running state. Otherwise they are enabled only while a rigid body is being
 					// created in move-object mode on a feature or tracking model display.
-					if (!mpVxScanForm.GetConfigurationGuiForm().IsCurrentScanEmpty() && mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.RUNNING_STATE)
+					if (!mpVxScanForm.GetConfigurationGuiForm().IsCurrentScanEmpty() && mpVxScanForm.GetConfigurationGuiForm().GetGuiState() != ConfigurationGuiForm.GuiState.Running)
 					{
 						mpViewer.EnableMouseClickEvent(true);
 					}
 					else
 					{
-						if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODEL_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODELS_DISPLAY)
+						if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModel || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModels)
 						{
 							if (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted() && mpVxScanForm.IsFeaturesMoveObjectModeEnabled())
 							{
@@ -1256,7 +1256,7 @@ namespace IxviMex
 			this.DeleteSelectionWrapper();
 			Selection2dWrapper lpSelectionWrapper = null;
 			SelectionMode lSelectionMode;
-			if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY)
+			if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features)
 			{
 				if (mpVxScanForm.GetSelectionManager().GetFeaturesSelection().IsFeaturesSelectionPossible() && !mpVxScanForm.IsFeaturesMoveObjectModeEnabled())
 				{
@@ -1271,10 +1271,10 @@ namespace IxviMex
 						switch (lSelectionMode)
 						{
 							case SelectionMode.Rectangle:
-								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SINGLE, mpViewer.Width, mpViewer.Height);
+								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.Rectangle, mpViewer.Width, mpViewer.Height);
 								break;
 							case SelectionMode.FreeForm:
-								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FREE_FORM, mpViewer.Width, mpViewer.Height);
+								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FreeForm, mpViewer.Width, mpViewer.Height);
 								break;
 						}
 						mpFeaturesSelection2D.SelectionConfirmed += new Selection2dWrapper.SelectionConfirmedDelegate(this.mpSelection2D_SelectionConfirmed);
@@ -1284,7 +1284,7 @@ namespace IxviMex
 			}
 			// This is not an else-if. In a features display this test is false, and the surface
 			// and facets branches below are skipped through the else chain.
-			if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODEL_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODELS_DISPLAY)
+			if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModel || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModels)
 			{
 				if (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted() && mpVxScanForm.GetSelectionManager().GetFeaturesSelection().IsFeaturesSelectionPossible() && !mpVxScanForm.IsFeaturesMoveObjectModeEnabled())
 				{
@@ -1294,10 +1294,10 @@ namespace IxviMex
 						switch (lSelectionMode)
 						{
 							case SelectionMode.Rectangle:
-								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SINGLE, mpViewer.Width, mpViewer.Height);
+								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.Rectangle, mpViewer.Width, mpViewer.Height);
 								break;
 							case SelectionMode.FreeForm:
-								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FREE_FORM, mpViewer.Width, mpViewer.Height);
+								mpFeaturesSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FreeForm, mpViewer.Width, mpViewer.Height);
 								break;
 						}
 						mpFeaturesSelection2D.SelectionConfirmed += new Selection2dWrapper.SelectionConfirmedDelegate(this.mpSelection2D_SelectionConfirmed);
@@ -1305,7 +1305,7 @@ namespace IxviMex
 					lpSelectionWrapper = mpFeaturesSelection2D;
 				}
 			}
-			else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				if (!mpVxScanForm.IsSurfaceMoveObjectModeEnabled())
 				{
@@ -1315,19 +1315,19 @@ namespace IxviMex
 						switch (lSelectionMode)
 						{
 							case SelectionMode.Rectangle:
-								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SINGLE, mpViewer.Width, mpViewer.Height);
+								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.Rectangle, mpViewer.Width, mpViewer.Height);
 								break;
 							case SelectionMode.FreeForm:
-								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FREE_FORM, mpViewer.Width, mpViewer.Height);
+								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FreeForm, mpViewer.Width, mpViewer.Height);
 								break;
 							case SelectionMode.SmallBrush:
-								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SMALL_BRUSH, mpViewer.Width, mpViewer.Height);
+								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SmallBrush, mpViewer.Width, mpViewer.Height);
 								break;
 							case SelectionMode.MedBrush:
-								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.MED_BRUSH, mpViewer.Width, mpViewer.Height);
+								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.MediumBrush, mpViewer.Width, mpViewer.Height);
 								break;
 							case SelectionMode.LargeBrush:
-								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.LARGE_BRUSH, mpViewer.Width, mpViewer.Height);
+								mpSurfaceSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.LargeBrush, mpViewer.Width, mpViewer.Height);
 								break;
 						}
 						mpSurfaceSelection2D.SelectionConfirmed += new Selection2dWrapper.SelectionConfirmedDelegate(this.mpSelection2D_SelectionConfirmed);
@@ -1335,7 +1335,7 @@ namespace IxviMex
 					lpSelectionWrapper = mpSurfaceSelection2D;
 				}
 			}
-			else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY && (mpVxScanForm.IsFacetsEditionModeEnabled() || mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled()) && !mpVxScanForm.IsFacetsMoveObjectModeEnabled())
+			else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets && (mpVxScanForm.IsFacetsEditionModeEnabled() || mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled()) && !mpVxScanForm.IsFacetsMoveObjectModeEnabled())
 			{
 				if (mpFacetsSelection2D == null)
 				{
@@ -1343,19 +1343,19 @@ namespace IxviMex
 					switch (lSelectionMode)
 					{
 						case SelectionMode.Rectangle:
-							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SINGLE, mpViewer.Width, mpViewer.Height);
+							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.Rectangle, mpViewer.Width, mpViewer.Height);
 							break;
 						case SelectionMode.FreeForm:
-							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FREE_FORM, mpViewer.Width, mpViewer.Height);
+							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.FreeForm, mpViewer.Width, mpViewer.Height);
 							break;
 						case SelectionMode.SmallBrush:
-							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SMALL_BRUSH, mpViewer.Width, mpViewer.Height);
+							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.SmallBrush, mpViewer.Width, mpViewer.Height);
 							break;
 						case SelectionMode.MedBrush:
-							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.MED_BRUSH, mpViewer.Width, mpViewer.Height);
+							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.MediumBrush, mpViewer.Width, mpViewer.Height);
 							break;
 						case SelectionMode.LargeBrush:
-							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.LARGE_BRUSH, mpViewer.Width, mpViewer.Height);
+							mpFacetsSelection2D = new Selection2dWrapper(Viewer3d.SelectionMode.LargeBrush, mpViewer.Width, mpViewer.Height);
 							break;
 					}
 					mpFacetsSelection2D.SelectionConfirmed += new Selection2dWrapper.SelectionConfirmedDelegate(this.mpSelection2D_SelectionConfirmed);
@@ -1423,16 +1423,16 @@ namespace IxviMex
 			// release that ends these tools would otherwise open the menu.
 			switch (ppSelection.GetSelectionMode())
 			{
-				case Viewer3d.SelectionMode.SINGLE:
+				case Viewer3d.SelectionMode.Rectangle:
 					this.ClosePathSelectionConfirmed(ppSelection);
 					break;
-				case Viewer3d.SelectionMode.FREE_FORM:
+				case Viewer3d.SelectionMode.FreeForm:
 					this.ClosePathSelectionConfirmed(ppSelection);
 					mpViewer.CancelContextMenu();
 					break;
-				case Viewer3d.SelectionMode.SMALL_BRUSH:
-				case Viewer3d.SelectionMode.MED_BRUSH:
-				case Viewer3d.SelectionMode.LARGE_BRUSH:
+				case Viewer3d.SelectionMode.SmallBrush:
+				case Viewer3d.SelectionMode.MediumBrush:
+				case Viewer3d.SelectionMode.LargeBrush:
 					this.BrushSelectionConfirmed(ppSelection);
 					mpViewer.CancelContextMenu();
 					break;
@@ -1455,16 +1455,16 @@ namespace IxviMex
 			// Wrappers for other displays are left untouched.
 			if (mpFeaturesSelection2D != null)
 			{
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY)
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature)
 				{
 					mpFeaturesSelection2D.ResetSelection();
 				}
 			}
-			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 			{
 				mpSurfaceSelection2D.ResetSelection();
 			}
-			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY)
+			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets)
 			{
 				mpFacetsSelection2D.ResetSelection();
 			}
@@ -1479,10 +1479,10 @@ namespace IxviMex
 		{
 			// Volume manipulation needs the surface display, a moving volume, and the
 			// features-manipulation key to be up.
-			bool lVolumeManipultaionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY ? true : false;
+			bool lVolumeManipultaionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface ? true : false;
 			lVolumeManipultaionEnabled = mpVxScanForm.GetSurfaceParameters().IsMovingVolume() && lVolumeManipultaionEnabled;
 			int lFlag0;
-			if (mpViewer.GetViewerMouseManager().GetSpecialKeyPressed() == mpViewer.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.FEATURES_MANIPULATION_MODEL))
+			if (mpViewer.GetViewerMouseManager().GetSpecialKeyPressed() == mpViewer.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.MoveObject))
 			{
 				lFlag0 = 0;
 			}
@@ -1491,7 +1491,7 @@ namespace IxviMex
 				lFlag0 = 1;
 			}
 			lVolumeManipultaionEnabled = lVolumeManipultaionEnabled && lFlag0 != 0;
-			bool lClippingPlaneManipulationEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY ? true : false;
+			bool lClippingPlaneManipulationEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface ? true : false;
 			lClippingPlaneManipulationEnabled = mpVxScanForm.GetSurfaceParameters().IsMovingClippingPlanes() && lClippingPlaneManipulationEnabled;
 			bool lTextureProjectionPrimitiveManipulationEnabled = mpVxScanForm.GetTextureParameters().IsMovingTextureProjectionPrimitive();
 			int lFlag;
@@ -1522,26 +1522,26 @@ namespace IxviMex
 			{
 				if (lClippingPlaneManipulationEnabled)
 				{
-					mpViewer.ManipulationMode = TransformationMode.DISABLE;
+					mpViewer.ManipulationMode = TransformationMode.MoveViewpoint;
 				}
 				else
 				{
-					mpViewer.ManipulationMode = TransformationMode.BOUNDING_BOX;
+					mpViewer.ManipulationMode = TransformationMode.MoveObject;
 				}
 			}
 			else
 			{
 				if (lClippingPlaneManipulationEnabled)
 				{
-					mpViewer.ManipulationMode = TransformationMode.CLIPPING_PLANE;
+					mpViewer.ManipulationMode = TransformationMode.MoveObject;
 				}
 				else if (lTextureProjectionPrimitiveManipulationEnabled)
 				{
-					mpViewer.ManipulationMode = TransformationMode.TEXTURE_PROJECTION_PRIMITIVE;
+					mpViewer.ManipulationMode = TransformationMode.MoveObject;
 				}
 				else
 				{
-					mpViewer.ManipulationMode = TransformationMode.DISABLE;
+					mpViewer.ManipulationMode = TransformationMode.MoveViewpoint;
 				}
 			}
 		}
@@ -1551,7 +1551,7 @@ namespace IxviMex
 		{
 			bool lUpdateGui = false;
 			int lFlag;
-			if (mpViewer.GetViewerMouseManager().GetSpecialKeyPressed() == mpViewer.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.FEATURES_MANIPULATION_MODEL))
+			if (mpViewer.GetViewerMouseManager().GetSpecialKeyPressed() == mpViewer.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.MoveObject))
 			{
 				lFlag = 1;
 			}
@@ -1625,8 +1625,8 @@ namespace IxviMex
 			// Feature selection is enabled on a feature or features display, or at any time while
 			// a rigid body is being created, provided the selection manager says feature selection
 			// is possible.
-			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY ? true : false;
-			int lFlag = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY ? 1 : 0;
+			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature ? true : false;
+			int lFlag = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features ? 1 : 0;
 			lIsSelectionEnabled = (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted() || lIsSelectionEnabled ? 1 : 0) != 0 || lFlag != 0;
 			return (mpVxScanForm.GetSelectionManager().GetFeaturesSelection().IsFeaturesSelectionPossible() && lIsSelectionEnabled ? 1 : 0) != 0;
 		}
@@ -1634,15 +1634,15 @@ namespace IxviMex
 
 		private bool IsSurface2dSelectionEnabled()
 		{
-			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY ? true : false;
-			int lFlag = mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE ? 1 : 0;
+			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface ? true : false;
+			int lFlag = mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves ? 1 : 0;
 			return (lIsSelectionEnabled && lFlag != 0 ? 1 : 0) != 0;
 		}
 
 
 		private bool IsFacets2dSelectionEnabled()
 		{
-			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY ? true : false;
+			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets ? true : false;
 			int lFlag;
 			if (!mpVxScanForm.IsFacetsEditionModeEnabled() && !mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled())
 			{
@@ -1675,7 +1675,7 @@ namespace IxviMex
 			}
 			// Zooming changes the screen projection. Any 2D selection drawn while navigation is
 			// disabled is reset, leaving its wrapper in place.
-			if (mpViewer.CurrentMoveMode == MoveMode.DISABLE)
+			if (mpViewer.CurrentMoveMode == MoveMode.Move2D)
 			{
 				this.ClearSelection(false);
 			}
@@ -1689,20 +1689,20 @@ namespace IxviMex
 			// creation.
 			if (mpFeaturesSelection2D != null)
 			{
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY)
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature)
 				{
 					mpFeaturesSelection2D.Mouse2dEventDown(pX, pY, pButton);
 				}
-				else if ((mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODEL_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODELS_DISPLAY) && mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
+				else if ((mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModel || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModels) && mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
 				{
 					mpFeaturesSelection2D.Mouse2dEventDown(pX, pY, pButton);
 				}
 			}
-			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 			{
 				mpSurfaceSelection2D.Mouse2dEventDown(pX, pY, pButton);
 			}
-			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY)
+			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets)
 			{
 				mpFacetsSelection2D.Mouse2dEventDown(pX, pY, pButton);
 			}
@@ -1717,20 +1717,20 @@ namespace IxviMex
 		{
 			if (mpFeaturesSelection2D != null)
 			{
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY)
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature)
 				{
 					mpFeaturesSelection2D.Mouse2dEventMove(pX, pY, pButton);
 				}
-				else if ((mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODEL_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODELS_DISPLAY) && mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
+				else if ((mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModel || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModels) && mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
 				{
 					mpFeaturesSelection2D.Mouse2dEventMove(pX, pY, pButton);
 				}
 			}
-			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 			{
 				mpSurfaceSelection2D.Mouse2dEventMove(pX, pY, pButton);
 			}
-			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY)
+			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets)
 			{
 				mpFacetsSelection2D.Mouse2dEventMove(pX, pY, pButton);
 			}
@@ -1745,20 +1745,20 @@ namespace IxviMex
 		{
 			if (mpFeaturesSelection2D != null)
 			{
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY)
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature)
 				{
 					mpFeaturesSelection2D.Mouse2dEventUp(pX, pY, pButton);
 				}
-				else if ((mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODEL_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TRACKING_MODELS_DISPLAY) && mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
+				else if ((mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModel || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.TrackingModels) && mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
 				{
 					mpFeaturesSelection2D.Mouse2dEventUp(pX, pY, pButton);
 				}
 			}
-			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+			if (mpSurfaceSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 			{
 				mpSurfaceSelection2D.Mouse2dEventUp(pX, pY, pButton);
 			}
-			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY)
+			if (mpFacetsSelection2D != null && mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets)
 			{
 				mpFacetsSelection2D.Mouse2dEventUp(pX, pY, pButton);
 			}
@@ -1817,7 +1817,7 @@ namespace IxviMex
 		{
 			// Shift's release is not forwarded to the mouse manager. It only resets the current 2D
 			// selection.
-			if (pKey != SpecialKey.SHIFT)
+			if (pKey != SpecialKey.Shift)
 			{
 				mpViewer.GetViewerMouseManager().SetSpecialKeyUp(pKey);
 			}
@@ -1830,7 +1830,7 @@ namespace IxviMex
 
 		private void mpResetViewpointToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			this.UpdateViewpointScanCommand(ResetViewpoint.SENSOR_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.ToSensorViewpoint);
 			if (mpViewer != null)
 			{
 				mpViewer.RefreshRequested(true);
@@ -1843,7 +1843,7 @@ namespace IxviMex
         /// </summary>
         private void mpFitToScreenToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			this.UpdateViewpointScanCommand(ResetViewpoint.FIT_TO_SCREEN_RESET_VIEWPOINT);
+			this.UpdateViewpointScanCommand(ResetViewpoint.FitToScreeen);
 			if (mpViewer != null)
 			{
 				mpViewer.RefreshRequested(true);
@@ -1960,35 +1960,35 @@ namespace IxviMex
 
 		private void mpCurvesToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.CURVES;
+			mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.Curves;
 			this.Update();
 		}
 
 
 		private void mpVerticesToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.VERTICES;
+			mCurvePrimitive = DrawCurvesCommand.CurvesPrimitive.Points;
 			this.Update();
 		}
 
 
 		private void mpFacetsToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.SHADED_FACES;
+			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.Facets;
 			this.Update();
 		}
 
 
 		private void mpWireFrameToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.WIRE_FRAME;
+			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.Wireframe;
 			this.Update();
 		}
 
 
 		private void mpFacetsWireFrameToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.SHADED_FACES_WITH_WIRE_FRAME;
+			mPrimitiveType = DrawFacetsBaseCommand.TriangleModelPrimitiveType.FacetsAndWireFrame;
 			this.Update();
 		}
 
@@ -2065,7 +2065,7 @@ namespace IxviMex
 			this.ClearSelection(true);
 			// Surface tools are applied only when the volume is fitted on the reference. The
 			// current selection is cleared in either case.
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.EnableSurfaceMoveObjectMode();
 				mpVxScanForm.Update();
@@ -2076,7 +2076,7 @@ namespace IxviMex
 		private void mpSurfaceRectangleSelectionToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.Rectangle);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2088,7 +2088,7 @@ namespace IxviMex
 		private void mpSurfaceFreeFormSelectionToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.FreeForm);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2100,7 +2100,7 @@ namespace IxviMex
 		private void mpSurfaceSmallBrushToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.SmallBrush);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2112,7 +2112,7 @@ namespace IxviMex
 		private void mpSurfaceMediumBrushToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.MedBrush);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2124,7 +2124,7 @@ namespace IxviMex
 		private void mpSurfaceLargeBrushToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
 			this.ClearSelection(true);
-			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+			if (!mpVxScanForm.IsInUpdate() && mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 			{
 				mpVxScanForm.SetSurfaceSelectionMode(SelectionMode.LargeBrush);
 				mpVxScanForm.DisableSurfaceMoveObjectMode();
@@ -2231,11 +2231,11 @@ namespace IxviMex
 		{
 			if (!mpVxScanForm.IsInUpdate())
 			{
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY)
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets)
 				{
 					mpVxScanForm.SetFacetsSelectionDepth(SelectionDepth.Through);
 				}
-				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 				{
 					mpVxScanForm.SetSurfaceSelectionDepth(SelectionDepth.Through);
 				}
@@ -2252,11 +2252,11 @@ namespace IxviMex
 		{
 			if (!mpVxScanForm.IsInUpdate())
 			{
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY)
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets)
 				{
 					mpVxScanForm.SetFacetsSelectionDepth(SelectionDepth.Visible);
 				}
-				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 				{
 					mpVxScanForm.SetSurfaceSelectionDepth(SelectionDepth.Visible);
 				}
@@ -2275,23 +2275,23 @@ namespace IxviMex
 			{
 				// Edition mode is checked before triangle-only mode, so when both are on, only the
 				// facets selection is cleared.
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY && mpVxScanForm.IsFacetsEditionModeEnabled())
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets && mpVxScanForm.IsFacetsEditionModeEnabled())
 				{
 					mpVxScanForm.GetSelectionManager().ClearFacetsSelection();
 				}
-				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY && mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled())
+				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets && mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled())
 				{
 					mpVxScanForm.GetSelectionManager().ClearTriangleOnlySelection();
 				}
-				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY || mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
+				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature || mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
 				{
 					mpVxScanForm.GetFeaturesSelection().ClearFeaturesSelection();
 				}
 				else
 				{
-					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 					{
-						if (mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+						if (mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 						{
 							mpVxScanForm.GetSelectionManager().ClearSplatSelection();
 						}
@@ -2311,23 +2311,23 @@ namespace IxviMex
 			{
 				// The order of checks matches the clear handler: facets edition, then
 				// triangle-only, then features, then surface.
-				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY && mpVxScanForm.IsFacetsEditionModeEnabled())
+				if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets && mpVxScanForm.IsFacetsEditionModeEnabled())
 				{
 					mpVxScanForm.GetSelectionManager().ReverseFacetsSelection();
 				}
-				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FACETS_DISPLAY && mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled())
+				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets && mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled())
 				{
 					mpVxScanForm.GetSelectionManager().ReverseTriangleOnlySelection();
 				}
-				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURES_DISPLAY || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.FEATURE_DISPLAY || mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
+				else if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature || mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted())
 				{
 					mpVxScanForm.GetFeaturesSelection().ReverseFeaturesSelection();
 				}
 				else
 				{
-					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.SURFACE_DISPLAY)
+					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface)
 					{
-						if (mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == UserParametersBase.FitVolumeMode.FIT_VOLUME_REFERENCE)
+						if (mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves)
 						{
 							mpVxScanForm.GetSelectionManager().ReverseSplatSelection();
 						}
