@@ -566,10 +566,10 @@ namespace IxviMex
                 DataGridViewRow lpDataGridViewRow = new DataGridViewRow();
                 lpDataGridViewRow.Cells.Add(lpDataGridViewImageCell);
                 lpDataGridViewRow.Cells.Add(lpDataGridViewTextBoxCell2);
-                lpDataGridViewRow.Selected = false;
 
-                // Add the row
+                // Add the row, unselected (once in the grid: Mono refuses to select a row outside one)
                 int lTipIndex = mpProbesDataGridView.Rows.Add(lpDataGridViewRow);
+                mpProbesDataGridView.Rows[lTipIndex].Selected = false;
 
                 // Display the current used tip as bold
                 if (GetTrackerManagerGui().GetActiveTipIndex() == lTipIndex)

@@ -31,6 +31,8 @@ unsafe static class Program
         VxScanApi.Module1.sApiImplementationPtr = lpApi;
 
         Print("CreateLegacyApiDefaultScannerSmallSession", Module1.CreateLegacyApiDefaultScannerSmallSession(lpApi));
+        VxScanApiBridge.Instance(lpApi->VxScanApi).SetScanGuiLocation(0, 0);
+        VxScanApiBridge.Instance(lpApi->VxScanApi).SetScanGuiSize(1024, 720);
         Module1.ShowScanGui(lpApi, VxScanApiBase.DisplayMode.Type.Full, false);
         Application.DoEvents();
         Print("scan window shown", VxScanApiBridge.Instance(lpApi->VxScanApi).IsScanGuiVisible());
