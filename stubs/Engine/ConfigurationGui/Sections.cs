@@ -136,15 +136,18 @@ public unsafe partial struct ScanSection
         }
     }
 
-    /// <summary>A feature's three coordinates (native, so that a pointer to them stays put), null for none.</summary>
+    /// <summary>A feature's record (native, so that a pointer to it stays put): its three coordinates
+    /// first, its status at byte 40 (4 = deactivated by the user, 0 = active); null for none.</summary>
     public float* GetFeature(int pIndex, bool pCoded)
     {
         List<float[]> lpFeatures = pCoded ? Get().mpCodedFeatures : Get().mpFeatures;
         if (pIndex < 0 || pIndex >= lpFeatures.Count)
             return null;
-        float* lpPoint = (float*)Marshal.AllocHGlobal(3 * sizeof(float));
+        float* lpPoint = (float*)Marshal.AllocHGlobal(44);
         for (int lAxis = 0; lAxis < 3; lAxis++)
             lpPoint[lAxis] = lpFeatures[pIndex][lAxis];
+        List<bool> lpInactive = pCoded ? Get().mpCodedFeatureInactive : Get().mpFeatureInactive;
+        *(int*)((byte*)lpPoint + 40) = pIndex < lpInactive.Count && lpInactive[pIndex] ? 4 : 0;
         return lpPoint;
     }
 
