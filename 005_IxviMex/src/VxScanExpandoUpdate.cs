@@ -20,7 +20,7 @@ namespace IxviMex
 		{
 			// The panel is visible only in these twelve modes; a new parameter-bearing mode must
 			// be added here, or the panel stays hidden in it.
-			bool pVisible = (GetDisplayMode() == DisplayMode.ScanWithParameters
+			bool pVisible = (GetDisplayMode() == DisplayMode.Full
 							|| GetDisplayMode() == DisplayMode.EditVolumeWithParameters
 							|| GetDisplayMode() == DisplayMode.MoveVolumeWithParameters
 							|| GetDisplayMode() == DisplayMode.EditFacetsWithParameters

@@ -92,7 +92,7 @@ namespace IxviMex
 		internal void RefreshRecycleBinChildNodes(VxScanTreeNode ppNode)
 		{
 			ppNode.Nodes.Clear();
-			for (int lKey = 0; lKey < mpVxScanForm.GetFacetsSelection().GetRecycledFacetCount(); lKey++)
+			for (int lKey = 1; lKey <= mpVxScanForm.GetFacetsSelection().GetRecycledFacetCount(); lKey++)
 			{
 				VxScanTreeNode lpNode = new VxScanTreeNode(mpConfigurationGuiForm.GetStringManager().GetDeletedFacetsDefaultName(lKey), (int)ImageIndex.FacetsIndex, (int)ImageIndex.FacetsIndex, true);
 				lpNode.Type = DisplayType.DeletedFacets;

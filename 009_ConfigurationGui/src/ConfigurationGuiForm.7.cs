@@ -911,8 +911,8 @@ namespace ConfigurationGui
 		private unsafe void OptimizeSurfaceWrapper() { }
 		private unsafe void OptimizeTextureWrapper() { }
 		private unsafe void DeleteSelectedFacetsWrapper() { ScanFiles.RecycleSelectedFacets((Scan*)GetScan()); }
-		private unsafe void ExcludeSelectedFacetsFromRemoveIsolatedFilterWrapper() { }
-		private unsafe void IncludeSelectedFacetsInRemoveIsolatedFilterWrapper() { }
+		private unsafe void ExcludeSelectedFacetsFromRemoveIsolatedFilterWrapper() { ConfigurationGuiNative.ScanSection_ProtectSelectedFacets((Scan*)GetScan(), true); }
+		private unsafe void IncludeSelectedFacetsInRemoveIsolatedFilterWrapper() { ConfigurationGuiNative.ScanSection_ProtectSelectedFacets((Scan*)GetScan(), false); }
 		private unsafe void RestoreDeletedFacetsListWrapper() { ScanFiles.RestoreRecycledFacets((Scan*)GetScan(), mpSelectionKeys, (int)mNumberOfPatch, false); }
 		private unsafe void RestoreDeletedFacetsWrapper() { int lKey = mSelectionKey; ScanFiles.RestoreRecycledFacets((Scan*)GetScan(), &lKey, 1, false); }
 		private unsafe void RestoreSelectedDeletedFacetsWrapper() { ScanFiles.RestoreRecycledFacets((Scan*)GetScan(), null, 0, true); }

@@ -98,7 +98,7 @@ namespace ConfigurationGui
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public override bool ApplyParameters()
+        public override unsafe bool ApplyParameters()
         {
             if (ValidateParameters() == UpdateResults.InvalidParameters)
                 return false;
@@ -108,6 +108,7 @@ namespace ConfigurationGui
             ConfigurationGuiNative.SetParameter("Facets.RemoveIsolatedPatchesThreshold", mRemoveIsolatedPatchesThreshold);
             ConfigurationGuiNative.SetParameter("Facets.BorderFilteringThreshold", mBorderFilteringThreshold);
             ConfigurationGuiNative.SetParameter("Facets.FillHolesThreshold", mFillHolesThreshold);
+            ConfigurationGuiNative.ApplyFacetsParameters((Scan*)mpConfigurationGuiForm.GetScan());
             SetParametersChanged(false);
             return true;
         }

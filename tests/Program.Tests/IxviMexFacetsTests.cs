@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ConfigurationGui;
+using Engine;
+using IxviMex;
+using UtilitiesGui;
+using Xunit;
+using SelectionMode = IxviMex.SelectionMode;
+
+namespace Program.Tests
+{
+  public unsafe class IxviMexFacetsTests : IDisposable
+  {
+    readonly string mInstallation = Path.Combine( Path.GetTempPath(), "IxviMexFacetsTests" );
+    readonly string mPreviousInstallation;
+    readonly bool mPreviousShowLicenseText;
+    VxScanForm mForm;
+
+    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
+
+    // The installation holds the shipped template; the licence text is agreed to on its form.
+    public IxviMexFacetsTests()
+    {
+      mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
+      mPreviousShowLicenseText = RegistryManager.Instance.ShowLicenseText.GetBool();
+      if( Directory.Exists( mInstallation ) )
+        Directory.Delete( mInstallation, true );
+      Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
+      File.Copy( ShippedTemplate, Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ) );
+      RegistryManager.Instance.InstallationPath.Set( mInstallation );
+      RegistryManager.Instance.SetConfigurationId( 893448941 );
+      RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
+      Licence.AgreeWhenAsked();
+    }
+
+    public void Dispose()
+    {
+      if( mForm != null )
+      {
+        mForm.GetConfigurationGuiForm().DisablePopUps();
+        mForm.Dispose();
+      }
+      RegistryManager.Instance.InstallationPath.Set( mPreviousInstallation );
+      RegistryManager.Instance.ShowLicenseText.SetBool( mPreviousShowLicenseText );
+    }
+
+    static string Facet( params float[] corners ) => "Facet=" + string.Join( " ", corners );
+
+    // A session whose scan holds a 3 x 3 grid of squares (two facets each) without its middle one,
+    // and one facet apart; the scanner decimates triangles.
+    VxScanForm OpenSessionWithFacets()
+    {
+      List<string> lines = File.ReadAllLines( ShippedTemplate ).ToList();
+      lines.Insert( lines.IndexOf( "[Scanner]" ) + 1, "Supports=DecimateTriangle" );
+      lines.AddRange( new[] { "[Session]", "CurrentScan=0", "Scan=Part" } );
+      for( int i = 0; i < 3; i++ )
+        for( int j = 0; j < 3; j++ )
+          if( i != 1 || j != 1 )
+          {
+            float x = 10 * i, y = 10 * j;
+            lines.Add( Facet( x, y, 0, x + 10, y, 0, x + 10, y + 10, 0 ) );
+            lines.Add( Facet( x, y, 0, x + 10, y + 10, 0, x, y + 10, 0 ) );
+          }
+      lines.Add( Facet( 100, 100, 0, 110, 100, 0, 100, 110, 0 ) );
+      string file = Path.Combine( mInstallation, "facets.csf" );
+      File.WriteAllLines( file, lines );
+      mForm = new VxScanForm( file, false );
+      Application.DoEvents();
+      Click( "mpViewFacetsToolStripMenuItem" );
+      return mForm;
+    }
+
+    ScanSection.State Section => Native.Of<ScanSection.State>( Scan.Of( mForm.GetConfigurationGuiForm().GetScan() ).mpSection );
+
+    static T Field<T>( object owner, string name ) => (T)owner.GetType().GetField( name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public ).GetValue( owner );
+
+    ToolStripMenuItem Menu( string name ) => Field<ToolStripMenuItem>( mForm, name );
+
+    // A menu item as the user picks it: the update pass runs before and after.
+    void Click( string name )
+    {
+      mForm.Update();
+      ToolStripMenuItem item = Menu( name );
+      Assert.True( item.Enabled && item.Available, name );
+      item.PerformClick();
+      mForm.Update();
+    }
+
+    // The toolbar's facets edit button (it performs the edition mode chosen).
+    void PerformEditAction()
+    {
+      object toolBar = Field<object>( mForm, "mpVxScanToolBar" );
+      toolBar.GetType().GetMethod( "mpFacetsEditModeButton_VxScanToolBarButton_Click", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( toolBar, null );
+      mForm.Update();
+    }
+
+    // A facets parameter moved on its track bar, then the parameters applied.
+    void ApplyFacetsParameter( string trackBarName, int value )
+    {
+      VxScanExpando expando = mForm.GetVxScanExpando();
+      Field<TrackBar>( expando, trackBarName ).Value = value;
+      expando.GetType().GetMethod( trackBarName + "_Scroll", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( expando, new object[] { null, EventArgs.Empty } );
+      mForm.Update();
+      Field<Button>( expando, "mpFacetsApplyButton" ).PerformClick();
+      mForm.Update();
+    }
+
+    [Fact]
+    public void TheSelectionModesAndBrushesAreChosenFromTheFacetsSelectionMenu()
+    {
+      OpenSessionWithFacets();
+      Click( "mpEditFacetsToolStripMenuItem" );
+      Assert.True( mForm.IsFacetsEditionModeEnabled() );
+
+      var modes = new Dictionary<string, SelectionMode> {
+        { "mpEditFacetsSelectionFreeFormToolStripMenuItem", SelectionMode.FreeForm },
+        { "mpEditFacetsSelectionSmallBrushToolStripMenuItem", SelectionMode.SmallBrush },
+        { "mpEditFacetsSelectionMediumBrushToolStripMenuItem", SelectionMode.MedBrush },
+        { "mpEditFacetsSelectionLargeBrushToolStripMenuItem", SelectionMode.LargeBrush },
+        { "mpEditFacetsSelectionRectangleToolStripMenuItem", SelectionMode.Rectangle } };
+      foreach( var mode in modes )
+      {
+        Click( mode.Key );
+        Assert.Equal( mode.Value, mForm.GetFacetsSelectionMode() );
+        Assert.Equal( new[] { mode.Key }, modes.Keys.Where( name => Menu( name ).Checked ) );
+      }
+      Click( "mpEditFacetsSelectionSelectThroughToolStripMenuItem" );
+      Assert.Equal( SelectionDepth.Through, mForm.GetFacetsSelectionDepth() );
+      Assert.True( Menu( "mpEditFacetsSelectionSelectThroughToolStripMenuItem" ).Checked );
+      Click( "mpEditFacetsSelectionSelectVisibleToolStripMenuItem" );
+      Assert.Equal( SelectionDepth.Visible, mForm.GetFacetsSelectionDepth() );
+
+      Click( "mpFacetsReverseSelectionToolStripMenuItem" );
+      Assert.Equal( 17, Section.Flags( Section.mpFacetSelected ).Count( selected => selected ) );
+      Click( "mpEditFacetsSelectionClearToolStripMenuItem" );
+      Assert.DoesNotContain( true, Section.mpFacetSelected );
+    }
+
+    [Fact]
+    public void SelectedFacetsAreRecycledOrDeletedAndRestoredFromTheRecycleBin()
+    {
+      OpenSessionWithFacets();
+      Click( "mpEditFacetsToolStripMenuItem" );
+      Click( "mpRecycleFacetsToolStripMenuItem" );
+      Assert.True( Menu( "mpRecycleFacetsToolStripMenuItem" ).Checked );
+      Click( "mpFacetsReverseSelectionToolStripMenuItem" );
+      PerformEditAction();
+      Assert.Empty( Section.mpFacets );
+      Assert.Equal( 17, mForm.GetFacetsSelection().GetRecycledFacetCount() );
+
+      // The recycled facets are picked in the tree's recycle bin and restored.
+      VxScanTreeView tree = mForm.GetVxScanTreeView();
+      tree.RefreshRecycleBinChildNodes();
+      TreeNode deleted = Field<TreeView>( tree, "mpSessionTreeView" ).Nodes.Cast<TreeNode>().SelectMany( node => Nodes( node ) ).OfType<VxScanTreeNode>().First( node => node.Type == DisplayType.DeletedFacets );
+      typeof( VxScanTreeView ).GetMethod( "NodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( tree, new object[] { deleted } );
+      mForm.Update();
+      Assert.Equal( 1, mForm.GetFacetsSelection().GetSelectedRecycledFacetCount() );
+      Field<Button>( mForm.GetVxScanExpando(), "mpButtonRestore" ).PerformClick();
+      Assert.Single( Section.mpFacets );
+      Assert.Equal( 16, mForm.GetFacetsSelection().GetRecycledFacetCount() );
+
+      // Deleting takes the selected facets out of the surface the same way.
+      Click( "mpViewFacetsToolStripMenuItem" );
+      Click( "mpDeleteFacetsToolStripMenuItem" );
+      Click( "mpFacetsReverseSelectionToolStripMenuItem" );
+      PerformEditAction();
+      Assert.Empty( Section.mpFacets );
+      Assert.Equal( 17, mForm.GetFacetsSelection().GetRecycledFacetCount() );
+    }
+
+    static IEnumerable<TreeNode> Nodes( TreeNode node ) => new[] { node }.Concat( node.Nodes.Cast<TreeNode>().SelectMany( Nodes ) );
+
+    [Fact]
+    public void ProtectedFacetsStayWhenIsolatedPatchesAreRemovedAndUnprotectedOnesGoToTheRecycleBin()
+    {
+      OpenSessionWithFacets();
+      CheckBox protect = Field<CheckBox>( mForm.GetVxScanExpando(), "mpProtectFacetsButton" );
+      protect.Checked = true;
+      mForm.Update();
+      Assert.True( mForm.IsProtectFacetsModeEnabled() );
+      Assert.True( Menu( "mpProtectFacetsToolStripMenuItem" ).Checked );
+      Click( "mpFacetsReverseSelectionToolStripMenuItem" );
+      PerformEditAction();
+      protect.Checked = false;
+      mForm.Update();
+      Assert.False( mForm.IsProtectFacetsModeEnabled() );
+      Assert.Equal( 17, Section.mpProtectedFacets.Count );
+
+      float[] apart = Section.mpFacets.Last();
+      ApplyFacetsParameter( "mpRemoveIsolatedPatchesTrackBar", 40 );
+      Assert.Contains( apart, Section.mpFacets );
+
+      protect.Checked = true;
+      Click( "mpUnprotectFacetsToolStripMenuItem" );
+      Click( "mpFacetsReverseSelectionToolStripMenuItem" );
+      PerformEditAction();
+      protect.Checked = false;
+      Assert.Empty( Section.mpProtectedFacets );
+
+      ApplyFacetsParameter( "mpRemoveIsolatedPatchesTrackBar", 50 );
+      Assert.DoesNotContain( apart, Section.mpFacets );
+      Assert.Equal( new[] { apart }, Section.mpRecycledFacets );
+    }
+
+    [Fact]
+    public void DecimatingMergesCloseCornersAndFillingHolesClosesTheMiddleSquare()
+    {
+      OpenSessionWithFacets();
+      // (the facet apart goes with the isolated patches at the default threshold)
+      ApplyFacetsParameter( "mpFacetsFillHolesTrackBar", 40 );
+      Assert.Equal( 16 + 2, Section.mpFacets.Count );
+
+      // Corners closer than the mean edge length merge, and the facets they flatten go.
+      ApplyFacetsParameter( "mpFacetsDecimateTriangleTrackBar", 100 );
+      Assert.InRange( Section.mpFacets.Count, 1, 17 );
+    }
+  }
+}
