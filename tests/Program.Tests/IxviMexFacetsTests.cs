@@ -152,14 +152,16 @@ namespace Program.Tests
       Assert.Empty( Section.mpFacets );
       Assert.Equal( 17, mForm.GetFacetsSelection().GetRecycledFacetCount() );
 
-      // The recycled facets are picked in the tree's recycle bin and restored.
+      // A recycled facet is picked in the tree's recycle bin and restored from the node's menu.
       VxScanTreeView tree = mForm.GetVxScanTreeView();
       tree.RefreshRecycleBinChildNodes();
       TreeNode deleted = Field<TreeView>( tree, "mpSessionTreeView" ).Nodes.Cast<TreeNode>().SelectMany( node => Nodes( node ) ).OfType<VxScanTreeNode>().First( node => node.Type == DisplayType.DeletedFacets );
       typeof( VxScanTreeView ).GetMethod( "NodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( tree, new object[] { deleted } );
       mForm.Update();
       Assert.Equal( 1, mForm.GetFacetsSelection().GetSelectedRecycledFacetCount() );
-      Field<Button>( mForm.GetVxScanExpando(), "mpButtonRestore" ).PerformClick();
+      typeof( VxScanTreeView ).GetMethod( "mpSessionTreeView_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( tree, new object[] { null, new MouseEventArgs( MouseButtons.Right, 1, 10, 10, 0 ) } );
+      Field<ToolStripMenuItem>( tree, "mpRestoreFacetsToolStripMenuItem" ).PerformClick();
+      Field<ContextMenuStrip>( tree, "mpTreeViewContextMenuStrip" ).Close();
       Assert.Single( Section.mpFacets );
       Assert.Equal( 16, mForm.GetFacetsSelection().GetRecycledFacetCount() );
 

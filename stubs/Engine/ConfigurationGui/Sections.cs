@@ -310,7 +310,7 @@ public unsafe partial struct ScanSection
     // Recycled facets, by key (index + 1).
     public void* GetRecycledFacets(int pKey)
     {
-        return pKey >= 1 && pKey <= Get().mpRecycledFacets.Count ? (void*)(IntPtr)pKey : null;
+        return pKey >= 1 && pKey <= Get().mpRecycledFacets.Count ? Get().RecycledFacetsModel() : null;
     }
 
     public bool IsRecycledFacetSelected(int pKey)

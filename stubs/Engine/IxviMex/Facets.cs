@@ -10,6 +10,15 @@ public unsafe partial struct ScanSection
     {
         /// <summary>Facets that the isolated-patches filter leaves in place.</summary>
         public HashSet<float[]> mpProtectedFacets = new HashSet<float[]>();
+        private TriangleModelHeapAllocator* mpRecycledFacetsModel;
+
+        /// <summary>The facets model of one key of the recycle bin (a recycled facet).</summary>
+        public TriangleModelHeapAllocator* RecycledFacetsModel()
+        {
+            if (mpRecycledFacetsModel == null)
+                mpRecycledFacetsModel = Native.New<TriangleModelHeapAllocator>(new TriangleModelHeapAllocator.State { mTriangleCount = 1 });
+            return mpRecycledFacetsModel;
+        }
     }
 }
 
