@@ -30,7 +30,11 @@ namespace Program.Tests
       if( Directory.Exists( mInstallation ) )
         Directory.Delete( mInstallation, true );
       Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
-      File.Copy( ShippedTemplate, Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ) );
+      // The installation's scanner decimates triangles.
+      List<string> template = File.ReadAllLines( ShippedTemplate ).ToList();
+      int supports = template.FindIndex( line => line.StartsWith( "Supports=" ) );
+      template[supports] += ",DecimateTriangle";
+      File.WriteAllLines( Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ), template );
       RegistryManager.Instance.InstallationPath.Set( mInstallation );
       RegistryManager.Instance.SetConfigurationId( 893448941 );
       RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
@@ -51,11 +55,10 @@ namespace Program.Tests
     static string Facet( params float[] corners ) => "Facet=" + string.Join( " ", corners );
 
     // A session whose scan holds a 3 x 3 grid of squares (two facets each) without its middle one,
-    // and one facet apart; the scanner decimates triangles.
+    // and one facet apart.
     VxScanForm OpenSessionWithFacets()
     {
-      List<string> lines = File.ReadAllLines( ShippedTemplate ).ToList();
-      lines.Insert( lines.IndexOf( "[Scanner]" ) + 1, "Supports=DecimateTriangle" );
+      List<string> lines = File.ReadAllLines( Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ) ).ToList();
       lines.AddRange( new[] { "[Session]", "CurrentScan=0", "Scan=Part" } );
       for( int i = 0; i < 3; i++ )
         for( int j = 0; j < 3; j++ )
