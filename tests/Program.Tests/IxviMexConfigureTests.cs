@@ -1,0 +1,329 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ConfigurationGui;
+using IxviMex;
+using UtilitiesGui;
+using Xunit;
+using GuiState = ConfigurationGui.ConfigurationGuiForm.GuiState;
+
+namespace Program.Tests
+{
+  public class IxviMexConfigureTests : IDisposable
+  {
+    readonly string mInstallation = Path.Combine( Path.GetTempPath(), "IxviMexConfigureTests" );
+    readonly string mPreviousInstallation;
+    readonly bool mPreviousShowLicenseText;
+    VxScanForm mForm;
+
+    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
+
+    public IxviMexConfigureTests()
+    {
+      mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
+      mPreviousShowLicenseText = RegistryManager.Instance.ShowLicenseText.GetBool();
+      if( Directory.Exists( mInstallation ) )
+        Directory.Delete( mInstallation, true );
+      Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
+      File.Copy( ShippedTemplate, Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ) );
+      RegistryManager.Instance.InstallationPath.Set( mInstallation );
+      RegistryManager.Instance.SetConfigurationId( 893448941 );
+      RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
+      Licence.AgreeWhenAsked();
+    }
+
+    public void Dispose()
+    {
+      if( mForm != null )
+      {
+        mForm.GetConfigurationGuiForm().DisablePopUps();
+        mForm.Dispose();
+      }
+      RegistryManager.Instance.InstallationPath.Set( mPreviousInstallation );
+      RegistryManager.Instance.ShowLicenseText.SetBool( mPreviousShowLicenseText );
+    }
+
+    VxScanForm Open()
+    {
+      mForm = new VxScanForm();
+      Application.DoEvents();
+      return mForm;
+    }
+
+    static ToolStripMenuItem Menu( Form form, string name ) =>
+      Items( form.MainMenuStrip.Items ).OfType<ToolStripMenuItem>().Single( item => item.Name == name );
+
+    static IEnumerable<ToolStripItem> Items( ToolStripItemCollection items ) =>
+      items.Cast<ToolStripItem>().SelectMany( item => new[] { item }.Concat( item is ToolStripDropDownItem menu ? Items( menu.DropDownItems ) : Enumerable.Empty<ToolStripItem>() ) );
+
+    // Answers the first visible dialog of its kind, as a user would, once it shows.
+    static Timer Every( Func<bool> handler )
+    {
+      Timer timer = new Timer { Interval = 50 };
+      timer.Tick += delegate { if( handler() ) timer.Stop(); };
+      timer.Start();
+      return timer;
+    }
+
+    static T Find<T>( Form form, string name ) where T : Control => (T)form.Controls.Find( name, true )[0];
+
+    static Form MessageBoxShown() => Application.OpenForms.Cast<Form>().FirstOrDefault( f => f.Visible && f.GetType().Name == "MessageBoxForm" );
+
+    static T Shown<T>() where T : Form => Application.OpenForms.OfType<T>().FirstOrDefault( f => f.Visible );
+
+    static T Field<T>( object owner, string name ) => (T)owner.GetType().GetField( name, BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( owner );
+
+    // A registry value as it was, put back when the test ends.
+    static Action Keep( RegistryEntryBase entry )
+    {
+      bool available = entry.IsAvailable();
+      string value = available ? entry.Get() : null;
+      return () => { if( available ) entry.Set( value ); else entry.Clear(); };
+    }
+
+    // The scanner settings the stand-in engine holds.
+    static unsafe Dictionary<string, object> ScannerParameters() => global::ProcessManager.Of( ConfigurationGui.Module1.amd() ).mpScannerParameters;
+
+    [Fact]
+    public void OptionsSetTheLengthUnitsAndTheLanguage()
+    {
+      Action restoreUnit = Keep( RegistryManager.Instance.LengthUnit ), restoreLanguage = Keep( RegistryManager.Instance.Language );
+      try
+      {
+        RegistryManager.Instance.LengthUnit.SetInt( (int)UnitsManager.LengthUnit.Millimeter );
+        VxScanForm form = Open();
+        form.Update();
+        Assert.Equal( UnitsManager.LengthUnit.Millimeter, UnitsManager.GetLengthUnit() );
+        int language = RegistryManager.Instance.Language.GetInt();
+
+        bool toldOfLanguage = false, answered = false;
+        using( Every( () =>
+        {
+          Form told = MessageBoxShown();
+          if( told != null )
+          {
+            toldOfLanguage = true;
+            told.Close();
+            return true;
+          }
+          VxScanOptionsForm options = Shown<VxScanOptionsForm>();
+          if( options != null && !answered )
+          {
+            Find<ComboBox>( options, "mpLengthUnitsCombo" ).SelectedIndex = (int)UnitsManager.LengthUnit.Inch;
+            ComboBox languages = Find<ComboBox>( options, "mpLanguageComboBox" );
+            languages.SelectedIndex = ( languages.SelectedIndex + 1 ) % languages.Items.Count;
+            options.BeginInvoke( (Action)Find<Button>( options, "mpOKButton" ).PerformClick );
+            answered = true;
+          }
+          return false;
+        } ) )
+        {
+          Menu( form, "mpConfigureOptionsToolStripMenuItem" ).PerformClick();
+        }
+
+        Assert.Equal( UnitsManager.LengthUnit.Inch, UnitsManager.GetLengthUnit() );
+        Assert.Equal( (int)UnitsManager.LengthUnit.Inch, RegistryManager.Instance.LengthUnit.GetInt() );
+        Assert.True( toldOfLanguage );
+        Assert.NotEqual( language, RegistryManager.Instance.Language.GetInt() );
+      }
+      finally
+      {
+        restoreUnit();
+        restoreLanguage();
+        UnitsManager.SetLengthUnit( (UnitsManager.LengthUnit)RegistryManager.Instance.LengthUnit.GetInt() );
+      }
+    }
+
+    [Fact]
+    public void KeyboardShortcutsListsTheShortcutKeys()
+    {
+      VxScanForm form = Open();
+      form.Update();
+      string newSessionKey = null;
+      using( Every( () =>
+      {
+        ShortcutManagerListForm list = Shown<ShortcutManagerListForm>();
+        if( list == null )
+          return false;
+        newSessionKey = Find<Label>( list, "mpNewSessionKeyLabel" ).Text;
+        Find<Button>( list, "mpOkButton" ).PerformClick();
+        return true;
+      } ) )
+      {
+        Menu( form, "mpHelpKeyboardShortcutsToolStripMenuItem" ).PerformClick();
+      }
+      Assert.False( string.IsNullOrEmpty( newSessionKey ) );
+    }
+
+    [Fact]
+    public void ConfigureScannerOpensTheSensorConfigurationAndTestsTheSensor()
+    {
+      VxScanForm form = Open();
+      form.Update();
+      ToolStripMenuItem configuration = Menu( form, "mpConfigureScannerConfigurationToolStripMenuItem" );
+      Assert.True( configuration.Enabled );
+
+      // The sensor configuration runs the scanner internally while its window is open.
+      configuration.PerformClick();
+      SensorConfigurationForm sensorConfiguration = Shown<SensorConfigurationForm>();
+      Assert.NotNull( sensorConfiguration );
+      Assert.NotEqual( GuiState.Stopped, form.GetGuiState() );
+      Assert.False( configuration.Enabled );
+      Find<Button>( sensorConfiguration, "mpOkButton" ).PerformClick();
+      Application.DoEvents();
+      form.Update();
+      Assert.Equal( GuiState.Stopped, form.GetGuiState() );
+      Assert.True( configuration.Enabled );
+
+      // Testing the sensor shows its progress and ends stopped.
+      bool progressShown = false;
+      using( Every( () => progressShown |= Shown<ProcessGui.ProgressUpdateForm>() != null ) )
+      {
+        Menu( form, "mpConfigureTestScannerToolStripMenuItem" ).PerformClick();
+      }
+      Assert.True( progressShown );
+      Assert.Equal( GuiState.Stopped, form.GetGuiState() );
+      Assert.True( form.GetConfigurationGuiForm().IsScannerReady() );
+    }
+
+    [Fact]
+    public void TheTrackerAndProbesMenusAreOfferedOnlyWithATracker()
+    {
+      VxScanForm form = Open();
+      form.Update();
+      // The shipped template is a scanner alone.
+      Assert.True( Menu( form, "mpConfigureScannerToolStripMenuItem" ).Available );
+      Assert.False( Menu( form, "mpConfigureTrackerToolStripMenuItem" ).Available );
+      Assert.False( Menu( form, "mpConfigureProbesToolStripMenuItem" ).Available );
+    }
+
+    [Fact]
+    public void TheProbeEmulatorStartsAndStopsFromItsMenuItem()
+    {
+      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
+      try
+      {
+        RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+        VxScanForm form = Open();
+        form.Update();
+        ToolStripMenuItem emulator = Menu( form, "mpConfigureProbeEmulatorToolStripMenuItem" );
+        Assert.True( emulator.Available );
+        Assert.False( emulator.Checked );
+
+        emulator.PerformClick();
+        form.Update();
+        Assert.True( form.GetConfigurationGuiForm().GetTrackerManagerGui().IsProbeEmulatorStarted() );
+        Assert.True( emulator.Checked );
+
+        emulator.PerformClick();
+        form.Update();
+        Assert.False( form.GetConfigurationGuiForm().GetTrackerManagerGui().IsProbeEmulatorStarted() );
+        Assert.False( emulator.Checked );
+      }
+      finally
+      {
+        restore();
+      }
+    }
+
+    [Fact]
+    public void SessionParametersAreSavedResetAndRestored()
+    {
+      string template = Path.Combine( mInstallation, "Configuration", "HandyScan.cst" );
+      File.AppendAllText( template, "Supports=ModifyScanParameters\n" );
+      File.WriteAllText( Path.Combine( mInstallation, "Configuration", "Bright.csc" ), "Shutter=3\n" );
+      VxScanForm form = Open();
+      form.Update();
+      Assert.True( Menu( form, "mpConfigureSessionParametersToolStripMenuItem" ).Available );
+
+      // Each asks first; the answer OK lets it run.
+      int asked = 0;
+      using( Every( () =>
+      {
+        Form question = MessageBoxShown();
+        if( question != null )
+        {
+          asked++;
+          question.Close();
+        }
+        return false;
+      } ) )
+      {
+        File.WriteAllText( template, "# older\n" + File.ReadAllText( template ) );
+        Menu( form, "mpConfigureSessionParametersSaveCurrentSettingsToolStripMenuItem" ).PerformClick();
+        Assert.DoesNotContain( "# older", File.ReadAllText( template ) );
+        Assert.Contains( "Acquisition=AcquisitionHandyScan", File.ReadAllText( template ) );
+
+        Menu( form, "mpConfigureSessionParametersResetToDefaultParametersToolStripMenuItem" ).PerformClick();
+        Assert.Equal( GuiState.Stopped, form.GetGuiState() );
+      }
+      Assert.Equal( 2, asked );
+
+      // Factory settings: the settings a sensor configuration file set are gone.
+      form.GetConfigurationGuiForm().OpenSensorConfigurationFile( "Bright.csc" );
+      Assert.Equal( "3", ScannerParameters()["Shutter"] );
+      Menu( form, "mpConfigureSessionParametersRestoreFactorySettingsToolStripMenuItem" ).PerformClick();
+      Assert.Empty( ScannerParameters() );
+    }
+
+    [Fact]
+    public void DiagnosticModeAsksForAKeyThatTheLicenceServiceRefuses()
+    {
+      VxScanForm form = Open();
+      form.Update();
+      ToolStripMenuItem diagnostic = Menu( form, "mpConfigureDiagnosticModeToolStripMenuItem" );
+      Assert.True( diagnostic.Enabled );
+
+      bool asked = false;
+      using( Every( () =>
+      {
+        DiagnosticModeForm dialog = Shown<DiagnosticModeForm>();
+        Form refusal = MessageBoxShown();
+        if( refusal != null )
+        {
+          refusal.Close();
+          Find<Button>( dialog, "mpCancelButton" ).PerformClick();
+          return true;
+        }
+        if( dialog != null && !asked )
+        {
+          asked = true;
+          Find<TextBox>( dialog, "mpPasswordCodeTextBox" ).Text = "any key";
+          dialog.BeginInvoke( (Action)Find<Button>( dialog, "mpOkButton" ).PerformClick );
+        }
+        return false;
+      } ) )
+      {
+        diagnostic.PerformClick();
+      }
+      Assert.True( asked );
+      Assert.False( form.GetConfigurationGuiForm().IsDiagnosticModeEnable() );
+      Assert.False( diagnostic.Checked );
+      Assert.Equal( GuiState.Stopped, form.GetGuiState() );
+    }
+
+    [Fact]
+    public void AboutShowsTheVersions()
+    {
+      VxScanForm form = Open();
+      form.Update();
+      string versions = null;
+      using( Every( () =>
+      {
+        AboutForm about = Shown<AboutForm>();
+        if( about == null )
+          return false;
+        versions = Field<TextBox>( about, "mpTextBoxComponentVersions" ).Text;
+        about.Close();
+        return true;
+      } ) )
+      {
+        Menu( form, "mpHelpAboutToolStripMenuItem" ).PerformClick();
+      }
+      Assert.StartsWith( "IxviMex", versions );
+    }
+  }
+}
