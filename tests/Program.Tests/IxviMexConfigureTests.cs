@@ -238,6 +238,12 @@ namespace Program.Tests
       VxScanForm form = Open();
       form.Update();
       Assert.True( Menu( form, "mpConfigureSessionParametersToolStripMenuItem" ).Available );
+      // Settings are saved from a scan.
+      ToolStripMenuItem save = Menu( form, "mpConfigureSessionParametersSaveCurrentSettingsToolStripMenuItem" );
+      Assert.False( save.Enabled );
+      form.GetConfigurationGuiForm().CreateScan();
+      form.Update();
+      Assert.True( save.Enabled );
 
       // Each asks first; the answer OK lets it run.
       int asked = 0;
@@ -247,13 +253,13 @@ namespace Program.Tests
         if( question != null )
         {
           asked++;
-          question.Close();
+          question.DialogResult = DialogResult.OK;
         }
         return false;
       } ) )
       {
         File.WriteAllText( template, "# older\n" + File.ReadAllText( template ) );
-        Menu( form, "mpConfigureSessionParametersSaveCurrentSettingsToolStripMenuItem" ).PerformClick();
+        save.PerformClick();
         Assert.DoesNotContain( "# older", File.ReadAllText( template ) );
         Assert.Contains( "Acquisition=AcquisitionHandyScan", File.ReadAllText( template ) );
 
