@@ -51,8 +51,7 @@ namespace IxviMex
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !IsMovingTextureProjectionPrimitive() &&
                 !IsFacetsEditionModeEnabled() &&
-                !IsViewTextureVisible() &&
-                mpMenu.Enabled;
+                !IsViewTextureVisible();
 
             if (mpMenu.Enabled != lEnabled)
             {

@@ -36,7 +36,6 @@ namespace IxviMex
                 GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
                 GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled ||
                 GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled) &&
-                mpMenu.Enabled &&
                 !GetPhotogrammetryManagerGui().IsPhotogrammetryAcquisitionStarted();
 
             if (mpMenu.Enabled != lEnabled)

@@ -92,6 +92,9 @@ namespace Program.Tests
       form.GetConfigurationGuiForm().SetGuiState( GuiState.Stopped );
       form.Update();
       Assert.True( newSession.Enabled );
+      // The Configure and Help menus follow the state too: offered again once stopped.
+      Assert.True( Menu( form, "mpConfigureToolStripMenuItem" ).Enabled );
+      Assert.True( Menu( form, "mpHelpToolStripMenuItem" ).Enabled );
 
       // Outside the full display the item is not offered at all.
       form.SetDisplayMode( DisplayMode.ViewerOnly );
