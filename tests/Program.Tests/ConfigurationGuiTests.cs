@@ -17,16 +17,17 @@ namespace Program.Tests
     readonly string mPreviousInstallation;
     readonly List<ConfigurationGuiForm> mForms = new List<ConfigurationGuiForm>();
 
-    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ) /* the build folder, not the test runner's shadow copy */, "Configuration", "HandyScan.cst" );
+    static string ShippedTemplate => Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "Configuration", "HandyScan.cst" );
 
     public ConfigurationGuiTests()
     {
+      // The id the form itself sets in its constructor: the encoded entries need it before any form exists.
+      RegistryManager.Instance.SetConfigurationId( 893448941 );
       mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
       if( Directory.Exists( mInstallation ) )
         Directory.Delete( mInstallation, true );
       Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
       RegistryManager.Instance.InstallationPath.Set( mInstallation );
-      RegistryManager.Instance.SetConfigurationId( 893448941 ); // the key of the encoded settings, as the form sets it (not left to an earlier test)
       RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
       RegistryManager.Instance.EnableDiagnosticMode.Set( "False" );
     }
@@ -313,7 +314,9 @@ namespace Program.Tests
         {
           asked = true;
           Find<TextBox>( dialog, "mpPasswordCodeTextBox" ).Text = "any key";
-          Find<Button>( dialog, "mpOkButton" ).PerformClick();
+          // Posted, so that the refusal's modal loop runs outside this tick.
+          Button ok = Find<Button>( dialog, "mpOkButton" );
+          dialog.BeginInvoke( (Action)ok.PerformClick );
         }
         return false;
       } ) )

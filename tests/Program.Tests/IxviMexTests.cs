@@ -20,7 +20,7 @@ namespace Program.Tests
 
     static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
 
-    // The installation holds the shipped template; the licence text was agreed to (the registry says so).
+    // The installation holds the shipped template; the licence text is agreed to on its form.
     public IxviMexTests()
     {
       mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
@@ -32,7 +32,7 @@ namespace Program.Tests
       RegistryManager.Instance.InstallationPath.Set( mInstallation );
       RegistryManager.Instance.SetConfigurationId( 893448941 ); // the program's key for its encoded settings (as the main window sets it)
       RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
-      RegistryManager.Instance.ShowLicenseText.SetBool( false );
+      Licence.AgreeWhenAsked();
     }
 
     public void Dispose()
@@ -92,6 +92,9 @@ namespace Program.Tests
       form.GetConfigurationGuiForm().SetGuiState( GuiState.Stopped );
       form.Update();
       Assert.True( newSession.Enabled );
+      // The Configure and Help menus follow the state too: offered again once stopped.
+      Assert.True( Menu( form, "mpConfigureToolStripMenuItem" ).Enabled );
+      Assert.True( Menu( form, "mpHelpToolStripMenuItem" ).Enabled );
 
       // Outside the full display the item is not offered at all.
       form.SetDisplayMode( DisplayMode.ViewerOnly );
