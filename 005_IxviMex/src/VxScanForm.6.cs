@@ -476,12 +476,12 @@ namespace IxviMex
         }
 
         /// <summary>
-        /// When the GUI state is SCAN_STARTED this calls RecordScan; in every other state it calls
+        /// When the GUI state is Stopped this calls RecordScan; in every other state it calls
         /// StopScan.
         /// </summary>
         internal void ToggleScan()
         {
-            if (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Running)
+            if (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped)
             {
                 RecordScan();
             }

@@ -1,3 +1,4 @@
+using System.Reflection;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -103,6 +104,21 @@ namespace Program.Tests
       form.SetDisplayMode( DisplayMode.Full );
       form.Update();
       Assert.True( newSession.Available );
+    }
+    [Fact]
+    public void TheScanButtonStartsScanningAndAgainStopsIt()
+    {
+      VxScanForm form = Open();
+      object toolBar = typeof( VxScanForm ).GetField( "mpVxScanToolBar", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( form );
+      MethodInfo scan = toolBar.GetType().GetMethod( "mpScanButton_VxScanToolBarButton_Click", BindingFlags.Instance | BindingFlags.NonPublic );
+
+      scan.Invoke( toolBar, null );
+      Application.DoEvents();
+      Assert.Equal( GuiState.Running, form.GetGuiState() );
+
+      scan.Invoke( toolBar, null );
+      Application.DoEvents();
+      Assert.Equal( GuiState.Stopped, form.GetGuiState() );
     }
   }
 }
