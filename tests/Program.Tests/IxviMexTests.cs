@@ -120,5 +120,51 @@ namespace Program.Tests
       Application.DoEvents();
       Assert.Equal( GuiState.Stopped, form.GetGuiState() );
     }
+    // Answers the next file dialog with a file name, the way a user types it and presses the button.
+    static void AnswerFileDialog( FileDialog dialog, string fileName )
+    {
+      Timer timer = new Timer { Interval = 100 };
+      timer.Tick += ( s, e ) =>
+      {
+        if( Field( dialog, "form" ) is Form form && form.Visible )
+        {
+          timer.Stop();
+          timer.Dispose();
+          ( (ComboBox)Field( dialog, "fileNameComboBox" ) ).Text = fileName;
+          ( (Button)Field( dialog, "openSaveButton" ) ).PerformClick();
+        }
+      };
+      timer.Start();
+    }
+
+    static object Field( object owner, string name )
+    {
+      for( Type type = owner.GetType(); type != null; type = type.BaseType )
+      {
+        FieldInfo field = type.GetField( name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public );
+        if( field != null )
+          return field.GetValue( owner );
+      }
+      return null;
+    }
+
+    [Fact]
+    public void ASessionSavedFromTheFileMenuOpensAgain()
+    {
+      VxScanForm form = Open();
+      form.GetConfigurationGuiForm().CreateScan();
+      form.Update();
+      string saved = Path.Combine( mInstallation, "Saved.ses" );
+      AnswerFileDialog( FileAccessControl.Instance().GetSessionSaveDialog(), saved );
+      Menu( form, "mpFileSaveSessionToolStripMenuItem" ).PerformClick();
+      Application.DoEvents();
+      string written = Directory.GetFiles( mInstallation, "Saved*" ).Single();
+
+      AnswerFileDialog( FileAccessControl.Instance().GetSessionOpenDialog(), written );
+      Menu( form, "mpFileOpenSessionToolStripMenuItem" ).PerformClick();
+      Application.DoEvents();
+      Assert.True( form.GetConfigurationGuiForm().IsSessionValid() );
+      Assert.Equal( written, form.GetConfigurationGuiForm().GetSessionFileName() );
+    }
   }
 }
