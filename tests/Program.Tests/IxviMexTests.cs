@@ -166,5 +166,30 @@ namespace Program.Tests
       Assert.True( form.GetConfigurationGuiForm().IsSessionValid() );
       Assert.Equal( written, form.GetConfigurationGuiForm().GetSessionFileName() );
     }
+
+    [Fact]
+    public void OpeningAFileThatIsNotASessionShowsTheProgramsError()
+    {
+      VxScanForm form = Open();
+      string notes = Path.Combine( mInstallation, "Notes.txt" );
+      File.WriteAllText( notes, "Not a session" );
+      string shown = null;
+      Timer timer = new Timer { Interval = 100 };
+      timer.Tick += ( s, e ) =>
+      {
+        foreach( Form box in Application.OpenForms.Cast<Form>().Where( f => f is ProcessGui.ExceptionForm && f.Visible ).ToArray() )
+        {
+          shown = ( (Label)Field( box, "mpCatchMessageLabel" ) ).Text;
+          box.BeginInvoke( new Action( box.Close ) );
+        }
+      };
+      timer.Start();
+      AnswerFileDialog( FileAccessControl.Instance().GetSessionOpenDialog(), notes );
+      Menu( form, "mpFileOpenSessionToolStripMenuItem" ).PerformClick();
+      timer.Dispose();
+
+      Assert.Equal( new System.Resources.ResourceManager( "ConfigurationGui.StringTable", typeof( ConfigurationGuiForm ).Assembly ).GetString( "ConfigurationGuiFormException" ), shown );
+      Assert.False( form.GetConfigurationGuiForm().IsSessionValid() );
+    }
   }
 }

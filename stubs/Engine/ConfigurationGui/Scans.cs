@@ -137,19 +137,36 @@ namespace Engine
             }
         }
 
+        [DllImport("libc")]
+        private static extern IntPtr mmap(IntPtr ppAddress, UIntPtr pLength, int pProtection, int pFlags, int pFile, IntPtr pOffset);
+
+        [DllImport("libc")]
+        private static extern int munmap(IntPtr ppAddress, UIntPtr pLength);
+
         /// <summary>Replaces the session by the one of a session file; false when it cannot be read.</summary>
         public bool LoadSession(string ppFileName)
         {
             // The load replaces the session: one that fails leaves none, as the form has already
             // torn the process flow down.
             DestroySession();
-            ConfigurationFile lpFile;
+            ConfigurationFile lpFile = null;
             try
             {
                 lpFile = ConfigurationFile.Read(ppFileName);
             }
             catch (Exception)
             {
+            }
+            // A file without a session section is not a session: the engine reports it through the
+            // exception callback (an ANSI message) and loads nothing.
+            if (lpFile == null || !lpFile.mpSections.ContainsKey("Session"))
+            {
+                // The callback's 32-bit value is the message's address: the message is asked for at a low address.
+                byte[] lpText = System.Text.Encoding.Default.GetBytes("Not a session file: " + ppFileName + "\0");
+                IntPtr lpMessage = mmap((IntPtr)0x10000000, (UIntPtr)lpText.Length, 3 /* read, write */, 0x22 /* private, anonymous */, -1, IntPtr.Zero);
+                Marshal.Copy(lpText, 0, lpMessage, lpText.Length);
+                Notify(SessionCallback.Exception, (uint)lpMessage.ToInt64());
+                munmap(lpMessage, (UIntPtr)lpText.Length);
                 return false;
             }
             mLoadingSession = true;
