@@ -62,7 +62,8 @@ namespace Program.Tests
     // Answers the first visible dialog of its kind, as a user would, once it shows.
     static Timer Every( Func<bool> handler )
     {
-      Timer timer = new Timer { Interval = 50 };
+      // Ticks at each message pump: a progress form may be shown for one DoEvents only.
+      Timer timer = new Timer { Interval = 1 };
       timer.Tick += delegate { if( handler() ) timer.Stop(); };
       timer.Start();
       return timer;
