@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ConfigurationGui;
 using IxviMex;
@@ -12,38 +11,12 @@ using GuiState = ConfigurationGui.ConfigurationGuiForm.GuiState;
 
 namespace Program.Tests
 {
-  public class IxviMexConfigureTests : IDisposable
+  public class IxviMexConfigureTests : IxviMexFixture
   {
-    readonly string mInstallation = Path.Combine( Path.GetTempPath(), "IxviMexConfigureTests" );
-    readonly string mPreviousInstallation;
-    readonly bool mPreviousShowLicenseText;
-    VxScanForm mForm;
-
-    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
-
     public IxviMexConfigureTests()
     {
-      mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
-      mPreviousShowLicenseText = RegistryManager.Instance.ShowLicenseText.GetBool();
-      if( Directory.Exists( mInstallation ) )
-        Directory.Delete( mInstallation, true );
-      Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
-      File.Copy( ShippedTemplate, Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ) );
-      RegistryManager.Instance.InstallationPath.Set( mInstallation );
-      RegistryManager.Instance.SetConfigurationId( 893448941 );
-      RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
+      File.Copy( ShippedTemplate, InstalledTemplate );
       Licence.AgreeWhenAsked();
-    }
-
-    public void Dispose()
-    {
-      if( mForm != null )
-      {
-        mForm.GetConfigurationGuiForm().DisablePopUps();
-        mForm.Dispose();
-      }
-      RegistryManager.Instance.InstallationPath.Set( mPreviousInstallation );
-      RegistryManager.Instance.ShowLicenseText.SetBool( mPreviousShowLicenseText );
     }
 
     VxScanForm Open()
@@ -52,12 +25,6 @@ namespace Program.Tests
       Application.DoEvents();
       return mForm;
     }
-
-    static ToolStripMenuItem Menu( Form form, string name ) =>
-      Items( form.MainMenuStrip.Items ).OfType<ToolStripMenuItem>().Single( item => item.Name == name );
-
-    static IEnumerable<ToolStripItem> Items( ToolStripItemCollection items ) =>
-      items.Cast<ToolStripItem>().SelectMany( item => new[] { item }.Concat( item is ToolStripDropDownItem menu ? Items( menu.DropDownItems ) : Enumerable.Empty<ToolStripItem>() ) );
 
     // Answers the first visible dialog of its kind, as a user would, once it shows.
     static Timer Every( Func<bool> handler )
@@ -74,8 +41,6 @@ namespace Program.Tests
     static Form MessageBoxShown() => Application.OpenForms.Cast<Form>().FirstOrDefault( f => f.Visible && f.GetType().Name == "MessageBoxForm" );
 
     static T Shown<T>() where T : Form => Application.OpenForms.OfType<T>().FirstOrDefault( f => f.Visible );
-
-    static T Field<T>( object owner, string name ) => (T)owner.GetType().GetField( name, BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( owner );
 
     // A registry value as it was, put back when the test ends.
     static Action Keep( RegistryEntryBase entry )

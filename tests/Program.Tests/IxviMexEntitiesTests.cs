@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BuildEntityGui;
 using ConfigurationGui;
@@ -16,26 +15,11 @@ using GuiState = ConfigurationGui.ConfigurationGuiForm.GuiState;
 namespace Program.Tests
 {
   /// <summary>The main window's entity jobs: the entity wizard, the align reference, import scans, rename.</summary>
-  public unsafe class IxviMexEntitiesTests : IDisposable
+  public unsafe class IxviMexEntitiesTests : IxviMexFixture
   {
-    readonly string mInstallation = Path.Combine( Path.GetTempPath(), "IxviMexEntitiesTests" );
-    readonly string mPreviousInstallation;
-    readonly bool mPreviousShowLicenseText;
-    VxScanForm mForm;
-
-    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
-
     public IxviMexEntitiesTests()
     {
-      mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
-      mPreviousShowLicenseText = RegistryManager.Instance.ShowLicenseText.GetBool();
-      if( Directory.Exists( mInstallation ) )
-        Directory.Delete( mInstallation, true );
-      Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
-      File.Copy( ShippedTemplate, Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ) );
-      RegistryManager.Instance.InstallationPath.Set( mInstallation );
-      RegistryManager.Instance.SetConfigurationId( 893448941 );
-      RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
+      File.Copy( ShippedTemplate, InstalledTemplate );
       Licence.AgreeWhenAsked();
       mForm = new VxScanForm();
       Application.DoEvents();
@@ -44,34 +28,11 @@ namespace Program.Tests
       mForm.Update();
     }
 
-    public void Dispose()
-    {
-      mForm.GetConfigurationGuiForm().DisablePopUps();
-      mForm.Dispose();
-      RegistryManager.Instance.InstallationPath.Set( mPreviousInstallation );
-      RegistryManager.Instance.ShowLicenseText.SetBool( mPreviousShowLicenseText );
-    }
-
-    static T Field<T>( object owner, string name )
-    {
-      for( Type type = owner.GetType(); type != null; type = type.BaseType )
-      {
-        FieldInfo field = type.GetField( name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public );
-        if( field != null )
-          return (T)field.GetValue( owner );
-      }
-      throw new MissingFieldException( name );
-    }
-
     void* Section => ((Scan*)mForm.GetConfigurationGuiForm().GetScan())->GetScanSection();
 
     List<EntityState> Entities => EntityKernel.Section( Section ).mpEntities.Select( entity => EntityKernel.Of( (void*)entity ) ).ToList();
 
-    ToolStripMenuItem Menu( string name ) =>
-      Items( mForm.MainMenuStrip.Items ).OfType<ToolStripMenuItem>().Single( item => item.Name == name );
-
-    static IEnumerable<ToolStripItem> Items( ToolStripItemCollection items ) =>
-      items.Cast<ToolStripItem>().SelectMany( item => new[] { item }.Concat( item is ToolStripDropDownItem menu ? Items( menu.DropDownItems ) : Enumerable.Empty<ToolStripItem>() ) );
+    ToolStripMenuItem Menu( string name ) => Menu( mForm, name );
 
     static T OpenForm<T>() where T : Form => Application.OpenForms.OfType<T>().SingleOrDefault();
 

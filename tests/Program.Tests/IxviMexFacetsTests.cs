@@ -13,43 +13,17 @@ using SelectionMode = IxviMex.SelectionMode;
 
 namespace Program.Tests
 {
-  public unsafe class IxviMexFacetsTests : IDisposable
+  public unsafe class IxviMexFacetsTests : IxviMexFixture
   {
-    readonly string mInstallation = Path.Combine( Path.GetTempPath(), "IxviMexFacetsTests" );
-    readonly string mPreviousInstallation;
-    readonly bool mPreviousShowLicenseText;
-    VxScanForm mForm;
-
-    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
-
     // The installation holds the shipped template; the licence text is agreed to on its form.
     public IxviMexFacetsTests()
     {
-      mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
-      mPreviousShowLicenseText = RegistryManager.Instance.ShowLicenseText.GetBool();
-      if( Directory.Exists( mInstallation ) )
-        Directory.Delete( mInstallation, true );
-      Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
       // The installation's scanner decimates triangles.
       List<string> template = File.ReadAllLines( ShippedTemplate ).ToList();
       int supports = template.FindIndex( line => line.StartsWith( "Supports=" ) );
       template[supports] += ",DecimateTriangle";
-      File.WriteAllLines( Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ), template );
-      RegistryManager.Instance.InstallationPath.Set( mInstallation );
-      RegistryManager.Instance.SetConfigurationId( 893448941 );
-      RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
+      File.WriteAllLines( InstalledTemplate, template );
       Licence.AgreeWhenAsked();
-    }
-
-    public void Dispose()
-    {
-      if( mForm != null )
-      {
-        mForm.GetConfigurationGuiForm().DisablePopUps();
-        mForm.Dispose();
-      }
-      RegistryManager.Instance.InstallationPath.Set( mPreviousInstallation );
-      RegistryManager.Instance.ShowLicenseText.SetBool( mPreviousShowLicenseText );
     }
 
     static string Facet( params float[] corners ) => "Facet=" + string.Join( " ", corners );
@@ -58,7 +32,7 @@ namespace Program.Tests
     // and one facet apart.
     VxScanForm OpenSessionWithFacets()
     {
-      List<string> lines = File.ReadAllLines( Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ) ).ToList();
+      List<string> lines = File.ReadAllLines( InstalledTemplate ).ToList();
       lines.AddRange( new[] { "[Session]", "CurrentScan=0", "Scan=Part" } );
       for( int i = 0; i < 3; i++ )
         for( int j = 0; j < 3; j++ )
@@ -78,8 +52,6 @@ namespace Program.Tests
     }
 
     ScanSection.State Section => Native.Of<ScanSection.State>( Scan.Of( mForm.GetConfigurationGuiForm().GetScan() ).mpSection );
-
-    static T Field<T>( object owner, string name ) => (T)owner.GetType().GetField( name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public ).GetValue( owner );
 
     ToolStripMenuItem Menu( string name ) => Field<ToolStripMenuItem>( mForm, name );
 

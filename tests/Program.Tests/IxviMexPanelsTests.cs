@@ -16,33 +16,14 @@ namespace Program.Tests
   /// the display modes with parameters, which the scanning API's host sets); Apply writes the
   /// parameters to the session, Cancel restores them.
   /// </summary>
-  public class IxviMexPanelsTests : IDisposable
+  public class IxviMexPanelsTests : IxviMexFixture
   {
-    readonly string mInstallation = Path.Combine( Path.GetTempPath(), "IxviMexPanelsTests" );
-    readonly string mPreviousInstallation;
-    readonly bool mPreviousShowLicenseText;
-    VxScanForm mForm;
-
-    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
-
-    public IxviMexPanelsTests()
-    {
-      mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
-      mPreviousShowLicenseText = RegistryManager.Instance.ShowLicenseText.GetBool();
-      if( Directory.Exists( mInstallation ) )
-        Directory.Delete( mInstallation, true );
-      Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
-      RegistryManager.Instance.InstallationPath.Set( mInstallation );
-      RegistryManager.Instance.SetConfigurationId( 893448941 );
-      RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
-    }
-
     // The main window opens a new session from the installation's template (the shipped one, its
     // scanner supporting what the panels show, with the sensors given), and a scan is added from
     // the tree's button.
     void Open( params string[] sensors )
     {
-      File.WriteAllLines( Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ),
+      File.WriteAllLines( InstalledTemplate,
         File.ReadAllLines( ShippedTemplate ).Concat( new[] { "Supports=Texture,EntityCreation,Align,ClippingPlanes,ComputePoints", "PositioningFeatureTypes=RegularSphere,BundleAdjustmentFeatures" } ).Concat( sensors.SelectMany( sensor => new[] { "[" + sensor + "]", "Version=1" } ) ) );
       Licence.AgreeWhenAsked();
       mForm = new VxScanForm();
@@ -50,20 +31,6 @@ namespace Program.Tests
       Call( mForm.GetVxScanTreeView(), "mpAddProjectButton_VxToolBarButton_Click" );
       mForm.Update();
     }
-
-    public void Dispose()
-    {
-      if( mForm != null )
-      {
-        mForm.GetConfigurationGuiForm().DisablePopUps();
-        mForm.Dispose();
-      }
-      RegistryManager.Instance.InstallationPath.Set( mPreviousInstallation );
-      RegistryManager.Instance.ShowLicenseText.SetBool( mPreviousShowLicenseText );
-    }
-
-    static T Field<T>( object owner, string name ) =>
-      (T)owner.GetType().GetField( name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic ).GetValue( owner );
 
     static void Call( object owner, string name, params object[] args ) =>
       owner.GetType().GetMethod( name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic ).Invoke( owner, args );

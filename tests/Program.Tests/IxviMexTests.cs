@@ -1,6 +1,5 @@
 using System.Reflection;
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,39 +11,13 @@ using GuiState = ConfigurationGui.ConfigurationGuiForm.GuiState;
 
 namespace Program.Tests
 {
-  public class IxviMexTests : IDisposable
+  public class IxviMexTests : IxviMexFixture
   {
-    readonly string mInstallation = Path.Combine( Path.GetTempPath(), "IxviMexTests" );
-    readonly string mPreviousInstallation;
-    readonly bool mPreviousShowLicenseText;
-    VxScanForm mForm;
-
-    static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
-
     // The installation holds the shipped template; the licence text is agreed to on its form.
     public IxviMexTests()
     {
-      mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
-      mPreviousShowLicenseText = RegistryManager.Instance.ShowLicenseText.GetBool();
-      if( Directory.Exists( mInstallation ) )
-        Directory.Delete( mInstallation, true );
-      Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
-      File.Copy( ShippedTemplate, Path.Combine( mInstallation, "Configuration", "HandyScan.cst" ) );
-      RegistryManager.Instance.InstallationPath.Set( mInstallation );
-      RegistryManager.Instance.SetConfigurationId( 893448941 ); // the program's key for its encoded settings (as the main window sets it)
-      RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
+      File.Copy( ShippedTemplate, InstalledTemplate );
       Licence.AgreeWhenAsked();
-    }
-
-    public void Dispose()
-    {
-      if( mForm != null )
-      {
-        mForm.GetConfigurationGuiForm().DisablePopUps();
-        mForm.Dispose();
-      }
-      RegistryManager.Instance.InstallationPath.Set( mPreviousInstallation );
-      RegistryManager.Instance.ShowLicenseText.SetBool( mPreviousShowLicenseText );
     }
 
     // The main window as the program opens it: a new session from the default templates.
@@ -54,12 +27,6 @@ namespace Program.Tests
       Application.DoEvents();
       return mForm;
     }
-
-    static ToolStripMenuItem Menu( Form form, string name ) =>
-      Items( form.MainMenuStrip.Items ).OfType<ToolStripMenuItem>().Single( item => item.Name == name );
-
-    static IEnumerable<ToolStripItem> Items( ToolStripItemCollection items ) =>
-      items.Cast<ToolStripItem>().SelectMany( item => new[] { item }.Concat( item is ToolStripDropDownItem menu ? Items( menu.DropDownItems ) : Enumerable.Empty<ToolStripItem>() ) );
 
     [Fact]
     public void TheMainWindowOpensWithANewSessionFromTheShippedTemplate()
@@ -126,26 +93,15 @@ namespace Program.Tests
       Timer timer = new Timer { Interval = 100 };
       timer.Tick += ( s, e ) =>
       {
-        if( Field( dialog, "form" ) is Form form && form.Visible )
+        if( Field<object>( dialog, "form" ) is Form form && form.Visible )
         {
           timer.Stop();
           timer.Dispose();
-          ( (ComboBox)Field( dialog, "fileNameComboBox" ) ).Text = fileName;
-          ( (Button)Field( dialog, "openSaveButton" ) ).PerformClick();
+          Field<ComboBox>( dialog, "fileNameComboBox" ).Text = fileName;
+          Field<Button>( dialog, "openSaveButton" ).PerformClick();
         }
       };
       timer.Start();
-    }
-
-    static object Field( object owner, string name )
-    {
-      for( Type type = owner.GetType(); type != null; type = type.BaseType )
-      {
-        FieldInfo field = type.GetField( name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public );
-        if( field != null )
-          return field.GetValue( owner );
-      }
-      return null;
     }
 
     [Fact]
@@ -179,7 +135,7 @@ namespace Program.Tests
       {
         foreach( Form box in Application.OpenForms.Cast<Form>().Where( f => f is ProcessGui.ExceptionForm && f.Visible ).ToArray() )
         {
-          shown = ( (Label)Field( box, "mpCatchMessageLabel" ) ).Text;
+          shown = Field<Label>( box, "mpCatchMessageLabel" ).Text;
           box.BeginInvoke( new Action( box.Close ) );
         }
       };

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ConfigurationGui;
+using IxviMex;
+using UtilitiesGui;
+
+namespace Program.Tests
+{
+  /// <summary>
+  /// What the main window's tests share: an installation folder of the test class's own (the class
+  /// puts its template there), the registry pointed at it and put back after, and the window
+  /// disposed with its pop-ups off.
+  /// </summary>
+  public abstract class IxviMexFixture : IDisposable
+  {
+    protected readonly string mInstallation;
+    readonly string mPreviousInstallation;
+    readonly bool mPreviousShowLicenseText;
+    protected VxScanForm mForm;
+
+    protected static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
+
+    protected string InstalledTemplate => Path.Combine( mInstallation, "Configuration", "HandyScan.cst" );
+
+    protected IxviMexFixture()
+    {
+      mInstallation = Path.Combine( Path.GetTempPath(), GetType().Name );
+      mPreviousInstallation = RegistryManager.Instance.InstallationPath.Get();
+      mPreviousShowLicenseText = RegistryManager.Instance.ShowLicenseText.GetBool();
+      if( Directory.Exists( mInstallation ) )
+        Directory.Delete( mInstallation, true );
+      Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
+      RegistryManager.Instance.InstallationPath.Set( mInstallation );
+      RegistryManager.Instance.SetConfigurationId( 893448941 ); // the program's key for its encoded settings (as the main window sets it)
+      RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
+    }
+
+    public void Dispose()
+    {
+      if( mForm != null )
+      {
+        mForm.GetConfigurationGuiForm().DisablePopUps();
+        mForm.Dispose();
+      }
+      RegistryManager.Instance.InstallationPath.Set( mPreviousInstallation );
+      RegistryManager.Instance.ShowLicenseText.SetBool( mPreviousShowLicenseText );
+    }
+
+    protected static ToolStripMenuItem Menu( Form form, string name ) =>
+      Items( form.MainMenuStrip.Items ).OfType<ToolStripMenuItem>().Single( item => item.Name == name );
+
+    static IEnumerable<ToolStripItem> Items( ToolStripItemCollection items ) =>
+      items.Cast<ToolStripItem>().SelectMany( item => new[] { item }.Concat( item is ToolStripDropDownItem menu ? Items( menu.DropDownItems ) : Enumerable.Empty<ToolStripItem>() ) );
+
+    // A field of any access, declared by the owner's type or one of its bases.
+    protected static T Field<T>( object owner, string name )
+    {
+      for( Type type = owner.GetType(); type != null; type = type.BaseType )
+      {
+        FieldInfo field = type.GetField( name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public );
+        if( field != null )
+          return (T)field.GetValue( owner );
+      }
+      throw new MissingFieldException( name );
+    }
+  }
+}
