@@ -11,7 +11,12 @@ namespace Viewer3d
         [return: MarshalAs(UnmanagedType.U1)]
         private unsafe bool InternalExecute(ViewpointManager ppViewpointManager, Viewer3dPainter ppPainter)
         {
-            Scan* pScan = mpScan;
+            return ExecuteOnScan(mpScan, mEnableLight, ppPainter);
+        }
+
+        /// <summary>The laser curves are drawn the same way.</summary>
+        internal static unsafe bool ExecuteOnScan(Scan* pScan, bool pEnableLight, Viewer3dPainter ppPainter)
+        {
             if (pScan == null)
             {
                 return true;
@@ -22,7 +27,7 @@ namespace Viewer3d
             }
             if (Scan.GetViewport(pScan) != null)
             {
-                ppPainter.EnableLights(mEnableLight);
+                ppPainter.EnableLights(pEnableLight);
             }
             Scan.UnlockPrimitives(pScan);
             return true;
@@ -37,21 +42,7 @@ namespace Viewer3d
         [return: MarshalAs(UnmanagedType.U1)]
         private unsafe bool InternalExecute(ViewpointManager ppViewpointManager, Viewer3dPainter ppPainter)
         {
-            Scan* pScan = mpScan;
-            if (pScan == null)
-            {
-                return true;
-            }
-            if (Scan.DoWorkIfNeeded(pScan, 0, 100000) == -1)
-            {
-                return false;
-            }
-            if (Scan.GetViewport(pScan) != null)
-            {
-                ppPainter.EnableLights(mEnableLight);
-            }
-            Scan.UnlockPrimitives(pScan);
-            return true;
+            return DrawCurvesCommand.ExecuteOnScan(mpScan, mEnableLight, ppPainter);
         }
     }
 
