@@ -224,7 +224,7 @@ namespace Program.Tests
         return false;
       } ) )
       {
-        File.WriteAllText( template, "# older\n" + File.ReadAllText( template ) );
+        File.WriteAllText( template, File.ReadAllText( template ).Replace( "[Scanner]", "[Scanner]\n# older" ) );
         save.PerformClick();
         Assert.DoesNotContain( "# older", File.ReadAllText( template ) );
         Assert.Contains( "Acquisition=AcquisitionHandyScan", File.ReadAllText( template ) );
@@ -239,6 +239,32 @@ namespace Program.Tests
       Assert.Equal( "3", ScannerParameters()["Shutter"] );
       Menu( form, "mpConfigureSessionParametersRestoreFactorySettingsToolStripMenuItem" ).PerformClick();
       Assert.Empty( ScannerParameters() );
+    }
+
+    [Fact]
+    public void SavingTheSettingsOfAnOpenedSessionKeepsItsScans()
+    {
+      string session = Path.Combine( mInstallation, "Part.session" );
+      File.WriteAllLines( session, File.ReadAllLines( ShippedTemplate ).Concat( new[] { "Supports=ModifyScanParameters", "[Tracker]", "Version=1", "[Session]", "CurrentScan=0", "Scan=Part", "Facet=0 0 0 10 0 0 0 10 0" } ) );
+      mForm = new VxScanForm( session, false );
+      Application.DoEvents();
+      mForm.Update();
+      ToolStripMenuItem save = Menu( mForm, "mpConfigureSessionParametersSaveCurrentSettingsToolStripMenuItem" );
+      Assert.True( save.Enabled );
+      using( Every( () =>
+      {
+        Form question = MessageBoxShown();
+        if( question != null )
+          question.DialogResult = DialogResult.OK;
+        return question != null;
+      } ) )
+      {
+        save.PerformClick();
+      }
+      string[] saved = File.ReadAllLines( session );
+      Assert.Contains( "[Scanner]", saved );
+      Assert.Contains( "[Tracker]", saved );
+      Assert.Contains( "Facet=0 0 0 10 0 0 0 10 0", saved );
     }
 
     [Fact]

@@ -286,12 +286,29 @@ namespace Engine
             mProcessMode = ProcessBase.ProcessMode.Type.NORMAL;
         }
 
+        /// <summary>
+        /// Writes the sensor's section into the file; the rest of an existing file (a session's
+        /// scans, another sensor's section) stays, the section taking its old place.
+        /// </summary>
         public void SaveTemplate(string ppSensor, string ppFileName)
         {
-            using (StreamWriter lpWriter = new StreamWriter(ppFileName))
+            List<string> lpLines = new List<string>();
+            int lAt = -1;
+            bool lInSection = false;
+            foreach (string lLine in File.Exists(ppFileName) ? File.ReadAllLines(ppFileName) : new string[0])
             {
-                ConfigurationFile.Write(lpWriter, ppSensor, mpTemplates.ContainsKey(ppSensor) ? mpTemplates[ppSensor] : new Dictionary<string, string>());
+                string lText = lLine.Trim();
+                if (lText.StartsWith("[") && lText.EndsWith("]"))
+                    lInSection = lText == "[" + ppSensor + "]";
+                if (lInSection && lAt < 0)
+                    lAt = lpLines.Count;
+                if (!lInSection)
+                    lpLines.Add(lLine);
             }
+            StringWriter lpSection = new StringWriter();
+            ConfigurationFile.Write(lpSection, ppSensor, mpTemplates.ContainsKey(ppSensor) ? mpTemplates[ppSensor] : new Dictionary<string, string>());
+            lpLines.Insert(lAt < 0 ? lpLines.Count : lAt, lpSection.ToString().TrimEnd());
+            File.WriteAllLines(ppFileName, lpLines.ToArray());
         }
 
         public ProcessBase* GetProcess(FlowStage pStage)
