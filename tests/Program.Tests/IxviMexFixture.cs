@@ -56,6 +56,23 @@ namespace Program.Tests
     static IEnumerable<ToolStripItem> Items( ToolStripItemCollection items ) =>
       items.Cast<ToolStripItem>().SelectMany( item => new[] { item }.Concat( item is ToolStripDropDownItem menu ? Items( menu.DropDownItems ) : Enumerable.Empty<ToolStripItem>() ) );
 
+    // Answers the next file dialog with a file name, the way a user types it and presses the button.
+    protected static void AnswerFileDialog( FileDialog dialog, string fileName )
+    {
+      Timer timer = new Timer { Interval = 100 };
+      timer.Tick += ( s, e ) =>
+      {
+        if( Field<object>( dialog, "form" ) is Form form && form.Visible )
+        {
+          timer.Stop();
+          timer.Dispose();
+          Field<ComboBox>( dialog, "fileNameComboBox" ).Text = fileName;
+          Field<Button>( dialog, "openSaveButton" ).PerformClick();
+        }
+      };
+      timer.Start();
+    }
+
     // A field of any access, declared by the owner's type or one of its bases.
     protected static T Field<T>( object owner, string name )
     {

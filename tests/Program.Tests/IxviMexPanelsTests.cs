@@ -87,6 +87,37 @@ namespace Program.Tests
       Assert.Equal( 0, type.SelectedIndex );
     }
 
+    // The positioning features (normal, then coded) of the current scan, as the engine stand-in holds them.
+    unsafe float[][][] Features()
+    {
+      ScanSection.State section = Engine.Native.Of<ScanSection.State>( Scan.Of( mForm.GetConfigurationGuiForm().GetScan() ).mpSection );
+      return new[] { section.mpFeatures.ToArray(), section.mpCodedFeatures.ToArray() };
+    }
+
+    [Fact]
+    public void PositioningFeaturesSavedFromTheFileMenuOpenInAnotherScan()
+    {
+      string session = Path.Combine( mInstallation, "Part.session" );
+      File.WriteAllLines( session, File.ReadAllLines( ShippedTemplate ).Concat( new[] { "[Session]", "CurrentScan=0", "Scan=Part", "Facet=0 0 0 10 0 0 0 10 0", "Feature=1 2 3", "Feature=4 5 6.5", "CodedFeature=7 8 9" } ) );
+      Licence.AgreeWhenAsked();
+      mForm = new VxScanForm( session, false );
+      Application.DoEvents();
+      mForm.Update();
+      float[][][] features = Features();
+      AnswerFileDialog( FileAccessControl.Instance().GetFeaturesSaveDialog(), Path.Combine( mInstallation, "Features" ) );
+      Menu( mForm, "mpFileSavePositioningFeaturesToolStripMenuItem" ).PerformClick();
+      Application.DoEvents();
+      string saved = Directory.GetFiles( mInstallation, "Features*" ).Single();
+
+      Call( mForm.GetVxScanTreeView(), "mpAddProjectButton_VxToolBarButton_Click" );
+      mForm.Update();
+      Assert.Empty( Features()[0] );
+      AnswerFileDialog( FileAccessControl.Instance().GetFeaturesOpenDialog(), saved );
+      Menu( mForm, "mpFileOpenPositioningFeaturesToolStripMenuItem" ).PerformClick();
+      Application.DoEvents();
+      Assert.Equal( features, Features() );
+    }
+
     [Fact]
     public void TheSurfacePanelShowsAndItsParametersApplyAndCancel()
     {

@@ -87,23 +87,6 @@ namespace Program.Tests
       Application.DoEvents();
       Assert.Equal( GuiState.Stopped, form.GetGuiState() );
     }
-    // Answers the next file dialog with a file name, the way a user types it and presses the button.
-    static void AnswerFileDialog( FileDialog dialog, string fileName )
-    {
-      Timer timer = new Timer { Interval = 100 };
-      timer.Tick += ( s, e ) =>
-      {
-        if( Field<object>( dialog, "form" ) is Form form && form.Visible )
-        {
-          timer.Stop();
-          timer.Dispose();
-          Field<ComboBox>( dialog, "fileNameComboBox" ).Text = fileName;
-          Field<Button>( dialog, "openSaveButton" ).PerformClick();
-        }
-      };
-      timer.Start();
-    }
-
     [Fact]
     public void ASessionSavedFromTheFileMenuOpensAgain()
     {

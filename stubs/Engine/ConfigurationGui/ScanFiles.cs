@@ -45,6 +45,12 @@ public static unsafe partial class ScanFiles
             lpScan.mpTrackingSequences.ForEach(lpSequence => lpItems.Add(((TrackingSequence*)lpSequence)->GetName()));
         else if (ppKind.StartsWith("Entities"))
             Native.Of<ScanSection.State>(lpScan.mpSection).mpEntities.ForEach(lpEntity => lpItems.Add(NativeEntities.GetName((void*)lpEntity)));
+        else if (ppKind == "PositioningFeatures")
+        {
+            ScanSection.State lpSection = Native.Of<ScanSection.State>(lpScan.mpSection);
+            lpSection.mpFeatures.ForEach(lpPoint => lpItems.Add("feature " + string.Join(" ", Array.ConvertAll(lpPoint, Text))));
+            lpSection.mpCodedFeatures.ForEach(lpPoint => lpItems.Add("coded " + string.Join(" ", Array.ConvertAll(lpPoint, Text))));
+        }
         return lpItems;
     }
 
@@ -63,7 +69,10 @@ public static unsafe partial class ScanFiles
         }
     }
 
-    /// <summary>Reads a file of that kind written by Save; tracking models read back are added to the scan.</summary>
+    /// <summary>
+    /// Reads a file of that kind written by Save; tracking models read back are added to the scan,
+    /// positioning features read back replace the section's ("feature" and "coded" lines of coordinates).
+    /// </summary>
     public static bool Open(Scan* ppScan, string ppKind, string ppFileName)
     {
         string[] lpLines;
@@ -81,6 +90,20 @@ public static unsafe partial class ScanFiles
         {
             for (int lLine = 1; lLine < lpLines.Length; lLine++)
                 Scan.Of(ppScan).mpTrackingModels.Add((IntPtr)TrackingModel.New(lpLines[lLine]));
+        }
+        if (ppKind == "PositioningFeatures")
+        {
+            ScanSection.State lpSection = Native.Of<ScanSection.State>(Scan.Of(ppScan).mpSection);
+            foreach (List<float[]> lpFeatures in new[] { lpSection.mpFeatures, lpSection.mpCodedFeatures })
+                lpFeatures.Clear();
+            foreach (List<bool> lpFlags in new[] { lpSection.mpFeatureSelected, lpSection.mpCodedFeatureSelected, lpSection.mpFeatureInactive, lpSection.mpCodedFeatureInactive })
+                lpFlags.Clear();
+            for (int lLine = 1; lLine < lpLines.Length; lLine++)
+            {
+                string lLineText = lpLines[lLine];
+                (lLineText.StartsWith("coded ") ? lpSection.mpCodedFeatures : lpSection.mpFeatures).Add(
+                    Array.ConvertAll(lLineText.Substring(lLineText.IndexOf(' ') + 1).Split(' '), lText => float.Parse(lText, CultureInfo.InvariantCulture)));
+            }
         }
         return true;
     }
