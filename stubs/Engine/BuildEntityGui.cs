@@ -277,7 +277,12 @@ public static unsafe partial class NativeMethods
     public static uint EntityBase_GetMessageCount(Vx.clEntity2.EntityBase* ppEntity) { return (uint)EntityKernel.Of(ppEntity).mpMessages.Count; }
     public static uint EntityBase_GetMessage(Vx.clEntity2.EntityBase* ppEntity, uint pIndex) { return (uint)EntityKernel.Of(ppEntity).mpMessages[(int)pIndex]; }
     public static ColorMapData* EntityBase_GetColorMapData(Vx.clEntity2.EntityBase* ppEntity) { return (ColorMapData*)ppEntity; }
-    public static void ColorMapData_SetBoundaries(ColorMapData* ppData, ErrorBoundaries* ppBoundaries) { EntityKernel.Of(ppData).mBoundaries = *ppBoundaries; }
+    public static void ColorMapData_SetBoundaries(ColorMapData* ppData, ErrorBoundaries* ppBoundaries)
+    {
+        EntityKernel.Of(ppData).mBoundaries = *ppBoundaries;
+        VxLegacyApi.Module1.sErrorMinimum = ppBoundaries->mLowerCritical;
+        VxLegacyApi.Module1.sErrorMaximum = ppBoundaries->mUpperCritical;
+    }
     public static void globalDeleteEntity(void* ppSection) { EntityKernel.RemoveCreated(ppSection); }
     public static void globalForceUiToDirty(void* ppSection) { }
     public static void globalInitiateCreateOfNewAxes(void* ppSection) { EntityKernel.BeginCreation(ppSection); }

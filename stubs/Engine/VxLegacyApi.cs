@@ -64,7 +64,10 @@ public unsafe partial struct Octree
 {
     public partial class State
     {
-        /// <summary>The octree's box and range values, each as a native block (the value at byte 28).</summary>
+        /// <summary>
+        /// The octree's box and range values, each as a native block (the value at byte 28): the side
+        /// of the surface's volume (mm) and its resolution level, as the surface parameters were applied.
+        /// </summary>
         public int mBoxValue;
         public int mRangeValue;
         public int* mpBox;
@@ -81,8 +84,9 @@ namespace VxLegacyApi
     /// </summary>
     public static unsafe partial class Module1
     {
-        private static double sErrorMinimum;
-        private static double sErrorMaximum;
+        /// <summary>The colour map's error range: the critical limits last given to an entity's colour map (ColorMapData_SetBoundaries).</summary>
+        internal static double sErrorMinimum;
+        internal static double sErrorMaximum;
 
         public static double GetErrorMinimum() { return sErrorMinimum; }
         public static double GetErrorMaximum() { return sErrorMaximum; }
@@ -159,6 +163,7 @@ namespace VxLegacyApi
         public static void* GetOctreeBox(Octree* ppOctree)
         {
             Octree.State lpState = Native.Of<Octree.State>(ppOctree);
+            lpState.mBoxValue = (int)ConfigurationGuiNative.GetParameter("Surface.Volume", ConfigurationGuiNative.DefaultVolume()).mSize;
             int* lpBlock = Block(ref lpState.mpBox);
             lpBlock[7] = lpState.mBoxValue;
             return lpBlock;
@@ -167,6 +172,7 @@ namespace VxLegacyApi
         public static void* GetOctreeRange(Octree* ppOctree)
         {
             Octree.State lpState = Native.Of<Octree.State>(ppOctree);
+            lpState.mRangeValue = ConfigurationGuiNative.GetParameter("Surface.ResolutionLevel", ReconstructionProcess.DefaultResolutionLevel);
             int* lpBlock = Block(ref lpState.mpRange);
             lpBlock[7] = lpState.mRangeValue;
             return lpBlock;

@@ -93,6 +93,41 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void OctreeValuesFollowTheAppliedSurfaceAndTheErrorRangeTheColourMap()
+    {
+      string file = SessionWithAFacet();
+      File.AppendAllLines( file, new[] { "Feature=0 0 2", "Feature=1 0 2", "Feature=0 1 2", "Feature=1 1 2" } );
+      fixed( char* session = file )
+        Module1.LoadSessionFile( mpApi, session );
+      ConfigurationGui.ConfigurationGuiForm window = VxLegacyApi.ApiManager.GetConfigurationGuiFormInstance();
+      ConfigurationGui.UserParametersSurface surface = window.GetParametersManager().GetSurfaceParameters();
+      surface.SetVolumeSize( 400 );
+      surface.SetResolutionLevel( ConfigurationGui.UserParametersBase.ResolutionLevel.High );
+      Module1.ApplySurfaceParameters( mpApi );
+      Assert.Equal( 400u, Module1.GetOctreeBoxValue( mpApi ) );
+      Assert.Equal( 10u, Module1.GetOctreeRangeValue( mpApi ) );
+
+      // A best-fit plane of the features, its colour map's limits typed in the entity wizard.
+      ScanSection* section = Scan.Of( window.GetScan() ).mpSection;
+      var plane = new BuildEntityGui.BuildEntityFeaturesControl( section, window, BuildEntityGui.BuildEntityFeaturesControl.BuildEntityType.Plane );
+      using( Form host = new Form() )
+      {
+        host.Controls.Add( plane );
+        host.Show();
+        plane.GoToNextState();
+        for( int i = 0; i < 4; i++ )
+          section->SetFeatureSelection( i, false, true );
+        Assert.True( plane.CanGoNext() );
+        plane.GoToNextState();
+        Control colourMap = (Control)typeof( BuildEntityGui.AddEntityMethodBase ).GetField( "mpEntityPropertyColorMapControl", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( plane );
+        colourMap.Controls.Find( "mpLowerCriticalTextBox", true )[0].Text = "-0.25";
+        colourMap.Controls.Find( "mpUpperCriticalTextBox", true )[0].Text = "0.75";
+      }
+      Assert.Equal( -0.25, VxScanApi.Module1.Implementation_GetErrorMin( mpApi ) );
+      Assert.Equal( 0.75, VxScanApi.Module1.Implementation_GetErrorMax( mpApi ) );
+    }
+
+    [Fact]
     public void ProbeTipsAreAddedCopiedRenamedAndRemovedByName()
     {
       fixed( char* session = SessionWithAFacet() )
