@@ -156,6 +156,34 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void TheStatusBarShowsTheLaserPowerAndShutterTheSensorConfigurationSets()
+    {
+      VxScanForm form = Open();
+      form.Update();
+      Menu( form, "mpConfigureScannerConfigurationToolStripMenuItem" ).PerformClick();
+      SensorConfigurationForm sensorConfiguration = Shown<SensorConfigurationForm>();
+      foreach( var (name, value) in new[] { ("mpLaserPowerTrackbar", 35), ("mpShutterTrackbar", 250) } )
+      {
+        TrackBar bar = Find<TrackBar>( sensorConfiguration, name );
+        Assert.True( bar.Visible && bar.Enabled );
+        bar.Value = value;
+        typeof( TrackBar ).GetMethod( "OnScroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic ).Invoke( bar, new object[] { EventArgs.Empty } );
+      }
+      Find<Button>( sensorConfiguration, "mpOkButton" ).PerformClick();
+      Application.DoEvents();
+      form.Update();
+
+      // Scanning shows them in the status bar.
+      ToolStripMenuItem scanning = Menu( form, "mpProjectScanningToolStripMenuItem" );
+      scanning.PerformClick();
+      Application.DoEvents();
+      string[] panels = Field<StatusBar>( form, "mpStatusBar" ).Panels.Cast<StatusBarPanel>().Select( panel => panel.Text ).ToArray();
+      scanning.PerformClick();
+      Assert.Contains( panels, text => text.EndsWith( " 35 %" ) );
+      Assert.Contains( panels, text => text.EndsWith( " 2.5 ms" ) );
+    }
+
+    [Fact]
     public void TheTrackerAndProbesMenusAreOfferedOnlyWithATracker()
     {
       VxScanForm form = Open();

@@ -155,6 +155,19 @@ public partial class AcquisitionHandyScanGui : ProcessGui.AcquisitionGuiBase
   } // AcquisitionHandyScanGui.GetCameraSerialNumber
 
 
+  /// <summary>The attached process's laser power (fraction of full power) and shutter (ms, the first camera's, as its settings panel shows it); 0 with none.</summary>
+  unsafe public override Double GetLaserPower()
+  {
+    return mpProcess != null ? mpProcess->parameters.laserPower : 0;
+  } // AcquisitionHandyScanGui.GetLaserPower
+
+
+  unsafe public override Double GetShutter()
+  {
+    return mpProcess != null ? mpProcess->cameras[0].shutter.value : 0;
+  } // AcquisitionHandyScanGui.GetShutter
+
+
   unsafe public override Boolean GetLastTriggerState()
   {
     if( mpProcess != null )
