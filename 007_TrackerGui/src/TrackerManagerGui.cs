@@ -1273,7 +1273,8 @@ namespace TrackerGui
         }
 
         /// <summary>
-        /// The emulator reports a single tip. Detached reports zero.
+        /// The emulator reports one tip at least (its own), the tips added to it besides. Detached
+        /// reports zero.
         /// </summary>
         public unsafe int GetTipCount()
         {
@@ -1284,7 +1285,7 @@ namespace TrackerGui
             if ((mpProbeEmulatorForm != null) && mpProbeEmulatorForm.Visible)
             {
                 // by default
-                return 1;
+                return Math.Max(1, mpTrackerManager != null ? mpTrackerManager->pProbingManager->mTipArray.Size : 0);
             }
 
             // Count tip

@@ -249,6 +249,37 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void ProbesAddedFromTheProbingPanelWithTheEmulatorAreListed()
+    {
+      bool showConfigureSystem = RegistryManager.Instance.ShowConfigureSystem.GetBool();
+      RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+      try
+      {
+        Open( "Tracker" );
+        Menu( mForm, "mpConfigureProbeEmulatorToolStripMenuItem" ).PerformClick();
+        mForm.Update();
+        VxRightSideControl probing = Field<VxRightSideControl>( mForm, "mpVxRightSideControl" );
+        foreach( var (name, diameter) in new[] { ("Ruby 6", "6"), ("Steel 3", "3") } )
+        {
+          ToolStripMenuItem add = Field<ToolStripMenuItem>( probing, "mpAddProbeToolStripMenuItem" );
+          Assert.True( add.Enabled );
+          add.PerformClick();
+          TrackerGui.ProbesAndTipsForm tips = Application.OpenForms.OfType<TrackerGui.ProbesAndTipsForm>().Single( form => form.Visible );
+          tips.Controls.Find( "mpTipNameTextBox", true )[0].Text = name;
+          tips.Controls.Find( "mpTipDiameterTextBox", true )[0].Text = diameter;
+          ( (Button)tips.Controls.Find( "mpOkButton", true )[0] ).PerformClick();
+          mForm.Update();
+        }
+        Assert.Equal( new object[] { "Ruby 6 - 6.00 mm", "Steel 3 - 3.00 mm" }, Field<DataGridView>( probing, "mpProbesDataGridView" ).Rows.Cast<DataGridViewRow>().Select( row => row.Cells[1].Value ) );
+        Assert.True( mForm.GetTrackerManagerGui().IsProbeTipAlreadyExist( "Steel 3" ) );
+      }
+      finally
+      {
+        RegistryManager.Instance.ShowConfigureSystem.SetBool( showConfigureSystem );
+      }
+    }
+
+    [Fact]
     public void TheRecycleBinPanelShowsWithItsDetails()
     {
       Open();
