@@ -116,19 +116,7 @@ namespace Program.Tests
       Menu( "mpFileImportSurfaceToolStripMenuItem" ).PerformClick();
       ImportScansForm import = OpenForm<ImportScansForm>();
       Assert.NotNull( import );
-      OpenFileDialog dialog = FileAccessControl.Instance().GetSessionOpenDialog();
-      Timer timer = new Timer { Interval = 100 };
-      timer.Tick += ( s, e ) =>
-      {
-        if( Field<Form>( dialog, "form" ) is Form form && form.Visible )
-        {
-          timer.Stop();
-          timer.Dispose();
-          Field<ComboBox>( dialog, "fileNameComboBox" ).Text = session;
-          Field<Button>( dialog, "openSaveButton" ).PerformClick();
-        }
-      };
-      timer.Start();
+      AnswerFileDialog( FileAccessControl.Instance().GetSessionOpenDialog(), session );
       Field<Button>( import, "mpAddSessionButton" ).PerformClick();
       DataGridView scans = Field<DataGridView>( import, "mpSessionsDataGridView" );
       DataGridViewRow part = scans.Rows.Cast<DataGridViewRow>().Last();
