@@ -156,6 +156,34 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void TheStatusBarShowsTheLaserPowerAndShutterTheSensorConfigurationSets()
+    {
+      VxScanForm form = Open();
+      form.Update();
+      Menu( form, "mpConfigureScannerConfigurationToolStripMenuItem" ).PerformClick();
+      SensorConfigurationForm sensorConfiguration = Shown<SensorConfigurationForm>();
+      foreach( var (name, value) in new[] { ("mpLaserPowerTrackbar", 35), ("mpShutterTrackbar", 250) } )
+      {
+        TrackBar bar = Find<TrackBar>( sensorConfiguration, name );
+        Assert.True( bar.Visible && bar.Enabled );
+        bar.Value = value;
+        typeof( TrackBar ).GetMethod( "OnScroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic ).Invoke( bar, new object[] { EventArgs.Empty } );
+      }
+      Find<Button>( sensorConfiguration, "mpOkButton" ).PerformClick();
+      Application.DoEvents();
+      form.Update();
+
+      // Scanning shows them in the status bar.
+      ToolStripMenuItem scanning = Menu( form, "mpProjectScanningToolStripMenuItem" );
+      scanning.PerformClick();
+      Application.DoEvents();
+      string[] panels = Field<StatusBar>( form, "mpStatusBar" ).Panels.Cast<StatusBarPanel>().Select( panel => panel.Text ).ToArray();
+      scanning.PerformClick();
+      Assert.Contains( panels, text => text.EndsWith( " 35 %" ) );
+      Assert.Contains( panels, text => text.EndsWith( " 2.5 ms" ) );
+    }
+
+    [Fact]
     public void TheTrackerAndProbesMenusAreOfferedOnlyWithATracker()
     {
       VxScanForm form = Open();
@@ -224,7 +252,7 @@ namespace Program.Tests
         return false;
       } ) )
       {
-        File.WriteAllText( template, "# older\n" + File.ReadAllText( template ) );
+        File.WriteAllText( template, File.ReadAllText( template ).Replace( "[Scanner]", "[Scanner]\n# older" ) );
         save.PerformClick();
         Assert.DoesNotContain( "# older", File.ReadAllText( template ) );
         Assert.Contains( "Acquisition=AcquisitionHandyScan", File.ReadAllText( template ) );
@@ -239,6 +267,32 @@ namespace Program.Tests
       Assert.Equal( "3", ScannerParameters()["Shutter"] );
       Menu( form, "mpConfigureSessionParametersRestoreFactorySettingsToolStripMenuItem" ).PerformClick();
       Assert.Empty( ScannerParameters() );
+    }
+
+    [Fact]
+    public void SavingTheSettingsOfAnOpenedSessionKeepsItsScans()
+    {
+      string session = Path.Combine( mInstallation, "Part.session" );
+      File.WriteAllLines( session, File.ReadAllLines( ShippedTemplate ).Concat( new[] { "Supports=ModifyScanParameters", "[Tracker]", "Version=1", "[Session]", "CurrentScan=0", "Scan=Part", "Facet=0 0 0 10 0 0 0 10 0" } ) );
+      mForm = new VxScanForm( session, false );
+      Application.DoEvents();
+      mForm.Update();
+      ToolStripMenuItem save = Menu( mForm, "mpConfigureSessionParametersSaveCurrentSettingsToolStripMenuItem" );
+      Assert.True( save.Enabled );
+      using( Every( () =>
+      {
+        Form question = MessageBoxShown();
+        if( question != null )
+          question.DialogResult = DialogResult.OK;
+        return question != null;
+      } ) )
+      {
+        save.PerformClick();
+      }
+      string[] saved = File.ReadAllLines( session );
+      Assert.Contains( "[Scanner]", saved );
+      Assert.Contains( "[Tracker]", saved );
+      Assert.Contains( "Facet=0 0 0 10 0 0 0 10 0", saved );
     }
 
     [Fact]

@@ -87,6 +87,37 @@ namespace Program.Tests
       Assert.Equal( 0, type.SelectedIndex );
     }
 
+    // The positioning features (normal, then coded) of the current scan, as the engine stand-in holds them.
+    unsafe float[][][] Features()
+    {
+      ScanSection.State section = Engine.Native.Of<ScanSection.State>( Scan.Of( mForm.GetConfigurationGuiForm().GetScan() ).mpSection );
+      return new[] { section.mpFeatures.ToArray(), section.mpCodedFeatures.ToArray() };
+    }
+
+    [Fact]
+    public void PositioningFeaturesSavedFromTheFileMenuOpenInAnotherScan()
+    {
+      string session = Path.Combine( mInstallation, "Part.session" );
+      File.WriteAllLines( session, File.ReadAllLines( ShippedTemplate ).Concat( new[] { "[Session]", "CurrentScan=0", "Scan=Part", "Facet=0 0 0 10 0 0 0 10 0", "Feature=1 2 3", "Feature=4 5 6.5", "CodedFeature=7 8 9" } ) );
+      Licence.AgreeWhenAsked();
+      mForm = new VxScanForm( session, false );
+      Application.DoEvents();
+      mForm.Update();
+      float[][][] features = Features();
+      AnswerFileDialog( FileAccessControl.Instance().GetFeaturesSaveDialog(), Path.Combine( mInstallation, "Features" ) );
+      Menu( mForm, "mpFileSavePositioningFeaturesToolStripMenuItem" ).PerformClick();
+      Application.DoEvents();
+      string saved = Directory.GetFiles( mInstallation, "Features*" ).Single();
+
+      Call( mForm.GetVxScanTreeView(), "mpAddProjectButton_VxToolBarButton_Click" );
+      mForm.Update();
+      Assert.Empty( Features()[0] );
+      AnswerFileDialog( FileAccessControl.Instance().GetFeaturesOpenDialog(), saved );
+      Menu( mForm, "mpFileOpenPositioningFeaturesToolStripMenuItem" ).PerformClick();
+      Application.DoEvents();
+      Assert.Equal( features, Features() );
+    }
+
     [Fact]
     public void TheSurfacePanelShowsAndItsParametersApplyAndCancel()
     {
@@ -215,6 +246,37 @@ namespace Program.Tests
       Show( DisplayMode.Photogrammetry );
       Assert.True( E<Control>( "mpPhotogrammetryDetailsExpando" ).Visible );
       Assert.True( E<Control>( "mpPhotogrammetryParametersExpando" ).Visible );
+    }
+
+    [Fact]
+    public void ProbesAddedFromTheProbingPanelWithTheEmulatorAreListed()
+    {
+      bool showConfigureSystem = RegistryManager.Instance.ShowConfigureSystem.GetBool();
+      RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+      try
+      {
+        Open( "Tracker" );
+        Menu( mForm, "mpConfigureProbeEmulatorToolStripMenuItem" ).PerformClick();
+        mForm.Update();
+        VxRightSideControl probing = Field<VxRightSideControl>( mForm, "mpVxRightSideControl" );
+        foreach( var (name, diameter) in new[] { ("Ruby 6", "6"), ("Steel 3", "3") } )
+        {
+          ToolStripMenuItem add = Field<ToolStripMenuItem>( probing, "mpAddProbeToolStripMenuItem" );
+          Assert.True( add.Enabled );
+          add.PerformClick();
+          TrackerGui.ProbesAndTipsForm tips = Application.OpenForms.OfType<TrackerGui.ProbesAndTipsForm>().Single( form => form.Visible );
+          tips.Controls.Find( "mpTipNameTextBox", true )[0].Text = name;
+          tips.Controls.Find( "mpTipDiameterTextBox", true )[0].Text = diameter;
+          ( (Button)tips.Controls.Find( "mpOkButton", true )[0] ).PerformClick();
+          mForm.Update();
+        }
+        Assert.Equal( new object[] { "Ruby 6 - 6.00 mm", "Steel 3 - 3.00 mm" }, Field<DataGridView>( probing, "mpProbesDataGridView" ).Rows.Cast<DataGridViewRow>().Select( row => row.Cells[1].Value ) );
+        Assert.True( mForm.GetTrackerManagerGui().IsProbeTipAlreadyExist( "Steel 3" ) );
+      }
+      finally
+      {
+        RegistryManager.Instance.ShowConfigureSystem.SetBool( showConfigureSystem );
+      }
     }
 
     [Fact]
