@@ -320,6 +320,8 @@ namespace IxviMex
         internal void EnableFacetsSelectTriangleOnly()
         {
             mFacetsSelectTriangleOnlyModeEnabled = true;
+            // The facets are selected in the facets display (the only one the viewer selects them in)
+            GetSelectionManager().SetDisplayType(ConfigurationGui.DisplayType.Facets);
         }
 
         internal void DisableFacetsSelectTriangleOnly()
