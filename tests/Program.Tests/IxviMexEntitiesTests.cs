@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BuildEntityGui;
 using ConfigurationGui;
@@ -84,6 +85,37 @@ namespace Program.Tests
       Assert.Equal( 4, Entities.Count );
       Assert.Equal( EntityType.Type.Point, point.mType );
       Assert.Equal( new double[] { 1, 2, 3 }, point.mpPosition.Take( 3 ).Select( v => Math.Round( v, 6 ) ) );
+    }
+
+    static void Raise( Control control, string handler, MouseEventArgs e ) =>
+      typeof( Control ).GetMethod( handler, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( control, new object[] { e } );
+
+    [Fact]
+    public void BestFitPlaneIsBuiltOnTheFacetsDraggedOverInTheView()
+    {
+      mForm.GetSelectionManager().SetDisplayType( DisplayType.Entities );
+      mForm.Update();
+      Menu( "mpEditAddPlaneToolStripMenuItem" ).PerformClick();
+      EntityFrameWizard wizard = OpenForm<EntityFrameWizard>();
+      Field<ComboBox>( wizard, "mpBuildingModeComboBox" ).SelectedIndex = 0; // best fit
+      Assert.IsType<BuildEntityBestFitControl>( Field<AddEntityMethodBase>( wizard, "mpAddEntityMethod" ) );
+      Button next = Field<Button>( wizard, "mpNextButton" );
+      Assert.False( next.Enabled );
+
+      // A rectangle dragged over the whole view with the left button
+      Viewer3d.Viewer3dControl viewer = mForm.GetViewer3dControl();
+      Raise( viewer, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, 1, 1, 0 ) );
+      Raise( viewer, "OnMouseMove", new MouseEventArgs( MouseButtons.Left, 0, viewer.Width - 2, viewer.Height - 2, 0 ) );
+      Raise( viewer, "OnMouseUp", new MouseEventArgs( MouseButtons.Left, 1, viewer.Width - 2, viewer.Height - 2, 0 ) );
+      Assert.True( next.Enabled && next.Visible );
+      next.PerformClick();
+      next.PerformClick();
+      Application.DoEvents();
+
+      Assert.Null( OpenForm<EntityFrameWizard>() );
+      EntityState plane = Entities.Single();
+      Assert.Equal( EntityType.Type.Plane, plane.mType );
+      Assert.Equal( 1.0, Math.Abs( plane.mpAxes[2] ), 6 );
     }
 
     [Fact]
