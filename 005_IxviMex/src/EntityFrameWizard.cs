@@ -328,7 +328,7 @@ namespace IxviMex
                 Location = new Point(Location.X, 0);
                 Height = Screen.PrimaryScreen.Bounds.Height - 30;
                 Width += 20;
-                mpScrollablePanel.VerticalScroll.Value = mpScrollablePanel.VerticalScroll.Maximum - 1;
+                mpScrollablePanel.AutoScrollPosition = new Point(0, mpScrollablePanel.VerticalScroll.Maximum);
             }
 
             // Locks the maximum to the fitted size so the user cannot stretch the form past its
