@@ -1,4 +1,4 @@
-// Stand-in for the OpenGL renderer (opengl32, glu32 and the wgl/gdi32 context calls): keeps the state the code sets and draws nothing.
+// Stand-in for the OpenGL renderer (opengl32, glu32 and the wgl/gdi32 context calls): keeps the state the code sets and draws nothing (a swap shows the cleared colour buffer: the window painted black).
 using System;
 using System.Runtime.InteropServices;
 
@@ -53,6 +53,9 @@ namespace Graphic
 
         public static int SwapBuffers(HDC__* pDC)
         {
+            // The frame shown is the cleared colour buffer (black): the whole window is painted
+            using (System.Drawing.Graphics lpGraphics = System.Drawing.Graphics.FromHdc((IntPtr)pDC))
+                lpGraphics.Clear(System.Drawing.Color.Black);
             return 1;
         }
     }
