@@ -109,6 +109,10 @@ namespace Program.Tests
       Raise( viewer, "OnMouseUp", new MouseEventArgs( MouseButtons.Left, 1, viewer.Width - 2, viewer.Height - 2, 0 ) );
       Assert.True( next.Enabled && next.Visible );
       next.PerformClick();
+      // The fit's parameters, each in a row of its own
+      GroupBox parameters = Field<GroupBox>( Field<AddEntityMethodBase>( wizard, "mpAddEntityMethod" ), "mpParametersGroupBox" );
+      List<Control> shown = parameters.Controls.Cast<Control>().Where( control => control.Visible ).ToList();
+      Assert.All( shown, control => Assert.DoesNotContain( shown, other => other != control && other.Bounds.IntersectsWith( control.Bounds ) ) );
       next.PerformClick();
       Application.DoEvents();
 
@@ -116,6 +120,25 @@ namespace Program.Tests
       EntityState plane = Entities.Single();
       Assert.Equal( EntityType.Type.Plane, plane.mType );
       Assert.Equal( 1.0, Math.Abs( plane.mpAxes[2] ), 6 );
+    }
+
+    [Fact]
+    public void AWizardPageTallerThanTheScreenKeepsTheWizardOnTheScreenAtItsSizeShowingThePageEnd()
+    {
+      mForm.GetSelectionManager().SetDisplayType( DisplayType.Entities );
+      mForm.Update();
+      Menu( "mpEditBuildReferenceToolStripMenuItem" ).PerformClick();
+      EntityFrameWizard wizard = OpenForm<EntityFrameWizard>();
+      ComboBox methods = Field<ComboBox>( wizard, "mpBuildingModeComboBox" );
+      methods.SelectedIndex = 0; // plane, line, point: three steps, taller than the screen
+      System.Drawing.Size size = wizard.Size;
+      methods.SelectedIndex = 1;
+      methods.SelectedIndex = 0;
+      Application.DoEvents();
+
+      Assert.Equal( size, wizard.Size );
+      Assert.True( wizard.Top >= 0 && wizard.Bottom <= Screen.PrimaryScreen.Bounds.Bottom );
+      Assert.Equal( Field<Panel>( wizard, "mpScrollablePanel" ).ClientSize.Height, Field<Panel>( wizard, "mpControlPanel" ).Bottom );
     }
 
     [Fact]
