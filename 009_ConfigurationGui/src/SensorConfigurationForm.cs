@@ -777,14 +777,14 @@ namespace ConfigurationGui
 
 			// The form size is fixed :
 			// - The vertical size of the form, added with the size of the Menu.
-			// - The horizontal size of the window plus the size of the left panel.
+			// - The horizontal size of the window plus the size of the left panel and the borders.
 			// NOTE : The left panel is normally always visible to the user.
 
 			// Calculating the horizontal size.
 			lSizeH += this.DockPadding.Right
 				+ this.DockPadding.Left 
 				+ mpMainPanel.Width
-				+ mpLeftPanel.Width;
+				+ mpLeftPanel.Width + this.Width - this.ClientSize.Width;
       
 			// Calculating the vertical size.
 			lDeltaV =  this.ClientSize.Height - this.ClientSize.Height;
