@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -104,24 +105,38 @@ namespace Program.Tests
     }
 
     [Fact]
-    public void KeyboardShortcutsListsTheShortcutKeys()
+    public void KeyboardShortcutsListsTheKeyEachFunctionIsBoundTo()
     {
       VxScanForm form = Open();
       form.Update();
-      string newSessionKey = null;
+      var functions = new Dictionary<string, ShortcutManagerFunctions>
+      {
+        ["mpNewSessionKeyLabel"] = ShortcutManagerFunctions.NewSession, ["mpOpenSessionKeyLabel"] = ShortcutManagerFunctions.OpenSession,
+        ["mpSaveSessionKeyLabel"] = ShortcutManagerFunctions.SaveSession, ["mpToggleRunningKeyLabel"] = ShortcutManagerFunctions.Start,
+        ["mpSaveFacetsKeyLabel"] = ShortcutManagerFunctions.SaveFacets, ["mpAddProjectKeyLabel"] = ShortcutManagerFunctions.AddScan,
+        ["mpRemoveProjectKeyLabel"] = ShortcutManagerFunctions.RemoveScan, ["mpResetProjectKeyLabel"] = ShortcutManagerFunctions.ResetScan,
+        ["mpLockZoomKeyLabel"] = ShortcutManagerFunctions.ToogleLockZoom, ["mpLockViewpointKeyLabel"] = ShortcutManagerFunctions.ToogleLockViewpoint,
+        ["mpResetViewpointKeyLabel"] = ShortcutManagerFunctions.ResetViewpoint, ["mpEditFacetsKeyLabel"] = ShortcutManagerFunctions.ToggleEditFacets,
+        ["mpClearSelectionKeyLabel"] = ShortcutManagerFunctions.ClearSelection, ["mpSensorConfigurationKeyLabel"] = ShortcutManagerFunctions.OpenSensorConfigurationForm,
+      };
+      var shown = new Dictionary<string, string>();
       using( Every( () =>
       {
         ShortcutManagerListForm list = Shown<ShortcutManagerListForm>();
         if( list == null )
           return false;
-        newSessionKey = Find<Label>( list, "mpNewSessionKeyLabel" ).Text;
+        foreach( string label in functions.Keys )
+          shown[label] = Find<Label>( list, label ).Text;
         Find<Button>( list, "mpOkButton" ).PerformClick();
         return true;
       } ) )
       {
         Menu( form, "mpHelpKeyboardShortcutsToolStripMenuItem" ).PerformClick();
       }
-      Assert.False( string.IsNullOrEmpty( newSessionKey ) );
+      // The keys the main window binds, by function.
+      var bindings = Field<ShortcutManagerKeyFunctionBindings[]>( Field<ShortcutManager>( form, "mpShortcutManager" ), "mpKeyFunctionBindingsArray" );
+      foreach( var pair in functions )
+        Assert.Equal( new KeysConverter().ConvertToString( bindings.First( binding => binding.Function == (int)pair.Value ).KeyData ), shown[pair.Key] );
     }
 
     [Fact]
@@ -153,6 +168,82 @@ namespace Program.Tests
       Assert.True( progressShown );
       Assert.Equal( GuiState.Stopped, form.GetGuiState() );
       Assert.True( form.GetConfigurationGuiForm().IsScannerReady() );
+    }
+
+    // Whether a control is seen whole: inside the client area of each control that holds it, up to its window.
+    static bool Whole( Control control )
+    {
+      Rectangle bounds = control.Parent.RectangleToScreen( control.Bounds );
+      for( Control parent = control.Parent; parent != null; parent = parent.Parent )
+        if( !parent.RectangleToScreen( parent.ClientRectangle ).Contains( bounds ) )
+          return false;
+      return true;
+    }
+
+    [Fact]
+    public void TheSensorConfigurationShowsThePlugInsControlsBesideItsButtons()
+    {
+      VxScanForm form = Open();
+      form.Update();
+      Menu( form, "mpConfigureScannerConfigurationToolStripMenuItem" ).PerformClick();
+      SensorConfigurationForm configuration = Shown<SensorConfigurationForm>();
+      Application.DoEvents();
+      foreach( string name in new[] { "mpApplyButton", "mpShutterGroupBox", "mpLaserGroupBox", "mpLaserLinesGroupBox" } )
+        Assert.True( Whole( Find<Control>( configuration, name ) ), name );
+      Find<Button>( configuration, "mpOkButton" ).PerformClick();
+    }
+
+    [Fact]
+    public void TheSensorCalibrationShowsTheCalibrationControlAboveItsButtons()
+    {
+      Action restore = Keep( RegistryManager.Instance.EnableAnalyzeCalibration );
+      try
+      {
+        RegistryManager.Instance.EnableAnalyzeCalibration.SetBool( true );
+        VxScanForm form = Open();
+        form.Update();
+        Menu( form, "mpConfigureScannerCalibrationToolStripMenuItem" ).PerformClick();
+        SensorCalibrationForm calibration = Shown<SensorCalibrationForm>();
+        Application.DoEvents();
+        foreach( string name in new[] { "mpAcquireButton", "mpOptimizeButton", "mpAnalyzeButton", "mpViewer2d3Viewer3dControl", "mpOkButton", "mpCancelButton" } )
+          Assert.True( Whole( Find<Control>( calibration, name ) ), name );
+        Find<Button>( calibration, "mpCancelButton" ).PerformClick();
+      }
+      finally
+      {
+        restore();
+      }
+    }
+
+    [Fact]
+    public void TheSystemConfigurationShowsTheLaserModelOfTheSensorParameters()
+    {
+      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
+      try
+      {
+        RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+        VxScanForm form = Open();
+        form.Update();
+        Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
+        ConfigurationGuiForm system = form.GetConfigurationGuiForm();
+        Find<TabControl>( system, "mpMainControl" ).SelectedTab = Find<TabPage>( system, "mpScannerTabPage" );
+        Find<TabControl>( system, "mpScannerTabControl" ).SelectedTab = Find<TabPage>( system, "mpSensorParametersTabPage" );
+        TabControl parameters = Find<TabControl>( system, "mpParametersTabControl" );
+        parameters.SelectedTab = parameters.TabPages.Cast<TabPage>().Single( page => page.Text == "Laser Camera 1" );
+        Application.DoEvents();
+        // The laser tab scrolls to each field, as the user scrolls it.
+        foreach( string name in new[] { "mpCorrection0TextBox", "mpCorrection3TextBox", "mpMaximumTemperatureTextBox", "mpCompensationModeComboBox" } )
+        {
+          Control field = parameters.SelectedTab.Controls.Find( name, true )[0];
+          parameters.SelectedTab.ScrollControlIntoView( field );
+          Assert.True( Whole( field ), name );
+        }
+        system.Hide();
+      }
+      finally
+      {
+        restore();
+      }
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System.Reflection;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -121,6 +122,41 @@ namespace Program.Tests
       Application.DoEvents();
       Assert.True( form.GetConfigurationGuiForm().IsSessionValid() );
       Assert.Equal( written, form.GetConfigurationGuiForm().GetSessionFileName() );
+    }
+
+    [Fact]
+    public void TheSessionAndFeaturesDialogsOfferTheirFileTypes()
+    {
+      VxScanForm form = Open();
+      form.GetConfigurationGuiForm().CreateScan();
+      form.Update();
+      FileAccessControl files = FileAccessControl.Instance();
+      var dialogs = new Dictionary<string, FileDialog>
+      {
+        ["mpFileOpenSessionToolStripMenuItem"] = files.GetSessionOpenDialog(), ["mpFileSaveSessionToolStripMenuItem"] = files.GetSessionSaveDialog(),
+        ["mpFileOpenTrackingModelToolStripMenuItem"] = files.GetFeaturesOpenDialog(),
+      };
+      foreach( var pair in dialogs )
+      {
+        // The dialog's "Files of type" as it shows, then the dialog cancelled.
+        int types = -1;
+        Timer timer = new Timer { Interval = 100 };
+        timer.Tick += ( s, e ) =>
+        {
+          if( Field<object>( pair.Value, "form" ) is Form shown && shown.Visible )
+          {
+            timer.Stop();
+            types = Field<ComboBox>( pair.Value, "fileTypeComboBox" ).Items.Count;
+            Field<Button>( pair.Value, "cancelButton" ).PerformClick();
+          }
+        };
+        timer.Start();
+        ToolStripMenuItem item = Menu( form, pair.Key );
+        Assert.True( item.Enabled && item.Available, pair.Key );
+        item.PerformClick();
+        timer.Dispose();
+        Assert.True( types > 0, pair.Key );
+      }
     }
 
     [Fact]
