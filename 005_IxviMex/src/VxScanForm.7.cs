@@ -861,8 +861,10 @@ namespace IxviMex
 				if (configurationGuiForm != null && configurationGuiForm.IsReadyToTerminate())
 				{
 					// Terminate runs before Close because Close re-enters VxScanForm_Closing,
-					// which cancels the close unless mTerminated is set.
+					// which cancels the close unless mTerminated is set. Quit disabled the form, and
+					// a disabled form ignores a close: it is enabled again first.
 					this.Terminate();
+					this.Enabled = true;
 					this.Close();
 				}
 			}
