@@ -141,6 +141,7 @@ namespace IxviMex
 					mpVxScanForm.GetFacetsSelection().SelectRecycledFacets(ppNode.Data);
 					break;
 			}
+			ppNode.CurrentlySelected = true;
 			ppNode.SelectNode();
 			if (TreeViewSelectionChange != null)
 				TreeViewSelectionChange(mpSelectedProjectNodeText, ppNode.Type, ppNode.Data);

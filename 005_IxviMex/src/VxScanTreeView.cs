@@ -1560,8 +1560,9 @@ namespace IxviMex
                     mpVxScanForm.mpShortcutManager.CancelInterception = true;
 
                     // The native selection and highlight are cleared so the label being edited is
-                    // drawn in normal window colours.
-                    mpSessionTreeView.SelectedNode = null;
+                    // drawn in normal window colours. Under Mono the edit begins within the tree's
+                    // mouse-down, which goes on with the selected node: the clearing waits for it.
+                    mpSessionTreeView.BeginInvoke(new MethodInvoker(delegate { mpSessionTreeView.SelectedNode = null; }));
 
                     lBackgroundColor = SystemColors.Window;
                     ((TreeNode)e.Node).BackColor = lBackgroundColor;
