@@ -160,9 +160,14 @@ namespace UtilitiesGui
 		protected override void OnAfterSelect(TreeViewEventArgs e)
 		{
 			// Any selection not recorded as current is undone, so the native highlight only
-			// appears on nodes chosen through this class. Under Mono a click selects the node last
-			// set, after NodeMouseClick's handlers: none when they cleared the selection.
-			if (base.SelectedNode != null && !base.SelectedNode.Equals(this.mpCurrentSelectedNode))
+			// appears on nodes chosen through this class. Under Mono a click selects, after
+			// NodeMouseClick's handlers, the node they set last: none when they cleared the
+			// selection, and then the node they recorded as current is selected.
+			if (base.SelectedNode == null)
+			{
+				base.SelectedNode = this.mpCurrentSelectedNode;
+			}
+			else if (!base.SelectedNode.Equals(this.mpCurrentSelectedNode))
 			{
 				base.SelectedNode = null;
 			}
