@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BuildEntityGui;
 using ConfigurationGui;
@@ -138,6 +139,28 @@ namespace Program.Tests
 
       Assert.Null( OpenForm<ImportScansForm>() );
       Assert.Equal( facets + 2, EntityKernel.Section( Section ).mpFacets.Count );
+    }
+
+    // A click on the selected entity's node edits its name: Return renames the entity with the
+    // name typed, and refuses an empty one.
+    [Fact]
+    public void ANameTypedOnTheSelectedEntityNodeRenamesTheEntity()
+    {
+      EntityKernel.Add( Section, EntityType.Type.Plane, new double[] { 0, 0, 0 }, new double[] { 0, 0, 1 } );
+      mForm.Update();
+      TreeViewMS view = Field<TreeViewMS>( mForm.GetVxScanTreeView(), "mpSessionTreeView" );
+      Func<TreeNode> entities = () => view.Nodes[0].Nodes.OfType<VxScanTreeNode>().First( n => n.Type == DisplayType.Entities );
+      Click( view, entities() );
+      entities().Expand();
+      foreach( string name in new[] { "Corner", "" } )
+      {
+        Click( view, entities().Nodes[0] );
+        Click( view, entities().Nodes[0] );
+        TextBox label = view.Controls.OfType<TextBox>().Single( box => box.Visible );
+        label.Text = name;
+        typeof( Control ).GetMethod( "OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( label, new object[] { new KeyEventArgs( Keys.Return ) } );
+        Assert.Equal( "Corner", Entities[0].mpName );
+      }
     }
 
     [Fact]

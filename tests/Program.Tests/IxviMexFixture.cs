@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ConfigurationGui;
 using IxviMex;
 using UtilitiesGui;
+using Xunit;
 
 namespace Program.Tests
 {
@@ -55,6 +56,16 @@ namespace Program.Tests
 
     static IEnumerable<ToolStripItem> Items( ToolStripItemCollection items ) =>
       items.Cast<ToolStripItem>().SelectMany( item => new[] { item }.Concat( item is ToolStripDropDownItem menu ? Items( menu.DropDownItems ) : Enumerable.Empty<ToolStripItem>() ) );
+
+    // A left click on a node of a tree as Mono delivers it: the tree's own mouse down and up there.
+    protected static void Click( TreeView view, TreeNode node )
+    {
+      Assert.True( view.Enabled && view.Visible );
+      MouseEventArgs click = new MouseEventArgs( MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + node.Bounds.Height / 2, 0 );
+      foreach( string name in new[] { "OnMouseDown", "OnMouseUp" } )
+        typeof( Control ).GetMethod( name, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( view, new object[] { click } );
+      Application.DoEvents();
+    }
 
     // A field of any access, declared by the owner's type or one of its bases.
     protected static T Field<T>( object owner, string name )

@@ -136,6 +136,24 @@ namespace Program.Tests
       Assert.Equal( applied, spikes.Value );
     }
 
+    // Clicks on the tree, one after the other (the recycle bin, again, then the entities): each
+    // selects its node and shows its panel.
+    [Fact]
+    public void ClicksOnTheTreeSelectTheirNodesAndShowTheirPanels()
+    {
+      Open();
+      TreeViewMS view = Field<TreeViewMS>( mForm.GetVxScanTreeView(), "mpSessionTreeView" );
+      TreeNode bin = Nodes( view.Nodes ).OfType<VxScanTreeNode>().First( n => n.Type == DisplayType.RecycleBin );
+      TreeNode entities = Nodes( view.Nodes ).OfType<VxScanTreeNode>().First( n => n.Type == DisplayType.Entities );
+      Click( view, bin );
+      Click( view, bin );
+      Click( view, entities );
+      Assert.True( mForm.Enabled );
+      Assert.Same( entities, view.GetCurrentSelectedNode() );
+      Assert.Equal( DisplayType.Entities, mForm.GetSelectionManager().GetDisplayType() );
+      Assert.True( P( "mpEntitiesPanel" ).Visible );
+    }
+
     [Fact]
     public void TheEntitiesPanelShowsWithItsDetails()
     {

@@ -72,6 +72,18 @@ namespace Program.Tests
       form.Update();
       Assert.True( newSession.Available );
     }
+    // File > Quit ends the program: once the session has quit, the window closes.
+    [Fact]
+    public void QuitFromTheFileMenuClosesTheWindow()
+    {
+      VxScanForm form = Open();
+      Menu( form, "mpFileQuitToolStripMenuItem" ).PerformClick();
+      for( DateTime end = DateTime.Now.AddSeconds( 10 ); !form.IsDisposed && DateTime.Now < end; )
+        Application.DoEvents();
+      Assert.True( form.IsDisposed );
+      mForm = null;
+    }
+
     [Fact]
     public void TheScanButtonStartsScanningAndAgainStopsIt()
     {
