@@ -27,7 +27,7 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool lEnabled = !( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped );
+			bool lEnabled = !( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Running );
 			if ( mpMenuItem.Enabled != lEnabled )
 			{
 				mpMenuItem.Enabled = lEnabled;

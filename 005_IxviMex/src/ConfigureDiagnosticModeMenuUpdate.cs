@@ -47,7 +47,7 @@ namespace IxviMex
 			// Only the ready and session calibrated states qualify, and then only with a ready
 			// scanner or a created tracker.
 			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			// The &= clears any state match when neither device is available, as there is nothing
 			// to diagnose.
 			lEnabled &= (GetConfigurationGuiForm().IsScannerReady() || GetConfigurationGuiForm().IsTrackerCreated());

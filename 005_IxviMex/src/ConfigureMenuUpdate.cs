@@ -45,9 +45,9 @@ namespace IxviMex
             bool lEnabled =
                 (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
                 GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
                 GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled) &&
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) &&
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !IsMovingTextureProjectionPrimitive() &&
                 !IsFacetsEditionModeEnabled() &&

@@ -32,7 +32,7 @@ namespace IxviMex
 			// Only the ready and session calibrated states allow toggling the emulator; every
 			// other state disables it.
 			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 
 			if (mpMenu.Enabled != lEnabled)
 			{

@@ -40,10 +40,10 @@ namespace IxviMex
 			// Besides ready and session calibrated, the tracker connected, tracker calibrated and
 			// view image states also allow it.
 			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Tracking);
 			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 
 			if (mpMenu.Enabled != lEnabled)
 			{

@@ -32,7 +32,7 @@ namespace IxviMex
 			// Memorize the state
 			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			// Needs the scanner ready on top of an accepted state; otherwise the item stays
 			// disabled.
 			vEnabled &= GetConfigurationGuiForm().IsScannerReady();
@@ -84,7 +84,7 @@ namespace IxviMex
 			// Memorize the state
 			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			// Same rule as scanner configuration: free, project or facet edition state, and a
 			// ready scanner.
 			vEnabled &= GetConfigurationGuiForm().IsScannerReady();

@@ -54,7 +54,7 @@ namespace IxviMex
 			// Ready, session calibrated and photogrammetry states allow it, but never while a
 			// photogrammetry acquisition is running.
 			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Photogrammetry);
 			// The &= overrides every state match, so starting an acquisition disables the submenu
 			// even in an allowed state.

@@ -34,9 +34,9 @@ namespace IxviMex
 			// photogrammetry state keep it enabled, so the system can be configured while a device
 			// is not connected.
 			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Photogrammetry);
 
 			if (mpMenu.Enabled != lEnabled)

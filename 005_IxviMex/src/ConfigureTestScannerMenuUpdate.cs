@@ -30,7 +30,7 @@ namespace IxviMex
 		{
 			// Testing is allowed only in the ready and session calibrated states.
 			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 
 			if (mpMenu.Enabled != lEnabled)
 			{

@@ -32,7 +32,7 @@ namespace IxviMex
 			// Ready, session calibrated, tracker connected or tracker calibrated are the states
 			// that permit calibration.
 			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Tracking);
 			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration);
 

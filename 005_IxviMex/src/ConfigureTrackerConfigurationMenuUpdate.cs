@@ -31,7 +31,7 @@ namespace IxviMex
 			// Enabled in the ready, session calibrated and tracker connected states only; unlike
 			// calibration it stays disabled once the tracker is calibrated.
 			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Tracking);
 
 			if (mpMenu.Enabled != lEnabled)

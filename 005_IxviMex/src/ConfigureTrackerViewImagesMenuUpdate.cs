@@ -32,7 +32,7 @@ namespace IxviMex
 			// Allowed in the ready, session calibrated, tracker connected and tracker calibrated
 			// states.
 			bool lEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
-			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Tracking);
 			lEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.TrackerCalibration);
 

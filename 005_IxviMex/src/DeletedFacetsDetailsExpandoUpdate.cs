@@ -34,7 +34,7 @@ namespace IxviMex
         {
             // The panel is enabled in the Normal state and while scan facets are being edited, and
             // disabled in every other state.
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
             {
                 Expando withBlock = mpExpando;
                 if (withBlock.Enabled != isEnabled)

@@ -36,7 +36,7 @@ namespace IxviMex
 				// he has selected facets therefore ensuring that we have not already 
 				// created the entity
 				lbEnabled = (lbEnabled || GetGuiState() ==
-							ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled) &&
+							ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped) &&
 							(!GetCreatingEntity());
 
 				// and then only if we currently have a valid scan where the selected facet for which 

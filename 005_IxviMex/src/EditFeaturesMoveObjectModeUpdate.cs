@@ -42,7 +42,7 @@ namespace IxviMex
 
 			// ok also during facets edition
 			lbEnabled = lbEnabled || GetGuiState() ==
-						ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled;
+						ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped;
 
 			// ok also during photogrammetry, providing there is something to work on
 			lbEnabled = (lbEnabled || GetGuiState() ==

@@ -892,7 +892,7 @@ namespace IxviMex
         {
             bool lbIsAvailable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
             lbIsAvailable = ((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled) || lbIsAvailable);
-            lbIsAvailable = ((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped) || lbIsAvailable);
+            lbIsAvailable = ((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.RigidBodyCreation) || lbIsAvailable);
             lbIsAvailable = ((GetConfigurationGuiForm().IsScanValid()) && lbIsAvailable);
             lbIsAvailable = ((GetTrackerManagerGui().IsTrackerReady())) && lbIsAvailable;
             // Disabled while an entity is being created, so detection does not start in the middle

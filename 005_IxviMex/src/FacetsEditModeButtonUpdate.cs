@@ -121,8 +121,8 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
-            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
+            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
             lbCheck |= IsProtectFacetsModeEnabled();
             // The protect-facets mode can enable the button outside the LightEngine and Cad
             // states, but only while the display type is Facets.

@@ -51,7 +51,7 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
             // In protect-facets mode the checkbox is greyed out even when the GUI state would
             // otherwise allow editing.
             isEnabled = isEnabled && (IsProtectFacetsModeEnabled() == false);

@@ -77,9 +77,9 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
             lbCheck = GetCreatingEntity() || IsProtectFacetsModeEnabled() || lbCheck;
-            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
             // Same enabling rule as the selection button, so the two are enabled or disabled
             // together.
             lbCheck = (GetDisplayType() == DisplayType.Facets) && lbCheck;

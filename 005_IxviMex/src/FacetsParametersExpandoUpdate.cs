@@ -31,7 +31,7 @@ namespace IxviMex
 		{
 			bool lEnable = true;
 			// Editing is possible only in the ready or facet-editing state.
-			bool lEditGuiState = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+			bool lEditGuiState = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			// False while facet edition mode is on, which keeps the panel disabled then.
 			bool lMovingClippingPlanesMode = !IsFacetsEditionModeEnabled();
 			lEnable = lEditGuiState && lMovingClippingPlanesMode;

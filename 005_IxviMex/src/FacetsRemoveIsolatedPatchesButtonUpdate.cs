@@ -46,7 +46,7 @@ namespace IxviMex
 			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			// Needs a valid surface and either the ready or facet-editing state; a valid surface
 			// alone is not enough.
-			lEnable = GetConfigurationGuiForm().IsSurfaceValid() && (lEnable || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			lEnable = GetConfigurationGuiForm().IsSurfaceValid() && (lEnable || GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			// Toggle button should always be active in Protect Facets mode, allowing the user to 
 			// toggle back out after selecting a protected region
 			lEnable = lEnable || (IsProtectFacetsModeEnabled() && GetGuiState() != ConfigurationGuiForm.GuiState.Running);

@@ -83,7 +83,7 @@ namespace IxviMex
         public override void SetEnabled()
         {
             // Protect-facets mode does not disable this row; only the GUI state does.
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
             {
                 Label withBlock = mpTitleLabel;
                 if (withBlock.Enabled != isEnabled)

@@ -132,11 +132,11 @@ namespace IxviMex
         public override void SetEnabled()
         {
 
-            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
             // Creating an entity or the protect-facets mode also enables the button, as does the
             // LightEngine state.
             lbCheck = GetCreatingEntity() || IsProtectFacetsModeEnabled() || lbCheck;
-            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+            lbCheck |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
             // The display type must be Facets in every case; FacetSurface and FacetMeasurements
             // show the button but keep it disabled.
             lbCheck = (GetDisplayType() == DisplayType.Facets) && lbCheck;

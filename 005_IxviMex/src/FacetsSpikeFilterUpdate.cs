@@ -106,7 +106,7 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
             // In protect-facets mode all four controls are greyed out even when the GUI state
             // would otherwise allow editing.
             isEnabled = isEnabled && (IsProtectFacetsModeEnabled() == false);

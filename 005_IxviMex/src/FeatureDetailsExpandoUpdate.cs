@@ -41,7 +41,7 @@ namespace IxviMex
         {
             // The panel is usable only in the Normal state or while scan facets are being edited;
             // in any other state it is greyed out.
-            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+            bool isEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) || (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
             {
                 Expando withBlock = mpExpando;
                 if (withBlock.Enabled != isEnabled)

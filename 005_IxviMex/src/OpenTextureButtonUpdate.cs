@@ -60,8 +60,8 @@ namespace IxviMex
 
         public override void SetEnabled()
         {
-            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled)
-                || (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+            bool lbCheck = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped)
+                || (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
             lbCheck = GetConfigurationGuiForm().IsSurfaceValid() && lbCheck;
             // Kept disabled while a texture projection primitive is being moved.
             lbCheck = !IsMovingTextureProjectionPrimitive() && lbCheck;

@@ -42,7 +42,7 @@ namespace IxviMex
       {
         // Same rule as the other photogrammetry buttons: usable only in the Start or Idle
         // interface states.
-        bool lnEnable = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped;
+        bool lnEnable = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Photogrammetry || GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped;
         if (mpButton.Enabled != lnEnable) mpButton.Enabled = lnEnable;
       }
     }

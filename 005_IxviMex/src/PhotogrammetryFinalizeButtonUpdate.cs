@@ -49,7 +49,7 @@ namespace IxviMex
       {
         // Besides Start or Idle, finalizing is blocked while acquisition is still running, so the
         // model is never finalized mid-acquisition.
-        bool lnEnable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped) && !GetPhotogrammetryManagerGui().IsPhotogrammetryAcquisitionStarted();
+        bool lnEnable = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Photogrammetry || GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped) && !GetPhotogrammetryManagerGui().IsPhotogrammetryAcquisitionStarted();
         if (mpButton.Enabled != lnEnable) mpButton.Enabled = lnEnable;
       }
     }

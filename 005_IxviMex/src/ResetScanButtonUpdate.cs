@@ -52,7 +52,7 @@ namespace IxviMex
             bool lEnabled =
                 (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
                 GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled) &&
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) &&
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !GetSurfaceParameters().IsMovingClippingPlanes() &&
                 !IsMovingTextureProjectionPrimitive() &&

@@ -58,7 +58,7 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+				GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			lpEnabled = GetConfigurationGuiForm().IsSurfaceValid() && lpEnabled && !IsMovingTextureProjectionPrimitive();
 
 			// Protect-facets mode always disables the button, overriding the state and surface

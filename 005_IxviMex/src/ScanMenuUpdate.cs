@@ -52,7 +52,7 @@ namespace IxviMex
 			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Running);
 			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Suspended);
 			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Photogrammetry);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 
 			// Any one of these conditions disables the whole menu, even in an accepted state:
 			// moving volume, moving texture projection primitive, facet edition mode, texture

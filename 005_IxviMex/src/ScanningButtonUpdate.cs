@@ -43,7 +43,7 @@ namespace IxviMex
 		{
 			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
 				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Running;
 
 			lbEnable = lbEnable & !this.GetSurfaceParameters().IsMovingVolume() &
 				!this.GetSurfaceParameters().IsMovingClippingPlanes() &

@@ -39,7 +39,7 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			// Disabled while the volume or clipping planes are being moved, as well as outside the
 			// ready and facet-editing states.
 			lEnable = lEnable && GetSurfaceParameters().IsMovingVolume() == false;

@@ -39,7 +39,7 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			// Same enabling rule as the brightness track bar, so both halves of the control agree.
 			lEnable = lEnable && IsMovingTextureProjectionPrimitive() == false;
 			if (mpMaxLabel.Enabled != lEnable)

@@ -38,7 +38,7 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			// Same enabling rule as the contrast track bar, so both halves of the control agree.
 			lEnable = lEnable && IsMovingTextureProjectionPrimitive() == false;
 			if (mpMaxLabel.Enabled != lEnable)

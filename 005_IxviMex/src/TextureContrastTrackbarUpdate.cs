@@ -39,7 +39,7 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			// Locked while the texture projection primitive is being moved.
 			lEnable = lEnable && IsMovingTextureProjectionPrimitive() == false;
 			if (mpTrackBar.Enabled != lEnable)

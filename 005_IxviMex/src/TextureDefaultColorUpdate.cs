@@ -50,7 +50,7 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+			bool lEnable = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			// Every part of the colour row shares one enabled state.
 			lEnable = lEnable && IsMovingTextureProjectionPrimitive() == false;
 			if (mpLabel.Enabled != lEnable)

@@ -63,7 +63,7 @@ namespace IxviMex
 		{
 			// The button stays enabled during a move as well as in the Default state, so the user
 			// can toggle the move off again. In any other state it is disabled.
-			bool current_condition = ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped ) || ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled );
+			bool current_condition = ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped ) || ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped );
 			if( mpButton.Enabled != current_condition )
 			{
 				mpButton.Enabled = current_condition;

@@ -35,7 +35,7 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool lEnable = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled;
+			bool lEnable = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped;
 			// Locked while the texture projection primitive is being moved, as well as outside the
 			// ready and facet-editing states.
 			lEnable = lEnable && IsMovingTextureProjectionPrimitive() == false;

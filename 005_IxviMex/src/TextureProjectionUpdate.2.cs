@@ -86,7 +86,7 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+				GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			// Disabled while the projection primitive is being moved, even though that GUI state
 			// is accepted just above, so the view cannot change mid-move.
 			lpEnabled = GetConfigurationGuiForm().IsSurfaceValid() && lpEnabled && !IsMovingTextureProjectionPrimitive();
@@ -183,7 +183,7 @@ namespace IxviMex
 			// the user can press it again to end the move.
 			bool lpEnabled = GetConfigurationGuiForm().IsSurfaceValid() &&
 				(GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+				GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			// Only cylinder, sphere and plane projections can be moved. Any other projection type
 			// leaves the button disabled.
 			lpEnabled = lpEnabled && (((TextureProjectionPrimitive*)GetTextureParameters().GetTextureProjectionPrimitive())->GetProjectionType()

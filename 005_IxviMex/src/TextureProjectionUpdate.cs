@@ -102,7 +102,7 @@ namespace IxviMex
 			bool current_condition = (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped);
 			// The list can be used in the Default state or while the primitive is being moved. It
 			// also needs a valid surface.
-			current_condition = current_condition || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled );
+			current_condition = current_condition || (GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped );
 			current_condition = GetConfigurationGuiForm().IsSurfaceValid() && current_condition;
 						
 			//For us to Enable the mpComboBox Control, we need to make sure if (SurfaceExists and not currently moving primitive

@@ -51,7 +51,7 @@ namespace IxviMex
 		{
 			// Reset is allowed in the Default state and also while a move is in progress. It is
 			// disabled in every other state.
-			bool current_condition = ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped ) || ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled );
+			bool current_condition = ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped ) || ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped );
 			// The enabled property is written only when it changes, which avoids redundant
 			// repaints.
 			if( mpButton.Enabled != current_condition )

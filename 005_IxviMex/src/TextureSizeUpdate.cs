@@ -93,7 +93,7 @@ namespace IxviMex
 			bool current_condition = ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped );
 			// Unlike the projection-type list, this one does not require a valid surface. Both the
 			// label and the list follow the same rule.
-			current_condition = current_condition || ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled );
+			current_condition = current_condition || ( GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped );
 
 			//For Enabling TextureSize mpLabel and mpComboBox Controls, we need to make sure that we are not moving primitives
 			bool not_moving_primitive = ( IsMovingTextureProjectionPrimitive() == false );

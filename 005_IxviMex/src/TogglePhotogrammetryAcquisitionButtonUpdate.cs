@@ -71,7 +71,7 @@ namespace IxviMex
       {
         // Allowed only in the Start or Idle interface states, so acquisition cannot be toggled
         // while another operation is in progress.
-        bool lnEnable = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped || GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped;
+        bool lnEnable = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Photogrammetry || GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped;
         if (mpButton.Enabled != lnEnable) mpButton.Enabled = lnEnable;
       }
     }

@@ -55,7 +55,7 @@ namespace IxviMex
 		{
 			bool lbEnable = this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
 				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-				this.GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
+				this.GetGuiState() == ConfigurationGuiForm.GuiState.Tracking;
 
 			lbEnable = this.GetConfigurationGuiForm().IsTrackingSupported() & lbEnable;
 			lbEnable = this.GetTrackerManagerGui().IsTrackerReady() & lbEnable;

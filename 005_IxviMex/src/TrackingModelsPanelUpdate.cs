@@ -43,7 +43,7 @@ namespace IxviMex
 		{
 			// Any other GUI state, such as entity registration, disables opening a model.
 			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+				GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			if (mpButton.Enabled != lpEnabled)
 			{
 				mpButton.Enabled = lpEnabled;
@@ -87,7 +87,7 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+				GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			// Ground-truth entity registration also allows detection, on top of the normal and
 			// moving states.
 			lpEnabled |= GetGuiState() == ConfigurationGuiForm.GuiState.Tracking;
@@ -139,7 +139,7 @@ namespace IxviMex
 			if (GetConfigurationGuiForm().GetScan() != null)
 			{
 				lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-					GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+					GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 				// Requires an acquired model on the current scan as well as an accepted GUI state.
 				lpEnabled = lpEnabled && ((Scan*)GetConfigurationGuiForm().GetScan())->GetAcquiredModel() != null ? true : false;
 			}

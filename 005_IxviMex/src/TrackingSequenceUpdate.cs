@@ -39,7 +39,7 @@ namespace IxviMex
 		public override void SetEnabled()
 		{
 			bool lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-				GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+				GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 			// Disabled while an entity is being created.
 			lpEnabled = lpEnabled && !GetCreatingEntity();
 			if (mpButton.Enabled != lpEnabled)
@@ -87,7 +87,7 @@ namespace IxviMex
 			if (GetConfigurationGuiForm().GetScan() != null)
 			{
 				lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-					GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+					GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 				lpEnabled = lpEnabled && !GetCreatingEntity();
 				// Evaluates as (enabled && model exists) ? true : false, so a missing model
 				// disables the button.
@@ -138,7 +138,7 @@ namespace IxviMex
 			if (GetConfigurationGuiForm().GetScan() != null)
 			{
 				lpEnabled = GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-					GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+					GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 				lpEnabled = lpEnabled && !GetCreatingEntity();
 				lpEnabled = lpEnabled && ((Scan*)GetConfigurationGuiForm().GetScan())->GetAcquiredModel() != null ? true : false;
 			}

@@ -44,7 +44,7 @@ namespace IxviMex
 			// Memorize the state
 			bool						vEnabled = (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
-			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled);
+			vEnabled |= (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped);
 			// A valid scan is required in any of the three accepted states.
 			vEnabled &= GetConfigurationGuiForm().IsScanValid();
 

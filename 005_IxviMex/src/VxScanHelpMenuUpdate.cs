@@ -34,8 +34,8 @@ namespace IxviMex
             bool lEnabled =
                 (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
                 GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled) &&
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) &&
                 !GetPhotogrammetryManagerGui().IsPhotogrammetryAcquisitionStarted();
 
             if (mpMenu.Enabled != lEnabled)
@@ -78,8 +78,8 @@ namespace IxviMex
             bool lEnabled =
                 GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
                 GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             if (mpMenu.Enabled != lEnabled)
             {
@@ -105,8 +105,8 @@ namespace IxviMex
             bool lEnabled =
                 GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
                 GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             if (mpMenu.Enabled != lEnabled)
             {
@@ -132,8 +132,8 @@ namespace IxviMex
             bool lEnabled =
                 GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
                 GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled;
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped;
 
             if (mpMenu.Enabled != lEnabled)
             {
@@ -163,7 +163,7 @@ namespace IxviMex
             bool lEnabled =
                 (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
                 GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled) &&
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) &&
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !IsMovingTextureProjectionPrimitive() &&
                 !IsFacetsEditionModeEnabled() &&
@@ -196,7 +196,7 @@ namespace IxviMex
             bool lEnabled =
                 (GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
                 GetGuiState() == ConfigurationGuiForm.GuiState.Stopped ||
-                GetGuiState() == ConfigurationGuiForm.GuiState.AllEnabled) &&
+                GetGuiState() == ConfigurationGuiForm.GuiState.Stopped) &&
                 !GetSurfaceParameters().IsMovingVolume() &&
                 !IsMovingTextureProjectionPrimitive() &&
                 !IsFacetsEditionModeEnabled() &&
