@@ -50,7 +50,7 @@ namespace PhotogrammetryGui
             mpFeaturesTableExpandoControl.Location = new System.Drawing.Point(0, 105);
             mpFeaturesTableExpandoControl.Name = "mpFeaturesTableExpandoControl";
             mpFeaturesTableExpandoControl.Size = new System.Drawing.Size(573, 140);
-            mpFeaturesTableExpandoControl.State = UtilitiesGui.StatusFormState.Floating;
+            mpFeaturesTableExpandoControl.State = UtilitiesGui.StatusFormState.Docked;
             mpFeaturesTableExpandoControl.TabIndex = 0;
             mpFeaturesTableExpandoControl.TitleText = "Features Table";
             mpFeaturesTableExpandoControl.SizeChanged += new System.EventHandler(mpFeaturesTableExpandoControl_SizeChanged);
@@ -63,7 +63,7 @@ namespace PhotogrammetryGui
             mpPhotoBrowserExpandoControl.Location = new System.Drawing.Point(0, 0);
             mpPhotoBrowserExpandoControl.Name = "mpPhotoBrowserExpandoControl";
             mpPhotoBrowserExpandoControl.Size = new System.Drawing.Size(573, 105);
-            mpPhotoBrowserExpandoControl.State = UtilitiesGui.StatusFormState.Floating;
+            mpPhotoBrowserExpandoControl.State = UtilitiesGui.StatusFormState.Docked;
             mpPhotoBrowserExpandoControl.TabIndex = 1;
             mpPhotoBrowserExpandoControl.TitleText = "Image Browser";
 

@@ -313,14 +313,14 @@ namespace PhotogrammetryGui
         {
             // When the browser returns to the floatable state, re-add the browser control so it
             // appears again.
-            if (mpPhotoBrowserExpandoControl.State == StatusFormState.Floating)
+            if (mpPhotoBrowserExpandoControl.State == StatusFormState.Docked)
             {
                 mpPhotoBrowserExpandoControl.AddControl(mpPhotoBrowser, mpPhotoBrowser.Height);
             }
 
             // While the features table is not floatable, the bottom panel shrinks to the browser's
             // height plus the table's title bar.
-            if (mpFeaturesTableExpandoControl.State != StatusFormState.Floating)
+            if (mpFeaturesTableExpandoControl.State != StatusFormState.Docked)
             {
                 mpBottomPanel.Height = mpFeaturesTableExpandoControl.TitleHeight + mpPhotoBrowserExpandoControl.Height;
             }
@@ -328,7 +328,7 @@ namespace PhotogrammetryGui
         }
         private void mpFeaturesTableExpandoControl_StateChanged()
         {
-            if (mpFeaturesTableExpandoControl.State == StatusFormState.Floating)
+            if (mpFeaturesTableExpandoControl.State == StatusFormState.Docked)
             {
                 mpFeaturesTableExpandoControl.AddControl(mpFeaturesTable, mpFeaturesTable.Height);
 
@@ -362,7 +362,7 @@ namespace PhotogrammetryGui
         {
             // While the features table is floatable, hold the bottom panel at MinSize or more (300
             // in the designer).
-            if (mpBottomPanel.Height < mpBottomTopSplitter.MinSize && mpFeaturesTableExpandoControl.State == StatusFormState.Floating)
+            if (mpBottomPanel.Height < mpBottomTopSplitter.MinSize && mpFeaturesTableExpandoControl.State == StatusFormState.Docked)
             {
                 mpBottomPanel.Height = mpBottomTopSplitter.MinSize;
             }

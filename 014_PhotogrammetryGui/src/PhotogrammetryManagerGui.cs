@@ -422,6 +422,11 @@ namespace PhotogrammetryGui
 
             mInPhotogrammetryMode = true;
 
+            // The details and parameters panels have no stored state: they are docked in the main
+            // window's left side before the start is announced, so its update shows them.
+            SetDetailsPhotogrammetryControlState(StatusFormState.Docked);
+            SetUserParametersControlState(StatusFormState.Docked);
+
             if (PhotogrammetryStarted != null)
                PhotogrammetryStarted();
 
@@ -674,7 +679,7 @@ namespace PhotogrammetryGui
       }
 
       /// <summary>
-      /// This does nothing outside photogrammetry mode or when the state is unchanged. Docking
+      /// This does nothing outside photogrammetry mode or when the state is unchanged. Floating
       /// creates the tool form once and reuses it afterwards. Any other state detaches the control
       /// but keeps the form for later.
       /// </summary>
@@ -683,7 +688,7 @@ namespace PhotogrammetryGui
          if (mInPhotogrammetryMode && mDetailsPhotogrammetyState != pState)
          {
             mDetailsPhotogrammetyState = pState;
-            if (mDetailsPhotogrammetyState == StatusFormState.Docked)
+            if (mDetailsPhotogrammetyState == StatusFormState.Floating)
             {
                if (mpDetailsPhotogrammetryForm == null)
                {
@@ -724,7 +729,7 @@ namespace PhotogrammetryGui
          if (mInPhotogrammetryMode && mUserParametersControlState != pState)
          {
             mUserParametersControlState = pState;
-            if (mUserParametersControlState == StatusFormState.Docked)
+            if (mUserParametersControlState == StatusFormState.Floating)
             {
                if (mpUserParametersControlForm == null)
                {
@@ -856,7 +861,7 @@ namespace PhotogrammetryGui
          if (mInPhotogrammetryMode && mPhotoBrowserState != pState)
          {
             mPhotoBrowserState = pState;
-            if (mPhotoBrowserState == StatusFormState.Docked)
+            if (mPhotoBrowserState == StatusFormState.Floating)
             {
                if (mpPhotoBrowserForm == null)
                {
@@ -892,7 +897,7 @@ namespace PhotogrammetryGui
          if (mInPhotogrammetryMode && mFeaturesTableState != pState)
          {
             mFeaturesTableState = pState;
-            if (mFeaturesTableState == StatusFormState.Docked)
+            if (mFeaturesTableState == StatusFormState.Floating)
             {
                if (mpFeaturesTableForm == null)
                {
@@ -918,7 +923,7 @@ namespace PhotogrammetryGui
       }
 
       /// <summary>
-      /// The owner of the confirmation box is the docked browser form when the browser is docked,
+      /// The owner of the confirmation box is the floating browser form when the browser floats,
       /// so the box appears over it. The pose is removed from the session and the browser only
       /// after the user answers Yes.
       /// </summary>
@@ -929,7 +934,7 @@ namespace PhotogrammetryGui
 				if ((IntPtr)Photogrammetry.cpp.PhotogrammetryManager_GetPhotogrammetrySession(mpPhotogrammetryManager) != IntPtr.Zero)
 				{
                IWin32Window parentForm;
-					if (mPhotoBrowserState == StatusFormState.Docked)
+					if (mPhotoBrowserState == StatusFormState.Floating)
                   parentForm = mpPhotoBrowserForm;
 					else
                   parentForm = (mpParentForm != null) ? (IWin32Window)mpParentForm : mpParentNativeWindow;
@@ -952,7 +957,7 @@ namespace PhotogrammetryGui
 				if ((IntPtr)Photogrammetry.cpp.PhotogrammetryManager_GetPhotogrammetrySession(mpPhotogrammetryManager) != IntPtr.Zero)
 				{
                IWin32Window parentForm;
-					if (mPhotoBrowserState == StatusFormState.Docked)
+					if (mPhotoBrowserState == StatusFormState.Floating)
                   parentForm = mpPhotoBrowserForm;
 					else
                   parentForm = (mpParentForm != null) ? (IWin32Window)mpParentForm : mpParentNativeWindow;
@@ -1209,30 +1214,30 @@ namespace PhotogrammetryGui
       }
 
       /// <summary>
-      /// This acts only when the panel was docked. That way, closing the form caused by hiding the
+      /// This acts only when the panel was floating. That way, closing the form caused by hiding the
       /// panel does not set the state again.
       /// </summary>
       void mpPhotoBrowserFormFormClosed_Notification()
       {
-         if (mPhotoBrowserState == StatusFormState.Docked)
+         if (mPhotoBrowserState == StatusFormState.Floating)
             SetPhotoBrowserState(StatusFormState.Hidden);
       }
 
       void mpFeaturesTableFormFormClosed_Notification()
       {
-         if (mFeaturesTableState == StatusFormState.Docked)
+         if (mFeaturesTableState == StatusFormState.Floating)
             SetFeaturesTableState(StatusFormState.Hidden);
       }
 
       void mpDetailsPhotogrammetryFormFormClosed_Notification()
       {
-         if (mDetailsPhotogrammetyState == StatusFormState.Docked)
+         if (mDetailsPhotogrammetyState == StatusFormState.Floating)
             SetDetailsPhotogrammetryControlState(StatusFormState.Hidden);
       }
 
       void mpUserParametersControlFormFormClosed_Notification()
       {
-         if (mUserParametersControlState == StatusFormState.Docked)
+         if (mUserParametersControlState == StatusFormState.Floating)
             SetUserParametersControlState(StatusFormState.Hidden);
       }
 
