@@ -56,20 +56,32 @@ namespace Program.Tests
     ToolStripMenuItem Menu( string name ) => Field<ToolStripMenuItem>( mForm, name );
 
     // A menu item as the user picks it: the update pass runs before and after.
-    void Click( string name )
+    void Click( string name ) => Pick( Menu( name ) );
+
+    void Pick( ToolStripMenuItem item )
     {
       mForm.Update();
-      ToolStripMenuItem item = Menu( name );
-      Assert.True( item.Enabled && item.Available, name );
+      Assert.True( item.Enabled && item.Available, item.Name );
       item.PerformClick();
       mForm.Update();
     }
 
-    // The toolbar's facets edit button (it performs the edition mode chosen).
-    void PerformEditAction()
+    // A tool bar button pressed, the update pass following.
+    void Press( string name )
     {
-      object toolBar = Field<object>( mForm, "mpVxScanToolBar" );
-      toolBar.GetType().GetMethod( "mpFacetsEditModeButton_VxScanToolBarButton_Click", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( toolBar, null );
+      Press( Field<VxScanToolBar>( mForm, "mpVxScanToolBar" ), name );
+      mForm.Update();
+    }
+
+    // The toolbar's facets edit button (it performs the edition mode chosen).
+    void PerformEditAction() => Press( "mpFacetsEditModeButton" );
+
+    // The Protect toggle of the facets parameters, clicked while it shows enabled.
+    void Protect( CheckBox protect, bool on )
+    {
+      mForm.Update();
+      Assert.True( protect.Enabled && protect.Visible );
+      protect.Checked = on;
       mForm.Update();
     }
 
@@ -77,8 +89,10 @@ namespace Program.Tests
     void ApplyFacetsParameter( string trackBarName, int value )
     {
       VxScanExpando expando = mForm.GetVxScanExpando();
-      Field<TrackBar>( expando, trackBarName ).Value = value;
-      expando.GetType().GetMethod( trackBarName + "_Scroll", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( expando, new object[] { null, EventArgs.Empty } );
+      TrackBar trackBar = Field<TrackBar>( expando, trackBarName );
+      Assert.True( trackBar.Enabled && trackBar.Visible );
+      trackBar.Value = value;
+      typeof( TrackBar ).GetMethod( "OnScroll", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( trackBar, new object[] { EventArgs.Empty } );
       mForm.Update();
       Field<Button>( expando, "mpFacetsApplyButton" ).PerformClick();
       mForm.Update();
@@ -130,6 +144,7 @@ namespace Program.Tests
       // A recycled facet is picked in the tree's recycle bin and restored from the node's menu.
       VxScanTreeView tree = mForm.GetVxScanTreeView();
       tree.RefreshRecycleBinChildNodes();
+      Assert.True( tree.Enabled && tree.Visible );
       TreeNode deleted = Field<TreeView>( tree, "mpSessionTreeView" ).Nodes.Cast<TreeNode>().SelectMany( node => Nodes( node ) ).OfType<VxScanTreeNode>().First( node => node.Type == DisplayType.DeletedFacets );
       typeof( VxScanTreeView ).GetMethod( "NodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( tree, new object[] { deleted } );
       mForm.Update();
@@ -149,6 +164,29 @@ namespace Program.Tests
       Assert.Equal( 17, mForm.GetFacetsSelection().GetRecycledFacetCount() );
     }
 
+    [Fact]
+    public void TheMoveObjectAndSelectionButtonsSwitchTheMouseBetweenMovingAndSelectingFacets()
+    {
+      OpenSessionWithFacets();
+      Click( "mpEditFacetsToolStripMenuItem" );
+      Press( "mpFacetsMoveObjectButton" );
+      Assert.True( mForm.IsFacetsMoveObjectModeEnabled() );
+      Press( "mpFacetsSelectionButton" );
+      Assert.False( mForm.IsFacetsMoveObjectModeEnabled() );
+    }
+
+    [Fact]
+    public void TheViewersMenuReversesAndClearsTheFacetsSelection()
+    {
+      OpenSessionWithFacets();
+      Click( "mpEditFacetsToolStripMenuItem" );
+      VxScanViewer viewer = mForm.GetVxScanViewer();
+      Pick( Field<ToolStripMenuItem>( viewer, "mpReverseSelectionToolStripMenuItem" ) );
+      Assert.Equal( 17, Section.Flags( Section.mpFacetSelected ).Count( selected => selected ) );
+      Pick( Field<ToolStripMenuItem>( viewer, "mpClearSelectionToolStripMenuItem" ) );
+      Assert.DoesNotContain( true, Section.mpFacetSelected );
+    }
+
     static IEnumerable<TreeNode> Nodes( TreeNode node ) => new[] { node }.Concat( node.Nodes.Cast<TreeNode>().SelectMany( Nodes ) );
 
     [Fact]
@@ -156,14 +194,12 @@ namespace Program.Tests
     {
       OpenSessionWithFacets();
       CheckBox protect = Field<CheckBox>( mForm.GetVxScanExpando(), "mpProtectFacetsButton" );
-      protect.Checked = true;
-      mForm.Update();
+      Protect( protect, true );
       Assert.True( mForm.IsProtectFacetsModeEnabled() );
       Assert.True( Menu( "mpProtectFacetsToolStripMenuItem" ).Checked );
       Click( "mpFacetsReverseSelectionToolStripMenuItem" );
       PerformEditAction();
-      protect.Checked = false;
-      mForm.Update();
+      Protect( protect, false );
       Assert.False( mForm.IsProtectFacetsModeEnabled() );
       Assert.Equal( 17, Section.mpProtectedFacets.Count );
 
@@ -171,11 +207,11 @@ namespace Program.Tests
       ApplyFacetsParameter( "mpRemoveIsolatedPatchesTrackBar", 40 );
       Assert.Contains( apart, Section.mpFacets );
 
-      protect.Checked = true;
+      Protect( protect, true );
       Click( "mpUnprotectFacetsToolStripMenuItem" );
       Click( "mpFacetsReverseSelectionToolStripMenuItem" );
       PerformEditAction();
-      protect.Checked = false;
+      Protect( protect, false );
       Assert.Empty( Section.mpProtectedFacets );
 
       ApplyFacetsParameter( "mpRemoveIsolatedPatchesTrackBar", 50 );

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ConfigurationGui;
 using IxviMex;
 using UtilitiesGui;
+using Xunit;
 
 namespace Program.Tests
 {
@@ -55,6 +56,16 @@ namespace Program.Tests
 
     static IEnumerable<ToolStripItem> Items( ToolStripItemCollection items ) =>
       items.Cast<ToolStripItem>().SelectMany( item => new[] { item }.Concat( item is ToolStripDropDownItem menu ? Items( menu.DropDownItems ) : Enumerable.Empty<ToolStripItem>() ) );
+
+    // A tool bar button of the program's own kind (they have no PerformClick), pressed as the
+    // user's click does: once it shows enabled, with its main part clickable, its click event is raised.
+    protected static void Press( object owner, string name )
+    {
+      Control button = Field<Control>( owner, name );
+      Assert.True( button.Enabled && button.Visible && ( !( button is ProcessGui.VxScanToolBarButton main ) || main.VxScanButtonEnabledMainButton ), name );
+      FieldInfo click = button.GetType().GetFields( BindingFlags.Instance | BindingFlags.NonPublic ).Single( field => field.Name.EndsWith( "_Click" ) && typeof( Delegate ).IsAssignableFrom( field.FieldType ) );
+      ( (Delegate)click.GetValue( button ) ).DynamicInvoke();
+    }
 
     // A field of any access, declared by the owner's type or one of its bases.
     protected static T Field<T>( object owner, string name )

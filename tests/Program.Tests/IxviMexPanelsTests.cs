@@ -28,7 +28,7 @@ namespace Program.Tests
       Licence.AgreeWhenAsked();
       mForm = new VxScanForm();
       Application.DoEvents();
-      Call( mForm.GetVxScanTreeView(), "mpAddProjectButton_VxToolBarButton_Click" );
+      Press( mForm.GetVxScanTreeView(), "mpAddProjectButton" );
       mForm.Update();
     }
 
@@ -192,6 +192,7 @@ namespace Program.Tests
     {
       Open( "Photogrammetry" );
       ToolStripMenuItem photogrammetry = Field<ToolStripMenuItem>( mForm, "mpProjectPhotogrammetryToolStripMenuItem" );
+      Assert.True( photogrammetry.Enabled && photogrammetry.Available );
       List<string> messages = new List<string>();
       using( Timer timer = new Timer { Interval = 50 } )
       {
@@ -207,14 +208,37 @@ namespace Program.Tests
         timer.Start();
         photogrammetry.PerformClick();
       }
-      mForm.Update();
+      // Only the program's own update passes run (no explicit one).
+      Application.DoEvents();
       Assert.StartsWith( "No valid photogrammetry licence", Assert.Single( messages ) );
       Assert.True( mForm.GetPhotogrammetryManagerGui().IsPhotogrammetryStarted() );
       Assert.True( P( "mpPhotogrammetryPanel" ).Visible );
+      // The left side's panels show their controls.
+      Assert.Contains( mForm.GetPhotogrammetryManagerGui().GetDetailsPhotogrammetryControl(), E<Control>( "mpPhotogrammetryDetailsExpando" ).Controls.Cast<Control>() );
+      Assert.Contains( mForm.GetPhotogrammetryManagerGui().GetUserParametersControl(), E<Control>( "mpPhotogrammetryParametersExpando" ).Controls.Cast<Control>() );
 
       Show( DisplayMode.Photogrammetry );
       Assert.True( E<Control>( "mpPhotogrammetryDetailsExpando" ).Visible );
       Assert.True( E<Control>( "mpPhotogrammetryParametersExpando" ).Visible );
+    }
+
+    [Fact]
+    public void ThePhotogrammetryButtonsWorkInPhotogrammetryMode()
+    {
+      Open( "Photogrammetry" );
+      mForm.GetPhotogrammetryManagerGui().DisablePopUps(); // (the licence warning)
+      Menu( mForm, "mpProjectPhotogrammetryToolStripMenuItem" ).PerformClick();
+      Application.DoEvents();
+      Assert.Equal( ConfigurationGuiForm.GuiState.Photogrammetry, mForm.GetGuiState() );
+      VxScanToolBar toolBar = Field<VxScanToolBar>( mForm, "mpVxScanToolBar" );
+      Assert.True( Field<Control>( toolBar, "mpPhotogrammetryFinalizeButton" ).Enabled );
+      Assert.True( Field<Control>( toolBar, "mpPhotogrammetryAcquisitionButton" ).Enabled );
+
+      // The display mode button shows the photogrammetry views in turn.
+      PhotogrammetryGui.PhotogrammetryControl views = mForm.GetPhotogrammetryManagerGui().GetPhotogrammetryControl();
+      var shown = views.GetDisplayMode();
+      Press( toolBar, "mpPhotogrammetryDisplayModeButton" );
+      Assert.NotEqual( shown, views.GetDisplayMode() );
     }
 
     [Fact]

@@ -1,4 +1,3 @@
-using System.Reflection;
 using System;
 using System.IO;
 using System.Linq;
@@ -76,14 +75,14 @@ namespace Program.Tests
     public void TheScanButtonStartsScanningAndAgainStopsIt()
     {
       VxScanForm form = Open();
-      object toolBar = typeof( VxScanForm ).GetField( "mpVxScanToolBar", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( form );
-      MethodInfo scan = toolBar.GetType().GetMethod( "mpScanButton_VxScanToolBarButton_Click", BindingFlags.Instance | BindingFlags.NonPublic );
+      VxScanToolBar toolBar = Field<VxScanToolBar>( form, "mpVxScanToolBar" );
 
-      scan.Invoke( toolBar, null );
+      Press( toolBar, "mpScanButton" );
       Application.DoEvents();
       Assert.Equal( GuiState.Running, form.GetGuiState() );
 
-      scan.Invoke( toolBar, null );
+      // The button that started the scan stops it.
+      Press( toolBar, "mpScanButton" );
       Application.DoEvents();
       Assert.Equal( GuiState.Stopped, form.GetGuiState() );
     }
