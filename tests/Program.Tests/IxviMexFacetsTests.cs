@@ -169,15 +169,20 @@ namespace Program.Tests
 
       // A recycled facet is picked in the tree's recycle bin and restored from the node's menu.
       VxScanTreeView tree = mForm.GetVxScanTreeView();
-      tree.RefreshRecycleBinChildNodes();
-      Assert.True( tree.Enabled && tree.Visible );
-      TreeNode deleted = Field<TreeView>( tree, "mpSessionTreeView" ).Nodes.Cast<TreeNode>().SelectMany( node => Nodes( node ) ).OfType<VxScanTreeNode>().First( node => node.Type == DisplayType.DeletedFacets );
-      typeof( VxScanTreeView ).GetMethod( "NodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( tree, new object[] { deleted } );
+      TreeView view = Field<TreeView>( tree, "mpSessionTreeView" );
+      TreeNode bin = view.Nodes.Cast<TreeNode>().SelectMany( node => Nodes( node ) ).OfType<VxScanTreeNode>().First( node => node.Type == DisplayType.RecycleBin );
+      Click( view, bin );
+      bin.Expand(); // (the user opens the recycle bin by its expand box: its recycled facets are listed anew)
+      TreeNode deleted = bin.Nodes.Cast<TreeNode>().First( node => view.ClientRectangle.Contains( node.Bounds ) );
+      Click( view, deleted );
       mForm.Update();
       Assert.Equal( 1, mForm.GetFacetsSelection().GetSelectedRecycledFacetCount() );
-      typeof( VxScanTreeView ).GetMethod( "mpSessionTreeView_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( tree, new object[] { null, new MouseEventArgs( MouseButtons.Right, 1, 10, 10, 0 ) } );
-      Field<ToolStripMenuItem>( tree, "mpRestoreFacetsToolStripMenuItem" ).PerformClick();
-      Field<ContextMenuStrip>( tree, "mpTreeViewContextMenuStrip" ).Close();
+      Click( view, deleted, MouseButtons.Right );
+      ContextMenuStrip menu = Field<ContextMenuStrip>( tree, "mpTreeViewContextMenuStrip" );
+      ToolStripMenuItem restore = Field<ToolStripMenuItem>( tree, "mpRestoreFacetsToolStripMenuItem" );
+      Assert.True( menu.Visible && restore.Enabled && restore.Available );
+      restore.PerformClick();
+      menu.Close();
       Assert.Single( Section.mpFacets );
       Assert.Equal( 16, mForm.GetFacetsSelection().GetRecycledFacetCount() );
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -74,13 +75,17 @@ namespace Program.Tests
       timer.Start();
     }
 
-    // A left click on a node of a tree as Mono delivers it: the tree's own mouse down and up there.
-    protected static void Click( TreeView view, TreeNode node )
+    // A click (left or right) on a node of a tree as Mono delivers it: the button's down and up
+    // messages to the tree's window procedure there, once the tree shows enabled with the node in view.
+    protected static void Click( TreeView view, TreeNode node, MouseButtons button = MouseButtons.Left )
     {
-      Assert.True( view.Enabled && view.Visible );
-      MouseEventArgs click = new MouseEventArgs( MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + node.Bounds.Height / 2, 0 );
-      foreach( string name in new[] { "OnMouseDown", "OnMouseUp" } )
-        typeof( Control ).GetMethod( name, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( view, new object[] { click } );
+      Point point = new Point( node.Bounds.X + 2, node.Bounds.Y + node.Bounds.Height / 2 );
+      Assert.True( view.Enabled && view.Visible && view.ClientRectangle.Contains( point ) );
+      IntPtr at = (IntPtr)( point.Y << 16 | point.X );
+      bool left = button == MouseButtons.Left;
+      // WM_LBUTTONDOWN (MK_LBUTTON) or WM_RBUTTONDOWN (MK_RBUTTON), then its button up.
+      foreach( Message message in new[] { Message.Create( view.Handle, left ? 0x201 : 0x204, (IntPtr)( left ? 1 : 2 ), at ), Message.Create( view.Handle, left ? 0x202 : 0x205, IntPtr.Zero, at ) } )
+        typeof( Control ).GetMethod( "WndProc", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( view, new object[] { message } );
       Application.DoEvents();
     }
 

@@ -32,9 +32,6 @@ namespace Program.Tests
       mForm.Update();
     }
 
-    static void Call( object owner, string name, params object[] args ) =>
-      owner.GetType().GetMethod( name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic ).Invoke( owner, args );
-
     // A control of the left side's expandos, and a panel of the toolbar.
     T E<T>( string name ) => Field<T>( mForm.GetVxScanExpando(), name );
     Panel P( string name ) => Field<Panel>( Field<VxScanToolBar>( mForm, "mpVxScanToolBar" ), name );
@@ -48,8 +45,7 @@ namespace Program.Tests
       VxScanTreeView tree = mForm.GetVxScanTreeView();
       TreeView view = Field<TreeView>( tree, "mpSessionTreeView" );
       TreeNode node = Nodes( view.Nodes ).OfType<VxScanTreeNode>().First( n => n.Type == type );
-      Call( tree, "mpSessionTreeView_NodeMouseClick", view, new TreeNodeMouseClickEventArgs( node, MouseButtons.Left, 1, 0, 0 ) );
-      Application.DoEvents();
+      Click( view, node );
       mForm.Update();
     }
 
@@ -109,7 +105,7 @@ namespace Program.Tests
       Application.DoEvents();
       string saved = Directory.GetFiles( mInstallation, "Features*" ).Single();
 
-      Call( mForm.GetVxScanTreeView(), "mpAddProjectButton_VxToolBarButton_Click" );
+      Press( mForm.GetVxScanTreeView(), "mpAddProjectButton" );
       mForm.Update();
       Assert.Empty( Features()[0] );
       AnswerFileDialog( FileAccessControl.Instance().GetFeaturesOpenDialog(), saved );
@@ -125,8 +121,6 @@ namespace Program.Tests
       Choose( DisplayType.Surface );
       Assert.True( P( "mpSurfacePanel" ).Visible );
 
-      Show( DisplayMode.ScanWithParameters );
-      Choose( DisplayType.Surface );
       Assert.True( E<Control>( "mpSurfaceDetailsExpando" ).Visible );
       Assert.True( E<Control>( "mpSurfaceParametersExpando" ).Visible );
       E<Control>( "mpSurfaceResolutionTextBox" ).Text = "2.5";
@@ -325,9 +319,11 @@ namespace Program.Tests
     public void TheRecycleBinPanelShowsWithItsDetails()
     {
       Open();
-      Show( DisplayMode.EditFacetsWithParameters );
       Choose( DisplayType.RecycleBin );
       Assert.True( E<Control>( "mpRecycleBinDetailExpando" ).Visible );
+
+      // The deleted facets panel is the host's facets editing display's (no menu of the window gives it).
+      Show( DisplayMode.EditFacetsWithParameters );
       Assert.True( E<Control>( "mpDeletedFacetsExpando" ).Visible );
       Assert.Empty( E<ListView>( "mpDeletedFacetsListView" ).Items );
     }
