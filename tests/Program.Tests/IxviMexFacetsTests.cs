@@ -102,24 +102,9 @@ namespace Program.Tests
     public void FacetsAreSavedInTheFormatChosenAmongTheDialogsFileTypes()
     {
       OpenSessionWithFacets();
-      SaveFileDialog dialog = FileAccessControl.Instance().GetFacetsSaveDialog();
       string file = Path.Combine( mInstallation, "Part.stl" );
-      Timer timer = new Timer { Interval = 100 };
-      timer.Tick += ( s, e ) =>
-      {
-        if( Field<object>( dialog, "form" ) is Form shown && shown.Visible )
-        {
-          timer.Stop();
-          ComboBox types = Field<ComboBox>( dialog, "fileTypeComboBox" );
-          if( types.Items.Count > 1 )
-            types.SelectedIndex = 1;
-          Field<ComboBox>( dialog, "fileNameComboBox" ).Text = file;
-          Field<Button>( dialog, "openSaveButton" ).PerformClick();
-        }
-      };
-      timer.Start();
+      AnswerFileDialog( FileAccessControl.Instance().GetFacetsSaveDialog(), file, 1 );
       Click( "mpFileSaveFacetsToolStripMenuItem" );
-      timer.Dispose();
       // The second file type is ASCII STL.
       Assert.Equal( "format AsciiSTL", File.ReadLines( file ).First() );
     }

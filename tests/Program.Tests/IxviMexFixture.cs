@@ -58,8 +58,8 @@ namespace Program.Tests
     static IEnumerable<ToolStripItem> Items( ToolStripItemCollection items ) =>
       items.Cast<ToolStripItem>().SelectMany( item => new[] { item }.Concat( item is ToolStripDropDownItem menu ? Items( menu.DropDownItems ) : Enumerable.Empty<ToolStripItem>() ) );
 
-    // Answers the next file dialog with a file name, the way a user types it and presses the button.
-    protected static void AnswerFileDialog( FileDialog dialog, string fileName )
+    // Does what the user does in the next file dialog, once it shows.
+    protected static void WhenFileDialogShown( FileDialog dialog, Action answer )
     {
       Timer timer = new Timer { Interval = 100 };
       timer.Tick += ( s, e ) =>
@@ -68,12 +68,23 @@ namespace Program.Tests
         {
           timer.Stop();
           timer.Dispose();
-          Field<ComboBox>( dialog, "fileNameComboBox" ).Text = fileName;
-          Field<Button>( dialog, "openSaveButton" ).PerformClick();
+          answer();
         }
       };
       timer.Start();
     }
+
+    // Answers the next file dialog with a file name (and the file type at that index, if given), the
+    // way a user chooses and types them and presses the button.
+    protected static void AnswerFileDialog( FileDialog dialog, string fileName, int fileType = -1 ) =>
+      WhenFileDialogShown( dialog, () =>
+      {
+        ComboBox types = Field<ComboBox>( dialog, "fileTypeComboBox" );
+        if( fileType >= 0 && types.Items.Count > fileType )
+          types.SelectedIndex = fileType;
+        Field<ComboBox>( dialog, "fileNameComboBox" ).Text = fileName;
+        Field<Button>( dialog, "openSaveButton" ).PerformClick();
+      } );
 
     // A click (left or right) on a node of a tree as Mono delivers it: the button's down and up
     // messages to the tree's window procedure there, once the tree shows enabled with the node in view.

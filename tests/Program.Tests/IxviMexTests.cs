@@ -134,21 +134,14 @@ namespace Program.Tests
       {
         // The dialog's "Files of type" as it shows, then the dialog cancelled.
         int types = -1;
-        Timer timer = new Timer { Interval = 100 };
-        timer.Tick += ( s, e ) =>
+        WhenFileDialogShown( pair.Value, () =>
         {
-          if( Field<object>( pair.Value, "form" ) is Form shown && shown.Visible )
-          {
-            timer.Stop();
-            types = Field<ComboBox>( pair.Value, "fileTypeComboBox" ).Items.Count;
-            Field<Button>( pair.Value, "cancelButton" ).PerformClick();
-          }
-        };
-        timer.Start();
+          types = Field<ComboBox>( pair.Value, "fileTypeComboBox" ).Items.Count;
+          Field<Button>( pair.Value, "cancelButton" ).PerformClick();
+        } );
         ToolStripMenuItem item = Menu( form, pair.Key );
         Assert.True( item.Enabled && item.Available, pair.Key );
         item.PerformClick();
-        timer.Dispose();
         Assert.True( types > 0, pair.Key );
       }
     }
