@@ -43,14 +43,6 @@ namespace Program.Tests
 
     static T Shown<T>() where T : Form => Application.OpenForms.OfType<T>().FirstOrDefault( f => f.Visible );
 
-    // A registry value as it was, put back when the test ends.
-    static Action Keep( RegistryEntryBase entry )
-    {
-      bool available = entry.IsAvailable();
-      string value = available ? entry.Get() : null;
-      return () => { if( available ) entry.Set( value ); else entry.Clear(); };
-    }
-
     // The scanner settings the stand-in engine holds.
     static unsafe Dictionary<string, object> ScannerParameters() => global::ProcessManager.Of( ConfigurationGui.Module1.amd() ).mpScannerParameters;
 

@@ -110,6 +110,14 @@ namespace Program.Tests
       ( (Delegate)click.GetValue( button ) ).DynamicInvoke();
     }
 
+    // A registry value as it was, put back when the test ends.
+    protected static Action Keep( RegistryEntryBase entry )
+    {
+      bool available = entry.IsAvailable();
+      string value = available ? entry.Get() : null;
+      return () => { if( available ) entry.Set( value ); else entry.Clear(); };
+    }
+
     // A field of any access, declared by the owner's type or one of its bases.
     protected static T Field<T>( object owner, string name )
     {

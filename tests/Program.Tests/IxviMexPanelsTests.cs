@@ -268,7 +268,7 @@ namespace Program.Tests
     [Fact]
     public void ProbesAddedFromTheProbingPanelWithTheEmulatorAreListed()
     {
-      bool showConfigureSystem = RegistryManager.Instance.ShowConfigureSystem.GetBool();
+      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
       RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
       try
       {
@@ -292,7 +292,7 @@ namespace Program.Tests
       }
       finally
       {
-        RegistryManager.Instance.ShowConfigureSystem.SetBool( showConfigureSystem );
+        restore();
       }
     }
 
