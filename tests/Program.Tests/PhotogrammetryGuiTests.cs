@@ -206,6 +206,9 @@ namespace Program.Tests
     public void TheViewerDrawsTheTargetsAndCameraPoses()
     {
       Viewer3dPhotogrammetry viewer = Get<Viewer3dPhotogrammetry>( Show( gui.GetPhotogrammetryControl() ), "Viewer3dPhotogrammetry" );
+      // the view fits only once its first paint has made the painter
+      Viewer3dControl view = viewer.Controls.OfType<Viewer3dControl>().Single();
+      PumpUntil( () => view.MaximumTextureSize != -1 );
       viewer.RefreshViewer3d( true );
       Pump( 100 );
       // the view is centred on what the draw commands hold: the box of four targets and three camera centres

@@ -178,10 +178,11 @@ namespace Program.Tests
                 Assert.Equal("Measurements 3 of 10", Get<Label>(calibration, "mpMeasurementsLabel").Text);
                 Assert.Equal(RecalibratorStereoAndLaser.OperatingMode.Type.ANALYZE_OPERATING_MODE, recalibrator->GetMode());
                 // The viewers look at the sensor where the recalibrator says it is (and draw it there).
-                for (var until = DateTime.Now.AddMilliseconds(500); DateTime.Now < until;)
-                    Application.DoEvents();
+                // (a paint of its own, which the view draws its commands in)
+                var viewer = Get<Viewer3d.Viewer3dControl>(calibration, "mpViewer2d1Viewer3dControl");
+                viewer.Refresh();
                 Pose3d* viewpoint;
-                Get<Viewer3d.Viewer3dControl>(calibration, "mpViewer2d1Viewer3dControl").GetViewpointManager().GetViewpointPose(&viewpoint);
+                viewer.GetViewpointManager().GetViewpointPose(&viewpoint);
                 Assert.Equal(10, viewpoint->mMatrix[3]);
                 var analyze = Field<AnalyzeCalibrationForm>(calibration, "mpAnalyzeForm");
                 Assert.True(analyze.Visible);
