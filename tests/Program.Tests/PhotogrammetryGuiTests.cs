@@ -205,6 +205,8 @@ namespace Program.Tests
     [Fact]
     public void TheViewerDrawsTheTargetsAndCameraPoses()
     {
+      // the 3D view shown, whatever display mode an earlier test left in the registry
+      gui.GetPhotogrammetryControl().SetDisplayMode( PhotogrammetryControl.PhotogrammetryDisplayMode.Viewer3d );
       Viewer3dPhotogrammetry viewer = Get<Viewer3dPhotogrammetry>( Show( gui.GetPhotogrammetryControl() ), "Viewer3dPhotogrammetry" );
       // the view fits only once its first paint has made the painter
       Viewer3dControl view = viewer.Controls.OfType<Viewer3dControl>().Single();
