@@ -265,9 +265,13 @@ namespace IxviMex
 			this.ClosePathSelectionConfirmed(ppSelection);
 		}
 
-		/// <summary>A click on a positioning feature selects it (Ctrl adds it to the selection).</summary>
+		/// <summary>A click on a positioning feature selects it (Ctrl adds it to the selection); the open entity wizard takes the click as its vertex.</summary>
 		private void mpViewer_Mouse3dEventClick(int pX, int pY, MouseButtonUsed pButton)
 		{
+			if (mpVxScanForm.mpEntityFrameWizard != null)
+			{
+				mpVxScanForm.mpEntityFrameWizard.mpAddEntityMethod_MouseClick(pX, pY);
+			}
 			if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features || mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature)
 			{
 				this.UpdateSelectionProjection();
