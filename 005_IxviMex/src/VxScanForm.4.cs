@@ -535,6 +535,7 @@ namespace IxviMex
       mpConfigurationGuiForm.GetSelectionManager().EntitiesChanged += new ConfigurationGui.UserSelectionManager.EntitiesChangedDelegate(UserSelection_EntitiesChanged);
       mpConfigurationGuiForm.GetSelectionManager().BoundariesSelectionChanged += new ConfigurationGui.UserSelectionManager.BoundariesSelectionChangedDelegate(UserSelection_BoundariesSelectionChanged);
       mpConfigurationGuiForm.GetSelectionManager().RecycledFacetsSelectionChanged += new ConfigurationGui.UserSelectionManager.RecycledFacetsSelectionChangedDelegate(UserSelection_RecycledFacetsSelectionChanged);
+      mpConfigurationGuiForm.GetSelectionManager().RecycledFacetsDeleted += new ConfigurationGui.UserSelectionManager.RecycledFacetsDeletedDelegate(UserSelection_RecycledFacetsDeleted);
       mpConfigurationGuiForm.GetSelectionManager().FacetsSelectionChanged += new ConfigurationGui.UserSelectionManager.FacetsSelectionChangedDelegate(UserSelection_FacetsSelectionChanged);
       mpConfigurationGuiForm.GetSelectionManager().SplatSelectionChanged += new ConfigurationGui.UserSelectionManager.SplatSelectionChangedDelegate(UserSelection_SplatSelectionChanged);
       

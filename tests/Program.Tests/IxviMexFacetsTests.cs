@@ -181,6 +181,35 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void TheRecycleBinListsTheFacetsLeftAfterTheyArePermanentlyDeleted()
+    {
+      OpenSessionWithFacets();
+      Click( "mpEditFacetsToolStripMenuItem" );
+      Click( "mpRecycleFacetsToolStripMenuItem" );
+      Click( "mpFacetsReverseSelectionToolStripMenuItem" );
+      PerformEditAction();
+      VxScanTreeView tree = mForm.GetVxScanTreeView();
+      TreeView view = Field<TreeView>( tree, "mpSessionTreeView" );
+      TreeNode bin = view.Nodes.Cast<TreeNode>().SelectMany( node => Nodes( node ) ).OfType<VxScanTreeNode>().First( node => node.Type == DisplayType.RecycleBin );
+      Click( view, bin );
+      bin.Expand();
+      Assert.Equal( 17, bin.Nodes.Count );
+
+      // One recycled facet, then all that are left, deleted for good from the menu of their node.
+      ContextMenuStrip menu = Field<ContextMenuStrip>( tree, "mpTreeViewContextMenuStrip" );
+      foreach( (TreeNode node, string item, int left) in new[] { (bin.Nodes[0], "mpPermanantlyDeleteFacetsToolStripMenuItem", 16), (bin, "mpPermanantlyDeleteAllRecycledFacetsToolStripMenuItem", 0) } )
+      {
+        Click( view, node );
+        Click( view, node, MouseButtons.Right );
+        ToolStripMenuItem delete = Field<ToolStripMenuItem>( tree, item );
+        Assert.True( menu.Visible && delete.Enabled && delete.Available, item );
+        delete.PerformClick();
+        menu.Close();
+        Assert.Equal( left, bin.Nodes.Count );
+      }
+    }
+
+    [Fact]
     public void TheMoveObjectAndSelectionButtonsSwitchTheMouseBetweenMovingAndSelectingFacets()
     {
       OpenSessionWithFacets();
