@@ -57,6 +57,26 @@ namespace Program.Tests
 
     static T Parameter<T>( string key ) => ConfigurationGuiNative.GetParameter( key, default( T ) );
 
+    // The user answers OK to each message box shown while the action runs; their texts are returned.
+    static List<string> Answering( Action action )
+    {
+      List<string> messages = new List<string>();
+      using( Timer timer = new Timer { Interval = 50 } )
+      {
+        timer.Tick += delegate
+        {
+          foreach( Form box in Application.OpenForms.Cast<Form>().Where( f => f.GetType().Name == "MessageBoxForm" && f.Visible ).ToArray() )
+          {
+            messages.Add( (string)box.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( box ) );
+            box.DialogResult = DialogResult.OK;
+          }
+        };
+        timer.Start();
+        action();
+      }
+      return messages;
+    }
+
     [Fact]
     public void ThePositioningPanelShowsAndItsParametersApplyAndCancel()
     {
@@ -236,21 +256,8 @@ namespace Program.Tests
       Open( "Photogrammetry" );
       ToolStripMenuItem photogrammetry = Field<ToolStripMenuItem>( mForm, "mpProjectPhotogrammetryToolStripMenuItem" );
       Assert.True( photogrammetry.Enabled && photogrammetry.Available );
-      List<string> messages = new List<string>();
-      using( Timer timer = new Timer { Interval = 50 } )
-      {
-        // The user answers OK to the warnings starting photogrammetry shows (its licence is not valid).
-        timer.Tick += delegate
-        {
-          foreach( Form box in Application.OpenForms.Cast<Form>().Where( f => f.GetType().Name == "MessageBoxForm" && f.Visible ).ToArray() )
-          {
-            messages.Add( (string)box.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( box ) );
-            box.DialogResult = DialogResult.OK;
-          }
-        };
-        timer.Start();
-        photogrammetry.PerformClick();
-      }
+      // The user answers OK to the warnings starting photogrammetry shows (its licence is not valid).
+      List<string> messages = Answering( photogrammetry.PerformClick );
       // Only the program's own update passes run (no explicit one).
       Application.DoEvents();
       Assert.StartsWith( "No valid photogrammetry licence", Assert.Single( messages ) );
@@ -313,6 +320,20 @@ namespace Program.Tests
       var shown = views.GetDisplayMode();
       Press( toolBar, "mpPhotogrammetryDisplayModeButton" );
       Assert.NotEqual( shown, views.GetDisplayMode() );
+    }
+
+    [Fact]
+    public void FinalizingPhotogrammetryWithNoPhotosShowsWhyItCouldNot()
+    {
+      Open( "Photogrammetry" );
+      mForm.GetPhotogrammetryManagerGui().DisablePopUps(); // (the licence warning)
+      Menu( mForm, "mpProjectPhotogrammetryToolStripMenuItem" ).PerformClick();
+      Application.DoEvents();
+
+      // No photos or scale bars: the minimum requirements are not met, and the user is told so.
+      List<string> messages = Answering( () => Press( Field<VxScanToolBar>( mForm, "mpVxScanToolBar" ), "mpPhotogrammetryFinalizeButton" ) );
+      Assert.StartsWith( "The model could not be finalized.", Assert.Single( messages ) );
+      Assert.Equal( ConfigurationGuiForm.GuiState.Photogrammetry, mForm.GetGuiState() );
     }
 
     [Fact]

@@ -244,7 +244,7 @@ namespace Engine
             if (ppSensor == Tracker)
                 mpTrackerManager = (IntPtr)TrackerManager.New();
             if (ppSensor == Photogrammetry)
-                mpPhotogrammetryManager = (IntPtr)PhotogrammetryManager.Create(null);
+                mpPhotogrammetryManager = (IntPtr)PhotogrammetryManager.Create(new PhotogrammetrySessionState());
             if (ppSensor == Scanner)
             {
                 for (int lStage = 0; lStage < (int)FlowStage.Count; lStage++)
