@@ -259,10 +259,16 @@ namespace IxviMex
 			}
 		}
 
-		/// <summary>A brush stroke ends: its path, widened by the brush, selects as a closed path does.</summary>
+		/// <summary>
+		/// A brush stroke ends: the surface or facets under it, as wide as the brush draws it (its
+		/// ratio of the view's height), are selected (added to the selection with Ctrl).
+		/// </summary>
 		private void BrushSelectionConfirmed(Selection2dWrapper ppSelection)
 		{
-			this.ClosePathSelectionConfirmed(ppSelection);
+			this.UpdateSelectionProjection();
+			int lKind = (ppSelection == mpSurfaceSelection2D) ? 2 : (mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled() ? 1 : 0);
+			IxviMex.Module1.SelectFacetsInCurve(mpVxScanForm.GetConfigurationGuiForm().GetScan(), lKind, ppSelection.GetGraphicPath().PathPoints, (float)mCenterX, (float)mCenterY, mFloatAxisX, mFloatAxisY, (Control.ModifierKeys & Keys.Control) != Keys.Control, Math.Max(1.0f, ppSelection.GetBrushRatio() * (float)mHeight));
+			mpVxScanForm.Update();
 		}
 
 		/// <summary>A click on a positioning feature selects it (Ctrl adds it to the selection).</summary>

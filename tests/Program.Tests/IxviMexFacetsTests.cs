@@ -141,6 +141,36 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void ABrushStrokeSelectsTheFacetsUnderItAsWideAsTheBrush()
+    {
+      OpenSessionWithFacets();
+      Click( "mpEditFacetsToolStripMenuItem" );
+      Click( "mpEditFacetsSelectionLargeBrushToolStripMenuItem" );
+
+      // The view looks at the grid's corner in its middle, a square (10) about a sixteenth of its
+      // height: a straight stroke dragged with the left button along the first row of squares,
+      // the right button ending it.
+      Viewer3d.Viewer3dControl viewer = mForm.GetViewer3dControl();
+      void Raise( string handler, MouseButtons button, int x, int y )
+      {
+        Assert.True( viewer.Enabled && viewer.Visible );
+        typeof( Control ).GetMethod( handler, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( viewer, new object[] { new MouseEventArgs( button, 1, x, y, 0 ) } );
+      }
+      int row = viewer.Height / 2 - viewer.Height / 32;
+      Raise( "OnMouseDown", MouseButtons.Left, viewer.Width / 2 - viewer.Height / 4, row );
+      for( int x = viewer.Width / 2 - viewer.Height / 4; x <= viewer.Width / 2; x += 10 )
+        Raise( "OnMouseMove", MouseButtons.Left, x, row );
+      Raise( "OnMouseUp", MouseButtons.Left, viewer.Width / 2, row );
+      Raise( "OnMouseDown", MouseButtons.Right, viewer.Width / 2, row );
+      Raise( "OnMouseUp", MouseButtons.Right, viewer.Width / 2, row );
+
+      // The first row's six facets are selected, the rows beyond the brush's width not.
+      List<bool> selected = Section.Flags( Section.mpFacetSelected );
+      Assert.Equal( Section.mpFacets.Select( facet => facet[0] + facet[3] + facet[6] < 30 ), selected.Take( Section.mpFacets.Count ) );
+      Assert.Equal( 6, selected.Count( s => s ) );
+    }
+
+    [Fact]
     public void SelectedFacetsAreRecycledOrDeletedAndRestoredFromTheRecycleBin()
     {
       OpenSessionWithFacets();

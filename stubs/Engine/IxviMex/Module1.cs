@@ -137,9 +137,10 @@ namespace IxviMex
         /// <summary>
         /// Selects the facets (kind 0), triangles only (1) or splats (2) of the scan's current section
         /// whose centre, projected on the view plane (p.axisX + centerX, p.axisY + centerY), falls in
-        /// the curve; the earlier selection is kept unless pClear.
+        /// the curve (with a brush width, under the curve as a brush stroke: round pen of that width);
+        /// the earlier selection is kept unless pClear.
         /// </summary>
-        public static void SelectFacetsInCurve(void* ppScan, int pKind, System.Drawing.PointF[] ppCurve, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY, bool pClear)
+        public static void SelectFacetsInCurve(void* ppScan, int pKind, System.Drawing.PointF[] ppCurve, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY, bool pClear, float pBrushWidth = 0.0f)
         {
             if (ppScan == null)
                 return;
@@ -149,7 +150,8 @@ namespace IxviMex
             {
                 float[] lpFacet = lpSection.mpFacets[lIndex];
                 float lX = (lpFacet[0] + lpFacet[3] + lpFacet[6]) / 3.0f, lY = (lpFacet[1] + lpFacet[4] + lpFacet[7]) / 3.0f, lZ = (lpFacet[2] + lpFacet[5] + lpFacet[8]) / 3.0f;
-                bool lInside = Inside(ppCurve, lX * pAxisX[0] + lY * pAxisX[1] + lZ * pAxisX[2] + pCenterX, lX * pAxisY[0] + lY * pAxisY[1] + lZ * pAxisY[2] + pCenterY);
+                float lScreenX = lX * pAxisX[0] + lY * pAxisX[1] + lZ * pAxisX[2] + pCenterX, lScreenY = lX * pAxisY[0] + lY * pAxisY[1] + lZ * pAxisY[2] + pCenterY;
+                bool lInside = pBrushWidth > 0.0f ? UnderStroke(ppCurve, pBrushWidth / 2.0f, lScreenX, lScreenY) : Inside(ppCurve, lScreenX, lScreenY);
                 lpFlags[lIndex] = lInside || (!pClear && lpFlags[lIndex]);
             }
         }
@@ -164,6 +166,21 @@ namespace IxviMex
                     lInside = !lInside;
             }
             return lInside;
+        }
+
+        /// <summary>Whether a point is at most the half width from one of the stroke's segments.</summary>
+        private static bool UnderStroke(System.Drawing.PointF[] ppStroke, float pHalfWidth, float pX, float pY)
+        {
+            for (int lIndex = 0; lIndex < ppStroke.Length; lIndex++)
+            {
+                System.Drawing.PointF lFrom = ppStroke[Math.Max(lIndex - 1, 0)], lTo = ppStroke[lIndex];
+                float lDX = lTo.X - lFrom.X, lDY = lTo.Y - lFrom.Y, lLength2 = lDX * lDX + lDY * lDY;
+                float lT = lLength2 > 0.0f ? Math.Max(0.0f, Math.Min(1.0f, ((pX - lFrom.X) * lDX + (pY - lFrom.Y) * lDY) / lLength2)) : 0.0f;
+                float lEX = lFrom.X + lT * lDX - pX, lEY = lFrom.Y + lT * lDY - pY;
+                if (lEX * lEX + lEY * lEY <= pHalfWidth * pHalfWidth)
+                    return true;
+            }
+            return false;
         }
     }
 }
