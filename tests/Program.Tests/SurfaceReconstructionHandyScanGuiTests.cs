@@ -66,7 +66,7 @@ namespace Program.Tests
         {
             using (var plugin = new Plugin(p => { p.mDebugBoundingBox.mSize = 250; p.mVolumeSize = 1500; p.mResolutionLevel = 10; }))
             {
-                plugin.Gui.UpdateParameters();
+                plugin.Gui.UpdateInterface();
                 Assert.Equal(250f, float.Parse(plugin.Get<TextBox>("mpDebugBoundingBoxSizeTextBox").Text));
                 Assert.Equal(1500m, plugin.Get<NumericUpDown>("mpVolumeSizeUpDown").Value);
                 Assert.Equal(10m, plugin.Get<NumericUpDown>("mpNumberOfOctreeLevelsUpDown").Value);
@@ -199,5 +199,47 @@ namespace Program.Tests
 
         static System.Collections.Generic.IEnumerable<Control> Descendants(Control control) =>
             new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(Descendants));
+    }
+
+    // The plug-in in the running program: its tab of Configure > System.
+    public class SurfaceReconstructionHandyScanGuiSystemTests : IxviMexFixture
+    {
+        public SurfaceReconstructionHandyScanGuiSystemTests()
+        {
+            File.Copy(ShippedTemplate, InstalledTemplate);
+            Licence.AgreeWhenAsked();
+        }
+
+        [Fact]
+        public void TheSystemWindowsApplyKeepsTheTypedVolumeSizeAndCancelShowsTheAppliedOneAgain()
+        {
+            Action restore = Keep(UtilitiesGui.RegistryManager.Instance.ShowConfigureSystem);
+            try
+            {
+                UtilitiesGui.RegistryManager.Instance.ShowConfigureSystem.SetBool(true);
+                mForm = new IxviMex.VxScanForm();
+                Application.DoEvents();
+                ToolStripMenuItem configure = Menu(mForm, "mpConfigureSystemToolStripMenuItem");
+                configure.PerformClick();
+                ConfigurationGui.ConfigurationGuiForm system = mForm.GetConfigurationGuiForm();
+                Control Find(string name) => system.Controls.Find(name, true)[0];
+                ((TabControl)Find("mpMainControl")).SelectedTab = (TabPage)Find("mpScannerTabPage");
+                ((TabControl)Find("mpScannerTabControl")).SelectedTab = (TabPage)Find("mpSurfaceReconstructionTabPage");
+                NumericUpDown volume = (NumericUpDown)Find("mpVolumeSizeUpDown");
+
+                volume.Text = "200";
+                ((Button)Find("mpApplyButton")).PerformClick();
+                volume.Text = "300";
+                ((Button)Find("mpCancelButton")).PerformClick();
+                configure.PerformClick();
+
+                Assert.Equal(200m, volume.Value);
+                system.Hide();
+            }
+            finally
+            {
+                restore();
+            }
+        }
     }
 }

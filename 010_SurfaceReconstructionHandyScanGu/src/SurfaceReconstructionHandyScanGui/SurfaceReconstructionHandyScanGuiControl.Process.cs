@@ -8,21 +8,11 @@ namespace SurfaceReconstructionHandyScanGui
     /// </summary>
     public partial class SurfaceReconstructionHandyScanGuiControl
     {
-        public void UpdateInterface()
-        {
-            mpSurfaceReconstructionHandyScanGuiViewer.UpdateInterface();
-
-            if (mpDebugBoundingBoxGroupBoxUpdate != null)
-            {
-                mpDebugBoundingBoxGroupBoxUpdate.Update();
-            }
-        }
-
         /// <summary>
         /// Shows the process's parameters: its volume size and octree levels, and its debug
         /// bounding box (unapplied edits are dropped).
         /// </summary>
-        unsafe public void UpdateParameters()
+        unsafe public void UpdateInterface()
         {
             if (mpProcess != null)
             {
@@ -33,6 +23,25 @@ namespace SurfaceReconstructionHandyScanGui
             if (mpDebugBoundingBoxParameters != null)
             {
                 mpDebugBoundingBoxParameters.ResetParameters();
+            }
+
+            mpSurfaceReconstructionHandyScanGuiViewer.UpdateInterface();
+
+            if (mpDebugBoundingBoxGroupBoxUpdate != null)
+            {
+                mpDebugBoundingBoxGroupBoxUpdate.Update();
+            }
+        }
+
+        /// <summary>
+        /// Writes the volume size and octree levels shown into the process.
+        /// </summary>
+        unsafe public void UpdateParameters()
+        {
+            if (mpProcess != null)
+            {
+                SurfaceReconstructionHandyScan.SetVolumeSize(mpProcess, (double)mpVolumeSizeUpDown.Value);
+                SurfaceReconstructionHandyScan.SetResolutionLevel(mpProcess, (int)mpNumberOfOctreeLevelsUpDown.Value);
             }
         }
 
