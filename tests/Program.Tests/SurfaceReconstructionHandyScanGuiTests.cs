@@ -211,7 +211,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void TheSystemWindowsApplyKeepsTheTypedVolumeSizeAndCancelShowsTheAppliedOneAgain()
+        public void TheSystemWindowsApplyKeepsTheTypedVolumeSizeAndThresholdAndCancelShowsTheAppliedOnesAgain()
         {
             Action restore = Keep(UtilitiesGui.RegistryManager.Instance.ShowConfigureSystem);
             try
@@ -225,15 +225,18 @@ namespace Program.Tests
                 Control Find(string name) => system.Controls.Find(name, true)[0];
                 ((TabControl)Find("mpMainControl")).SelectedTab = (TabPage)Find("mpScannerTabPage");
                 ((TabControl)Find("mpScannerTabControl")).SelectedTab = (TabPage)Find("mpSurfaceReconstructionTabPage");
-                NumericUpDown volume = (NumericUpDown)Find("mpVolumeSizeUpDown");
+                NumericUpDown volume = (NumericUpDown)Find("mpVolumeSizeUpDown"), threshold = (NumericUpDown)Find("mpSegmentationThresholdUpDown");
 
                 volume.Text = "200";
+                threshold.Value = 8;
                 ((Button)Find("mpApplyButton")).PerformClick();
                 volume.Text = "300";
+                threshold.Value = 9;
                 ((Button)Find("mpCancelButton")).PerformClick();
                 configure.PerformClick();
 
                 Assert.Equal(200m, volume.Value);
+                Assert.Equal(8m, threshold.Value);
                 system.Hide();
             }
             finally

@@ -9,8 +9,8 @@ namespace SurfaceReconstructionHandyScanGui
     public partial class SurfaceReconstructionHandyScanGuiControl
     {
         /// <summary>
-        /// Shows the process's parameters: its volume size and octree levels, and its debug
-        /// bounding box (unapplied edits are dropped).
+        /// Shows the process's parameters: its volume size, octree levels and other parameters, and
+        /// its debug bounding box (unapplied edits are dropped).
         /// </summary>
         unsafe public void UpdateInterface()
         {
@@ -18,6 +18,14 @@ namespace SurfaceReconstructionHandyScanGui
             {
                 mpVolumeSizeUpDown.Value = Math.Max(mpVolumeSizeUpDown.Minimum, Math.Min(mpVolumeSizeUpDown.Maximum, (decimal)SurfaceReconstructionHandyScan.GetVolumeSize(mpProcess)));
                 mpNumberOfOctreeLevelsUpDown.Value = Math.Max(mpNumberOfOctreeLevelsUpDown.Minimum, Math.Min(mpNumberOfOctreeLevelsUpDown.Maximum, SurfaceReconstructionHandyScan.GetResolutionLevel(mpProcess)));
+                SurfaceReconstructionBase.Parameters lpParameters = SurfaceReconstructionHandyScan.GetParameters(mpProcess);
+                mpEnvelopeSizeVoxelsUpDown.Value = lpParameters.mEnvelopeSizeVoxels;
+                mpSegmentationThresholdUpDown.Value = lpParameters.mSegmentationThreshold;
+                mpTangentFilterSizeUpDown.Value = lpParameters.mTangentFilterSize;
+                mpTangentFilteringLevelUpDown.Value = lpParameters.mTangentFilteringLevel;
+                mpCurveRegistrationCheckBox.Checked = lpParameters.mCurveRegistration;
+                mpFacetsSpikeFilterTrackBar.Value = lpParameters.mFacetsSpikeFilter;
+                mpFacetsFillPositioningFeaturesCheckBox.Checked = lpParameters.mFacetsFillPositioningFeatures;
             }
 
             if (mpDebugBoundingBoxParameters != null)
@@ -34,7 +42,7 @@ namespace SurfaceReconstructionHandyScanGui
         }
 
         /// <summary>
-        /// Writes the volume size and octree levels shown into the process.
+        /// Writes the volume size, octree levels and other parameters shown into the process.
         /// </summary>
         unsafe public void UpdateParameters()
         {
@@ -42,6 +50,14 @@ namespace SurfaceReconstructionHandyScanGui
             {
                 SurfaceReconstructionHandyScan.SetVolumeSize(mpProcess, (double)mpVolumeSizeUpDown.Value);
                 SurfaceReconstructionHandyScan.SetResolutionLevel(mpProcess, (int)mpNumberOfOctreeLevelsUpDown.Value);
+                SurfaceReconstructionBase.Parameters lpParameters = SurfaceReconstructionHandyScan.GetParameters(mpProcess);
+                lpParameters.mEnvelopeSizeVoxels = (int)mpEnvelopeSizeVoxelsUpDown.Value;
+                lpParameters.mSegmentationThreshold = (int)mpSegmentationThresholdUpDown.Value;
+                lpParameters.mTangentFilterSize = (int)mpTangentFilterSizeUpDown.Value;
+                lpParameters.mTangentFilteringLevel = (int)mpTangentFilteringLevelUpDown.Value;
+                lpParameters.mCurveRegistration = mpCurveRegistrationCheckBox.Checked;
+                lpParameters.mFacetsSpikeFilter = mpFacetsSpikeFilterTrackBar.Value;
+                lpParameters.mFacetsFillPositioningFeatures = mpFacetsFillPositioningFeaturesCheckBox.Checked;
             }
         }
 

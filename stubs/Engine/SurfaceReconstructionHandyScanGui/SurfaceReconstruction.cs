@@ -1,4 +1,4 @@
-// Stand-in for the engine's surface reconstruction process (SurfaceReconstructionBase, SurfaceReconstructionHandyScan, ReconstructionProcess, SurfaceReconstructionSoftware.CExports) and its debug bounding box: holds what the GUI writes, hands back what it holds, reconstructs nothing.
+// Stand-in for the engine's surface reconstruction process (SurfaceReconstructionBase, SurfaceReconstructionHandyScan, ReconstructionProcess, SurfaceReconstructionSoftware.CExports), its parameters and its debug bounding box: holds what the GUI writes, hands back what it holds, reconstructs nothing.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -86,6 +86,18 @@ public unsafe partial struct SurfaceReconstructionBase
         Done
     }
 
+    /// <summary>The other settings that the surface reconstruction GUI edits (defaults: the GUI's first values).</summary>
+    public partial class Parameters
+    {
+        public int mEnvelopeSizeVoxels = 1;
+        public int mSegmentationThreshold;
+        public int mTangentFilterSize;
+        public int mTangentFilteringLevel;
+        public bool mCurveRegistration;
+        public int mFacetsSpikeFilter;
+        public bool mFacetsFillPositioningFeatures;
+    }
+
     public partial class State
     {
         /// <summary>Results of the last reconstruction.</summary>
@@ -95,6 +107,7 @@ public unsafe partial struct SurfaceReconstructionBase
         public double mVolumeSize;
         public int mResolutionLevel = ReconstructionProcess.DefaultResolutionLevel;
         public bool mTextureSupported;
+        public Parameters mpParameters = new Parameters();
         /// <summary>The debug bounding box in force, and whether it is used.</summary>
         public BoundingBox3d mDebugBoundingBox;
         public bool mDebugBoundingBoxActive;
@@ -182,6 +195,7 @@ public unsafe partial struct SurfaceReconstructionHandyScan
     public static void SetVolumeSize(SurfaceReconstructionHandyScan* ppProcess, double pSize) { Of(ppProcess).mVolumeSize = pSize; }
     public static int GetResolutionLevel(SurfaceReconstructionHandyScan* ppProcess) { return Of(ppProcess).mResolutionLevel; }
     public static void SetResolutionLevel(SurfaceReconstructionHandyScan* ppProcess, int pLevel) { Of(ppProcess).mResolutionLevel = pLevel; }
+    public static SurfaceReconstructionBase.Parameters GetParameters(SurfaceReconstructionHandyScan* ppProcess) { return Of(ppProcess).mpParameters; }
     public static bool IsTextureSupported(SurfaceReconstructionHandyScan* ppProcess) { return Of(ppProcess).mTextureSupported; }
     public static Scan* GetScan(SurfaceReconstructionHandyScan* ppProcess) { return Of(ppProcess).mpScan; }
 
