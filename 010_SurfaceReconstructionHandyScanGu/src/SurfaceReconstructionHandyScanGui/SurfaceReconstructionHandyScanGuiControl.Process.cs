@@ -8,8 +8,31 @@ namespace SurfaceReconstructionHandyScanGui
     /// </summary>
     public partial class SurfaceReconstructionHandyScanGuiControl
     {
-        public void UpdateInterface()
+        /// <summary>
+        /// Shows the process's parameters: its volume size, octree levels and other parameters, and
+        /// its debug bounding box (unapplied edits are dropped).
+        /// </summary>
+        unsafe public void UpdateInterface()
         {
+            if (mpProcess != null)
+            {
+                mpVolumeSizeUpDown.Value = Math.Max(mpVolumeSizeUpDown.Minimum, Math.Min(mpVolumeSizeUpDown.Maximum, (decimal)SurfaceReconstructionHandyScan.GetVolumeSize(mpProcess)));
+                mpNumberOfOctreeLevelsUpDown.Value = Math.Max(mpNumberOfOctreeLevelsUpDown.Minimum, Math.Min(mpNumberOfOctreeLevelsUpDown.Maximum, SurfaceReconstructionHandyScan.GetResolutionLevel(mpProcess)));
+                SurfaceReconstructionBase.Parameters lpParameters = SurfaceReconstructionHandyScan.GetParameters(mpProcess);
+                mpEnvelopeSizeVoxelsUpDown.Value = lpParameters.mEnvelopeSizeVoxels;
+                mpSegmentationThresholdUpDown.Value = lpParameters.mSegmentationThreshold;
+                mpTangentFilterSizeUpDown.Value = lpParameters.mTangentFilterSize;
+                mpTangentFilteringLevelUpDown.Value = lpParameters.mTangentFilteringLevel;
+                mpCurveRegistrationCheckBox.Checked = lpParameters.mCurveRegistration;
+                mpFacetsSpikeFilterTrackBar.Value = lpParameters.mFacetsSpikeFilter;
+                mpFacetsFillPositioningFeaturesCheckBox.Checked = lpParameters.mFacetsFillPositioningFeatures;
+            }
+
+            if (mpDebugBoundingBoxParameters != null)
+            {
+                mpDebugBoundingBoxParameters.ResetParameters();
+            }
+
             mpSurfaceReconstructionHandyScanGuiViewer.UpdateInterface();
 
             if (mpDebugBoundingBoxGroupBoxUpdate != null)
@@ -19,20 +42,22 @@ namespace SurfaceReconstructionHandyScanGui
         }
 
         /// <summary>
-        /// Shows the process's parameters: its volume size and octree levels, and its debug
-        /// bounding box (unapplied edits are dropped).
+        /// Writes the volume size, octree levels and other parameters shown into the process.
         /// </summary>
         unsafe public void UpdateParameters()
         {
             if (mpProcess != null)
             {
-                mpVolumeSizeUpDown.Value = Math.Max(mpVolumeSizeUpDown.Minimum, Math.Min(mpVolumeSizeUpDown.Maximum, (decimal)SurfaceReconstructionHandyScan.GetVolumeSize(mpProcess)));
-                mpNumberOfOctreeLevelsUpDown.Value = Math.Max(mpNumberOfOctreeLevelsUpDown.Minimum, Math.Min(mpNumberOfOctreeLevelsUpDown.Maximum, SurfaceReconstructionHandyScan.GetResolutionLevel(mpProcess)));
-            }
-
-            if (mpDebugBoundingBoxParameters != null)
-            {
-                mpDebugBoundingBoxParameters.ResetParameters();
+                SurfaceReconstructionHandyScan.SetVolumeSize(mpProcess, (double)mpVolumeSizeUpDown.Value);
+                SurfaceReconstructionHandyScan.SetResolutionLevel(mpProcess, (int)mpNumberOfOctreeLevelsUpDown.Value);
+                SurfaceReconstructionBase.Parameters lpParameters = SurfaceReconstructionHandyScan.GetParameters(mpProcess);
+                lpParameters.mEnvelopeSizeVoxels = (int)mpEnvelopeSizeVoxelsUpDown.Value;
+                lpParameters.mSegmentationThreshold = (int)mpSegmentationThresholdUpDown.Value;
+                lpParameters.mTangentFilterSize = (int)mpTangentFilterSizeUpDown.Value;
+                lpParameters.mTangentFilteringLevel = (int)mpTangentFilteringLevelUpDown.Value;
+                lpParameters.mCurveRegistration = mpCurveRegistrationCheckBox.Checked;
+                lpParameters.mFacetsSpikeFilter = mpFacetsSpikeFilterTrackBar.Value;
+                lpParameters.mFacetsFillPositioningFeatures = mpFacetsFillPositioningFeaturesCheckBox.Checked;
             }
         }
 
