@@ -239,6 +239,38 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void ATemperatureTypedOnTheFirstLaserTabIsKeptAfterApply()
+    {
+      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
+      try
+      {
+        RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+        VxScanForm form = Open();
+        form.Update();
+        ToolStripMenuItem configureSystem = Menu( form, "mpConfigureSystemToolStripMenuItem" );
+        configureSystem.PerformClick();
+        ConfigurationGuiForm system = form.GetConfigurationGuiForm();
+        Find<TabControl>( system, "mpMainControl" ).SelectedTab = Find<TabPage>( system, "mpScannerTabPage" );
+        Find<TabControl>( system, "mpScannerTabControl" ).SelectedTab = Find<TabPage>( system, "mpSensorParametersTabPage" );
+        TabControl parameters = Find<TabControl>( system, "mpParametersTabControl" );
+        parameters.SelectedTab = parameters.TabPages.Cast<TabPage>().Single( page => page.Text == "Laser Camera 1" );
+        TextBox minimum = (TextBox)parameters.SelectedTab.Controls.Find( "mpMinimumTemperatureTextBox", true )[0];
+        minimum.Text = "15";
+        Button apply = Find<Button>( system, "mpApplyButton" );
+        Assert.True( apply.Enabled && apply.Visible );
+        apply.PerformClick();
+        Find<Button>( system, "mpCancelButton" ).PerformClick();
+        configureSystem.PerformClick();
+        Assert.Equal( "15", minimum.Text );
+        system.Hide();
+      }
+      finally
+      {
+        restore();
+      }
+    }
+
+    [Fact]
     public void TheStatusBarShowsTheLaserPowerAndShutterTheSensorConfigurationSets()
     {
       VxScanForm form = Open();

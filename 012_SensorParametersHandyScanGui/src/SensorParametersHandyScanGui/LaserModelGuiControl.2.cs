@@ -27,6 +27,16 @@ namespace SensorParametersHandyScanGui
 		}
 
 		/// <summary>
+		/// Shows the laser's settings as another camera's tab holds them: both tabs edit the one laser.
+		/// </summary>
+		public void ShowLaserSettingsOf( LaserModelGuiControl ppLaserGui )
+		{
+			mpMinimumTemperatureTextBox.Text = ppLaserGui.mpMinimumTemperatureTextBox.Text;
+			mpMaximumTemperatureTextBox.Text = ppLaserGui.mpMaximumTemperatureTextBox.Text;
+			mpCompensationModeComboBox.SelectedIndex = ppLaserGui.mpCompensationModeComboBox.SelectedIndex;
+		}
+
+		/// <summary>
 		/// Draws the lookup table of the chosen temperature as a gray image, brighter where the
 		/// laser point is farther (z), black where the table holds no point; it is scaled to fit the
 		/// picture box. The corrections of that temperature go to the four boxes.

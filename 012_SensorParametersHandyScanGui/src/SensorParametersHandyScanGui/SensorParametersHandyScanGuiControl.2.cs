@@ -25,6 +25,13 @@ namespace SensorParametersHandyScanGui
 			{
 				mpLaserGuiArray[i] = new LaserModelGuiControl();
 				mpLaserGuiArray[i].ParametersChanged += new ProcessGui.ParametersChangedDelegate(LaserModelGuiControl_ParametersChanged);
+				LaserModelGuiControl lpLaserGui = mpLaserGuiArray[i];
+				lpLaserGui.ParametersChanged += delegate
+				{
+					foreach (LaserModelGuiControl lpOtherLaserGui in mpLaserGuiArray)
+						if (lpOtherLaserGui != lpLaserGui)
+							lpOtherLaserGui.ShowLaserSettingsOf(lpLaserGui);
+				};
 				AddTabPage("Laser Camera " + (i + 1).ToString(), mpLaserGuiArray[i]);
 			}
 			mpChannelComboBox.SelectedIndex = 0;
@@ -40,7 +47,8 @@ namespace SensorParametersHandyScanGui
 
 		/// <summary>
 		/// Hands the cameras and the laser of the parameters to their tabs; each laser tab shows the
-		/// laser as seen by its camera.
+		/// one laser as seen by its camera, and an edit of the laser's settings on one laser tab is
+		/// shown on the others, so that each tab writes the same settings.
 		/// </summary>
 		public unsafe void AttachParameters(SensorParametersHandyScan* ppParameters)
 		{
