@@ -87,12 +87,6 @@ namespace Program.Tests
       Assert.Equal( new double[] { 1, 2, 3 }, point.mpPosition.Take( 3 ).Select( v => Math.Round( v, 6 ) ) );
     }
 
-    static void Raise( Control control, string handler, MouseEventArgs e )
-    {
-      Assert.True( control.Enabled && control.Visible );
-      typeof( Control ).GetMethod( handler, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( control, new object[] { e } );
-    }
-
     [Fact]
     public void BestFitPlaneIsBuiltOnTheFacetsDraggedOverInTheView()
     {

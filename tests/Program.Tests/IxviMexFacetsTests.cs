@@ -151,11 +151,7 @@ namespace Program.Tests
       // height: a straight stroke dragged with the left button along the first row of squares,
       // the right button ending it.
       Viewer3d.Viewer3dControl viewer = mForm.GetViewer3dControl();
-      void Raise( string handler, MouseButtons button, int x, int y )
-      {
-        Assert.True( viewer.Enabled && viewer.Visible );
-        typeof( Control ).GetMethod( handler, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( viewer, new object[] { new MouseEventArgs( button, 1, x, y, 0 ) } );
-      }
+      void Raise( string handler, MouseButtons button, int x, int y ) => IxviMexFixture.Raise( viewer, handler, new MouseEventArgs( button, 1, x, y, 0 ) );
       int row = viewer.Height / 2 - viewer.Height / 32;
       Raise( "OnMouseDown", MouseButtons.Left, viewer.Width / 2 - viewer.Height / 4, row );
       for( int x = viewer.Width / 2 - viewer.Height / 4; x <= viewer.Width / 2; x += 10 )

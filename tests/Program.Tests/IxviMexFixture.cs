@@ -100,6 +100,13 @@ namespace Program.Tests
       Application.DoEvents();
     }
 
+    // A mouse event raised on a control as the user's mouse makes it, once the control shows enabled.
+    protected static void Raise( Control control, string handler, MouseEventArgs e )
+    {
+      Assert.True( control.Enabled && control.Visible );
+      typeof( Control ).GetMethod( handler, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( control, new object[] { e } );
+    }
+
     // A tool bar button of the program's own kind (they have no PerformClick), pressed as the
     // user's click does: once it shows enabled, with its main part clickable, its click event is raised.
     protected static void Press( object owner, string name )
