@@ -39,6 +39,12 @@ namespace ProcessGui
 			{
 				Application.DoEvents ();
 			}
+
+			// Quit ends the application here, on the caller's thread that runs its windows.
+			if (vInstance.mQuit)
+			{
+				Application.Exit ();
+			}
 		}
 
 
@@ -46,6 +52,7 @@ namespace ProcessGui
 		#region Eigenschaften, private Eigenschaften und Membervariablen
 
 		private  Boolean mVisible = true;
+		private  Boolean mQuit;
 		private  IWin32Window mpOwner;
 
 		private System.ComponentModel.Container components = null;
@@ -296,8 +303,9 @@ namespace ProcessGui
 
 		private void mpQuitButton_Click(object sender, System.EventArgs e)
 		{
-			// Ends the whole application, not just this dialog.
-			Application.Exit ();
+			// Ends the whole application, not just this dialog: Show exits once the dialog is closed.
+			mQuit = true;
+			this.Close ();
 		}
 
 		private void mpContinueButton_Click(object sender, System.EventArgs e)

@@ -12,6 +12,8 @@ namespace IxviMex
 		[STAThread]
 		private static void Main(string[] args)
 		{
+			// An exception on the UI thread shows the report form (Save report / Continue / Quit).
+			Application.ThreadException += (sender, e) => ProcessGui.UnhandledExceptionForm.Show(e.Exception.ToString(), Form.ActiveForm);
 			Application.Run(args.Length > 0 ? new VxScanForm(args[0], false) : new VxScanForm());
 		}
 	}

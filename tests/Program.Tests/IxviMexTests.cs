@@ -170,5 +170,70 @@ namespace Program.Tests
       Assert.Equal( new System.Resources.ResourceManager( "ConfigurationGui.StringTable", typeof( ConfigurationGuiForm ).Assembly ).GetString( "ConfigurationGuiFormException" ), shown );
       Assert.False( form.GetConfigurationGuiForm().IsSessionValid() );
     }
+
+    // An exception on the window's thread (Apply with the Gamma "abc" in Configure > System), raised
+    // while the program runs from its own start, shows the report form; Continue keeps the window up.
+    [Fact]
+    public void AnExceptionOnTheWindowsThreadShowsTheReportFormAndContinueKeepsTheWindow()
+    {
+      const System.Reflection.BindingFlags Static = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+      System.Reflection.FieldInfo handlers = typeof( Application ).GetField( "ThreadException", Static );
+      object before = handlers.GetValue( null );
+      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
+      RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+      string reported = null;
+      bool keptUp = false;
+      Timer timer = new Timer { Interval = 100 };
+      timer.Tick += ( s, e ) =>
+      {
+        ProcessGui.UnhandledExceptionForm report = Application.OpenForms.OfType<ProcessGui.UnhandledExceptionForm>().FirstOrDefault( f => f.Visible );
+        if( report != null )
+        {
+          report.Invoke( (MethodInvoker)delegate { reported = Field<TextBox>( report, "mpStackTraceTextBox" ).Text; Field<Button>( report, "mpContinueButton" ).PerformClick(); } );
+          return;
+        }
+        VxScanForm form = Application.OpenForms.OfType<VxScanForm>().FirstOrDefault( f => f.Visible );
+        if( form == null || mForm != null )
+          return;
+        mForm = form;
+        Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
+        ConfigurationGuiForm system = form.GetConfigurationGuiForm();
+        Control Find( string name ) => system.Controls.Find( name, true )[0];
+        ( (TabControl)Find( "mpMainControl" ) ).SelectedTab = (TabPage)Find( "mpScannerTabPage" );
+        ( (TabControl)Find( "mpScannerTabControl" ) ).SelectedTab = (TabPage)Find( "mpSensorParametersTabPage" );
+        Application.DoEvents();
+        Find( "mpGammaTextBox" ).Text = "abc";
+        // Handlers run in turn: this one once the program's own has returned. It ends the program,
+        // the focus first taken off Apply (quitting with it there fails under Mono: another fault).
+        Application.ThreadException += ( s2, e2 ) =>
+        {
+          keptUp = form.Visible;
+          Find( "mpMainControl" ).Focus();
+          Menu( form, "mpFileQuitToolStripMenuItem" ).PerformClick();
+        };
+        // Apply clicked as X delivers it: its button down and up posted to its window, for the program's loop.
+        Control apply = Find( "mpApplyButton" );
+        Assert.True( apply.Enabled && apply.Visible );
+        Type msg = typeof( Form ).Assembly.GetType( "System.Windows.Forms.Msg" );
+        foreach( int message in new[] { 0x201, 0x202 } )
+          typeof( Form ).Assembly.GetType( "System.Windows.Forms.XplatUI" ).GetMethod( "PostMessage", Static, null, new[] { typeof( IntPtr ), msg, typeof( IntPtr ), typeof( IntPtr ) }, null )
+            .Invoke( null, new object[] { apply.Handle, Enum.ToObject( msg, message ), (IntPtr)( message == 0x201 ? 1 : 0 ), (IntPtr)( 5 << 16 | 5 ) } );
+      };
+      timer.Start();
+      try
+      {
+        typeof( VxScanForm ).Assembly.EntryPoint.Invoke( null, new object[] { new string[0] } );
+      }
+      finally
+      {
+        timer.Dispose();
+        handlers.SetValue( null, before );
+        restore();
+      }
+      Assert.StartsWith( typeof( FormatException ).FullName, reported );
+      Assert.True( keptUp );
+      Assert.True( mForm.IsDisposed );
+      mForm = null;
+    }
   }
 }
