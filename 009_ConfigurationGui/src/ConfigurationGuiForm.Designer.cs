@@ -542,6 +542,8 @@ namespace ConfigurationGui
             this.mpSensorConfigurationForm.RemoveAllControls();
             this.mpSensorCalibrationForm.RemoveAllControls();
             this.mpAiconForm.RemoveAllControls();
+            // The focus leaves the pages first: under Mono, removing the selected page while it holds the focus moves the focus to the tab control before its selected index is updated
+            this.ActiveControl = this.mpMainControl;
             this.mpMainControl.TabPages.Clear();
             this.mpMainControl.TabPages.Add(this.mpGeneralTabPage);
             this.mpMainControl.TabPages.Add(this.mpLogTabPage);

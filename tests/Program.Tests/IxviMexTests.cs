@@ -84,6 +84,40 @@ namespace Program.Tests
       mForm = null;
     }
 
+    // File > Quit right after Apply in Configure > System, that window still open with the focus on
+    // Apply: the window closes all the same (the System window's tabs are cleared as it goes).
+    [Fact]
+    public void QuitAfterApplyInConfigureSystemClosesTheWindow()
+    {
+      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
+      try
+      {
+        RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+        VxScanForm form = Open();
+        Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
+        Control Find( string name ) => form.GetConfigurationGuiForm().Controls.Find( name, true )[0];
+        ( (TabControl)Find( "mpMainControl" ) ).SelectedTab = (TabPage)Find( "mpScannerTabPage" );
+        ( (TabControl)Find( "mpScannerTabControl" ) ).SelectedTab = (TabPage)Find( "mpSensorParametersTabPage" );
+        Application.DoEvents();
+        Find( "mpGammaTextBox" ).Text = "2.2";
+        Button apply = (Button)Find( "mpApplyButton" );
+        Assert.True( apply.Enabled && apply.Visible );
+        // A mouse click focuses the button it presses; PerformClick only raises the click.
+        apply.Focus();
+        apply.PerformClick();
+        Application.DoEvents();
+        Menu( form, "mpFileQuitToolStripMenuItem" ).PerformClick();
+        for( DateTime end = DateTime.Now.AddSeconds( 10 ); !form.IsDisposed && DateTime.Now < end; )
+          Application.DoEvents();
+        Assert.True( form.IsDisposed );
+        mForm = null;
+      }
+      finally
+      {
+        restore();
+      }
+    }
+
     [Fact]
     public void TheScanButtonStartsScanningAndAgainStopsIt()
     {
@@ -203,12 +237,10 @@ namespace Program.Tests
         ( (TabControl)Find( "mpScannerTabControl" ) ).SelectedTab = (TabPage)Find( "mpSensorParametersTabPage" );
         Application.DoEvents();
         Find( "mpGammaTextBox" ).Text = "abc";
-        // Handlers run in turn: this one once the program's own has returned. It ends the program,
-        // the focus first taken off Apply (quitting with it there fails under Mono: another fault).
+        // Handlers run in turn: this one once the program's own has returned. It ends the program.
         Application.ThreadException += ( s2, e2 ) =>
         {
           keptUp = form.Visible;
-          Find( "mpMainControl" ).Focus();
           Menu( form, "mpFileQuitToolStripMenuItem" ).PerformClick();
         };
         // Apply clicked as X delivers it: its button down and up posted to its window, for the program's loop.
