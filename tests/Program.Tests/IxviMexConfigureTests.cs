@@ -216,10 +216,7 @@ namespace Program.Tests
         RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
         VxScanForm form = Open();
         form.Update();
-        Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
-        ConfigurationGuiForm system = form.GetConfigurationGuiForm();
-        Find<TabControl>( system, "mpMainControl" ).SelectedTab = Find<TabPage>( system, "mpScannerTabPage" );
-        Find<TabControl>( system, "mpScannerTabControl" ).SelectedTab = Find<TabPage>( system, "mpSensorParametersTabPage" );
+        ConfigurationGuiForm system = ShowSystemScannerTab( form, "mpSensorParametersTabPage" );
         TabControl parameters = Find<TabControl>( system, "mpParametersTabControl" );
         parameters.SelectedTab = parameters.TabPages.Cast<TabPage>().Single( page => page.Text == "Laser Camera 1" );
         Application.DoEvents();
@@ -247,11 +244,7 @@ namespace Program.Tests
         RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
         VxScanForm form = Open();
         form.Update();
-        ToolStripMenuItem configureSystem = Menu( form, "mpConfigureSystemToolStripMenuItem" );
-        configureSystem.PerformClick();
-        ConfigurationGuiForm system = form.GetConfigurationGuiForm();
-        Find<TabControl>( system, "mpMainControl" ).SelectedTab = Find<TabPage>( system, "mpScannerTabPage" );
-        Find<TabControl>( system, "mpScannerTabControl" ).SelectedTab = Find<TabPage>( system, "mpSensorParametersTabPage" );
+        ConfigurationGuiForm system = ShowSystemScannerTab( form, "mpSensorParametersTabPage" );
         TabControl parameters = Find<TabControl>( system, "mpParametersTabControl" );
         parameters.SelectedTab = parameters.TabPages.Cast<TabPage>().Single( page => page.Text == "Laser Camera 1" );
         TextBox minimum = (TextBox)parameters.SelectedTab.Controls.Find( "mpMinimumTemperatureTextBox", true )[0];
@@ -260,7 +253,7 @@ namespace Program.Tests
         Assert.True( apply.Enabled && apply.Visible );
         apply.PerformClick();
         Find<Button>( system, "mpCancelButton" ).PerformClick();
-        configureSystem.PerformClick();
+        Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
         Assert.Equal( "15", minimum.Text );
         system.Hide();
       }

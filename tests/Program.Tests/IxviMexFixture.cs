@@ -100,6 +100,18 @@ namespace Program.Tests
       Application.DoEvents();
     }
 
+    // Configure > System pressed in the main window's menu, showing the scanner's tab of that name.
+    protected static ConfigurationGuiForm ShowSystemScannerTab( VxScanForm form, string tab )
+    {
+      Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
+      ConfigurationGuiForm system = form.GetConfigurationGuiForm();
+      Control Find( string name ) => system.Controls.Find( name, true )[0];
+      ( (TabControl)Find( "mpMainControl" ) ).SelectedTab = (TabPage)Find( "mpScannerTabPage" );
+      ( (TabControl)Find( "mpScannerTabControl" ) ).SelectedTab = (TabPage)Find( tab );
+      Application.DoEvents();
+      return system;
+    }
+
     // A mouse event raised on a control as the user's mouse makes it, once the control shows enabled.
     protected static void Raise( Control control, string handler, MouseEventArgs e )
     {

@@ -94,11 +94,8 @@ namespace Program.Tests
       {
         RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
         VxScanForm form = Open();
-        Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
-        Control Find( string name ) => form.GetConfigurationGuiForm().Controls.Find( name, true )[0];
-        ( (TabControl)Find( "mpMainControl" ) ).SelectedTab = (TabPage)Find( "mpScannerTabPage" );
-        ( (TabControl)Find( "mpScannerTabControl" ) ).SelectedTab = (TabPage)Find( "mpSensorParametersTabPage" );
-        Application.DoEvents();
+        ConfigurationGuiForm system = ShowSystemScannerTab( form, "mpSensorParametersTabPage" );
+        Control Find( string name ) => system.Controls.Find( name, true )[0];
         Find( "mpGammaTextBox" ).Text = "2.2";
         Button apply = (Button)Find( "mpApplyButton" );
         Assert.True( apply.Enabled && apply.Visible );
@@ -230,12 +227,8 @@ namespace Program.Tests
         if( form == null || mForm != null )
           return;
         mForm = form;
-        Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
-        ConfigurationGuiForm system = form.GetConfigurationGuiForm();
+        ConfigurationGuiForm system = ShowSystemScannerTab( form, "mpSensorParametersTabPage" );
         Control Find( string name ) => system.Controls.Find( name, true )[0];
-        ( (TabControl)Find( "mpMainControl" ) ).SelectedTab = (TabPage)Find( "mpScannerTabPage" );
-        ( (TabControl)Find( "mpScannerTabControl" ) ).SelectedTab = (TabPage)Find( "mpSensorParametersTabPage" );
-        Application.DoEvents();
         Find( "mpGammaTextBox" ).Text = "abc";
         // Handlers run in turn: this one once the program's own has returned. It ends the program.
         Application.ThreadException += ( s2, e2 ) =>

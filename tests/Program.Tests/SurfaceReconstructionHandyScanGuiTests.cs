@@ -219,12 +219,8 @@ namespace Program.Tests
                 UtilitiesGui.RegistryManager.Instance.ShowConfigureSystem.SetBool(true);
                 mForm = new IxviMex.VxScanForm();
                 Application.DoEvents();
-                ToolStripMenuItem configure = Menu(mForm, "mpConfigureSystemToolStripMenuItem");
-                configure.PerformClick();
-                ConfigurationGui.ConfigurationGuiForm system = mForm.GetConfigurationGuiForm();
+                ConfigurationGui.ConfigurationGuiForm system = ShowSystemScannerTab(mForm, "mpSurfaceReconstructionTabPage");
                 Control Find(string name) => system.Controls.Find(name, true)[0];
-                ((TabControl)Find("mpMainControl")).SelectedTab = (TabPage)Find("mpScannerTabPage");
-                ((TabControl)Find("mpScannerTabControl")).SelectedTab = (TabPage)Find("mpSurfaceReconstructionTabPage");
                 NumericUpDown volume = (NumericUpDown)Find("mpVolumeSizeUpDown"), threshold = (NumericUpDown)Find("mpSegmentationThresholdUpDown");
 
                 volume.Text = "200";
@@ -233,7 +229,7 @@ namespace Program.Tests
                 volume.Text = "300";
                 threshold.Value = 9;
                 ((Button)Find("mpCancelButton")).PerformClick();
-                configure.PerformClick();
+                Menu(mForm, "mpConfigureSystemToolStripMenuItem").PerformClick();
 
                 Assert.Equal(200m, volume.Value);
                 Assert.Equal(8m, threshold.Value);
