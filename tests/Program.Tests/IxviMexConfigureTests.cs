@@ -207,6 +207,14 @@ namespace Program.Tests
       }
     }
 
+    // The sensor parameters' Laser Camera 1 tab chosen; its tab control is returned.
+    static TabControl ShowLaserCamera1Tab( ConfigurationGuiForm system )
+    {
+      TabControl parameters = Find<TabControl>( system, "mpParametersTabControl" );
+      parameters.SelectedTab = parameters.TabPages.Cast<TabPage>().Single( page => page.Text == "Laser Camera 1" );
+      return parameters;
+    }
+
     [Fact]
     public void TheSystemConfigurationShowsTheLaserModelOfTheSensorParameters()
     {
@@ -217,8 +225,7 @@ namespace Program.Tests
         VxScanForm form = Open();
         form.Update();
         ConfigurationGuiForm system = ShowSystemScannerTab( form, "mpSensorParametersTabPage" );
-        TabControl parameters = Find<TabControl>( system, "mpParametersTabControl" );
-        parameters.SelectedTab = parameters.TabPages.Cast<TabPage>().Single( page => page.Text == "Laser Camera 1" );
+        TabControl parameters = ShowLaserCamera1Tab( system );
         Application.DoEvents();
         // The laser tab scrolls to each field, as the user scrolls it.
         foreach( string name in new[] { "mpCorrection0TextBox", "mpCorrection3TextBox", "mpMaximumTemperatureTextBox", "mpCompensationModeComboBox" } )
@@ -245,8 +252,7 @@ namespace Program.Tests
         VxScanForm form = Open();
         form.Update();
         ConfigurationGuiForm system = ShowSystemScannerTab( form, "mpSensorParametersTabPage" );
-        TabControl parameters = Find<TabControl>( system, "mpParametersTabControl" );
-        parameters.SelectedTab = parameters.TabPages.Cast<TabPage>().Single( page => page.Text == "Laser Camera 1" );
+        TabControl parameters = ShowLaserCamera1Tab( system );
         TextBox minimum = (TextBox)parameters.SelectedTab.Controls.Find( "mpMinimumTemperatureTextBox", true )[0];
         minimum.Text = "15";
         Button apply = Find<Button>( system, "mpApplyButton" );

@@ -112,6 +112,26 @@ namespace Program.Tests
       return system;
     }
 
+    // The user answers OK to each message box shown while the action runs; their texts are returned.
+    internal static List<string> Answering( Action action )
+    {
+      List<string> messages = new List<string>();
+      using( Timer timer = new Timer { Interval = 50 } )
+      {
+        timer.Tick += delegate
+        {
+          foreach( Form box in Application.OpenForms.Cast<Form>().Where( f => f.GetType().Name == "MessageBoxForm" && f.Visible ).ToArray() )
+          {
+            messages.Add( (string)box.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( box ) );
+            box.DialogResult = DialogResult.OK;
+          }
+        };
+        timer.Start();
+        action();
+      }
+      return messages;
+    }
+
     // A mouse event raised on a control as the user's mouse makes it, once the control shows enabled.
     protected static void Raise( Control control, string handler, MouseEventArgs e )
     {

@@ -57,26 +57,6 @@ namespace Program.Tests
 
     static T Parameter<T>( string key ) => ConfigurationGuiNative.GetParameter( key, default( T ) );
 
-    // The user answers OK to each message box shown while the action runs; their texts are returned.
-    static List<string> Answering( Action action )
-    {
-      List<string> messages = new List<string>();
-      using( Timer timer = new Timer { Interval = 50 } )
-      {
-        timer.Tick += delegate
-        {
-          foreach( Form box in Application.OpenForms.Cast<Form>().Where( f => f.GetType().Name == "MessageBoxForm" && f.Visible ).ToArray() )
-          {
-            messages.Add( (string)box.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( box ) );
-            box.DialogResult = DialogResult.OK;
-          }
-        };
-        timer.Start();
-        action();
-      }
-      return messages;
-    }
-
     [Fact]
     public void ThePositioningPanelShowsAndItsParametersApplyAndCancel()
     {

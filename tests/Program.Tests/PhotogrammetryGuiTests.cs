@@ -73,22 +73,7 @@ namespace Program.Tests
     }
 
     // Clicks the button, answering OK to every message box it opens and keeping their texts.
-    void Click( Button button )
-    {
-      using( Timer timer = new Timer { Interval = 50 } )
-      {
-        timer.Tick += delegate
-        {
-          foreach( Form box in Application.OpenForms.Cast<Form>().Where( f => f.GetType().Name == "MessageBoxForm" && f.Visible ).ToArray() )
-          {
-            messages.Add( (string)box.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( box ) );
-            box.DialogResult = DialogResult.OK;
-          }
-        };
-        timer.Start();
-        button.PerformClick();
-      }
-    }
+    void Click( Button button ) => messages.AddRange( IxviMexFixture.Answering( button.PerformClick ) );
 
     [Fact]
     public void TheControlListsThePhotosAndFeaturesWithTheirCounts()
