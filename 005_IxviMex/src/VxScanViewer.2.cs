@@ -236,7 +236,7 @@ namespace IxviMex
 
 		/// <summary>
 		/// A rectangle or free-form selection ends: the features or facets projected inside it are
-		/// selected (added to the selection with Ctrl).
+		/// selected (unselected with Ctrl).
 		/// </summary>
 		private void ClosePathSelectionConfirmed(Selection2dWrapper ppSelection)
 		{
@@ -246,22 +246,26 @@ namespace IxviMex
 				return;
 			}
 			this.UpdateSelectionProjection();
-			bool lAddToSelection = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-			if (ppSelection == mpFeaturesSelection2D)
+			bool lUnselect = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+			if (ppSelection == mpFeaturesSelection2D && lUnselect)
 			{
-				mpVxScanForm.GetFeaturesSelection().SelectFeatures(lpCurve, (float)mWidth, (float)mHeight, (float)mCenterX, (float)mCenterY, mFloatAxisX, mFloatAxisY, !lAddToSelection, false);
+				mpVxScanForm.GetFeaturesSelection().UnselectFeatures(lpCurve, (float)mWidth, (float)mHeight, (float)mCenterX, (float)mCenterY, mFloatAxisX, mFloatAxisY);
+			}
+			else if (ppSelection == mpFeaturesSelection2D)
+			{
+				mpVxScanForm.GetFeaturesSelection().SelectFeatures(lpCurve, (float)mWidth, (float)mHeight, (float)mCenterX, (float)mCenterY, mFloatAxisX, mFloatAxisY, true, false);
 			}
 			else
 			{
 				int lKind = (ppSelection == mpSurfaceSelection2D) ? 2 : (mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled() ? 1 : 0);
-				IxviMex.Module1.SelectFacetsInCurve(mpVxScanForm.GetConfigurationGuiForm().GetScan(), lKind, lpCurve, (float)mCenterX, (float)mCenterY, mFloatAxisX, mFloatAxisY, !lAddToSelection);
+				IxviMex.Module1.SelectFacetsInCurve(mpVxScanForm.GetConfigurationGuiForm().GetScan(), lKind, lpCurve, (float)mCenterX, (float)mCenterY, mFloatAxisX, mFloatAxisY, !lUnselect);
 				mpVxScanForm.Update();
 			}
 		}
 
 		/// <summary>
 		/// A brush stroke ends: the surface or facets under it, as wide as the brush draws it (its
-		/// ratio of the view's height), are selected (added to the selection with Ctrl).
+		/// ratio of the view's height), are selected (unselected with Ctrl).
 		/// </summary>
 		private void BrushSelectionConfirmed(Selection2dWrapper ppSelection)
 		{

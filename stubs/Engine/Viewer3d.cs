@@ -9,6 +9,9 @@ using Engine;
 public unsafe partial struct Pose3d
 {
     public fixed double mMatrix[16];
+    // Not read: Mono on arm64 passes or returns a struct of floating-point fields only by value as
+    // just its first value (the pose's first element), so a pose needs another kind of field.
+    private long mNotFloatsOnly;
 
     /// <summary>Constructs the pose in place as the identity.</summary>
     public static Pose3d* Construct(Pose3d* p)

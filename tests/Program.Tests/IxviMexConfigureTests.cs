@@ -270,6 +270,49 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void ABlankScannerTemplateHasTheScannersProcessesAndScans()
+    {
+      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
+      try
+      {
+        RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+        VxScanForm form = Open();
+        form.Update();
+        Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
+        ConfigurationGuiForm system = form.GetConfigurationGuiForm();
+        Button blank = Find<Button>( system, "mpBlankScannerTemplateButton" );
+        Assert.True( blank.Enabled && blank.Visible );
+        Answering( blank.PerformClick );
+        Assert.Equal( "[Blank scanner template]", Find<TextBox>( system, "mpScannerTemplateTextBox" ).Text );
+        Assert.Contains( Find<TabPage>( system, "mpScannerTabPage" ), Find<TabControl>( system, "mpMainControl" ).TabPages.Cast<TabPage>() );
+        Assert.Equal( "SensorParametersHandyScanGui", Find<TabPage>( system, "mpSensorParametersTabPage" ).Controls[0].GetType().Assembly.GetName().Name );
+
+        // Saved, the template names the processes.
+        string saved = Path.Combine( mInstallation, "Blank.cst" );
+        AnswerFileDialog( FileAccessControl.Instance().GetTemplateSaveDialog(), saved );
+        Button save = Find<Button>( system, "mpSaveScannerTemplateButton" );
+        Assert.True( save.Enabled );
+        save.PerformClick();
+        Assert.Contains( "Acquisition=AcquisitionHandyScan", File.ReadAllLines( saved ) );
+
+        // The tool bar's Scan starts and stops.
+        Find<Button>( system, "mpOkButton" ).PerformClick();
+        form.Update();
+        VxScanToolBar toolBar = Field<VxScanToolBar>( form, "mpVxScanToolBar" );
+        Press( toolBar, "mpScanButton" );
+        Application.DoEvents();
+        Assert.Equal( GuiState.Running, form.GetGuiState() );
+        Press( toolBar, "mpScanButton" );
+        Application.DoEvents();
+        Assert.Equal( GuiState.Stopped, form.GetGuiState() );
+      }
+      finally
+      {
+        restore();
+      }
+    }
+
+    [Fact]
     public void TheStatusBarShowsTheLaserPowerAndShutterTheSensorConfigurationSets()
     {
       VxScanForm form = Open();

@@ -140,30 +140,56 @@ namespace Program.Tests
       Assert.DoesNotContain( true, Section.mpFacetSelected );
     }
 
+    // A straight stroke dragged with the left button along the first row of squares, from a number
+    // of squares left of the view's middle to another, the right button ending it. The view looks
+    // at the grid's corner in its middle, a square (10) about a sixteenth of its height.
+    void StrokeAlongTheFirstRow( double fromSquares, double toSquares )
+    {
+      Viewer3d.Viewer3dControl viewer = mForm.GetViewer3dControl();
+      void Raise( string handler, MouseButtons button, int x, int y ) => IxviMexFixture.Raise( viewer, handler, new MouseEventArgs( button, 1, x, y, 0 ) );
+      int row = viewer.Height / 2 - viewer.Height / 32, from = viewer.Width / 2 - (int)( fromSquares * viewer.Height / 16 ), to = viewer.Width / 2 - (int)( toSquares * viewer.Height / 16 );
+      Raise( "OnMouseDown", MouseButtons.Left, from, row );
+      for( int x = from; x <= to; x += 10 )
+        Raise( "OnMouseMove", MouseButtons.Left, x, row );
+      Raise( "OnMouseUp", MouseButtons.Left, to, row );
+      Raise( "OnMouseDown", MouseButtons.Right, to, row );
+      Raise( "OnMouseUp", MouseButtons.Right, to, row );
+    }
+
+    // Ctrl held down while the action runs, as Mono's keyboard state records a key the user presses.
+    static void HoldingCtrl( Action action )
+    {
+      object keyboard = typeof( Control ).Assembly.GetType( "System.Windows.Forms.XplatUIX11" ).GetField( "Keyboard", BindingFlags.Static | BindingFlags.NonPublic ).GetValue( null );
+      byte[] keys = (byte[])keyboard.GetType().GetField( "key_state_table", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( keyboard );
+      keys[(int)Keys.ControlKey] = 0x80;
+      try
+      {
+        Assert.Equal( Keys.Control, Control.ModifierKeys );
+        action();
+      }
+      finally
+      {
+        keys[(int)Keys.ControlKey] = 0;
+      }
+    }
+
     [Fact]
     public void ABrushStrokeSelectsTheFacetsUnderItAsWideAsTheBrush()
     {
       OpenSessionWithFacets();
       Click( "mpEditFacetsToolStripMenuItem" );
       Click( "mpEditFacetsSelectionLargeBrushToolStripMenuItem" );
-
-      // The view looks at the grid's corner in its middle, a square (10) about a sixteenth of its
-      // height: a straight stroke dragged with the left button along the first row of squares,
-      // the right button ending it.
-      Viewer3d.Viewer3dControl viewer = mForm.GetViewer3dControl();
-      void Raise( string handler, MouseButtons button, int x, int y ) => IxviMexFixture.Raise( viewer, handler, new MouseEventArgs( button, 1, x, y, 0 ) );
-      int row = viewer.Height / 2 - viewer.Height / 32;
-      Raise( "OnMouseDown", MouseButtons.Left, viewer.Width / 2 - viewer.Height / 4, row );
-      for( int x = viewer.Width / 2 - viewer.Height / 4; x <= viewer.Width / 2; x += 10 )
-        Raise( "OnMouseMove", MouseButtons.Left, x, row );
-      Raise( "OnMouseUp", MouseButtons.Left, viewer.Width / 2, row );
-      Raise( "OnMouseDown", MouseButtons.Right, viewer.Width / 2, row );
-      Raise( "OnMouseUp", MouseButtons.Right, viewer.Width / 2, row );
+      StrokeAlongTheFirstRow( 4, 0 );
 
       // The first row's six facets are selected, the rows beyond the brush's width not.
       List<bool> selected = Section.Flags( Section.mpFacetSelected );
       Assert.Equal( Section.mpFacets.Select( facet => facet[0] + facet[3] + facet[6] < 30 ), selected.Take( Section.mpFacets.Count ) );
       Assert.Equal( 6, selected.Count( s => s ) );
+
+      // With Ctrl held, a stroke over the row's last square and a half takes the last square's
+      // facets out of the selection (the brush is 0.06 of the height wide, about 10).
+      HoldingCtrl( () => StrokeAlongTheFirstRow( 4, 2.5 ) );
+      Assert.Equal( Section.mpFacets.Select( facet => facet[1] + facet[4] + facet[7] < 60 && facet[0] + facet[3] + facet[6] < 30 ), Section.Flags( Section.mpFacetSelected ).Take( Section.mpFacets.Count ) );
     }
 
     [Fact]

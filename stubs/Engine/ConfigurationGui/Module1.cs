@@ -83,8 +83,8 @@ namespace ConfigurationGui
             return lTypes != null && lTypes.Length > 0 ? (uint)lTypes.Split(',').Length : 0u;
         }
 
-        /// <summary>Blank templates: the sensor with no setting.</summary>
-        public static void asi(ProcessManager* ppManager) { Of(ppManager).Create(Session.Scanner, new Dictionary<string, string>()); }
+        /// <summary>Blank templates: the sensor with no setting; a blank scanner keeps its own process flow (each process with its defaults).</summary>
+        public static void asi(ProcessManager* ppManager) { Of(ppManager).Create(Session.Scanner, Session.InstalledProcesses()); }
         public static void ask(ProcessManager* ppManager) { Of(ppManager).Create(Session.Tracker, new Dictionary<string, string>()); }
         public static void asj(ProcessManager* ppManager) { Of(ppManager).Create(Session.Photogrammetry, new Dictionary<string, string>()); }
 

@@ -257,6 +257,30 @@ namespace Engine
             }
         }
 
+        /// <summary>
+        /// The scanner's process flow: the process lines of the installation's scanner template
+        /// (the first Configuration/*.cst beside the engine with a [Scanner] section), nothing else of it.
+        /// </summary>
+        public static Dictionary<string, string> InstalledProcesses()
+        {
+            Dictionary<string, string> lpProcesses = new Dictionary<string, string>();
+            string lFolder = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Session).Assembly.CodeBase).LocalPath), "Configuration");
+            foreach (string lFileName in Directory.Exists(lFolder) ? Directory.GetFiles(lFolder, "*.cst") : new string[0])
+            {
+                Dictionary<string, string> lpScanner;
+                if (ConfigurationFile.Read(lFileName).mpSections.TryGetValue(Scanner, out lpScanner))
+                {
+                    for (FlowStage lStage = 0; lStage < FlowStage.Count; lStage++)
+                    {
+                        if (lpScanner.ContainsKey(lStage.ToString()))
+                            lpProcesses[lStage.ToString()] = lpScanner[lStage.ToString()];
+                    }
+                    break;
+                }
+            }
+            return lpProcesses;
+        }
+
         public void Destroy(string ppSensor)
         {
             mpTemplates.Remove(ppSensor);

@@ -137,10 +137,10 @@ namespace IxviMex
         /// <summary>
         /// Selects the facets (kind 0), triangles only (1) or splats (2) of the scan's current section
         /// whose centre, projected on the view plane (p.axisX + centerX, p.axisY + centerY), falls in
-        /// the curve (with a brush width, under the curve as a brush stroke: round pen of that width);
-        /// the earlier selection is kept unless pClear.
+        /// the curve (with a brush width, under the curve as a brush stroke: round pen of that width),
+        /// in place of the earlier selection; unless pSelect, those facets leave the selection instead.
         /// </summary>
-        public static void SelectFacetsInCurve(void* ppScan, int pKind, System.Drawing.PointF[] ppCurve, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY, bool pClear, float pBrushWidth = 0.0f)
+        public static void SelectFacetsInCurve(void* ppScan, int pKind, System.Drawing.PointF[] ppCurve, float pCenterX, float pCenterY, float[] pAxisX, float[] pAxisY, bool pSelect, float pBrushWidth = 0.0f)
         {
             if (ppScan == null)
                 return;
@@ -152,7 +152,7 @@ namespace IxviMex
                 float lX = (lpFacet[0] + lpFacet[3] + lpFacet[6]) / 3.0f, lY = (lpFacet[1] + lpFacet[4] + lpFacet[7]) / 3.0f, lZ = (lpFacet[2] + lpFacet[5] + lpFacet[8]) / 3.0f;
                 float lScreenX = lX * pAxisX[0] + lY * pAxisX[1] + lZ * pAxisX[2] + pCenterX, lScreenY = lX * pAxisY[0] + lY * pAxisY[1] + lZ * pAxisY[2] + pCenterY;
                 bool lInside = pBrushWidth > 0.0f ? UnderStroke(ppCurve, pBrushWidth / 2.0f, lScreenX, lScreenY) : Inside(ppCurve, lScreenX, lScreenY);
-                lpFlags[lIndex] = lInside || (!pClear && lpFlags[lIndex]);
+                lpFlags[lIndex] = pSelect ? lInside : lpFlags[lIndex] && !lInside;
             }
         }
 
