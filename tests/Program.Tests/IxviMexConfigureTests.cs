@@ -298,13 +298,7 @@ namespace Program.Tests
         // The tool bar's Scan starts and stops.
         Find<Button>( system, "mpOkButton" ).PerformClick();
         form.Update();
-        VxScanToolBar toolBar = Field<VxScanToolBar>( form, "mpVxScanToolBar" );
-        Press( toolBar, "mpScanButton" );
-        Application.DoEvents();
-        Assert.Equal( GuiState.Running, form.GetGuiState() );
-        Press( toolBar, "mpScanButton" );
-        Application.DoEvents();
-        Assert.Equal( GuiState.Stopped, form.GetGuiState() );
+        ScanStartsAndStops( form );
       }
       finally
       {

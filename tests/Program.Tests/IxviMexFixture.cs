@@ -149,6 +149,18 @@ namespace Program.Tests
       ( (Delegate)click.GetValue( button ) ).DynamicInvoke();
     }
 
+    // The tool bar's Scan starts scanning, and the same button stops it.
+    protected static void ScanStartsAndStops( VxScanForm form )
+    {
+      VxScanToolBar toolBar = Field<VxScanToolBar>( form, "mpVxScanToolBar" );
+      Press( toolBar, "mpScanButton" );
+      Application.DoEvents();
+      Assert.Equal( ConfigurationGuiForm.GuiState.Running, form.GetGuiState() );
+      Press( toolBar, "mpScanButton" );
+      Application.DoEvents();
+      Assert.Equal( ConfigurationGuiForm.GuiState.Stopped, form.GetGuiState() );
+    }
+
     // A registry value as it was, put back when the test ends.
     protected static Action Keep( RegistryEntryBase entry )
     {

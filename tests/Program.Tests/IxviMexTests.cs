@@ -118,17 +118,7 @@ namespace Program.Tests
     [Fact]
     public void TheScanButtonStartsScanningAndAgainStopsIt()
     {
-      VxScanForm form = Open();
-      VxScanToolBar toolBar = Field<VxScanToolBar>( form, "mpVxScanToolBar" );
-
-      Press( toolBar, "mpScanButton" );
-      Application.DoEvents();
-      Assert.Equal( GuiState.Running, form.GetGuiState() );
-
-      // The button that started the scan stops it.
-      Press( toolBar, "mpScanButton" );
-      Application.DoEvents();
-      Assert.Equal( GuiState.Stopped, form.GetGuiState() );
+      ScanStartsAndStops( Open() );
     }
     [Fact]
     public void ASessionSavedFromTheFileMenuOpensAgain()
