@@ -63,22 +63,7 @@ namespace Program.Tests
     }
 
     // Clicks the button, answering "Yes" to every message box it opens and keeping their texts.
-    void Click( string button )
-    {
-      using( Timer timer = new Timer { Interval = 50 } )
-      {
-        timer.Tick += delegate
-        {
-          foreach( Form box in Application.OpenForms.Cast<Form>().Where( f => f.GetType().Name == "MessageBoxForm" && f.Visible ).ToArray() )
-          {
-            messages.Add( (string)box.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( box ) );
-            box.DialogResult = DialogResult.Yes;
-          }
-        };
-        timer.Start();
-        Get<Button>( button ).PerformClick();
-      }
-    }
+    void Click( string button ) => messages.AddRange( IxviMexFixture.Answering( Get<Button>( button ).PerformClick, DialogResult.Yes ) );
 
     [Fact]
     public void ListsThisMachinesConnections()

@@ -218,92 +218,68 @@ namespace Program.Tests
     [Fact]
     public void TheSystemConfigurationShowsTheLaserModelOfTheSensorParameters()
     {
-      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
-      try
+      RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+      VxScanForm form = Open();
+      form.Update();
+      ConfigurationGuiForm system = ShowSystemScannerTab( form, "mpSensorParametersTabPage" );
+      TabControl parameters = ShowLaserCamera1Tab( system );
+      Application.DoEvents();
+      // The laser tab scrolls to each field, as the user scrolls it.
+      foreach( string name in new[] { "mpCorrection0TextBox", "mpCorrection3TextBox", "mpMaximumTemperatureTextBox", "mpCompensationModeComboBox" } )
       {
-        RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
-        VxScanForm form = Open();
-        form.Update();
-        ConfigurationGuiForm system = ShowSystemScannerTab( form, "mpSensorParametersTabPage" );
-        TabControl parameters = ShowLaserCamera1Tab( system );
-        Application.DoEvents();
-        // The laser tab scrolls to each field, as the user scrolls it.
-        foreach( string name in new[] { "mpCorrection0TextBox", "mpCorrection3TextBox", "mpMaximumTemperatureTextBox", "mpCompensationModeComboBox" } )
-        {
-          Control field = parameters.SelectedTab.Controls.Find( name, true )[0];
-          parameters.SelectedTab.ScrollControlIntoView( field );
-          Assert.True( Whole( field ), name );
-        }
-        system.Hide();
+        Control field = parameters.SelectedTab.Controls.Find( name, true )[0];
+        parameters.SelectedTab.ScrollControlIntoView( field );
+        Assert.True( Whole( field ), name );
       }
-      finally
-      {
-        restore();
-      }
+      system.Hide();
     }
 
     [Fact]
     public void ATemperatureTypedOnTheFirstLaserTabIsKeptAfterApply()
     {
-      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
-      try
-      {
-        RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
-        VxScanForm form = Open();
-        form.Update();
-        ConfigurationGuiForm system = ShowSystemScannerTab( form, "mpSensorParametersTabPage" );
-        TabControl parameters = ShowLaserCamera1Tab( system );
-        TextBox minimum = (TextBox)parameters.SelectedTab.Controls.Find( "mpMinimumTemperatureTextBox", true )[0];
-        minimum.Text = "15";
-        Button apply = Find<Button>( system, "mpApplyButton" );
-        Assert.True( apply.Enabled && apply.Visible );
-        apply.PerformClick();
-        Find<Button>( system, "mpCancelButton" ).PerformClick();
-        Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
-        Assert.Equal( "15", minimum.Text );
-        system.Hide();
-      }
-      finally
-      {
-        restore();
-      }
+      RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+      VxScanForm form = Open();
+      form.Update();
+      ConfigurationGuiForm system = ShowSystemScannerTab( form, "mpSensorParametersTabPage" );
+      TabControl parameters = ShowLaserCamera1Tab( system );
+      TextBox minimum = (TextBox)parameters.SelectedTab.Controls.Find( "mpMinimumTemperatureTextBox", true )[0];
+      minimum.Text = "15";
+      Button apply = Find<Button>( system, "mpApplyButton" );
+      Assert.True( apply.Enabled && apply.Visible );
+      apply.PerformClick();
+      Find<Button>( system, "mpCancelButton" ).PerformClick();
+      Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
+      Assert.Equal( "15", minimum.Text );
+      system.Hide();
     }
 
     [Fact]
     public void ABlankScannerTemplateHasTheScannersProcessesAndScans()
     {
-      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
-      try
-      {
-        RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
-        VxScanForm form = Open();
-        form.Update();
-        Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
-        ConfigurationGuiForm system = form.GetConfigurationGuiForm();
-        Button blank = Find<Button>( system, "mpBlankScannerTemplateButton" );
-        Assert.True( blank.Enabled && blank.Visible );
-        Answering( blank.PerformClick );
-        Assert.Equal( "[Blank scanner template]", Find<TextBox>( system, "mpScannerTemplateTextBox" ).Text );
-        Assert.Contains( Find<TabPage>( system, "mpScannerTabPage" ), Find<TabControl>( system, "mpMainControl" ).TabPages.Cast<TabPage>() );
-        Assert.Equal( "SensorParametersHandyScanGui", Find<TabPage>( system, "mpSensorParametersTabPage" ).Controls[0].GetType().Assembly.GetName().Name );
+      RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+      VxScanForm form = Open();
+      form.Update();
+      Menu( form, "mpConfigureSystemToolStripMenuItem" ).PerformClick();
+      ConfigurationGuiForm system = form.GetConfigurationGuiForm();
+      Button blank = Find<Button>( system, "mpBlankScannerTemplateButton" );
+      Assert.True( blank.Enabled && blank.Visible );
+      Answering( blank.PerformClick );
+      Assert.Equal( "[Blank scanner template]", Find<TextBox>( system, "mpScannerTemplateTextBox" ).Text );
+      Assert.Contains( Find<TabPage>( system, "mpScannerTabPage" ), Find<TabControl>( system, "mpMainControl" ).TabPages.Cast<TabPage>() );
+      Assert.Equal( "SensorParametersHandyScanGui", Find<TabPage>( system, "mpSensorParametersTabPage" ).Controls[0].GetType().Assembly.GetName().Name );
 
-        // Saved, the template names the processes.
-        string saved = Path.Combine( mInstallation, "Blank.cst" );
-        AnswerFileDialog( FileAccessControl.Instance().GetTemplateSaveDialog(), saved );
-        Button save = Find<Button>( system, "mpSaveScannerTemplateButton" );
-        Assert.True( save.Enabled );
-        save.PerformClick();
-        Assert.Contains( "Acquisition=AcquisitionHandyScan", File.ReadAllLines( saved ) );
+      // Saved, the template names the processes.
+      string saved = Path.Combine( mInstallation, "Blank.cst" );
+      AnswerFileDialog( FileAccessControl.Instance().GetTemplateSaveDialog(), saved );
+      Button save = Find<Button>( system, "mpSaveScannerTemplateButton" );
+      Assert.True( save.Enabled );
+      save.PerformClick();
+      Assert.Contains( "Acquisition=AcquisitionHandyScan", File.ReadAllLines( saved ) );
 
-        // The tool bar's Scan starts and stops.
-        Find<Button>( system, "mpOkButton" ).PerformClick();
-        form.Update();
-        ScanStartsAndStops( form );
-      }
-      finally
-      {
-        restore();
-      }
+      // The tool bar's Scan starts and stops.
+      Find<Button>( system, "mpOkButton" ).PerformClick();
+      form.Update();
+      ScanStartsAndStops( form );
     }
 
     [Fact]
@@ -348,30 +324,22 @@ namespace Program.Tests
     [Fact]
     public void TheProbeEmulatorStartsAndStopsFromItsMenuItem()
     {
-      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
-      try
-      {
-        RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
-        VxScanForm form = Open();
-        form.Update();
-        ToolStripMenuItem emulator = Menu( form, "mpConfigureProbeEmulatorToolStripMenuItem" );
-        Assert.True( emulator.Available );
-        Assert.False( emulator.Checked );
+      RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+      VxScanForm form = Open();
+      form.Update();
+      ToolStripMenuItem emulator = Menu( form, "mpConfigureProbeEmulatorToolStripMenuItem" );
+      Assert.True( emulator.Available );
+      Assert.False( emulator.Checked );
 
-        emulator.PerformClick();
-        form.Update();
-        Assert.True( form.GetConfigurationGuiForm().GetTrackerManagerGui().IsProbeEmulatorStarted() );
-        Assert.True( emulator.Checked );
+      emulator.PerformClick();
+      form.Update();
+      Assert.True( form.GetConfigurationGuiForm().GetTrackerManagerGui().IsProbeEmulatorStarted() );
+      Assert.True( emulator.Checked );
 
-        emulator.PerformClick();
-        form.Update();
-        Assert.False( form.GetConfigurationGuiForm().GetTrackerManagerGui().IsProbeEmulatorStarted() );
-        Assert.False( emulator.Checked );
-      }
-      finally
-      {
-        restore();
-      }
+      emulator.PerformClick();
+      form.Update();
+      Assert.False( form.GetConfigurationGuiForm().GetTrackerManagerGui().IsProbeEmulatorStarted() );
+      Assert.False( emulator.Checked );
     }
 
     [Fact]

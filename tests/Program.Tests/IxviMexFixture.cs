@@ -22,6 +22,8 @@ namespace Program.Tests
     protected readonly string mInstallation;
     readonly string mPreviousInstallation;
     readonly bool mPreviousShowLicenseText;
+    // Tests that use Configure > System turn it on; it is put back after each test.
+    readonly Action mRestoreShowConfigureSystem;
     protected VxScanForm mForm;
 
     protected static string ShippedTemplate => Path.Combine( Path.GetDirectoryName( new Uri( typeof( ConfigurationGuiForm ).Assembly.CodeBase ).LocalPath ), "Configuration", "HandyScan.cst" );
@@ -38,6 +40,7 @@ namespace Program.Tests
       Directory.CreateDirectory( Path.Combine( mInstallation, "Configuration" ) );
       RegistryManager.Instance.InstallationPath.Set( mInstallation );
       RegistryManager.Instance.SetConfigurationId( 893448941 ); // the program's key for its encoded settings (as the main window sets it)
+      mRestoreShowConfigureSystem = Keep( RegistryManager.Instance.ShowConfigureSystem );
       RegistryManager.Instance.OpenCstIfNoSensor.Set( "False" );
     }
 
@@ -50,6 +53,7 @@ namespace Program.Tests
       }
       RegistryManager.Instance.InstallationPath.Set( mPreviousInstallation );
       RegistryManager.Instance.ShowLicenseText.SetBool( mPreviousShowLicenseText );
+      mRestoreShowConfigureSystem();
     }
 
     protected static ToolStripMenuItem Menu( Form form, string name ) =>
@@ -112,8 +116,9 @@ namespace Program.Tests
       return system;
     }
 
-    // The user answers OK to each message box shown while the action runs; their texts are returned.
-    internal static List<string> Answering( Action action )
+    // The user answers OK (or the answer given) to each message box shown while the action runs;
+    // their texts are returned.
+    internal static List<string> Answering( Action action, DialogResult answer = DialogResult.OK )
     {
       List<string> messages = new List<string>();
       using( Timer timer = new Timer { Interval = 50 } )
@@ -123,7 +128,7 @@ namespace Program.Tests
           foreach( Form box in Application.OpenForms.Cast<Form>().Where( f => f.GetType().Name == "MessageBoxForm" && f.Visible ).ToArray() )
           {
             messages.Add( (string)box.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( box ) );
-            box.DialogResult = DialogResult.OK;
+            box.DialogResult = answer;
           }
         };
         timer.Start();

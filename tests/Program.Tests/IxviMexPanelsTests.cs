@@ -255,41 +255,39 @@ namespace Program.Tests
     [Fact]
     public void ProbesAddedFromTheProbingPanelWithTheEmulatorAreListed()
     {
-      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
       RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
-      try
+      Open( "Tracker" );
+      Menu( mForm, "mpConfigureProbeEmulatorToolStripMenuItem" ).PerformClick();
+      mForm.Update();
+      VxRightSideControl probing = Field<VxRightSideControl>( mForm, "mpVxRightSideControl" );
+      foreach( var (name, diameter) in new[] { ("Ruby 6", "6"), ("Steel 3", "3") } )
       {
-        Open( "Tracker" );
-        Menu( mForm, "mpConfigureProbeEmulatorToolStripMenuItem" ).PerformClick();
+        ToolStripMenuItem add = Field<ToolStripMenuItem>( probing, "mpAddProbeToolStripMenuItem" );
+        Assert.True( add.Enabled );
+        add.PerformClick();
+        TrackerGui.ProbesAndTipsForm tips = Application.OpenForms.OfType<TrackerGui.ProbesAndTipsForm>().Single( form => form.Visible );
+        tips.Controls.Find( "mpTipNameTextBox", true )[0].Text = name;
+        tips.Controls.Find( "mpTipDiameterTextBox", true )[0].Text = diameter;
+        ( (Button)tips.Controls.Find( "mpOkButton", true )[0] ).PerformClick();
         mForm.Update();
-        VxRightSideControl probing = Field<VxRightSideControl>( mForm, "mpVxRightSideControl" );
-        foreach( var (name, diameter) in new[] { ("Ruby 6", "6"), ("Steel 3", "3") } )
-        {
-          ToolStripMenuItem add = Field<ToolStripMenuItem>( probing, "mpAddProbeToolStripMenuItem" );
-          Assert.True( add.Enabled );
-          add.PerformClick();
-          TrackerGui.ProbesAndTipsForm tips = Application.OpenForms.OfType<TrackerGui.ProbesAndTipsForm>().Single( form => form.Visible );
-          tips.Controls.Find( "mpTipNameTextBox", true )[0].Text = name;
-          tips.Controls.Find( "mpTipDiameterTextBox", true )[0].Text = diameter;
-          ( (Button)tips.Controls.Find( "mpOkButton", true )[0] ).PerformClick();
-          mForm.Update();
-        }
-        Assert.Equal( new object[] { "Ruby 6 - 6.00 mm", "Steel 3 - 3.00 mm" }, Field<DataGridView>( probing, "mpProbesDataGridView" ).Rows.Cast<DataGridViewRow>().Select( row => row.Cells[1].Value ) );
-        Assert.True( mForm.GetTrackerManagerGui().IsProbeTipAlreadyExist( "Steel 3" ) );
       }
-      finally
-      {
-        restore();
-      }
+      Assert.Equal( new object[] { "Ruby 6 - 6.00 mm", "Steel 3 - 3.00 mm" }, Field<DataGridView>( probing, "mpProbesDataGridView" ).Rows.Cast<DataGridViewRow>().Select( row => row.Cells[1].Value ) );
+      Assert.True( mForm.GetTrackerManagerGui().IsProbeTipAlreadyExist( "Steel 3" ) );
     }
 
-    [Fact]
-    public void ThePhotogrammetryButtonsWorkInPhotogrammetryMode()
+    // A session with a photogrammetry sensor, in photogrammetry mode from the Project menu.
+    void OpenInPhotogrammetryMode()
     {
       Open( "Photogrammetry" );
       mForm.GetPhotogrammetryManagerGui().DisablePopUps(); // (the licence warning)
       Menu( mForm, "mpProjectPhotogrammetryToolStripMenuItem" ).PerformClick();
       Application.DoEvents();
+    }
+
+    [Fact]
+    public void ThePhotogrammetryButtonsWorkInPhotogrammetryMode()
+    {
+      OpenInPhotogrammetryMode();
       Assert.Equal( ConfigurationGuiForm.GuiState.Photogrammetry, mForm.GetGuiState() );
       VxScanToolBar toolBar = Field<VxScanToolBar>( mForm, "mpVxScanToolBar" );
       Assert.True( Field<Control>( toolBar, "mpPhotogrammetryFinalizeButton" ).Enabled );
@@ -305,10 +303,7 @@ namespace Program.Tests
     [Fact]
     public void FinalizingPhotogrammetryWithNoPhotosShowsWhyItCouldNot()
     {
-      Open( "Photogrammetry" );
-      mForm.GetPhotogrammetryManagerGui().DisablePopUps(); // (the licence warning)
-      Menu( mForm, "mpProjectPhotogrammetryToolStripMenuItem" ).PerformClick();
-      Application.DoEvents();
+      OpenInPhotogrammetryMode();
 
       // No photos or scale bars: the minimum requirements are not met, and the user is told so.
       List<string> messages = Answering( () => Press( Field<VxScanToolBar>( mForm, "mpVxScanToolBar" ), "mpPhotogrammetryFinalizeButton" ) );

@@ -89,30 +89,22 @@ namespace Program.Tests
     [Fact]
     public void QuitAfterApplyInConfigureSystemClosesTheWindow()
     {
-      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
-      try
-      {
-        RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
-        VxScanForm form = Open();
-        ConfigurationGuiForm system = ShowSystemScannerTab( form, "mpSensorParametersTabPage" );
-        Control Find( string name ) => system.Controls.Find( name, true )[0];
-        Find( "mpGammaTextBox" ).Text = "2.2";
-        Button apply = (Button)Find( "mpApplyButton" );
-        Assert.True( apply.Enabled && apply.Visible );
-        // A mouse click focuses the button it presses; PerformClick only raises the click.
-        apply.Focus();
-        apply.PerformClick();
+      RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
+      VxScanForm form = Open();
+      ConfigurationGuiForm system = ShowSystemScannerTab( form, "mpSensorParametersTabPage" );
+      Control Find( string name ) => system.Controls.Find( name, true )[0];
+      Find( "mpGammaTextBox" ).Text = "2.2";
+      Button apply = (Button)Find( "mpApplyButton" );
+      Assert.True( apply.Enabled && apply.Visible );
+      // A mouse click focuses the button it presses; PerformClick only raises the click.
+      apply.Focus();
+      apply.PerformClick();
+      Application.DoEvents();
+      Menu( form, "mpFileQuitToolStripMenuItem" ).PerformClick();
+      for( DateTime end = DateTime.Now.AddSeconds( 10 ); !form.IsDisposed && DateTime.Now < end; )
         Application.DoEvents();
-        Menu( form, "mpFileQuitToolStripMenuItem" ).PerformClick();
-        for( DateTime end = DateTime.Now.AddSeconds( 10 ); !form.IsDisposed && DateTime.Now < end; )
-          Application.DoEvents();
-        Assert.True( form.IsDisposed );
-        mForm = null;
-      }
-      finally
-      {
-        restore();
-      }
+      Assert.True( form.IsDisposed );
+      mForm = null;
     }
 
     [Fact]
@@ -200,7 +192,6 @@ namespace Program.Tests
       const System.Reflection.BindingFlags Static = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
       System.Reflection.FieldInfo handlers = typeof( Application ).GetField( "ThreadException", Static );
       object before = handlers.GetValue( null );
-      Action restore = Keep( RegistryManager.Instance.ShowConfigureSystem );
       RegistryManager.Instance.ShowConfigureSystem.SetBool( true );
       string reported = null;
       bool keptUp = false;
@@ -243,7 +234,6 @@ namespace Program.Tests
       {
         timer.Dispose();
         handlers.SetValue( null, before );
-        restore();
       }
       Assert.StartsWith( typeof( FormatException ).FullName, reported );
       Assert.True( keptUp );
