@@ -247,13 +247,12 @@ namespace IxviMex
 			}
 			this.UpdateSelectionProjection();
 			bool lUnselect = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-			if (ppSelection == mpFeaturesSelection2D && lUnselect)
+			if (ppSelection == mpFeaturesSelection2D)
 			{
-				mpVxScanForm.GetFeaturesSelection().UnselectFeatures(lpCurve, (float)mWidth, (float)mHeight, (float)mCenterX, (float)mCenterY, mFloatAxisX, mFloatAxisY);
-			}
-			else if (ppSelection == mpFeaturesSelection2D)
-			{
-				mpVxScanForm.GetFeaturesSelection().SelectFeatures(lpCurve, (float)mWidth, (float)mHeight, (float)mCenterX, (float)mCenterY, mFloatAxisX, mFloatAxisY, true, false);
+				if (lUnselect)
+					mpVxScanForm.GetFeaturesSelection().UnselectFeatures(lpCurve, (float)mWidth, (float)mHeight, (float)mCenterX, (float)mCenterY, mFloatAxisX, mFloatAxisY);
+				else
+					mpVxScanForm.GetFeaturesSelection().SelectFeatures(lpCurve, (float)mWidth, (float)mHeight, (float)mCenterX, (float)mCenterY, mFloatAxisX, mFloatAxisY, true, false);
 			}
 			else
 			{
