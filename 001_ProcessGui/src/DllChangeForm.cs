@@ -123,13 +123,13 @@ namespace ProcessGui
 			mpDllListBox.Items.Clear();
 
 			string[] paths = Directory.GetFiles(System.Windows.Forms.Application.StartupPath, ppType + "*.dll");
-			// A path containing "Gui" or "Xml" anywhere, including its folder part, is skipped.
+			// A file whose name contains "Gui" or "Xml" is skipped; the folder part is ignored.
 			// The match is case-sensitive.
 			for(int i = 0; i < paths.Length; i++)
 			{
 				// *** Skip GUI and XML dlls
-				if(paths[i].LastIndexOf("Gui") <= -1
-					&& paths[i].LastIndexOf("Xml") <= -1)
+				if(Path.GetFileName(paths[i]).LastIndexOf("Gui") <= -1
+					&& Path.GetFileName(paths[i]).LastIndexOf("Xml") <= -1)
 				{
 					this.mpDllListBox.Items.Add(Path.GetFileNameWithoutExtension(paths[i]));
 				}
