@@ -99,11 +99,11 @@ namespace ProcessGui
 			{
 				float lLowerValue = (float)ErrorBoundariesClass.GetNominalLowerValue(mpErrorBoundaries);
 				float lUpperValue = (float)ErrorBoundariesClass.GetNominalUpperValue(mpErrorBoundaries);
-				// Maps an error value onto the bar scale. With mMaximumError 2 and a lower value
+				// Maps an error value onto the bar scale. With mMaximumError 2 and an upper value
 				// of 1, (2+1)/2*50 rounds to 75, and 75-50 gives 25. A zero mMaximumError yields
 				// NaN or infinity before the clamps below.
-				mPositiveIntergerPlace = (int) Math.Floor((this.mMaximumError + lLowerValue) / this.mMaximumError * 100.0 * 0.5 + 0.5) - 50;
-				mNegativeIntergerPlace = (int) Math.Floor((this.mMaximumError + lUpperValue) / this.mMaximumError * 100.0 * 0.5 + 0.5) - 50;
+				mPositiveIntergerPlace = (int) Math.Floor((this.mMaximumError + lUpperValue) / this.mMaximumError * 100.0 * 0.5 + 0.5) - 50;
+				mNegativeIntergerPlace = (int) Math.Floor((this.mMaximumError + lLowerValue) / this.mMaximumError * 100.0 * 0.5 + 0.5) - 50;
 				// The fixed limit of 50 is half of sBarCount at its current value of 100.
 				if (mPositiveIntergerPlace > 50)
 				{
