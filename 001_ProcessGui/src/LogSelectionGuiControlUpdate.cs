@@ -28,7 +28,7 @@ namespace ProcessGui
 	internal class MainTreeViewControlUpdate:LogSelectionGuiControlUpdateBase
 	{
 		private TreeView mpTreeView;
-		private ArrayList mpLeaveNodes;
+		private ArrayList mpLeaveNodes = new ArrayList();
 
 		private class  LibName
 		{
@@ -47,8 +47,7 @@ namespace ProcessGui
 		}
 
 		/// <summary>
-		/// Appends every node without children to mpLeaveNodes, depth first; mpLeaveNodes is never
-		/// created here, so it must be assigned before this is called.
+		/// Appends every node without children to mpLeaveNodes, depth first.
 		/// </summary>
 		public void GetLeavesNodeRecursive(TreeNodeCollection ppTreeNodeColl)
 		{
