@@ -109,7 +109,7 @@ namespace ProcessGui
 		private void CleanUp()
 		{
 			int i;
-			for (i = 0; i < ProgressIndicator.indicatorCount(); i++)
+			for (i = 0; mpOperationLabel != null && i < ProgressIndicator.indicatorCount(); i++)
 			{
 				mpOperationLabel[i] = null;
 				mpStepProgressBar[i] = null;
@@ -266,7 +266,6 @@ namespace ProcessGui
 			{
 				// The owner is detached before hiding so that closing does not act on the owner
 				// window.
-				Owner = null;
 				if (mDialogMode)
 				{
 					// In dialog mode the form lives on mpUpdateThread, so it is not hidden from
@@ -287,10 +286,13 @@ namespace ProcessGui
 						}
 						mpUpdateThread = null;
 					}
+					mCloseRequested = false;
+					mDialogMode = false;
 				}
 				else
 				{
 					mpUpdateTimer.Stop();
+					Owner = null;
 					Hide();
 				}
 			}
@@ -401,6 +403,7 @@ namespace ProcessGui
 			if (mDialogMode && mCloseRequested)
 			{
 				mpUpdateTimer.Stop();
+				Owner = null;
 				Hide();
 			}
 			else
