@@ -288,6 +288,7 @@ namespace ProcessGui
 			{
 				if(mButtonStyle == ButtonStyle.Separator)
 				{
+					mSeparatorWidth			= value;
 					this.VxScanMainButtonWidth = value;
 					mSeparatorWidth			= this.VxScanMainButtonWidth;
 					mpMainButton.Width		= this.VxScanMainButtonWidth;
