@@ -411,14 +411,16 @@ namespace ProcessGui
 						}
 						mpUpdateThread = null;
 					}
+					mCloseRequested = false;
+					mDialogMode = false;
 				}
 				else
 				{
 					mpUpdateTimer.Stop();
 					this.Hide();
+					// Detaching the owner stops a later show from staying tied to this owner.
+					this.Owner = null;
 				}
-				// Detaching the owner stops a later show from staying tied to this owner.
-				this.Owner = null;
 
 			}
 		}
@@ -458,6 +460,7 @@ namespace ProcessGui
 				// The timer is stopped first so ticks that are still queued cannot hide or close
 				// the form a second time.
 				mpUpdateTimer.Stop();	// want to stop timer before we actually close though to avoid multiple closes.
+				this.Owner = null;
 				this.Hide();	// close window without destroying resources, as user will cause close event i.e. will show again
 			}
 			else if( mAutoCloseMode )
