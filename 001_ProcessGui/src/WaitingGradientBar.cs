@@ -178,9 +178,9 @@ namespace ProcessGui
 			}
 			set
 			{
-				// The bitmap is not rebuilt here, so it keeps the old gradient direction until a
-				// resize or colour change.
+				// The bitmap is rebuilt here so it follows the new gradient direction.
 				mScrollway = value;
+				MakeBitmapForWaitingBar();
 			}
 		}
 		#endregion WaitingGradientBar Properties
