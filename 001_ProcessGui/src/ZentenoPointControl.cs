@@ -266,6 +266,11 @@ namespace ProcessGui
 			}
 			else if (charString.Equals(mpNegativeSign))
 			{
+				TextBox pTextBox = sender as TextBox;
+				if (pTextBox != null && (pTextBox.SelectionStart != 0 || pTextBox.Text.Substring(pTextBox.SelectionLength).Contains(mpNegativeSign)))
+				{
+					e.Handled = true;
+				}
 			}
 			else if (e.KeyChar == '\b')
 			{
@@ -275,8 +280,8 @@ namespace ProcessGui
 			}
 			else
 			{
-				// Anything not a digit, separator, sign or control key is swallowed; the sign may
-				// still be typed anywhere, so "1-2" can reach parsing and throw.
+				// Anything not a digit, separator, sign or control key is swallowed; the sign is
+				// accepted only once, at the start of the text.
 				e.Handled = true;
 			}
 		}
