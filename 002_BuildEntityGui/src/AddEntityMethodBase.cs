@@ -546,6 +546,7 @@ namespace BuildEntityGui
 
 		protected virtual void SetCurrentState(ControlState pNewState)
 		{
+			mCurrentState = pNewState;
 			SetHeight();
 		}
 
@@ -665,7 +666,7 @@ namespace BuildEntityGui
 		{
 			// Renaming happens only in the parameters step, where the index points at the created
 			// entity.
-			if (mCurrentState == ControlState.ParametersAndResult)
+			if (mCurrentState == ControlState.ParametersAndResult && mEntityCreated)
 			{
                 EntityUtilities.RenameEntity((uint)mCurrentEntityIndex,
                                              mpNameTextBox.Text, mpPrimarySection);
