@@ -548,7 +548,7 @@ namespace TrackingGui
 
                         Rectangle pRectangle3 = pRectangle;
                         pRectangle3.Inflate(-1, 0);
-                        pRectangle3.Y = (int)Math.Floor((double)(pRectangle.Height / 2));
+                        pRectangle3.Y = pRectangle.Y + (int)Math.Floor((double)(pRectangle.Height / 2));
                         pRectangle3.Height = (int)Math.Floor((double)(pRectangle.Height / 2));
                         // The lower half uses columns 6 and 7 for the outer fill and columns 4 and
                         // 5 for the inner one.
