@@ -213,6 +213,7 @@ namespace TrackingGui
 				{
 					Size MinsSSSSsize = MinimumSize;
 					MinsSSSSsize.Height = 15;
+					MinimumSize = MinsSSSSsize;
 					// Showing only horizontal values implies showing them.
 					mShowHorizontalValue = true;
 				}
@@ -220,6 +221,7 @@ namespace TrackingGui
 				{
 					Size minSoze = MinimumSize;
 					minSoze.Height = 50;
+					MinimumSize = minSoze;
 				}
 
 				ChangeDrawingRectangle();
@@ -791,9 +793,9 @@ namespace TrackingGui
 		/// Draw the graph lines
 		/// </summary>
 		/// <param name="ppGraphics">graphic object</param>
-		private void DrawGraphicsLines(Graphics ppGraphics)
+		unsafe private void DrawGraphicsLines(Graphics ppGraphics)
 		{
-			if (mShowHorizontalValueOnly)
+			if (mShowHorizontalValueOnly || mpPoints == null)
 				return;
 
 			/// Pen object initialization to draw the lines
