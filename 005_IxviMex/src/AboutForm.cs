@@ -33,7 +33,7 @@ namespace IxviMex
 			// The entity manager fills xferInfo in place, and every line below reads from it.
 			VxScanForm.GetVxScanForm().GetFromToEntityManager().GetVersionInfo(ref xferInfo);
          mpCopyrigthLabel.Text = String.Format(mpCopyrigthLabel.Text, 
-		   (new System.DateTime().Year+1).ToString());
+		   System.DateTime.Now.Year.ToString());
 			// The IxviMex line is always written first, before any licence text.
 			mpTextBoxComponentVersions.AppendText(String.Format("IxviMex      \t{0,-15}\r\n", IxviMex.VxScanForm.GetVxScanFormVersion()));
 			switch (xferInfo.licenseOption)
