@@ -682,11 +682,14 @@ namespace IxviMex
 
 		public static void CloseSplashScreen()
 		{
-			// Does nothing if the splash thread has not yet assigned mpSplashScreen, so a close
-			// issued right after ShowSplashScreen can be missed and the splash then runs until the
-			// process ends, as the thread is a background thread.
-			if (mpSplashScreen != null)
+			// Waits for the splash thread to assign mpSplashScreen, so a close issued right after
+			// ShowSplashScreen is not overwritten by the reset at the start of ShowForm.
+			if (mpSplashScreenThread != null)
 			{
+				while (mpSplashScreen == null && mpSplashScreenThread.IsAlive)
+				{
+					Thread.Sleep(5);
+				}
 				mExit = true;
 				// Blocks the caller until the splash thread has finished its close animation and
 				// disposed the window, which takes at least the remaining minimum tick time plus
