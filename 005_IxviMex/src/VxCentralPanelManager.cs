@@ -65,12 +65,14 @@ namespace IxviMex	{
 			if( components != null )
 				components.Dispose();
 			// Remove all event handlers this instance registered
+			if(mpVxScanForm!=null)	{
 			mpVxScanForm.GetTrackerManagerGui().GetTrackingGraphControl().SwitchToTableView -= new TrackingGui.TrackingGuiControl.SwitchToTableViewDelegate(this.mpTrackingGraph_SwitchToTableView);
 			mpVxScanForm.GetTrackerManagerGui().GetTrackingGraphControl().SwitchToProjectionView -= new TrackingGui.TrackingGuiControl.SwitchToProjectionViewDelegate(this.mpTrackingGraph_SwitchToProjectionView);
 			mpVxScanForm.GetTrackerManagerGui().GetTrackingTableControl().SwitchToGraphView -= new TrackingGui.TrackingTableControl.SwitchToGraphViewDelegate(this.mpTrackingTable_SwitchToGraphView);
 			mpVxScanForm.GetTrackerManagerGui().GetTrackingTableControl().SwitchToProjectionView -= new TrackingGui.TrackingTableControl.SwitchToProjectionViewDelegate(this.mpTrackingTable_SwitchToProjectionView);
 			mpVxScanForm.GetTrackerManagerGui().GetTrackingProjection().SwitchToGraphView -= new TrackingGui.TrackingProjectionControl.SwitchToGraphViewDelegate(this.mpTrackingProjection_SwitchToGraphView);
 			mpVxScanForm.GetTrackerManagerGui().GetTrackingProjection().SwitchToTableView -= new TrackingGui.TrackingProjectionControl.SwitchToTableViewDelegate(this.mpTrackingProjection_SwitchToTableView);
+			}
 
 			// The viewers are created in the constructor and not added to Controls here, so they
 			// are disposed explicitly rather than through the base class.
