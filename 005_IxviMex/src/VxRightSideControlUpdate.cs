@@ -494,7 +494,7 @@ namespace IxviMex
 
                 // The saved row is selected again only if it still exists after the rebuild.
                 // Otherwise the selection is cleared, so no default row is selected.
-                if (lRowSelectedCount > 0 && lRowSelectedCount < GetTrackerManagerGui().GetTipCount())
+                if (lRowSelectedCount >= 0 && lRowSelectedCount < GetTrackerManagerGui().GetTipCount())
                 {
                     mpProbesDataGridView.Rows[lRowSelectedCount].Selected = true;
                 }
