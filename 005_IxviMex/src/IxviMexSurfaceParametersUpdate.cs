@@ -4,8 +4,7 @@ using System.Windows.Forms;
 namespace IxviMex
 {
   /// <summary>
-  /// The checkbox is checked when the automatic octree is off, so its meaning is the inverse of
-  /// GetUseAutomaticOctree.
+  /// The checkbox is checked when the automatic octree is on, as GetUseAutomaticOctree gives.
   /// </summary>
   internal class SurfaceParametersUseAutomaticOctreeUpdate :
     VxScanExpandoControlUpdateBase
@@ -45,8 +44,7 @@ namespace IxviMex
         return;
       }
 
-      // The value is negated on purpose: checked means manual volume.
-      bool lNextChecked = !GetSurfaceParameters().GetUseAutomaticOctree();
+      bool lNextChecked = GetSurfaceParameters().GetUseAutomaticOctree();
 
       mpCheckBox.Checked = lNextChecked;
     }

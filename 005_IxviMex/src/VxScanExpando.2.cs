@@ -205,9 +205,9 @@ namespace IxviMex
             {
                 bool isChecked = this.mpSurfaceUseAutomaticVolumeCheckBox.Checked;
                 ControlUpdateBase.GetUpdater(this.mpSurfaceUseAutomaticVolumeCheckBox).SetCurrentlyEditing(true);
-                // The box and the setting are inverted: checking "use automatic volume" passes
-                // false to SetUseAutomaticOctree, and unchecking it passes true.
-                this.mpVxScanForm.GetSurfaceParameters().SetUseAutomaticOctree(!isChecked);
+                // The box and the setting match: checking "use automatic volume" passes
+                // true to SetUseAutomaticOctree, and unchecking it passes false.
+                this.mpVxScanForm.GetSurfaceParameters().SetUseAutomaticOctree(isChecked);
             }
         }
 
