@@ -200,11 +200,17 @@ namespace IxviMex
     /// <summary>
     /// Stores the mode and then arranges the central panel for it. Viewer-only modes add 4 pixels
     /// of top dock padding and all other modes use 0. Most modes also set the selection manager's
-    /// display type, and some call PositionControls or switch on an edit state. A mode without a
-    /// case changes only the stored value.
+    /// display type, and some call PositionControls or switch on an edit state. Leaving the
+    /// clipping-plane modes switches clipping-plane moving off. A mode without a case otherwise
+    /// changes only the stored value.
     /// </summary>
     public void SetDisplayMode(DisplayMode pDisplayMode)
     {
+      if ((mDisplayMode == DisplayMode.AdjustClippingPlane || mDisplayMode == DisplayMode.AdjustClippingPlaneWithParameters) &&
+          pDisplayMode != DisplayMode.AdjustClippingPlane && pDisplayMode != DisplayMode.AdjustClippingPlaneWithParameters)
+      {
+        GetSurfaceParameters().SetMovingClippingPlanes(false);
+      }
       mDisplayMode = pDisplayMode;
 
       switch (pDisplayMode)
@@ -275,8 +281,8 @@ namespace IxviMex
           mpCentralPanel.DockPadding.Top = 0;
           PositionControls();
           GetSelectionManager().SetDisplayType(DisplayType.Facets);
-          // Clipping-plane moving is switched on here, but no other case in this method switches
-          // it off.
+          // Clipping-plane moving is switched on here, and switched off at the start of this
+          // method when another mode is entered.
           GetSurfaceParameters().SetMovingClippingPlanes(true);
           break;
 
