@@ -222,9 +222,9 @@ namespace IxviMex
 			{
 				string tmpSensorType2 = mpConfigurationGuiForm.GetPhotogrammetryManagerGui().GetSensorType();
 				string tmpSensorId2 = mpConfigurationGuiForm.GetPhotogrammetryManagerGui().GetSensorId();
-				// Equals throws when the photogrammetry sensor type is null. The MaxSHOT part is
+				// A null photogrammetry sensor type adds nothing. The MaxSHOT part is
 				// added only when that type is exactly "MaxShot" and it has an id.
-				if (tmpSensorType2.Equals("MaxShot") && !string.IsNullOrEmpty(tmpSensorId2))
+				if (string.Equals(tmpSensorType2, "MaxShot") && !string.IsNullOrEmpty(tmpSensorId2))
 				{
 					if (!string.IsNullOrEmpty(mpSensorText))
 						mpSensorText += " - ";
