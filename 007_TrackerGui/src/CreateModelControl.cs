@@ -28,7 +28,7 @@ public class CreateModelControl : System.Windows.Forms.UserControl {
 
     private System.Resources.ResourceManager mpStringManager;
 
-    private bool mUpdateRequested;
+    private volatile bool mUpdateRequested;
 
     private TrackerGui.CreateModelUpdate mpCreateModelUpdate;
 
@@ -106,18 +106,18 @@ public class CreateModelControl : System.Windows.Forms.UserControl {
         if (this.mpCreateModelUpdate != null) {
             if (this.InvokeRequired) {
                 // Repeated calls from other threads while one marshalled update is pending are
-                // collapsed into a single BeginInvoke; the flag is cleared only after the
-                // UI-thread update actually runs.
+                // collapsed into a single BeginInvoke; the flag is cleared on the UI thread
+                // before the update runs, so changes made during it queue another update.
                 if (!this.mUpdateRequested) {
                     this.mUpdateRequested = true;
                     this.BeginInvoke(new System.Windows.Forms.MethodInvoker (UpdateControl));
                 }
             } else {
-                // An update already in progress is not re-entered; the pending flag then stays
-                // set, so later cross-thread calls do not queue another update.
+                // An update already in progress is not re-entered; the pending flag is cleared
+                // first, so later cross-thread calls queue another update.
+                this.mUpdateRequested = false;
                 if (!this.mpCreateModelUpdate.IsCurrentlyUpdating()) {
                     this.mpCreateModelUpdate.Update();
-                    this.mUpdateRequested = false;
                 }
             }
         }
