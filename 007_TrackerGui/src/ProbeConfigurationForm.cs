@@ -106,12 +106,12 @@ namespace TrackerGui
       else 
       {
         ProbeConfigurationUpdate lUpdate = mpProbeConfigurationUpdate;
-        // A request arriving during an update is dropped and mUpdateRequested stays set, so
-        // further cross-thread requests are ignored until an update completes.
+        // mUpdateRequested is cleared before the update, so cross-thread requests made during
+        // it queue another one.
+        mUpdateRequested = false;
         if (!lUpdate.IsCurrentlyUpdating())
         {
           lUpdate.Update();
-          mUpdateRequested = false;
         }
       }
     }
@@ -148,7 +148,11 @@ namespace TrackerGui
     private void ProbeConfigurationForm_FormClosing(
       object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
-      // Closing only hides the form, so it can be shown again with its state kept.
+      // A user close only hides the form, so it can be shown again with its state kept.
+      if (e.CloseReason != CloseReason.UserClosing)
+      {
+        return;
+      }
       e.Cancel = true;
       HideForm();
     }
