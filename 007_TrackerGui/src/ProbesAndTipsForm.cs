@@ -146,13 +146,13 @@ namespace TrackerGui
 				else
 				{
 					ProbesAndTipsUpdate tpProbesAndTipsUpdate = mpProbesAndTipsUpdate;
+					// The flag is cleared before the refresh, so changes made during it queue
+					// another one.
+					mUpdateRequested = false;
 					// A refresh that arrives while one is already running is skipped, which stops
 					// control events raised by the refresh from re-entering it.
 					if (! tpProbesAndTipsUpdate.IsCurrentlyUpdating()) {
 						tpProbesAndTipsUpdate.Update();
-						// The flag is cleared only after a refresh really ran, so while one is in
-						// progress other threads still do not queue another.
-						mUpdateRequested = false;
 					}
 				}
 			}
@@ -310,8 +310,10 @@ namespace TrackerGui
 		{
 			// Closing with the window frame is treated as Cancel; the form is only hidden, so the
 			// same instance can be shown again.
-			e.Cancel = true;
-			HideForm(false);
+			if (e.CloseReason == CloseReason.UserClosing) {
+				e.Cancel = true;
+				HideForm(false);
+			}
 		}
 
 		//***********************************************************************
