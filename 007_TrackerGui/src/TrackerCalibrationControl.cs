@@ -150,6 +150,12 @@ namespace TrackerGui
         /// </summary>
         public unsafe void AttachSensorCalibration(InternalSensorCalibration* ppSensorCalibration)
         {
+            if (mpSensorCalibration != (InternalSensorCalibration*)0)
+            {
+                Module1.jm(mpSensorCalibration, (CallbackBase*)0);
+                Module1.jl(mpSensorCalibration, (CallbackBase*)0);
+                Module1.jk(mpSensorCalibration, (CallbackBase*)0);
+            }
             mpSensorCalibration = ppSensorCalibration;
             if (ppSensorCalibration != (InternalSensorCalibration*)0)
             {
@@ -193,14 +199,13 @@ namespace TrackerGui
                 }
                 else
                 {
-                    // The update is skipped while one is already running. mUpdateRequested stays
-                    // set in that case, which keeps further cross-thread requests from being
-                    // queued until an update completes.
+                    // The update is skipped while one is already running. mUpdateRequested is
+                    // cleared first, so cross-thread requests made during an update queue another.
+                    mUpdateRequested = false;
                     TrackerCalibrationUpdate tmpTrackerCalibrationUpdate = mpTrackerCalibrationUpdate;
                     if (tmpTrackerCalibrationUpdate.IsCurrentlyUpdating() == false)
                     {
                         tmpTrackerCalibrationUpdate.Update();
-                        mUpdateRequested = false;
                     }
                 }
             }
@@ -223,6 +228,7 @@ namespace TrackerGui
             }
             else
             {
+                mRefreshRequested = false;
                 if (mInRefresh == false)
                 {
                     mInRefresh = true;
@@ -232,10 +238,9 @@ namespace TrackerGui
                     {
                         mpTrackerCalibrationModelControl.ProgressChanged();
                     }
-                    // Both flags are cleared only after the redraw, so requests that arrive during
-                    // it are dropped rather than queued.
+                    // mRefreshRequested is cleared before the redraw, so requests that arrive
+                    // during it are queued rather than dropped.
                     mInRefresh = false;
-                    mRefreshRequested = false;
                 }
             }
         }
@@ -363,10 +368,10 @@ namespace TrackerGui
 
         #region Handle calibration state change and error
 
-        private unsafe void ShowErrorMessage()
+        private void ShowErrorMessage(String pErrorText)
         {
             ExceptionForm.Show(mpStringManager.GetString("TrackerCalibrationFailed"),
-                new String(Module1.jg(mpSensorCalibration)), this.ParentForm);
+                pErrorText, this.ParentForm);
         }
 
         /// <summary>
@@ -386,12 +391,12 @@ namespace TrackerGui
                 case PublicSensorCalib.State.StateFinished:
                     this.BeginInvoke(new System.Windows.Forms.MethodInvoker(AskToSaveResult));
                     break;
-                // Failed and Error take the same path. The message is queued before the next call
-                // on the calibration, so the queued dialog reads its text later, on the UI thread.
+                // Failed and Error take the same path. The message text is read before the next
+                // call on the calibration, and the dialog showing it is queued to the UI thread.
                 case PublicSensorCalib.State.StateFailed:
                 case PublicSensorCalib.State.StateError:
-                    this.BeginInvoke(new System.Windows.Forms.MethodInvoker(ShowErrorMessage));
-                    Module1.jh(mpSensorCalibration);
+                    this.BeginInvoke(new Action<String>(ShowErrorMessage), new String(Module1.jg(tmpSensorCalibration)));
+                    Module1.jh(tmpSensorCalibration);
                     break;
                 case PublicSensorCalib.State.StateAccepted:
                     //Do nothing
@@ -429,11 +434,11 @@ namespace TrackerGui
             RefreshDisplay();
         }
 
-        private void mpCalibrationErrorCallback_Notification(UInt32 pData)
+        private unsafe void mpCalibrationErrorCallback_Notification(UInt32 pData)
         {
-            // Error notifications only queue the message. Unlike the status path, they do not
-            // change the state or ask for an update.
-            this.BeginInvoke(new System.Windows.Forms.MethodInvoker(ShowErrorMessage));
+            // Error notifications only queue the message, read now. Unlike the status path, they
+            // do not change the state or ask for an update.
+            this.BeginInvoke(new Action<String>(ShowErrorMessage), new String(Module1.jg(mpSensorCalibration)));
         }
 
         #endregion
