@@ -30,6 +30,7 @@ namespace TrackerGui
 		internal PhotoDisplayControl mpCamera1PhotoDisplay;
 		private bool mUpdateRequested;
 		private bool mRefreshRequested;
+		private int mSelectedViewIndex = -1;
 		private TrackerViewImagesFormUpdate mpFormUpdate;
 		private Color[] mpBlobColorPalette;
 		unsafe private CImage*[] mImages;
@@ -97,12 +98,13 @@ namespace TrackerGui
 				}
 				else
 				{					
+					// Cleared first, so cross-thread calls made during the update queue another.
+					mUpdateRequested = false;
 					// Skipped while an update is in progress, so the update cannot re-enter
 					// itself.
 					if(mpFormUpdate.IsCurrentlyUpdating() == false)
 					{
 						mpFormUpdate.Update();
-						mUpdateRequested = false;
 					}
 				}
 			}
@@ -131,15 +133,16 @@ namespace TrackerGui
 		{
 			if(mpCTrackManager!=null)
 			{
-				if(mpViewComboBox.SelectedIndex == 0)
+				int lSelectedIndex = mSelectedViewIndex;
+				if(lSelectedIndex == 0)
 				{
 					CTrackManagerFunctions.SetViewImageMode(mpCTrackManager,CTrackManager.ViewImageMode.Mode.Camera0);
 				}
-				else if(mpViewComboBox.SelectedIndex == 1)
+				else if(lSelectedIndex == 1)
 				{
 					CTrackManagerFunctions.SetViewImageMode(mpCTrackManager,CTrackManager.ViewImageMode.Mode.Camera1);
 				}
-				else if(mpViewComboBox.SelectedIndex == 2)
+				else if(lSelectedIndex == 2)
 				{
 					CTrackManagerFunctions.SetViewImageMode(mpCTrackManager,CTrackManager.ViewImageMode.Mode.Both);
 				}
@@ -162,12 +165,14 @@ namespace TrackerGui
 			// choices send a new mode.
 			if(ControlUpdateBase.GetUpdater(mpViewComboBox).IsCurrentlyUpdating() == false)
 			{
+				mSelectedViewIndex = mpViewComboBox.SelectedIndex;
 				(new  System.Threading.Thread(SetViewImageMode)).Start();
 			}
 		}
 
 		private void mpStartContinousButton_Click(object sender, System.EventArgs e)
 		{
+			mSelectedViewIndex = mpViewComboBox.SelectedIndex;
 			(new  System.Threading.Thread(SetViewImageMode)).Start();
 		}
 
@@ -198,10 +203,13 @@ namespace TrackerGui
 		
 		private void TrackerViewImagesForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			// Closing only hides the window, so the same instance can be shown again with
+			// Closing by the user only hides the window, so the same instance can be shown again with
 			// ShowForm.
-			e.Cancel = true;
-			HideForm();
+			if(e.CloseReason == CloseReason.UserClosing)
+			{
+				e.Cancel = true;
+				HideForm();
+			}
 		}
 
 		#region Windows Form Designer generated code
