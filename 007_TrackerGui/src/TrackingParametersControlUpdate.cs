@@ -327,7 +327,7 @@ namespace TrackerGui
 
 						//set input for text box
 						double lAcqRateMillimeter =
-							UtilitiesGui.UnitsManager.MillimeterToLengthUnit(this.mpControl.mpParameters.GetAcquisitionRate());
+							this.mpControl.mpParameters.GetAcquisitionRate();
 
 						// The rate is always shown with two decimals, for example 60 becomes
 						// "60.00".
