@@ -1221,6 +1221,8 @@ namespace ImageDisplay
 			{
 				Rectangle moveRect = new Rectangle(new System.Drawing.Point(0, 0), new Size(width, height));
 				BitmapData bitmapData = mpImageBitmap[mCurrentSelection].LockBits(moveRect, ImageLockMode.ReadOnly, PixelFormat.Format8bppIndexed);
+				byte[] pixels = new byte[bitmapData.Stride * height];
+				System.Runtime.InteropServices.Marshal.Copy(bitmapData.Scan0, pixels, 0, pixels.Length);
 				mpImageBitmap[mCurrentSelection].UnlockBits(bitmapData);
 
 				string info;
@@ -1247,8 +1249,8 @@ namespace ImageDisplay
 					{
 						i = endX + startX;
 						// Row offset into the 8-bit buffer, assuming one byte per pixel and a row
-						// length equal to the image width.
-						int mWidthDif = startY * width;
+						// length equal to the bitmap stride.
+						int mWidthDif = startY * bitmapData.Stride;
 						do
 						{
 							int j = startX;
@@ -1258,7 +1260,7 @@ namespace ImageDisplay
 								{
 									// mPixelCount accumulates the raw index values, not a count.
 									// The pixel count used for averaging is mPixelSum below.
-									mPixelCount += *( (byte*) bitmapData.Scan0 + mWidthDif + j );
+									mPixelCount += pixels[mWidthDif + j];
 
 									mColorSumR += mpImageBitmap[mCurrentSelection].GetPixel(j, k).R;
 									mColorSumG += mpImageBitmap[mCurrentSelection].GetPixel(j, k).G;
@@ -1267,7 +1269,7 @@ namespace ImageDisplay
 								while (++j < i);
 							}
 							++k;
-							mWidthDif += width;
+							mWidthDif += bitmapData.Stride;
 						}
 						while(k < m);
 					}
@@ -1284,9 +1286,8 @@ namespace ImageDisplay
 				}
 				else
 				{
-					byte* Buffer = (byte*)bitmapData.Scan0;
 					info = "X: " + mMousePositionX.ToString("0.000") + ", " + "Y: " + mMousePositionY.ToString("0.000") + ", " + "Value: " 
-						+ *( Buffer + (int)mMousePositionY * width +  (int)mMousePositionX ) + " ( R: "
+						+ pixels[(int)mMousePositionY * bitmapData.Stride +  (int)mMousePositionX] + " ( R: "
 						+ mpImageBitmap[mCurrentSelection].GetPixel((int)mMousePositionX, (int)mMousePositionY).R + ", "
 						+ "G: " + mpImageBitmap[mCurrentSelection].GetPixel((int)mMousePositionX, (int)mMousePositionY).G + ", "
 						+ "B: " + mpImageBitmap[mCurrentSelection].GetPixel((int)mMousePositionX, (int)mMousePositionY).B + ")";
