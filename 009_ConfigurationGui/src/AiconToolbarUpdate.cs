@@ -407,9 +407,10 @@ namespace ConfigurationGui
 		/// </summary>
 		public override void SetEnabled()
 		{
-			// The non-short-circuit & evaluates every operand, so GetPositioningGui is always
-			// called and must not be null.
+			// The non-short-circuit & evaluates the other operands; GetPositioningGui is checked
+			// for null before its images are counted.
 			bool ppEnabled = (mpAiconForm.GetAiconState() == AiconForm.AiconState.Stopped &
+				mpAiconForm.GetConfigurationGuiForm().GetPositioningGui() != null &&
 				mpAiconForm.GetConfigurationGuiForm().GetPositioningGui().GetAiconImagesCount() != 0 &
 				!mpAiconForm.IsAiconVisible());
 
@@ -474,9 +475,10 @@ namespace ConfigurationGui
 		public override void SetEnabled()
 		{
 			// With bitwise & and |, every call runs even after an earlier one is false, and
-			// GetPositioningGui must return a non-null value.
+			// GetPositioningGui is checked for null before it is used.
 			bool ppEnabled = (
-				(mpAiconForm.GetConfigurationGuiForm().GetPositioningGui().IsAiconReadyToCreateModel() == true)
+				(mpAiconForm.GetConfigurationGuiForm().GetPositioningGui() != null &&
+				mpAiconForm.GetConfigurationGuiForm().GetPositioningGui().IsAiconReadyToCreateModel() == true)
 				& ( (mpAiconForm.GetAiconState() == AiconForm.AiconState.Stopped)
 					| (mpAiconForm.GetAiconState() == AiconForm.AiconState.SensorDisconnected))
 				& !mpAiconForm.IsAiconVisible());
@@ -538,7 +540,8 @@ namespace ConfigurationGui
 		public override void SetEnabled()
 		{
 			bool ppEnabled = (
-				(mpAiconForm.GetConfigurationGuiForm().GetPositioningGui().IsAiconMeasurementAvailable() == true)
+				(mpAiconForm.GetConfigurationGuiForm().GetPositioningGui() != null &&
+				mpAiconForm.GetConfigurationGuiForm().GetPositioningGui().IsAiconMeasurementAvailable() == true)
 				& ( (mpAiconForm.GetAiconState() == AiconForm.AiconState.Stopped)
 					| (mpAiconForm.GetAiconState() == AiconForm.AiconState.SensorDisconnected))
 				& !mpAiconForm.IsAiconVisible());
