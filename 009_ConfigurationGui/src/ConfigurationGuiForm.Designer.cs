@@ -272,15 +272,29 @@ namespace ConfigurationGui
                 lFileName = ppFileName;
             }
 
-            if (lFileName != null)
+            try
             {
-                System.IO.FileStream lpFileStream = new System.IO.FileStream(lFileName, System.IO.FileMode.Open);
+                if (lFileName != null)
+                {
+                    System.IO.FileStream lpFileStream = new System.IO.FileStream(lFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
-                lpBitmap = new System.Drawing.Bitmap(lpFileStream);
-                lpFileStream.Close();
+                    try
+                    {
+                        using (System.Drawing.Bitmap lpStreamBitmap = new System.Drawing.Bitmap(lpFileStream))
+                        {
+                            lpBitmap = new System.Drawing.Bitmap(lpStreamBitmap);
+                        }
+                    }
+                    finally
+                    {
+                        lpFileStream.Close();
+                    }
+                }
             }
-
-            this.EnableGuiState();
+            finally
+            {
+                this.EnableGuiState();
+            }
 
             return lpBitmap;
         }
