@@ -869,8 +869,8 @@ namespace ConfigurationGui
 				case GuiState.AllDisabled:
 					{
 						mpGeneralTabPage.Enabled = false;
-						// In AllDisabled the acquisition and log tabs are left enabled.
-						mpAcquisitionTabPage.Enabled = true;
+						// In AllDisabled only the log tab is left enabled.
+						mpAcquisitionTabPage.Enabled = false;
 						mpImageProcessingTabPage.Enabled = false;
 						mpPositioningTabPage.Enabled = false;
 						mpCurveReconstructionTabPage.Enabled = false; 
