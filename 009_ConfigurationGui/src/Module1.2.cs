@@ -596,7 +596,7 @@ internal partial class Module1
 		if (num != 0)
 		{
 			IntPtr value = new IntPtr(num);
-			return (ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(value);
+			return (ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(value).Target;
 		}
 		return null;
 	}
