@@ -20,6 +20,7 @@ namespace ConfigurationGui {
             if (offset != null) {
                 Module1.avt(offset);
                 Module1.delete(offset);
+                mpModelOffset = null;
             }
         }
 
