@@ -99,14 +99,15 @@ namespace ConfigurationGui
         {
             // delete the primitive
             TextureProjectionPrimitive* spPrimitive = mpTextureProjectionPrimitive;
-            // The primitive is freed only when non-null. The field is not cleared afterwards, so a
-            // second call would free the same pointer twice.
+            // The primitive is freed only when non-null. The field is cleared afterwards, so a
+            // second call does nothing.
             if (spPrimitive != null)
             {
                 // Destruct runs before Delete so the object is torn down before its memory is
                 // released.
                 ConfigurationGuiNative.TextureProjectionPrimitive_Destruct(spPrimitive);
                 ConfigurationGuiNative.TextureProjectionPrimitive_Delete(spPrimitive);
+                mpTextureProjectionPrimitive = null;
             }
 
         }
