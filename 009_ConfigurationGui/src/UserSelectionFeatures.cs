@@ -126,6 +126,10 @@ namespace ConfigurationGui {
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
 			{
 				ScanSection* scan = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
+				if ((IntPtr) ((IntPtr) scan) == System.IntPtr.Zero)
+				{
+					return -1;
+				}
 				uint num = (uint)scan->GetFeaturesArray()->mLength;
 				// The count covers both normal and coded features. Example: 5 normal and 3 coded
 				// give 8. Returns -1, not 0, when no scan exists, so callers testing "> 0" treat
