@@ -186,15 +186,15 @@ namespace SurfaceReconstructionHandyScanGui
 			else
 			{
 				bool lChecked;
-				// Unlike the size updater, this reads the parameter object without a null check.
-				lChecked = mpControl.mpDebugBoundingBoxParameters.IsMovingBoundingBox();
+				// Like the size updater, this treats a missing parameter object as not moving.
+				lChecked = mpControl.mpDebugBoundingBoxParameters != null && mpControl.mpDebugBoundingBoxParameters.IsMovingBoundingBox();
 				// Checked is written only when it differs, which avoids raising CheckedChanged
 				// again.
 				if (mpCheckBox.Checked != lChecked)
 					mpCheckBox.Checked = lChecked;
 
 				// The panel turns blue while moving and transparent when not moving.
-				if (mpControl.mpDebugBoundingBoxParameters.IsMovingBoundingBox())
+				if (lChecked)
 				{
 					Color lColor = Color.Blue;
 					mpMovePanel.BackColor = lColor;
