@@ -336,7 +336,10 @@ namespace SurfaceReconstructionHandyScanGui
         {
             // The group box is refreshed after the viewer, so the controls show the box's new
             // active state.
-            mpDebugBoundingBoxParameters.ActivateDebugBoundingBox(mpUseDebugBoudingBoxCheckBox.Checked);
+            if (mpDebugBoundingBoxParameters != null)
+            {
+                mpDebugBoundingBoxParameters.ActivateDebugBoundingBox(mpUseDebugBoudingBoxCheckBox.Checked);
+            }
             mpSurfaceReconstructionHandyScanGuiViewer.Update();
 
             if (mpDebugBoundingBoxGroupBoxUpdate != null)
