@@ -230,6 +230,8 @@ namespace SurfaceReconstructionHandyScanGui
                     SurfaceReconstructionSoftware.CExports.ReconstructionDecreaseOwnerCount((IntPtr)mpDeleteEditedDebugBoundingBox);
 
                     SurfaceReconstructionSoftware.CExports.ReconstructionDelete((IntPtr)mpDeleteEditedDebugBoundingBox);
+
+                    mpEditedDebugBoundingBox = null;
                 }
 
                 if (mpDebugBoundingBoxParameters != null)
@@ -1993,7 +1995,11 @@ namespace SurfaceReconstructionHandyScanGui
 
                     // The image is replaced only after a successful load. The previous bitmap is
                     // not disposed here.
-                    mpForegroundImage = new Bitmap(aFileStream);
+                    Bitmap aLoadedImage = new Bitmap(aFileStream);
+
+                    mpForegroundImage = new Bitmap(aLoadedImage);
+
+                    aLoadedImage.Dispose();
 
                     aFileStream.Close();
 
