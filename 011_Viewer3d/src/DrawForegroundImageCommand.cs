@@ -65,19 +65,11 @@ namespace Viewer3d
             int large = *(int*)(((IntPtr)ppPainter.GetViewport() + 8).ToPointer());
             int haut = *(int*)(((IntPtr)ppPainter.GetViewport() + 12).ToPointer());
 
-            // A ratio above 1 is inverted. For example, a 2000 px wide image in a 1000 px viewport
-            // gives 0.5.
-            ScaleX = mpBitmap.Width / (float)large;
-            if (ScaleX > 1)
-            {
-                ScaleX = (float)large / mpBitmap.Width;
-            }
+            // Each ratio is viewport size over image size, so a large image shrinks and a small one
+            // grows. For example, a 2000 px wide image in a 1000 px viewport gives 0.5.
+            ScaleX = (float)large / mpBitmap.Width;
 
-            ScaleY = mpBitmap.Height / (float)haut;
-            if (ScaleY > 1)
-            {
-                ScaleY = (float)haut / mpBitmap.Height;
-            }
+            ScaleY = (float)haut / mpBitmap.Height;
 
             int lNewHeight;
             int lNewWidth;
@@ -120,6 +112,7 @@ namespace Viewer3d
 
             // Unlocks only after DrawBitmap has read the pixels.
             aBitmap.UnlockBits(lData);
+            aBitmap.Dispose();
 
             return (true);
         }
