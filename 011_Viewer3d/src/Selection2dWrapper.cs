@@ -404,6 +404,10 @@ namespace Viewer3d
 							ConfirmSelection();
 							this.ResetSelection();
 						}
+						else
+						{
+							this.ResetSelection();
+						}
 					}
 					break;
 				case SelectionMode.FreeForm:
