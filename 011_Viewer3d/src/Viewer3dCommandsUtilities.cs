@@ -75,7 +75,7 @@ namespace Viewer3d
             if (ppCacheKey == null)
             {
                 viewer3dQuickFacetsModel = new Viewer3dQuickFacetsModel();
-                PopulateQuickFacetsModel(ppTriangleModel, pTriangleModelKey, viewer3dQuickFacetsModel, pUseColorArray, pFillTriangle);
+                PopulateQuickFacetsModel(ppTriangleModel, pTriangleSize, viewer3dQuickFacetsModel, pUseColorArray, pFillTriangle);
                 viewer3dQuickFacetsModel.mOriginalTriangleCount = Module1.ajz((TriangleModelBase*)ppTriangleModel);
                 return viewer3dQuickFacetsModel;
             }
@@ -92,7 +92,7 @@ namespace Viewer3d
                 if (Module1.ajz((TriangleModelBase*)ppTriangleModel) != viewer3dQuickFacetsModel.mOriginalTriangleCount)
                 {
                     viewer3dQuickFacetsModel = new Viewer3dQuickFacetsModel();
-                    PopulateQuickFacetsModel(ppTriangleModel, pTriangleModelKey, viewer3dQuickFacetsModel, pUseColorArray, pFillTriangle);
+                    PopulateQuickFacetsModel(ppTriangleModel, pTriangleSize, viewer3dQuickFacetsModel, pUseColorArray, pFillTriangle);
                     viewer3dQuickFacetsModel.mOriginalTriangleCount = Module1.ajz((TriangleModelBase*)ppTriangleModel);
                     ppCache.ReplaceItem(name, viewer3dQuickFacetsModel);
                 }
@@ -100,7 +100,7 @@ namespace Viewer3d
             else
             {
                 viewer3dQuickFacetsModel = new Viewer3dQuickFacetsModel();
-                PopulateQuickFacetsModel(ppTriangleModel, pTriangleModelKey, viewer3dQuickFacetsModel, pUseColorArray, pFillTriangle);
+                PopulateQuickFacetsModel(ppTriangleModel, pTriangleSize, viewer3dQuickFacetsModel, pUseColorArray, pFillTriangle);
                 viewer3dQuickFacetsModel.mOriginalTriangleCount = Module1.ajz((TriangleModelBase*)ppTriangleModel);
                 ppCache.AddItem(name, viewer3dQuickFacetsModel);
             }
