@@ -58,6 +58,9 @@ namespace Viewer3d
 		[DllImport("user32.dll")]
 		private static extern IntPtr GetDC(IntPtr hWnd);
 
+		[DllImport("user32.dll")]
+		private static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
+
 		//Mouse3dEventClickDelegate
 		public event Mouse3dEventClickDelegate Mouse3dEventClick;
 		public delegate void Mouse3dEventClickDelegate(int pX, int pY, Viewer3d.MouseButtonUsed pButton);
@@ -838,6 +841,7 @@ namespace Viewer3d
 				// or the next paint blocks or draws into the wrong context.
 				mpPainter.Deactivate();
 				mpUserInterfaceMutex.ReleaseMutex();
+				ReleaseDC(this.Handle, lhdc);
 				return false;
 			}
 
@@ -846,6 +850,8 @@ namespace Viewer3d
 			mpPainter.Deactivate();
 
 			mpUserInterfaceMutex.ReleaseMutex();
+
+			ReleaseDC(this.Handle, lhdc);
 
 			return true;
 		}
