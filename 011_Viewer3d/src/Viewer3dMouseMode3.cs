@@ -135,8 +135,8 @@ namespace Viewer3d
 
         public override void UpdateNavigationCircleColor( Color3d ppColor )
         {
-            // Builds a MouseMode2Command3d, while the constructor builds a MouseMode3Command3d.
-            mpMouseCommand3d = new MouseMode2Command3d( ppColor );
+            // Builds a MouseMode3Command3d, as the constructor does.
+            mpMouseCommand3d = new MouseMode3Command3d( ppColor );
         }
 
         protected override unsafe void MouseDown(MouseEventArgs e)
@@ -376,6 +376,7 @@ namespace Viewer3d
 
                             // in Mode3 : mMouseDown and not mCenterIsDown
                             if (mMouseDown && !mCenterIsDown){
+                                mMouseDown = false;
                                 SetArrowManipulated(false);
                                 
 
