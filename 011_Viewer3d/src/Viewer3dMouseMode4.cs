@@ -300,9 +300,15 @@ namespace Viewer3d
                             }
                             break;
                         #endregion
+                        #region MouseButtonUsed.Right
+                        // A right release only clears mMouseDown.
+                        case MouseButtonUsed.Right :
+                            if(mMouseDown){
+                                mMouseDown = false;
+                            }
+                            break;
+                        #endregion
                         #region MouseButtonUsed.Middle
-                        // There is no right-button case here, so a right release returns early and
-                        // leaves mMouseDown set.
                         case MouseButtonUsed.Middle :
                             if(mMouseDown){
                                 mMouseDown = false;
