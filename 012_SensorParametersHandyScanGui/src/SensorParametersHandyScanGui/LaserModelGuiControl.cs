@@ -111,8 +111,13 @@ namespace SensorParametersHandyScanGui
 		public unsafe void UpdateParameters()
 		{
 			if( mpLaserModel != null ){
-				mpLaserModel->segmentationParameters.offSetMinimumTemperature = Convert.ToDouble( mpMinimumTemperatureTextBox.Text );
-				mpLaserModel->segmentationParameters.offSetMaximumTemperature = Convert.ToDouble( mpMaximumTemperatureTextBox.Text );
+				double temperature;
+				if( double.TryParse( mpMinimumTemperatureTextBox.Text, out temperature ) ){
+					mpLaserModel->segmentationParameters.offSetMinimumTemperature = temperature;
+				}
+				if( double.TryParse( mpMaximumTemperatureTextBox.Text, out temperature ) ){
+					mpLaserModel->segmentationParameters.offSetMaximumTemperature = temperature;
+				}
 				// The cast assumes the combo box order (Enabled, Temperature 0 Only, Temperature 1
 				// Only) matches the enum values 0, 1, 2; a SelectedIndex of -1 would be cast
 				// unchanged.
