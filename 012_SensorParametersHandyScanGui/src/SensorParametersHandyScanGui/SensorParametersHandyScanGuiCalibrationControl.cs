@@ -393,8 +393,9 @@ namespace SensorParametersHandyScanGui
 		}
 
 		/// <summary>
-		/// This runs on a worker thread started with ThreadStart, and it sets Enabled from that
-		/// thread rather than marshalling the call through Invoke. If there is no recalibrator,
+		/// This runs on a worker thread started with ThreadStart, and it marshals the Enabled
+		/// update to the UI thread through BeginInvoke once the control has a window; before that
+		/// it sets Enabled itself, as there is no window to touch. If there is no recalibrator,
 		/// Enabled is never restored, and the control stays disabled.
 		/// </summary>
 		internal unsafe void SetNormalOperatingMode()
@@ -402,8 +403,28 @@ namespace SensorParametersHandyScanGui
 			if (mpRecalibrator != null)
 			{
 				mpRecalibrator->SetMode(RecalibratorStereoAndLaser.OperatingMode.Type.DEFAULT_OPERATING_MODE);
-				Enabled = true;
+				RunOnControlThread(new MethodInvoker(EnableAfterModeSwitch));
 			}
+		}
+
+		private void EnableAfterModeSwitch()
+		{
+			Enabled = true;
+		}
+
+		private void RunOnControlThread(MethodInvoker pMethod)
+		{
+			if (IsHandleCreated)
+				BeginInvoke(pMethod);
+			else
+				pMethod();
+		}
+
+		private unsafe void EnableAndRefreshAfterVerifySwitch()
+		{
+			Enabled = true;
+			GetNextSensorPose();
+			RequestRefreshOnViewer();
 		}
 
 		internal unsafe void SetAnalyzeOperatingMode()
@@ -411,7 +432,7 @@ namespace SensorParametersHandyScanGui
 			if (mpRecalibrator != null)
 			{
 				mpRecalibrator->SetMode(RecalibratorStereoAndLaser.OperatingMode.Type.ANALYZE_OPERATING_MODE);
-				Enabled = true;
+				RunOnControlThread(new MethodInvoker(EnableAfterModeSwitch));
 			}
 		}
 
@@ -420,11 +441,9 @@ namespace SensorParametersHandyScanGui
 			if (mpRecalibrator != null)
 			{
 				mpRecalibrator->SetMode(RecalibratorStereoAndLaser.OperatingMode.Type.VERIFY_OPERATING_MODE);
-				Enabled = true;
 				// Fetches the next pose and requests a repaint after the mode switch, so the
 				// viewers show the target pose as soon as verification starts.
-				GetNextSensorPose();
-				RequestRefreshOnViewer();
+				RunOnControlThread(new MethodInvoker(EnableAndRefreshAfterVerifySwitch));
 			}
 		}
 
