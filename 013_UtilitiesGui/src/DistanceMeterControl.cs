@@ -209,6 +209,10 @@ namespace UtilitiesGui
             mInUpdatingRectangle = true;
 
             //Clear previous controls
+            while (Controls.Count > 0)
+            {
+                Controls[0].Dispose();
+            }
             Controls.Clear();
 
             //Initialize variables
@@ -228,7 +232,7 @@ namespace UtilitiesGui
                 //Create a rectangle
                 Label lRectangle = new Label();
                 lRectangle.Location = new Point(0, lHeight);
-                // Controls.Clear above drops the old bars without disposing them, and each new bar
+                // The old bars are disposed above, and each new bar
                 // starts gray until OnPaint colours it.
                 lRectangle.BackColor = mGrayColor;
                 lRectangle.Size = new Size(lWith, localSizeRostangle);
