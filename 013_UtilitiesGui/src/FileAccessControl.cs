@@ -566,7 +566,7 @@ namespace UtilitiesGui
 			// 
 			// mpPipecheckSessionSaveFileDialog
 			// 
-			this.mpPipecheckSessionSaveFileDialog.DefaultExt = "csf";
+			this.mpPipecheckSessionSaveFileDialog.DefaultExt = "pcf";
 			this.mpPipecheckSessionSaveFileDialog.RestoreDirectory = true;
 			resources.ApplyResources(this.mpPipecheckSessionSaveFileDialog, "mpPipecheckSessionSaveFileDialog");
 			// 
