@@ -216,8 +216,10 @@ namespace UtilitiesGui
 							mXloc,
 							ClientRectangle.Height);
 
-						lGraphics.DrawImage(GetPartOfBitmap(mpBitmap, lRect),0,0, ClientRectangle,
-							GraphicsUnit.Pixel);
+						if (mXloc > 0)
+							using (Bitmap lPart = GetPartOfBitmap(mpBitmap, lRect))
+								lGraphics.DrawImage(lPart,0,0, ClientRectangle,
+									GraphicsUnit.Pixel);
 						break;
 
 					case MeterDirection.Right2Left:
@@ -233,7 +235,9 @@ namespace UtilitiesGui
 							mXloc,
 							ClientRectangle.Height);
 
-						lGraphics.DrawImage(GetPartOfBitmap(mpBitmap, lRect), mXloc2, 0, ClientRectangle, GraphicsUnit.Pixel);
+						if (mXloc > 0)
+							using (Bitmap lPart = GetPartOfBitmap(mpBitmap, lRect))
+								lGraphics.DrawImage(lPart, mXloc2, 0, ClientRectangle, GraphicsUnit.Pixel);
 
 						break;
 
@@ -248,8 +252,10 @@ namespace UtilitiesGui
 							mXloc);
 
 
-						lGraphics.DrawImage(GetPartOfBitmap(mpBitmap, lRect), 0,
-							mXloc2, ClientRectangle, GraphicsUnit.Pixel);
+						if (mXloc > 0)
+							using (Bitmap lPart = GetPartOfBitmap(mpBitmap, lRect))
+								lGraphics.DrawImage(lPart, 0,
+									mXloc2, ClientRectangle, GraphicsUnit.Pixel);
 						break;
 
 					case MeterDirection.Top2Bottom:
@@ -261,9 +267,11 @@ namespace UtilitiesGui
 							mXloc);
 
 
-						lGraphics.DrawImage(GetPartOfBitmap(mpBitmap, lRect),
-							0, 0,
-							ClientRectangle, GraphicsUnit.Pixel);
+						if (mXloc > 0)
+							using (Bitmap lPart = GetPartOfBitmap(mpBitmap, lRect))
+								lGraphics.DrawImage(lPart,
+									0, 0,
+									ClientRectangle, GraphicsUnit.Pixel);
 						break;
 
 
