@@ -165,8 +165,6 @@ namespace UtilitiesGui
 					e.Handled = true;
 				}
 			}
-
-			RaiseIpAddressControl_ValueChanged();
 		}
 
 		private void TextBox_TextChanged(object sender, EventArgs e)
@@ -177,8 +175,15 @@ namespace UtilitiesGui
 
 			if ( !string.IsNullOrEmpty(lbName.Text) )
 			{
+				uint lNumber;
+				if ( !uint.TryParse(lbName.Text, out lNumber) )
+				{
+					lbName.Text = "";
+					return;
+				}
+
 				// Values above 255 are clamped; setting Text raises this handler again with "255".
-				if ( Convert.ToUInt32(lbName.Text) > 255 ) 
+				if ( lNumber > 255 ) 
 				{
 					lbName.Text = "255";
 				}else
@@ -206,6 +211,9 @@ namespace UtilitiesGui
 					RaiseIpAddressControl_ValueChanged();
 				}
 
+			}else
+			{
+				RaiseIpAddressControl_ValueChanged();
 			}
 		}
 
