@@ -69,7 +69,7 @@ namespace UtilitiesGui
             }
             catch (Exception e)
             {
-                return e.ToString();
+                throw new Exception(e.ToString());
             }
         }
         /// <summary>
@@ -110,7 +110,12 @@ namespace UtilitiesGui
 
                 Byte[] l_Data = new Byte[l_CryptedBytes.Length];
 
-                l_CryptoStream.Read(l_Data, 0, l_Data.Length);
+                Int32 l_TotalRead = 0;
+                Int32 l_Read;
+                while ((l_Read = l_CryptoStream.Read(l_Data, l_TotalRead, l_Data.Length - l_TotalRead)) > 0)
+                {
+                    l_TotalRead += l_Read;
+                }
 
                 char[] l_NullArray = {'\0'};
 
@@ -168,7 +173,7 @@ namespace UtilitiesGui
             }
             catch (Exception e)
             {
-                return e.ToString();
+                throw new Exception(e.ToString());
             }
 
         }
@@ -211,7 +216,12 @@ namespace UtilitiesGui
 
                 Byte[] l_Data = new Byte[l_CryptedBytes.Length];
 
-                l_CryptoStream.Read(l_Data, 0, l_Data.Length);
+                Int32 l_TotalRead = 0;
+                Int32 l_Read;
+                while ((l_Read = l_CryptoStream.Read(l_Data, l_TotalRead, l_Data.Length - l_TotalRead)) > 0)
+                {
+                    l_TotalRead += l_Read;
+                }
 
                 char[] l_NullArray = { '\0' };
 
@@ -393,7 +403,7 @@ namespace UtilitiesGui
                     {
                         string l_Current = l_Enumerator.Current.ToString();
 
-                        if (Convert.ToByte(Convert.ToChar(l_Current)) != 0)
+                        if (Convert.ToChar(l_Current) != '\0')
                         {
                             l_XmlString = l_XmlString + l_Current;
                         }
@@ -866,7 +876,14 @@ namespace UtilitiesGui
 
                 float l_FloatHeightReduceRatio = (float)((float)l_HeightReduceRation / l_TextSize.Height);
 
-                l_OptimalFontSizeInPixel -= Math.Max(l_FloatWidthReduceRatio, Math.Max(l_FloatHeightReduceRatio, (float)0.25));
+                float l_Reduction = Math.Max(l_FloatWidthReduceRatio, Math.Max(l_FloatHeightReduceRatio, (float)0.25));
+
+                if (l_OptimalFontSizeInPixel - l_Reduction <= 0)
+                {
+                    break;
+                }
+
+                l_OptimalFontSizeInPixel -= l_Reduction;
 
                 l_Font = new Font(ppFont.FontFamily, l_OptimalFontSizeInPixel, GraphicsUnit.Pixel);
 
