@@ -352,6 +352,11 @@ namespace UtilitiesGui
 
             //Pasa lo dibujado en el mpBackBuffer a la pantalla.
             e.Graphics.DrawImageUnscaled(mpBackBuffer, 0, 0);
+
+            lpGraphics.Dispose();
+            lbPen.Dispose();
+            lpBackground.Dispose();
+            lpTextBrush.Dispose();
         }
 
         protected override void OnSizeChanged(System.EventArgs e)
