@@ -36,6 +36,7 @@ namespace UtilitiesGui
 
 		protected VxGenericToolForm() 
 		{
+			InitializeComponent();
 		}
 
 		/// <summary>
