@@ -463,6 +463,7 @@ namespace UtilitiesGui
             // is off.
             this.mpButtonImage = Utilities.GetBitmapFromStringTable(ppImageTableName, ppResourceManager);
             this.mpDisableButtonImage = Utilities.GetGrayBitmapFromStringTable(ppImageTableName, ppResourceManager);
+            this.UpdateButtonLayout();
             this.mpMainButton.Refresh();
         }
 
@@ -945,7 +946,7 @@ namespace UtilitiesGui
                     Rectangle TextRectangle = new Rectangle(this.mTextLeft, this.mTextTop, this.mTextWidth, this.mTextHeight);
                     RectangleF TextRectangleF = TextRectangle;                        
                     g.DrawString(this.mpCurrentText, this.Font, 
-                        new SolidBrush(System.Drawing.SystemColors.GrayText),
+                        System.Drawing.SystemBrushes.GrayText,
                         TextRectangleF, this.mpButtonTextStringFormat);
                 }
             }
@@ -972,6 +973,7 @@ namespace UtilitiesGui
                 }
             }
 
+            g.Dispose();
             // Draw the Image Buffer inside the screen graphics...
             e.Graphics.DrawImageUnscaled(this.mpMainBackBuffer, 0, 0);
         }
@@ -1144,7 +1146,10 @@ namespace UtilitiesGui
             int x = (this.mpDropDownButton.Width / 2) - (DropDownBitmap.Width / 2);
             int y = (this.mpDropDownButton.Height / 2) - (DropDownBitmap.Height / 2);
             g.DrawImage(DropDownBitmap, x,y);
+            if (this.Enabled == false)
+                DropDownBitmap.Dispose();
 
+            g.Dispose();
             // Draw the Image Buffer inside the screen graphics...
             e.Graphics.DrawImageUnscaled(this.mpDropDownBackBuffer, 0, 0);
         }
