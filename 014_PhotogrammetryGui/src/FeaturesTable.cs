@@ -383,8 +383,8 @@ namespace PhotogrammetryGui
 
 		/// <summary>
 		/// Runs before the context menu opens: deactivate is enabled when the tool's selection
-		/// holds a deactivated entity and restore when it holds an active one, which fits the menu
-		/// item names being swapped. The loop stops once both kinds are found.
+		/// holds an active entity and restore when it holds a deactivated one.
+		/// The loop stops once both kinds are found.
 		/// </summary>
 		private unsafe void mpFeatureDataGridView_MouseDown(object sender, MouseEventArgs e)
 		{
@@ -419,8 +419,8 @@ namespace PhotogrammetryGui
 					}
 					while (lpEntities != null);
 				}
-				mpDeleteFeatureToolStripMenuItem.Enabled = lDeactivatedEntity;
-				mpRestoreFeatureToolStripMenuItem.Enabled = lActivatedEntity;
+				mpDeleteFeatureToolStripMenuItem.Enabled = lActivatedEntity;
+				mpRestoreFeatureToolStripMenuItem.Enabled = lDeactivatedEntity;
 			}
 		}
 
