@@ -164,7 +164,15 @@ partial class HPSLegacyBridge : IDisposable
         // value to find the bridge again.
         IntPtr lPtr = GCHandle.ToIntPtr(lBridge.mHandle);
 
-        return lPtr.ToInt32();
+        try
+        {
+            return lPtr.ToInt32();
+        }
+        catch (OverflowException)
+        {
+            lBridge.Dispose();
+            throw;
+        }
     }
 
     public static HPSLegacyBridge Instance(int pHandle)
