@@ -353,6 +353,10 @@ internal unsafe partial class Module1
         {
             return (uint)0;
         }
+        if (ahc((Scan*)VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().GetScan()) == null)
+        {
+            return (uint)0;
+        }
         Octree* octree = ahq(ahc((Scan*)VxScanApiBridge.Instance(pImplementation->Instance).GetConfigurationGuiForm().GetScan()));
         // If the octree is null, zero is returned.
         if (octree == null)
