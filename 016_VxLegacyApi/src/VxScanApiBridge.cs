@@ -402,7 +402,15 @@ partial class VxScanApiBridge : IDisposable
         // ToInt32 narrows the handle to 32 bits, so the native side receives a plain int rather
         // than a pointer.
         IntPtr memNative = GCHandle.ToIntPtr(pVxScanApiBridge.mHandle);
-        return (memNative.ToInt32());
+        try
+        {
+            return (memNative.ToInt32());
+        }
+        catch (OverflowException)
+        {
+            pVxScanApiBridge.Dispose();
+            throw;
+        }
     }
 
     /// <summary>
@@ -819,17 +827,12 @@ partial class VxScanApiBridge : IDisposable
 
     public bool IsGotoFacetsOnStop()
     {
-        if (this.mpVxScanForm != null)
-        {
-            mGotoFacetsOnStop = (this.mpVxScanForm.GetMouseMode() == 0 ? false : true);
-        }
-
         return (this.mGotoFacetsOnStop);
     }
 
     /// <summary>
-    /// The registry is written only when pUpdateRegistry is true. The form receives the flag as
-    /// mouse mode 1 or 0.
+    /// The registry is written only when pUpdateRegistry is true. The form receives the flag
+    /// directly.
     /// </summary>
     public void SetGotoFacetsOnStop(bool pGotoFacets, bool pUpdateRegistry)
     {
@@ -842,7 +845,7 @@ partial class VxScanApiBridge : IDisposable
 
         if (this.mpVxScanForm != null)
         {
-            this.mpVxScanForm.SetMouseMode((this.mGotoFacetsOnStop ? 1 : 0));
+            this.mpVxScanForm.SetGotoFacetsOnStop(this.mGotoFacetsOnStop);
         }
     }
 
