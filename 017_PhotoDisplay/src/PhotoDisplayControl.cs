@@ -317,7 +317,7 @@ namespace PhotoDisplay
         }
 
         [Description("Show Zoom Value in upper left corner ?")]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         [Category("Photo Display")]
         public bool ShowZoomValue
         {
