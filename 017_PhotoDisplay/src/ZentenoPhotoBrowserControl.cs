@@ -469,13 +469,13 @@ namespace PhotoDisplay
                 byte[] imgBytes = pItem.Value;
                 MemoryStream imgStream = new MemoryStream(imgBytes.Length);
                 imgStream.Write(imgBytes, 0, imgBytes.Length);
-                image = Image.FromStream(imgStream);
+                image = CopyImage(imgStream);
                 imgStream.Close();
             }
             else
             {
                 // Reuses the still-open file stream, so fs must only be closed after this point.
-                image = Image.FromStream(fs);
+                image = CopyImage(fs);
             }
             fs.Close();
 
@@ -514,6 +514,14 @@ namespace PhotoDisplay
             // images in a row.
             GC.Collect();
             return bmp;
+        }
+
+        private static Image CopyImage(Stream ppStream)
+        {
+            using (Image source = Image.FromStream(ppStream))
+            {
+                return new Bitmap(source);
+            }
         }
 
         /// <summary>
@@ -568,8 +576,11 @@ namespace PhotoDisplay
                     mpImageListView.BeginUpdate();
                     // The placeholder is removed and the thumbnail re-added under the same key.
                     // The list-view item refers to its image by that key.
-                    mpImageList.Images.RemoveByKey(ppFileName);
-                    mpImageList.Images.Add(ppFileName, ppImage);
+                    if (mpImageList.Images.ContainsKey(ppFileName))
+                    {
+                        mpImageList.Images.RemoveByKey(ppFileName);
+                        mpImageList.Images.Add(ppFileName, ppImage);
+                    }
                     mpImageListView.EndUpdate();
                     mpImageListMutex.ReleaseMutex();
                 }
@@ -681,6 +692,11 @@ namespace PhotoDisplay
         private void mpThumbnailWorker_RunWorkerCompleted(object sender,
             System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                RestartThumbnailWorker();
+                return;
+            }
             if (this.ThumbnailCreationCompleted != null)
             {
                 this.ThumbnailCreationCompleted();
