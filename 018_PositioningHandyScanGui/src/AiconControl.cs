@@ -660,7 +660,7 @@ namespace PositioningHandyScanGui
         }
 
         /// <summary>
-        /// Polls Join with a 10 ms timeout until the thread ends. It does nothing between polls.
+        /// Polls Join with a 10 ms timeout until the thread ends. It pumps pending messages between polls.
         /// </summary>
         private void WaitForThreadToComplete(Thread ppThread, Boolean pCreateWindow)
         {
@@ -668,6 +668,7 @@ namespace PositioningHandyScanGui
             //<<< GUI works correclty.
             while (!ppThread.Join(10))
             {
+                Application.DoEvents();
             }
         }
 
