@@ -150,7 +150,7 @@ namespace PositioningHandyScanGui
     public void SetRunning([MarshalAs(UnmanagedType.U1)] bool pRunning)
     {
       bool lRunning = true;
-      if (mRunning == lRunning && !pRunning)
+      if (mRunning == lRunning && !pRunning && mpViewer != null)
       {
         mpViewer.ClearViewerCache();
       }
