@@ -145,7 +145,7 @@ namespace AcquisitionHandyScanGui
                     mpUpdateInterfaceTimer.Stop();
 
                     // Destroy supplemental forms
-                    mpAcquisitionHandyScanCameraForm.Close();
+                    if (mpAcquisitionHandyScanCameraForm != null) mpAcquisitionHandyScanCameraForm.Close();
                     if (mpAcquisitionHandyScanCameraForm != null) mpAcquisitionHandyScanCameraForm.Dispose(); mpAcquisitionHandyScanCameraForm = null;
 
                     // Close and destroy native resources
