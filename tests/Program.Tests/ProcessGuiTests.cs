@@ -185,6 +185,8 @@ namespace Program.Tests
         Assert.False( swallowed( "mpTextBox_KeyPress", '\b' ) );
         Assert.True( swallowed( "mpTextBox_KeyPress", 'a' ) );
         Assert.True( swallowed( "mpTextBox_KeyPress", separator ) );
+        x.SelectionStart = x.Text.Length;
+        Assert.True( swallowed( "mpTextBox_KeyPress", '-' ) );
         Assert.True( swallowed( "mpTextBox_Int_KeyPress", '-' ) );
         Assert.False( swallowed( "mpTextBox_Int_KeyPress", '4' ) );
       }
@@ -215,6 +217,17 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void ProgressFormClosedCanStillBeDisposed()
+    {
+      using( ProgressUpdateForm form = new ProgressUpdateForm( true ) )
+      {
+        form.ShowFormStoppable( "Saving", null, false );
+        Pump( 300 );
+        form.Close();
+      }
+    }
+
+    [Fact]
     public void WaitingFormStopButtonRaisesTheStopFlagOnce()
     {
       using( WaitingForm form = new WaitingForm( true ) )
@@ -227,6 +240,24 @@ namespace Program.Tests
         Assert.True( *form.GetStopRequested() );
         Assert.False( stop.Enabled );
         form.CloseForm();
+      }
+    }
+
+    [Fact]
+    public void WaitingFormDialogShowsAgainAfterItWasClosed()
+    {
+      using( WaitingForm form = new WaitingForm( true ) )
+      {
+        for( int i = 0; i < 2; i++ )
+        {
+          form.ShowFormDialog( "Waiting", null, false );
+          DateTime end = DateTime.Now.AddSeconds( 3 );
+          while( !form.Visible && DateTime.Now < end )
+            Pump( 50 );
+          Assert.True( form.Visible );
+          form.CloseForm();
+          Assert.False( form.Visible );
+        }
       }
     }
   }
