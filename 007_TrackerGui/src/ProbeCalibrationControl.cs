@@ -207,6 +207,8 @@ namespace TrackerGui
 				else
 				{
 					// we are in user (.net) thread and can access viewer 3d control so update the probe calibration gui
+					// Cleared before servicing, so a request arriving during the update queues another.
+					mUpdateRequested = false;					    // remember that update has been serviced
 					if( !mInUpdate )
 					{
 						// Guards against re-entry, because refreshing the viewer or updating the
@@ -221,9 +223,6 @@ namespace TrackerGui
 							mpBendedCalibrationProgressUpdateForm.Update();
 
 						mInUpdate = false;                              // prepare for next update
-						// Cleared only after servicing, so a request arriving during the update is
-						// folded into this one rather than queued again.
-						mUpdateRequested = false;					    // remember that update has been serviced
 					}
 				}
 			}

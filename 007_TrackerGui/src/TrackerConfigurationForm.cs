@@ -439,12 +439,15 @@ namespace TrackerGui
 
 		private void TrackerConfigurationForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			// Closing is always cancelled, so the form is only hidden and the same instance can be
+			// A user close is cancelled, so the form is only hidden and the same instance can be
 			// shown again. Pending edits are discarded as they are on Restore.
-			e.Cancel = true;
-			Hide();
-			mParametersChanged = false;
-			UpdateInterface();
+			if (e.CloseReason == CloseReason.UserClosing)
+			{
+				e.Cancel = true;
+				Hide();
+				mParametersChanged = false;
+				UpdateInterface();
+			}
 		}
 
 		#region Windows Form Designer generated code

@@ -60,6 +60,7 @@ namespace TrackerGui
 				return;
 			}
 
+			mRefreshRequested = false;
 			if (mpCTrackManager != null)
 			{
 				PhotoDisplayControl[] lpDisplays = { mpCamera0PhotoDisplay, mpCamera1PhotoDisplay };
@@ -72,7 +73,6 @@ namespace TrackerGui
 					}
 				}
 			}
-			mRefreshRequested = false;
 		}
 
 		/// <summary>

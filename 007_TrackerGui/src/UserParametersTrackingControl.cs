@@ -137,13 +137,12 @@ namespace TrackerGui
 
 		private void mpTrackingParametersAcquisitionRateTextBox_TextChanged(object sender, System.EventArgs e)
 		{
-			// The box shows the rate through the length unit, so the typed value goes back the same
-			// way; text that does not parse changes nothing.
+			// The box shows the rate in Hz; text that does not parse changes nothing.
 			double lValue;
 			if (ControlUpdateBase.GetUpdater(mpTrackingParametersAcquisitionRateTextBox).IsCurrentlyUpdating() == false
 				&& double.TryParse(mpTrackingParametersAcquisitionRateTextBox.Text, out lValue)) {
 				ControlUpdateBase.GetUpdater(mpTrackingParametersAcquisitionRateTextBox).SetCurrentlyEditing(true);
-				this.mpParameters.SetAcquisitionRate((float)UnitsManager.LengthUnitToMillimeter(lValue));
+				this.mpParameters.SetAcquisitionRate((float)lValue);
 			}
 		}
 
