@@ -119,6 +119,32 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void Click_ReadsTheRightRow_WhenTheWidthIsNotAMultipleOfFour()
+        {
+            using (var form = new Form())
+            {
+                var display = Show(form);
+                var pixels = new byte[198 * 150];
+                for (int y = 0; y < 150; y++)
+                    for (int x = 0; x < 198; x++)
+                        pixels[y * 198 + x] = (byte)(x + y);
+                Load(display, pixels, 198, 150);
+                display.SetZoomFactor(1);
+                var box = Box(display);
+                var tip = (ToolTip)typeof(ImageDisplayControl).GetField("mpImageToolTip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(display);
+
+                Raise(box, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 21, 11, 0));
+                Raise(box, "OnClick", EventArgs.Empty);
+                Assert.Equal("X: 21.500, Y: 11.500, Value: 32 ( R: 32, G: 32, B: 32)", tip.GetToolTip(box));
+
+                Raise(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 19, 9, 0));
+                Raise(box, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 22, 12, 0));
+                Raise(box, "OnClick", EventArgs.Empty);   // pixels 19..22 x 9..12: mean of x + y is 31
+                Assert.Equal("Average Value : 31 ( R: 31, G: 31, B: 31)", tip.GetToolTip(box));
+            }
+        }
+
+        [Fact]
         public void RgbAndBayerSelectionsAreDrawnInColour()
         {
             using (var form = new Form())

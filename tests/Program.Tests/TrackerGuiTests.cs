@@ -200,6 +200,31 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void TrackingParametersShowAndTakeTheAcquisitionRateInHertzInAnyLengthUnit()
+        {
+            UtilitiesGui.UnitsManager.LengthUnit lpUnit = UtilitiesGui.UnitsManager.GetLengthUnit();
+            UtilitiesGui.UnitsManager.SetLengthUnit(UtilitiesGui.UnitsManager.LengthUnit.Inch);
+            UserParametersTracking lpParameters = mpGui.GetUserParametersTracking();
+            UserParametersTrackingControl lpControl = mpGui.GetUserParametersTrackingControl();
+            Form lpHost = Host(lpControl);
+            try
+            {
+                TextBox lpRate = Find<TextBox>(lpControl, "mpTrackingParametersAcquisitionRateTextBox");
+                lpParameters.SetTriggerType(TriggerType.Type.MASTER);
+                lpParameters.SetAcquisitionRate(60);
+                Assert.Equal(60.0.ToString("0.00"), lpRate.Text);
+                lpRate.Text = "50";
+                Assert.Equal(50.0f, lpParameters.GetAcquisitionRate());
+            }
+            finally
+            {
+                UtilitiesGui.UnitsManager.SetLengthUnit(lpUnit);
+                lpHost.Controls.Clear();
+                lpHost.Dispose();
+            }
+        }
+
+        [Fact]
         public void ProbeEmulatorDrivesTheProbePosition()
         {
             int lPositionChanges = 0;
