@@ -117,10 +117,11 @@ namespace ConfigurationGui
 
       if (mpVolumeBoundingBox != null)
       {
-        // The bounding box is released through the native module; the field is not nulled, so this
-        // block must run at most once.
+        // The bounding box is released through the native module and the field nulled, so a
+        // second call skips it.
         Module1.asz(mpVolumeBoundingBox);
         Module1.delete(mpVolumeBoundingBox);
+        mpVolumeBoundingBox = null;
       }
 
       // The session is destroyed and all native handlers are reset to 0 before the managed

@@ -17,14 +17,15 @@ namespace ConfigurationGui {
         private float mOctreeResolution;
 
         /// <summary>
-        /// Calls two Module1 routines on the box before freeing it; the pointer itself is not
-        /// cleared, so a second call would act on freed memory.
+        /// Calls two Module1 routines on the box before freeing it; the pointer is cleared
+        /// afterwards, so a second call does nothing.
         /// </summary>
         private unsafe void DeleteVolumeBoundingBox() {
             BoundingBox3d* boundingBox = mpVolumeBoundingBox;
             if (boundingBox != null) {
                 Module1.asz(boundingBox);
                 Module1.delete(boundingBox);
+                mpVolumeBoundingBox = null;
             }
         }
 
