@@ -172,6 +172,24 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void AForegroundImageLoadsAndAFileThatIsNoImageGivesTheWindowBack()
+    {
+      ConfigurationGuiForm form = NewForm();
+      form.CreateSessionFromDefaultTemplates();
+      string image = Path.Combine( mInstallation, "front.png" );
+      using( System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap( 4, 3 ) )
+        bitmap.Save( image, System.Drawing.Imaging.ImageFormat.Png );
+      using( System.Drawing.Bitmap loaded = form.LoadForegroundImage( image ) )
+        loaded.Save( Path.Combine( mInstallation, "copy.png" ) );
+      Assert.Equal( ConfigurationGuiForm.GuiState.Stopped, form.GetGuiState() );
+
+      string notAnImage = Path.Combine( mInstallation, "notes.png" );
+      File.WriteAllText( notAnImage, "not an image" );
+      Assert.ThrowsAny<Exception>( () => form.LoadForegroundImage( notAnImage ) );
+      Assert.Equal( ConfigurationGuiForm.GuiState.Stopped, form.GetGuiState() );
+    }
+
+    [Fact]
     public void FacetsAreSavedInEachModeAndOnlyFromAScanWithASurface()
     {
       ConfigurationGuiForm form = NewForm();
