@@ -144,6 +144,25 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void AnEmptiedTemperatureBoxKeepsItsValueAndTheOtherEditsAreSaved()
+        {
+            SensorParametersHandyScan* parameters = SensorParametersHandyScan.@new();
+            parameters->GetLaserModel()->segmentationParameters.offSetMinimumTemperature = 12;
+            using (var form = new Form())
+            using (Gui gui = Attach(parameters, form))
+            {
+                gui.UpdateInterface();
+                var laser = Field<LaserModelGuiControl[]>(gui.GetControl(), "mpLaserGuiArray")[0];
+                Get<TextBox>(laser, "mpMinimumTemperatureTextBox").Text = "";
+                Get<ComboBox>(laser, "mpCompensationModeComboBox").SelectedIndex = 1;
+
+                gui.UpdateParameters();
+                Assert.Equal(12, parameters->GetLaserModel()->segmentationParameters.offSetMinimumTemperature);
+                Assert.Equal(LaserModel.CompensationMode.Type.TEMPERATURE_0_ONLY, parameters->GetLaserModel()->segmentationParameters.compensationMode);
+            }
+        }
+
+        [Fact]
         public void CalibrationControlAndAnalyzeFormShowTheCalibrationErrors()
         {
             SensorParametersHandyScan* parameters = SensorParametersHandyScan.@new();

@@ -115,6 +115,21 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void WithTheProcessDetached_TheDebugBoxCanBeTickedAndShowsNoBox()
+        {
+            using (var plugin = new Plugin())
+            {
+                plugin.Gui.AttachProcess(null);
+                CheckBox use = plugin.Get<CheckBox>("mpUseDebugBoudingBoxCheckBox");
+                Assert.True(use.Enabled && use.Visible);
+                use.CheckState = CheckState.Checked;
+
+                Assert.Equal("-.--", plugin.Get<TextBox>("mpDebugBoundingBoxSizeTextBox").Text);
+                Assert.False(plugin.Get<CheckBox>("mpMoveDebugBoundingBoxButton").Checked);
+            }
+        }
+
+        [Fact]
         public void WhenTheProcessIsDone_TheResultsPanelShowsItsResults()
         {
             using (var plugin = new Plugin())

@@ -246,6 +246,27 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void RectangleSelection_AClickWithoutADragConfirmsNothingOnTheNextMove()
+        {
+            using (var form = new Form())
+            {
+                var viewer = Show(form);
+                viewer.CurrentMoveMode = MoveMode.Move2D;
+                var selection = new Selection2dWrapper(SelectionMode.Rectangle, viewer.Width, viewer.Height);
+                viewer.Mouse2dEventDown += selection.Mouse2dEventDown;
+                viewer.Mouse2dEventMove += selection.Mouse2dEventMove;
+                viewer.Mouse2dEventUp += selection.Mouse2dEventUp;
+                int confirmed = 0;
+                selection.SelectionConfirmed += s => confirmed++;
+
+                Raise(viewer, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                Raise(viewer, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                Raise(viewer, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 200, 180, 0));
+                Assert.Equal(0, confirmed);
+            }
+        }
+
+        [Fact]
         public void FreeFormSelection_ClosesThePolygonOnTheConfirmingClick()
         {
             var inside = Select(SelectionMode.FreeForm, MouseButtons.Left,
