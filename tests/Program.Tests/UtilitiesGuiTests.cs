@@ -95,6 +95,24 @@ namespace Program.Tests
                 Assert.Equal("255.7.1.2", control.Value);
                 control.Value = "10.0.0";
                 Assert.Equal("0.0.0.0", control.Value);
+                control.Value = "scanner.lab.example.com";
+                Assert.Equal("0.0.0.0", control.Value);
+            }
+        }
+
+        [Fact]
+        public void GradientMeterAndOptimalFontTakeTheSmallestSizes()
+        {
+            using (GradientMeterControl meter = new GradientMeterControl { Size = new Size(80, 20) })
+            using (Bitmap bitmap = new Bitmap(80, 20))
+            {
+                meter.Percent = 1;
+                meter.DrawToBitmap(bitmap, new Rectangle(0, 0, 80, 20));
+            }
+
+            using (Font font = new Font(FontFamily.GenericSansSerif, 12f))
+            {
+                Assert.True(Utilities.GetOptimalFont(new Size(1, 20), "Reference detected", font).Size > 0);
             }
         }
 
