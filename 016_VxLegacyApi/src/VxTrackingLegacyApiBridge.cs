@@ -113,7 +113,15 @@ partial class VxTrackingLegacyApiBridge : IDisposable
 		}
 
 		// Return handle
-		return (int)System.Runtime.InteropServices.GCHandle.ToIntPtr(lVxTrackingLegacyApiBridge.mHandle);
+		try
+		{
+			return (int)System.Runtime.InteropServices.GCHandle.ToIntPtr(lVxTrackingLegacyApiBridge.mHandle);
+		}
+		catch ( System.OverflowException )
+		{
+			lVxTrackingLegacyApiBridge.Dispose( );
+			throw;
+		}
 	}
 
 	public static VxTrackingLegacyApiBridge Instance(int pHandle)
