@@ -221,5 +221,28 @@ namespace Program.Tests
       Assert.Equal( 0, thumbnail.GetPixel( 60, 20 ).B );
       Assert.Equal( 0, thumbnail.GetPixel( 60, 100 ).B );
     }
+
+    [Fact]
+    public void ACorruptPictureDoesNotKeepTheNextOnesFromTheirThumbnails()
+    {
+      string corrupt = Path.Combine( folder, "corrupt.png" );
+      File.WriteAllText( corrupt, "not a png" );
+      string blue = Picture( "blue.png", 40, 40, Color.Blue );
+      var browser = new ZentenoPhotoBrowserControl();
+      bool thumbnailsDone = false;
+      browser.ThumbnailCreationCompleted += () => thumbnailsDone = true;
+      form.Controls.Add( browser );
+
+      Assert.True( browser.PopulateBrowser( new StringCollection { corrupt, blue } ) );
+      for( int i = 0; i < 500 && !thumbnailsDone; i++ )
+      {
+        Application.DoEvents();
+        System.Threading.Thread.Sleep( 10 );
+      }
+      Assert.True( thumbnailsDone );
+      var images = (ImageList)typeof( ZentenoPhotoBrowserControl ).GetField( "mpImageList", Private ).GetValue( browser );
+      Color middle = ( (Bitmap)images.Images[blue] ).GetPixel( 60, 60 );
+      Assert.True( middle.B > 200 && middle.R < 50, middle.ToString() ); // the photo's thumbnail, not the placeholder
+    }
   }
 }

@@ -104,6 +104,29 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void TheTablesMenuDeactivatesAnActiveFeatureAndRestoresADeactivatedOne()
+    {
+      DataGridView table = Get<DataGridView>( Show( gui.GetPhotogrammetryControl() ), "mpFeatureDataGridView" );
+      ToolStripItemCollection items = table.ContextMenuStrip.Items;
+      Action rightClick = () => typeof( Control ).GetMethod( "OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance )
+        .Invoke( table, new object[] { new MouseEventArgs( MouseButtons.Right, 1, 5, 5, 0 ) } );
+      table.ClearSelection();
+      table.Rows[3].Selected = true;
+      Pump( 50 );
+      var target = (cpe.entity_t*)session.Selection[0];
+
+      rightClick();
+      Assert.Equal( new[] { true, false }, new[] { items[0].Enabled, items[1].Enabled } ); // Delete Feature, Restore Feature
+      items[0].PerformClick();
+      Assert.NotEqual( 0, target->is_deactivated );
+
+      rightClick();
+      Assert.Equal( new[] { false, true }, new[] { items[0].Enabled, items[1].Enabled } );
+      items[1].PerformClick();
+      Assert.Equal( 0, target->is_deactivated );
+    }
+
+    [Fact]
     public void TheScaleBarGridEditsABarsLengthAndApplyHandsItToTheProject()
     {
       UserParametersPhotogrammetryControl parameters = Show( gui.GetUserParametersControl() );
