@@ -1053,8 +1053,7 @@ namespace ProcessGui
 						if(mpButtonText!=null || !mpButtonText.Equals(""))
 						{
 							RectangleF	textRect			= new RectangleF(mTextLeft,mTextTop,mTextWidth,mTextHeight);
-							// A new brush is created on each disabled paint.
-							g.DrawString(mpButtonText,Font,new SolidBrush(SystemColors.GrayText),textRect,mpButtonTextStringFormat);
+							g.DrawString(mpButtonText,Font,SystemBrushes.GrayText,textRect,mpButtonTextStringFormat);
 						}
 					}
 				}
@@ -1082,6 +1081,7 @@ namespace ProcessGui
 				}
 				#endregion
 
+				g.Dispose();
 				e.Graphics.DrawImageUnscaled(mpMainBackBuffer,0,0);
 			}
 		}
@@ -1300,8 +1300,11 @@ namespace ProcessGui
 						int	height	= mpDropDownButton.Height/2-img.Height/2;
 				
 						g.DrawImage(img, width, height);
+						if(!Enabled)
+							img.Dispose();
 					}
 					
+					g.Dispose();
 					e.Graphics.DrawImageUnscaled(mpDropDownBackBuffer,0,0);
 				}
 			}

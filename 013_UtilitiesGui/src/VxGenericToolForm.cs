@@ -319,8 +319,12 @@ namespace UtilitiesGui
 		}
 		private void VxGenericToolForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			// Closing is cancelled so the form only hides and can be shown again; listeners are
+			// A user close is cancelled so the form only hides and can be shown again; listeners are
 			// told after the panel is removed.
+			if(e.CloseReason != CloseReason.UserClosing)
+			{
+				return;
+			}
 			e.Cancel = true;
 			HideForm();		
 			if(VxGenericToolFormClosed != null)
