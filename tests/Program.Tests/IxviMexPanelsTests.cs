@@ -24,7 +24,7 @@ namespace Program.Tests
     void Open( params string[] sensors )
     {
       File.WriteAllLines( InstalledTemplate,
-        File.ReadAllLines( ShippedTemplate ).Concat( new[] { "Supports=Texture,EntityCreation,Align,ClippingPlanes,ComputePoints", "PositioningFeatureTypes=RegularSphere,BundleAdjustmentFeatures" } ).Concat( sensors.SelectMany( sensor => new[] { "[" + sensor + "]", "Version=1" } ) ) );
+        File.ReadAllLines( ShippedTemplate ).Concat( new[] { "Supports=Texture,EntityCreation,Align,ClippingPlanes,ComputePoints,AutomaticOctree", "PositioningFeatureTypes=RegularSphere,BundleAdjustmentFeatures" } ).Concat( sensors.SelectMany( sensor => new[] { "[" + sensor + "]", "Version=1" } ) ) );
       Licence.AgreeWhenAsked();
       mForm = new VxScanForm();
       Application.DoEvents();
@@ -134,6 +134,26 @@ namespace Program.Tests
       Assert.Equal( 2.5f, Parameter<float>( "Surface.OctreeResolution" ) );
       Assert.Equal( 2.5f, mForm.GetSurfaceParameters().GetOctreeResolution() );
       Assert.Equal( 2.5, double.Parse( E<Control>( "mpSurfaceResolutionTextBox" ).Text ) );
+    }
+
+    // A click on "Use automatic volume" turns the automatic volume on, the box checked and its
+    // group shown; a second click turns it off.
+    [Fact]
+    public void UseAutomaticVolumeTurnsTheAutomaticVolumeOnAndOff()
+    {
+      Open();
+      Choose( DisplayType.Surface );
+      CheckBox box = E<CheckBox>( "mpSurfaceUseAutomaticVolumeCheckBox" );
+      foreach( bool automatic in new[] { true, false } )
+      {
+        Assert.True( box.Enabled && box.Visible );
+        typeof( Control ).GetMethod( "OnClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( box, new object[] { EventArgs.Empty } );
+        mForm.Update();
+        mForm.Update();
+        Assert.Equal( automatic, mForm.GetSurfaceParameters().GetUseAutomaticOctree() );
+        Assert.Equal( automatic, box.Checked );
+        Assert.Equal( automatic, E<Control>( "mpSurfaceAutomaticVolumeGroupBox" ).Visible );
+      }
     }
 
     [Fact]

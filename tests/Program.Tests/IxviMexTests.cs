@@ -112,6 +112,16 @@ namespace Program.Tests
     {
       ScanStartsAndStops( Open() );
     }
+    // Once the clipping planes have been adjusted and another mode is shown, Scan works again.
+    [Fact]
+    public void TheScanButtonStartsScanningAfterTheClippingPlanesAreAdjusted()
+    {
+      VxScanForm form = Open();
+      form.SetDisplayMode( DisplayMode.AdjustClippingPlane );
+      form.SetDisplayMode( DisplayMode.Full );
+      form.Update();
+      ScanStartsAndStops( form );
+    }
     [Fact]
     public void ASessionSavedFromTheFileMenuOpensAgain()
     {
