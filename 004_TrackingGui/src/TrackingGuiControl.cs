@@ -525,8 +525,8 @@ namespace TrackingGui
 			}
 			else
 			{
-				RefreshGraphics(false);
 				mUpdateRequested = false;
+				RefreshGraphics(false);
 			}
 		}
 		#endregion
