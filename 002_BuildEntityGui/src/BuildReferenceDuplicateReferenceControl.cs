@@ -54,7 +54,7 @@ namespace BuildEntityGui {
 		/// <summary> 
 		/// Clean up any resources being used.
 		/// </summary>
-		private void Dispose2() {
+		private void ReleaseResources() {
 			// The components container is disposed before the selector handlers are detached. Both
 			// must run, so neither step returns early.
 			if( components != null )
@@ -558,8 +558,8 @@ namespace BuildEntityGui {
 
 		protected override void Dispose(bool disposing) {
 			if (disposing) {
-				// The finally block makes sure the base class is disposed even if Dispose2 throws.
-				try{ Dispose2();} 
+				// The finally block makes sure the base class is disposed even if ReleaseResources throws.
+				try{ ReleaseResources();} 
 				finally{ base.Dispose(disposing);}
 				}
 			else base.Dispose (disposing);

@@ -177,52 +177,52 @@ namespace BuildEntityGui
 			{
 				return base.CanGoNext();
 			}
-			bool flag = false;
+			bool lCanGoNext = false;
 			switch (this.mInternalSelectionState)
 			{
 				case InternalSelectionState.Plane:
 				{
 					// The axis test below is true when any of X, -X, Y, -Y, Z or -Z is checked. It
-					// is split across flag2 and num, but the result is a plain OR of all six.
-					flag = (this.mpStep1EntitySelectorControl.GetSelectedItem().Count == 1);
-					bool flag2 = (this.mpStep1XAxisRadioButton.Checked || this.mpStep1MinusXAxisRadioButton.Checked || this.mpStep1YAxisRadioButton.Checked);
-					int num;
+					// is split across lFirstThreeChecked and lLastThreeChecked, but the result is a plain OR of all six.
+					lCanGoNext = (this.mpStep1EntitySelectorControl.GetSelectedItem().Count == 1);
+					bool lFirstThreeChecked = (this.mpStep1XAxisRadioButton.Checked || this.mpStep1MinusXAxisRadioButton.Checked || this.mpStep1YAxisRadioButton.Checked);
+					int lLastThreeChecked;
 					if (!this.mpStep1MinusYAxisRadioButton.Checked)
 					{
-						num = ((this.mpStep1ZAxisRadioButton.Checked || this.mpStep1MinusZAxisRadioButton.Checked) ? 1 : 0);
+						lLastThreeChecked = ((this.mpStep1ZAxisRadioButton.Checked || this.mpStep1MinusZAxisRadioButton.Checked) ? 1 : 0);
 					}
 					else
 					{
-						num = 1;
+						lLastThreeChecked = 1;
 					}
-					flag = (flag && (flag2 || num != 0));
+					lCanGoNext = (lCanGoNext && (lFirstThreeChecked || lLastThreeChecked != 0));
 					break;
 				}
 
 				case InternalSelectionState.Line:
 				{
-					flag = (this.mpStep2EntitySelectorControl.GetSelectedItem().Count == 1);
-					bool flag2 = (this.mpStep2XAxisRadioButton.Checked || this.mpStep2MinusXAxisRadioButton.Checked || this.mpStep2YAxisRadioButton.Checked);
-					int num;
+					lCanGoNext = (this.mpStep2EntitySelectorControl.GetSelectedItem().Count == 1);
+					bool lFirstThreeChecked = (this.mpStep2XAxisRadioButton.Checked || this.mpStep2MinusXAxisRadioButton.Checked || this.mpStep2YAxisRadioButton.Checked);
+					int lLastThreeChecked;
 					if (!this.mpStep2MinusYAxisRadioButton.Checked)
 					{
-						num = ((this.mpStep2ZAxisRadioButton.Checked || this.mpStep2MinusZAxisRadioButton.Checked) ? 1 : 0);
+						lLastThreeChecked = ((this.mpStep2ZAxisRadioButton.Checked || this.mpStep2MinusZAxisRadioButton.Checked) ? 1 : 0);
 					}
 					else
 					{
-						num = 1;
+						lLastThreeChecked = 1;
 					}
-					flag = (flag && (flag2 || num != 0));
+					lCanGoNext = (lCanGoNext && (lFirstThreeChecked || lLastThreeChecked != 0));
 					break;
 				}
 
 				case InternalSelectionState.Point:
 				{
-					flag = (this.mpStep3EntitySelectorControl.GetSelectedItem().Count == 1);
+					lCanGoNext = (this.mpStep3EntitySelectorControl.GetSelectedItem().Count == 1);
 					break;
 				}
 			}
-			return flag;
+			return lCanGoNext;
 		}
 
 		public unsafe override Viewer3dCommandBase GetBuildEntityViewer3dCommand()
@@ -267,21 +267,21 @@ namespace BuildEntityGui
 							this.mpStep1GroupBox.Enabled = false;
 							this.mpStep2GroupBox.Enabled = true;
 							this.mpStep3GroupBox.Enabled = false;
-							int num = this.mSelectedAxes[0];
+							int lPlaneAxis = this.mSelectedAxes[0];
 							// Codes 0 and 1 (X or -X) disable both X buttons.
-							if (num != 0)
+							if (lPlaneAxis != 0)
 							{
-								if (num != 1)
+								if (lPlaneAxis != 1)
 								{
 									// Codes 2 and 3 (Y or -Y) disable both Y buttons.
-									if (num != 2)
+									if (lPlaneAxis != 2)
 									{
-										if (num != 3)
+										if (lPlaneAxis != 3)
 										{
 											// Codes 4 and 5 (Z or -Z) disable both Z buttons.
-											if (num != 4)
+											if (lPlaneAxis != 4)
 											{
-												if (num == 5)
+												if (lPlaneAxis == 5)
 												{
 													this.mpStep2XAxisRadioButton.Enabled = true;
 													this.mpStep2MinusXAxisRadioButton.Enabled = true;
