@@ -623,8 +623,7 @@ namespace BuildEntityGui
                         // The edge stepping group only appears when the native array reports more
                         // than one edge; with a single edge there is nothing to step through.
                         // Polylines show no fitting parameters.
-                        bool flag = (uint)Marshal.ReadInt32(this.mpPolylineArray, 0x1c) > 1;
-                        this.mpSelectEdgeGroupBox.Visible = flag;
+                        this.mpSelectEdgeGroupBox.Visible = (uint)Marshal.ReadInt32(this.mpPolylineArray, 0x1c) > 1;
                         this.mpSelectEdgeGroupBox.Enabled = true;
                         this.mpParametersGroupBox.Visible = false;
                         this.mpParametersGroupBox.Enabled = false;

@@ -38,9 +38,9 @@ namespace BuildEntityGui
 			{
 				// The built line is removed before the flag is cleared and the section refreshed,
 				// so the viewer never shows a line the wizard no longer owns.
-				SectionFunctions.RemoveEntity((ScanSection*)(void*)this.mpPrimarySection);
+				SectionFunctions.RemoveEntity((ScanSection*)this.mpPrimarySection);
 				this.mEntityCreated = false;
-				SectionFunctions.Refresh((ScanSection*)(void*)this.mpPrimarySection);
+				SectionFunctions.Refresh((ScanSection*)this.mpPrimarySection);
 				// Clearing the selection makes the user pick both planes again, so Next starts
 				// disabled until two are chosen.
 				this.mpConfigurationGuiForm.GetSelectionManager().GetEntitiesSelection().ClearEntitiesSelection();
@@ -61,7 +61,7 @@ namespace BuildEntityGui
 		
 		public override Viewer3dCommandBase GetBuildEntityViewer3dCommand()
 		{
-			return new BuildLinePlaneIntersectionCommand((ScanSection*)(void*)this.mpPrimarySection, this);
+			return new BuildLinePlaneIntersectionCommand((ScanSection*)this.mpPrimarySection, this);
 		}
 		
 		protected override void SetCurrentState(AddEntityMethodBase.ControlState pNewState)

@@ -55,9 +55,9 @@ namespace BuildEntityGui
 			{
 				if (controlState == AddEntityMethodBase.ControlState.ParametersAndResult)
 				{
-					SectionFunctions.RemoveEntity((ScanSection*)(void*)this.mpPrimarySection);
+					SectionFunctions.RemoveEntity((ScanSection*)this.mpPrimarySection);
 					this.mEntityCreated = false;
-					SectionFunctions.Refresh((ScanSection*)(void*)this.mpPrimarySection);
+					SectionFunctions.Refresh((ScanSection*)this.mpPrimarySection);
 					this.mpConfigurationGuiForm.GetSelectionManager().GetEntitiesSelection().ClearEntitiesSelection();
 					// Backing out of the result returns to the point step, not the plane step, so
 					// the plane already chosen is kept in its selector.
@@ -112,7 +112,7 @@ namespace BuildEntityGui
 		
 		public override Viewer3dCommandBase GetBuildEntityViewer3dCommand()
 		{
-			return new BuildLinePlanePointCommand((ScanSection*)(void*)this.mpPrimarySection, this);
+			return new BuildLinePlanePointCommand((ScanSection*)this.mpPrimarySection, this);
 		}
 		
 		protected override void SetCurrentState(AddEntityMethodBase.ControlState pNewState)

@@ -54,9 +54,9 @@ namespace BuildEntityGui
 			{
 				if (controlState == AddEntityMethodBase.ControlState.ParametersAndResult)
 				{
-					SectionFunctions.RemoveEntity((ScanSection*)(void*)this.mpPrimarySection);
+					SectionFunctions.RemoveEntity((ScanSection*)this.mpPrimarySection);
 					this.mEntityCreated = false;
-					SectionFunctions.Refresh((ScanSection*)(void*)this.mpPrimarySection);
+					SectionFunctions.Refresh((ScanSection*)this.mpPrimarySection);
 					this.mpConfigurationGuiForm.GetSelectionManager().GetEntitiesSelection().ClearEntitiesSelection();
 					// Backing out of the result returns to the plane step, the last selection
 					// step, so the axis already chosen is kept in its selector.
@@ -111,7 +111,7 @@ namespace BuildEntityGui
 		
 		public override Viewer3dCommandBase GetBuildEntityViewer3dCommand()
 		{
-			return new BuildLineProjectionPlaneCommand((ScanSection*)(void*)this.mpPrimarySection, this);
+			return new BuildLineProjectionPlaneCommand((ScanSection*)this.mpPrimarySection, this);
 		}
 		
 		protected override void SetCurrentState(AddEntityMethodBase.ControlState pNewState)
