@@ -36,7 +36,7 @@ namespace CurveReconstructionHandyScanGui
 		/// <summary>
 		/// Destroy GUI class objects: the process keeps no callback of ours, the control goes.
 		/// </summary>
-		private unsafe void gm()
+		private unsafe void Cleanup()
 		{
 			if ( mpProcess != null )
 			{

@@ -151,11 +151,11 @@ namespace CurveReconstructionHandyScanGui
 
 		#region Dispose
 
-		protected override void Dispose(bool t)
+		protected override void Dispose(bool disposing)
 		{
 			// On the finalizer path (false), other managed objects must not be touched, so only
 			// the base cleanup runs.
-			if (!(t))
+			if (!(disposing))
 			{
 				// call clean up code in base class
 
@@ -163,12 +163,12 @@ namespace CurveReconstructionHandyScanGui
 			}
 			else
 			{
-				// The finally block makes sure the base cleanup still runs if gm() throws.
+				// The finally block makes sure the base cleanup still runs if Cleanup() throws.
 				try
 				{
 					// destroy GUI class objects
 
-					gm();
+					Cleanup();
 				}
 				finally
 				{
