@@ -96,9 +96,9 @@ namespace PhotogrammetryGui
 
         #region  Dispose
 
-        protected override void Dispose(bool e)
+        protected override void Dispose(bool disposing)
         {
-            if (e)
+            if (disposing)
             {
                 try
                 {
