@@ -160,11 +160,11 @@ namespace ImageProcessingHandyScanGui
 		#endregion
 
 		// Dispose of GUI
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)]bool e)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
 		{
 			// Managed cleanup runs only on an explicit dispose. The finally block makes sure the
 			// base is disposed even if Cleanup throws.
-			if (e == true)
+			if (disposing == true)
 			{
 				try
 				{
