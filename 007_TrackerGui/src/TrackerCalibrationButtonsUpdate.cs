@@ -73,15 +73,15 @@ namespace TrackerGui
 
                     case cts.PublicSensorCalib.State.Running:
                     {
-                        ResourceManager manager2 = this.mpTrackerManagerGui.GetStringManager();
-                        this.mpSuspendButton.Text = manager2.GetString("TrackerCalibrationSuspendButtonSuspend");
+                        ResourceManager manager = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpSuspendButton.Text = manager.GetString("TrackerCalibrationSuspendButtonSuspend");
                     }
                     break;
 
                     case cts.PublicSensorCalib.State.Suspended:
                     {
-                        ResourceManager manager3 = this.mpTrackerManagerGui.GetStringManager();
-                        this.mpSuspendButton.Text = manager3.GetString("TrackerCalibrationSuspendButtonResume");
+                        ResourceManager manager = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpSuspendButton.Text = manager.GetString("TrackerCalibrationSuspendButtonResume");
                     }
                     break;
                 }

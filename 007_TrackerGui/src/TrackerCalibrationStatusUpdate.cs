@@ -27,15 +27,15 @@ namespace TrackerGui
                 {
                     case cts.PublicSensorCalib.State.NotStarted:
                     {
-                        ResourceManager manager2 = this.mpTrackerManagerGui.GetStringManager();
-                        this.mpStatusTextBox.Text = manager2.GetString("TrackerCalibrationStatusNotStarted");
+                        ResourceManager manager = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager.GetString("TrackerCalibrationStatusNotStarted");
                     }
                     break;
 
                     case cts.PublicSensorCalib.State.Running:
                     {
-                        ResourceManager manager3 = this.mpTrackerManagerGui.GetStringManager();
-                        this.mpStatusTextBox.Text = manager3.GetString("TrackerCalibrationStatusRunning");
+                        ResourceManager manager = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager.GetString("TrackerCalibrationStatusRunning");
                     }
                     break;
 
@@ -49,37 +49,37 @@ namespace TrackerGui
                     // A computed result is shown as "computing", not as finished.
                     case cts.PublicSensorCalib.State.ComputedResult:
                     {
-                        ResourceManager manager4 = this.mpTrackerManagerGui.GetStringManager();
-                        this.mpStatusTextBox.Text = manager4.GetString("TrackerCalibrationStatusComputing");
+                        ResourceManager manager = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager.GetString("TrackerCalibrationStatusComputing");
                     }
                     break;
 
                     case cts.PublicSensorCalib.State.Success:
                     {
-                        ResourceManager manager5 = this.mpTrackerManagerGui.GetStringManager();
-                        this.mpStatusTextBox.Text = manager5.GetString("TrackerCalibrationStatusSuccess");
+                        ResourceManager manager = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager.GetString("TrackerCalibrationStatusSuccess");
                     }
                     break;
 
                     case cts.PublicSensorCalib.State.Fail:
                     {
-                        ResourceManager manager7 = this.mpTrackerManagerGui.GetStringManager();
-                        this.mpStatusTextBox.Text = manager7.GetString("TrackerCalibrationStatusFailed");
+                        ResourceManager manager = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager.GetString("TrackerCalibrationStatusFailed");
                     }
                     break;
 
                     case cts.PublicSensorCalib.State.Saved:
                     {
-                        ResourceManager manager6 = this.mpTrackerManagerGui.GetStringManager();
-                        this.mpStatusTextBox.Text = manager6.GetString("TrackerCalibrationStatusSaved");
+                        ResourceManager manager = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager.GetString("TrackerCalibrationStatusSaved");
                     }
                     break;
 
                     // Unknown is shown with the same text as Fail.
                     case cts.PublicSensorCalib.State.Unknown:
                     {
-                        ResourceManager manager8 = this.mpTrackerManagerGui.GetStringManager();
-                        this.mpStatusTextBox.Text = manager8.GetString("TrackerCalibrationStatusFailed");
+                        ResourceManager manager = this.mpTrackerManagerGui.GetStringManager();
+                        this.mpStatusTextBox.Text = manager.GetString("TrackerCalibrationStatusFailed");
                     }
                     break;
                 }

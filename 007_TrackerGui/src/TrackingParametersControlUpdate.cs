@@ -215,10 +215,10 @@ namespace TrackerGui
             mpPictureBox.Image = lBitmap;
 
             //calculate lines
-            SizeF lMess = UtilitiesGui.Utilities.MeasureString(mpLabel.Text, mpLabel.Font);
-            double lValue = lMess.Width;
+            SizeF lTextSize = UtilitiesGui.Utilities.MeasureString(mpLabel.Text, mpLabel.Font);
+            double lValue = lTextSize.Width;
             int lCount = (int)Math.Ceiling(lValue / (float)mpLabel.Width);
-            mpLabel.Height = (int)(lMess.Height * (float)(lCount) + 6);
+            mpLabel.Height = (int)(lTextSize.Height * (float)(lCount) + 6);
         }
 
         public override void SetVisible()

@@ -43,8 +43,8 @@ namespace TrackerGui
 		//UsercontrolInherit -> inserted code
 		} catch (Exception) {
 			// If any step throws, the half-built control is disposed before the exception is
-			// rethrown. Dispose runs tx, and removing a handler that was never added is a no-op in
-			// C#, so an early failure is covered too.
+			// rethrown. Dispose runs ReleaseResources, and removing a handler that was never added
+			// is a no-op in C#, so an early failure is covered too.
 			base.Dispose(true);
 			throw;
 		}
@@ -56,7 +56,7 @@ namespace TrackerGui
 		/// Shared cleanup called from Dispose. Removing the handlers stops mpParameters from
 		/// holding this control alive and from calling Update on a disposed control.
 		/// </summary>
-		private void tx()
+		private void ReleaseResources()
 		{
 			//UsercontrolInherit -> inserted code
 			//clean up any resources being used
@@ -392,14 +392,14 @@ namespace TrackerGui
 		//UsercontrolInherit
 		protected override void Dispose(bool disposing)
 		{
-			// Only an explicit dispose runs tx. The finally block makes sure the base control is
-			// disposed even if tx throws.
+			// Only an explicit dispose runs ReleaseResources. The finally block makes sure the base
+			// control is disposed even if ReleaseResources throws.
 			if (disposing)
 			{
 	try {
 
-				// code may be called by user control setup, thus cleanup should be done in tx
-				tx();
+				// code may be called by user control setup, thus cleanup should be done in ReleaseResources
+				ReleaseResources();
 
 			} finally {
 
