@@ -250,10 +250,10 @@ namespace ProcessGui
 					// The hand cursor appears within 3 pixels of either marker. MouseDown relies
 					// on this cursor to start a drag.
 					double lPositiveIntergerValuePosition = (mPositiveIntergerPlace + sBarCount / 2);
-					float lI = ((float) (sBarSize * lPositiveIntergerValuePosition + sMargin));
+					float lPositiveIntergerValueScreenPosition = ((float) (sBarSize * lPositiveIntergerValuePosition + sMargin));
 					double lNegativeIntergerValuePosition = (mNegativeIntergerPlace + sBarCount / 2);
-					float lPositiveIntergerPlace = ((float)(sBarSize * lNegativeIntergerValuePosition + sMargin));
-					if ((Math.Abs((float)e.X - lI) < 3) || (Math.Abs((float)e.X - lPositiveIntergerPlace) < 3))
+					float lNegativeIntergerValueScreenPosition = ((float)(sBarSize * lNegativeIntergerValuePosition + sMargin));
+					if ((Math.Abs((float)e.X - lPositiveIntergerValueScreenPosition) < 3) || (Math.Abs((float)e.X - lNegativeIntergerValueScreenPosition) < 3))
 					{
 						Cursor = Cursors.Hand;
 					}

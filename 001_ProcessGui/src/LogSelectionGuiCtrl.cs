@@ -609,8 +609,8 @@ namespace ProcessGui
             // The default button is No, so pressing Enter does not overwrite the current setup.
             if (MessageBox.Show("Are you sure you want to (over)write the current setup?", "Load Setup from Registry", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                bool flag1 = ModuleDynamicGui.LoadFromRegistry(ModuleDynamicGui.GetLogDBase());
-                if (flag1)
+                bool lLoaded = ModuleDynamicGui.LoadFromRegistry(ModuleDynamicGui.GetLogDBase());
+                if (lLoaded)
                 {
                     // The view is refreshed only when loading reports success; a failed load
                     // leaves the display as it was.
