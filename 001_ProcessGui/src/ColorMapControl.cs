@@ -63,8 +63,7 @@ namespace ProcessGui
             }
             if (!this.DesignMode)
             {
-                ErrorBoundaries* deleteTempVar =  mpErrorBoundaries;
-                if (deleteTempVar != null) delete(deleteTempVar);
+                if (mpErrorBoundaries != null) delete(mpErrorBoundaries);
             }
         }
 

@@ -132,8 +132,7 @@ namespace ProcessGui
         {
             Graphics g = null;
             Bitmap image = new Bitmap(0x10, 0x10);
-            Image image2 = image;
-            g = Graphics.FromImage(image2);
+            g = Graphics.FromImage(image);
             Size size = CheckBoxRenderer.GetGlyphSize(g, pcState);
             // Centers the glyph in the 16x16 bitmap. A 13x13 glyph gives an offset of (16 - 13) /
             // 2 = 1 on each axis, since integer division drops the half pixel.
