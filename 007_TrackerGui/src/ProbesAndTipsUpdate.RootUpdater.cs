@@ -21,8 +21,7 @@ namespace TrackerGui
 
         public override void SetState()
         {
-            ProbesAndTipsForm lForm = mpForm;
-            lForm.Text = lForm.mBaseFormTitle;
+            mpForm.Text = mpForm.mBaseFormTitle;
         }
 
         public override void SetLocation()
