@@ -27,7 +27,7 @@ namespace ConfigurationGui
 				// a raise already in progress on another thread keeps its own snapshot. Combining
 				// with a null value leaves the field unchanged, and subscribing the same handler
 				// twice adds it twice, so it is then invoked twice per raise.
-				bbc = (ResumeRequestedDelegate)Delegate.Combine(bbc, value);
+				mResumeRequestedHandlers = (ResumeRequestedDelegate)Delegate.Combine(mResumeRequestedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
@@ -36,7 +36,7 @@ namespace ConfigurationGui
 				// added twice must be removed twice. Removing a handler that was never added
 				// leaves the field as it was, and removing the final one sets the field back to
 				// null.
-				bbc = (ResumeRequestedDelegate)Delegate.Remove(bbc, value);
+				mResumeRequestedHandlers = (ResumeRequestedDelegate)Delegate.Remove(mResumeRequestedHandlers, value);
 			}
 		}
 
@@ -49,7 +49,7 @@ namespace ConfigurationGui
 			// Reading the field into a local is what makes the null test valid: if the field were
 			// read again after the check, a remove on another thread could set it to null in
 			// between and the call would throw NullReferenceException.
-			ResumeRequestedDelegate temp = bbc;
+			ResumeRequestedDelegate temp = mResumeRequestedHandlers;
 			if (temp != null)
 			{
 				// Handlers run synchronously on the calling thread in subscription order. If one
@@ -65,18 +65,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbd = (ResumeCompletedDelegate)Delegate.Combine(bbd, value);
+				mResumeCompletedHandlers = (ResumeCompletedDelegate)Delegate.Combine(mResumeCompletedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbd = (ResumeCompletedDelegate)Delegate.Remove(bbd, value);
+				mResumeCompletedHandlers = (ResumeCompletedDelegate)Delegate.Remove(mResumeCompletedHandlers, value);
 			}
 		}
 
 		protected void raise_ResumeCompleted()
 		{
-			ResumeCompletedDelegate temp = bbd;
+			ResumeCompletedDelegate temp = mResumeCompletedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -88,12 +88,12 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbe = (ExceptionCaughtDelegate)Delegate.Combine(bbe, value);
+				mExceptionCaughtHandlers = (ExceptionCaughtDelegate)Delegate.Combine(mExceptionCaughtHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbe = (ExceptionCaughtDelegate)Delegate.Remove(bbe, value);
+				mExceptionCaughtHandlers = (ExceptionCaughtDelegate)Delegate.Remove(mExceptionCaughtHandlers, value);
 			}
 		}
 
@@ -103,7 +103,7 @@ namespace ConfigurationGui
 		/// </summary>
 		protected void raise_ExceptionCaught(uint value0)
 		{
-			ExceptionCaughtDelegate temp = bbe;
+			ExceptionCaughtDelegate temp = mExceptionCaughtHandlers;
 			if (temp != null)
 			{
 				temp(value0);
@@ -115,12 +115,12 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbf = (SensorPluggedDelegate)Delegate.Combine(bbf, value);
+				mSensorPluggedHandlers = (SensorPluggedDelegate)Delegate.Combine(mSensorPluggedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbf = (SensorPluggedDelegate)Delegate.Remove(bbf, value);
+				mSensorPluggedHandlers = (SensorPluggedDelegate)Delegate.Remove(mSensorPluggedHandlers, value);
 			}
 		}
 
@@ -130,7 +130,7 @@ namespace ConfigurationGui
 		/// </summary>
 		protected void raise_SensorPlugged(uint value0)
 		{
-			SensorPluggedDelegate temp = bbf;
+			SensorPluggedDelegate temp = mSensorPluggedHandlers;
 			if (temp != null)
 			{
 				temp(value0);
@@ -142,12 +142,12 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbg = (SensorUnpluggedDelegate)Delegate.Combine(bbg, value);
+				mSensorUnpluggedHandlers = (SensorUnpluggedDelegate)Delegate.Combine(mSensorUnpluggedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbg = (SensorUnpluggedDelegate)Delegate.Remove(bbg, value);
+				mSensorUnpluggedHandlers = (SensorUnpluggedDelegate)Delegate.Remove(mSensorUnpluggedHandlers, value);
 			}
 		}
 
@@ -156,7 +156,7 @@ namespace ConfigurationGui
 		/// </summary>
 		protected void raise_SensorUnplugged(uint value0)
 		{
-			SensorUnpluggedDelegate temp = bbg;
+			SensorUnpluggedDelegate temp = mSensorUnpluggedHandlers;
 			if (temp != null)
 			{
 				temp(value0);
@@ -168,18 +168,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbh = (AcquisitionDataReadyDelegate)Delegate.Combine(bbh, value);
+				mAcquisitionDataReadyHandlers = (AcquisitionDataReadyDelegate)Delegate.Combine(mAcquisitionDataReadyHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbh = (AcquisitionDataReadyDelegate)Delegate.Remove(bbh, value);
+				mAcquisitionDataReadyHandlers = (AcquisitionDataReadyDelegate)Delegate.Remove(mAcquisitionDataReadyHandlers, value);
 			}
 		}
 
 		protected void raise_AcquisitionDataReady()
 		{
-			AcquisitionDataReadyDelegate temp = bbh;
+			AcquisitionDataReadyDelegate temp = mAcquisitionDataReadyHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -191,18 +191,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbi = (AiconDataReadyDelegate)Delegate.Combine(bbi, value);
+				mAiconDataReadyHandlers = (AiconDataReadyDelegate)Delegate.Combine(mAiconDataReadyHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbi = (AiconDataReadyDelegate)Delegate.Remove(bbi, value);
+				mAiconDataReadyHandlers = (AiconDataReadyDelegate)Delegate.Remove(mAiconDataReadyHandlers, value);
 			}
 		}
 
 		protected void raise_AiconDataReady()
 		{
-			AiconDataReadyDelegate temp = bbi;
+			AiconDataReadyDelegate temp = mAiconDataReadyHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -214,18 +214,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbj = (ScanDataReadyDelegate)Delegate.Combine(bbj, value);
+				mScanDataReadyHandlers = (ScanDataReadyDelegate)Delegate.Combine(mScanDataReadyHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbj = (ScanDataReadyDelegate)Delegate.Remove(bbj, value);
+				mScanDataReadyHandlers = (ScanDataReadyDelegate)Delegate.Remove(mScanDataReadyHandlers, value);
 			}
 		}
 
 		protected void raise_ScanDataReady()
 		{
-			ScanDataReadyDelegate temp = bbj;
+			ScanDataReadyDelegate temp = mScanDataReadyHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -237,18 +237,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbk = (AcquisitionPreviewStartedDelegate)Delegate.Combine(bbk, value);
+				mAcquisitionPreviewStartedHandlers = (AcquisitionPreviewStartedDelegate)Delegate.Combine(mAcquisitionPreviewStartedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbk = (AcquisitionPreviewStartedDelegate)Delegate.Remove(bbk, value);
+				mAcquisitionPreviewStartedHandlers = (AcquisitionPreviewStartedDelegate)Delegate.Remove(mAcquisitionPreviewStartedHandlers, value);
 			}
 		}
 
 		protected void raise_AcquisitionPreviewStarted()
 		{
-			AcquisitionPreviewStartedDelegate temp = bbk;
+			AcquisitionPreviewStartedDelegate temp = mAcquisitionPreviewStartedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -260,18 +260,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbl = (AcquisitionPreviewStoppedDelegate)Delegate.Combine(bbl, value);
+				mAcquisitionPreviewStoppedHandlers = (AcquisitionPreviewStoppedDelegate)Delegate.Combine(mAcquisitionPreviewStoppedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbl = (AcquisitionPreviewStoppedDelegate)Delegate.Remove(bbl, value);
+				mAcquisitionPreviewStoppedHandlers = (AcquisitionPreviewStoppedDelegate)Delegate.Remove(mAcquisitionPreviewStoppedHandlers, value);
 			}
 		}
 
 		protected void raise_AcquisitionPreviewStopped()
 		{
-			AcquisitionPreviewStoppedDelegate temp = bbl;
+			AcquisitionPreviewStoppedDelegate temp = mAcquisitionPreviewStoppedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -283,18 +283,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbm = (ScanChangedDelegate)Delegate.Combine(bbm, value);
+				mScanChangedHandlers = (ScanChangedDelegate)Delegate.Combine(mScanChangedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbm = (ScanChangedDelegate)Delegate.Remove(bbm, value);
+				mScanChangedHandlers = (ScanChangedDelegate)Delegate.Remove(mScanChangedHandlers, value);
 			}
 		}
 
 		protected void raise_ScanChanged()
 		{
-			ScanChangedDelegate temp = bbm;
+			ScanChangedDelegate temp = mScanChangedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -306,18 +306,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbn = (ProcessModeChangedDelegate)Delegate.Combine(bbn, value);
+				mProcessModeChangedHandlers = (ProcessModeChangedDelegate)Delegate.Combine(mProcessModeChangedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbn = (ProcessModeChangedDelegate)Delegate.Remove(bbn, value);
+				mProcessModeChangedHandlers = (ProcessModeChangedDelegate)Delegate.Remove(mProcessModeChangedHandlers, value);
 			}
 		}
 
 		protected void raise_ProcessModeChanged()
 		{
-			ProcessModeChangedDelegate temp = bbn;
+			ProcessModeChangedDelegate temp = mProcessModeChangedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -329,18 +329,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbo = (ScanInvalidDelegate)Delegate.Combine(bbo, value);
+				mScanInvalidHandlers = (ScanInvalidDelegate)Delegate.Combine(mScanInvalidHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbo = (ScanInvalidDelegate)Delegate.Remove(bbo, value);
+				mScanInvalidHandlers = (ScanInvalidDelegate)Delegate.Remove(mScanInvalidHandlers, value);
 			}
 		}
 
 		protected void raise_ScanInvalid()
 		{
-			ScanInvalidDelegate temp = bbo;
+			ScanInvalidDelegate temp = mScanInvalidHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -352,18 +352,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbp = (ParametersChangedDelegate)Delegate.Combine(bbp, value);
+				mParametersChangedHandlers = (ParametersChangedDelegate)Delegate.Combine(mParametersChangedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbp = (ParametersChangedDelegate)Delegate.Remove(bbp, value);
+				mParametersChangedHandlers = (ParametersChangedDelegate)Delegate.Remove(mParametersChangedHandlers, value);
 			}
 		}
 
 		protected void raise_ParametersChanged()
 		{
-			ParametersChangedDelegate temp = bbp;
+			ParametersChangedDelegate temp = mParametersChangedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -375,18 +375,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbq = (VirtualizationChangeCompletedDelegate)Delegate.Combine(bbq, value);
+				mVirtualizationChangeCompletedHandlers = (VirtualizationChangeCompletedDelegate)Delegate.Combine(mVirtualizationChangeCompletedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbq = (VirtualizationChangeCompletedDelegate)Delegate.Remove(bbq, value);
+				mVirtualizationChangeCompletedHandlers = (VirtualizationChangeCompletedDelegate)Delegate.Remove(mVirtualizationChangeCompletedHandlers, value);
 			}
 		}
 
 		protected void raise_VirtualizationChangeCompleted()
 		{
-			VirtualizationChangeCompletedDelegate temp = bbq;
+			VirtualizationChangeCompletedDelegate temp = mVirtualizationChangeCompletedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -398,18 +398,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbr = (SensorConfigurationFormOpenedDelegate)Delegate.Combine(bbr, value);
+				mSensorConfigurationFormOpenedHandlers = (SensorConfigurationFormOpenedDelegate)Delegate.Combine(mSensorConfigurationFormOpenedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbr = (SensorConfigurationFormOpenedDelegate)Delegate.Remove(bbr, value);
+				mSensorConfigurationFormOpenedHandlers = (SensorConfigurationFormOpenedDelegate)Delegate.Remove(mSensorConfigurationFormOpenedHandlers, value);
 			}
 		}
 
 		protected void raise_SensorConfigurationFormOpened()
 		{
-			SensorConfigurationFormOpenedDelegate temp = bbr;
+			SensorConfigurationFormOpenedDelegate temp = mSensorConfigurationFormOpenedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -421,18 +421,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbs = (SensorConfigurationFormClosedDelegate)Delegate.Combine(bbs, value);
+				mSensorConfigurationFormClosedHandlers = (SensorConfigurationFormClosedDelegate)Delegate.Combine(mSensorConfigurationFormClosedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbs = (SensorConfigurationFormClosedDelegate)Delegate.Remove(bbs, value);
+				mSensorConfigurationFormClosedHandlers = (SensorConfigurationFormClosedDelegate)Delegate.Remove(mSensorConfigurationFormClosedHandlers, value);
 			}
 		}
 
 		protected void raise_SensorConfigurationFormClosed()
 		{
-			SensorConfigurationFormClosedDelegate temp = bbs;
+			SensorConfigurationFormClosedDelegate temp = mSensorConfigurationFormClosedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -444,18 +444,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbt = (SensorCalibrationFormOpenedDelegate)Delegate.Combine(bbt, value);
+				mSensorCalibrationFormOpenedHandlers = (SensorCalibrationFormOpenedDelegate)Delegate.Combine(mSensorCalibrationFormOpenedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbt = (SensorCalibrationFormOpenedDelegate)Delegate.Remove(bbt, value);
+				mSensorCalibrationFormOpenedHandlers = (SensorCalibrationFormOpenedDelegate)Delegate.Remove(mSensorCalibrationFormOpenedHandlers, value);
 			}
 		}
 
 		protected void raise_SensorCalibrationFormOpened()
 		{
-			SensorCalibrationFormOpenedDelegate temp = bbt;
+			SensorCalibrationFormOpenedDelegate temp = mSensorCalibrationFormOpenedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -467,18 +467,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbu = (SensorCalibrationFormClosedDelegate)Delegate.Combine(bbu, value);
+				mSensorCalibrationFormClosedHandlers = (SensorCalibrationFormClosedDelegate)Delegate.Combine(mSensorCalibrationFormClosedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbu = (SensorCalibrationFormClosedDelegate)Delegate.Remove(bbu, value);
+				mSensorCalibrationFormClosedHandlers = (SensorCalibrationFormClosedDelegate)Delegate.Remove(mSensorCalibrationFormClosedHandlers, value);
 			}
 		}
 
 		protected void raise_SensorCalibrationFormClosed()
 		{
-			SensorCalibrationFormClosedDelegate temp = bbu;
+			SensorCalibrationFormClosedDelegate temp = mSensorCalibrationFormClosedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -490,18 +490,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbv = (AiconFormOpenedDelegate)Delegate.Combine(bbv, value);
+				mAiconFormOpenedHandlers = (AiconFormOpenedDelegate)Delegate.Combine(mAiconFormOpenedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbv = (AiconFormOpenedDelegate)Delegate.Remove(bbv, value);
+				mAiconFormOpenedHandlers = (AiconFormOpenedDelegate)Delegate.Remove(mAiconFormOpenedHandlers, value);
 			}
 		}
 
 		protected void raise_AiconFormOpened()
 		{
-			AiconFormOpenedDelegate temp = bbv;
+			AiconFormOpenedDelegate temp = mAiconFormOpenedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -513,12 +513,12 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbw = (AiconFormClosedDelegate)Delegate.Combine(bbw, value);
+				mAiconFormClosedHandlers = (AiconFormClosedDelegate)Delegate.Combine(mAiconFormClosedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbw = (AiconFormClosedDelegate)Delegate.Remove(bbw, value);
+				mAiconFormClosedHandlers = (AiconFormClosedDelegate)Delegate.Remove(mAiconFormClosedHandlers, value);
 			}
 		}
 
@@ -529,7 +529,7 @@ namespace ConfigurationGui
 		/// </summary>
 		protected void raise_AiconFormClosed([MarshalAs(UnmanagedType.U1)] bool value0)
 		{
-			AiconFormClosedDelegate temp = bbw;
+			AiconFormClosedDelegate temp = mAiconFormClosedHandlers;
 			if (temp != null)
 			{
 				temp(value0);
@@ -541,18 +541,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbx = (ViewTextureFormOpenedDelegate)Delegate.Combine(bbx, value);
+				mViewTextureFormOpenedHandlers = (ViewTextureFormOpenedDelegate)Delegate.Combine(mViewTextureFormOpenedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbx = (ViewTextureFormOpenedDelegate)Delegate.Remove(bbx, value);
+				mViewTextureFormOpenedHandlers = (ViewTextureFormOpenedDelegate)Delegate.Remove(mViewTextureFormOpenedHandlers, value);
 			}
 		}
 
 		protected void raise_ViewTextureFormOpened()
 		{
-			ViewTextureFormOpenedDelegate temp = bbx;
+			ViewTextureFormOpenedDelegate temp = mViewTextureFormOpenedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -564,18 +564,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bby = (ViewTextureFormClosedDelegate)Delegate.Combine(bby, value);
+				mViewTextureFormClosedHandlers = (ViewTextureFormClosedDelegate)Delegate.Combine(mViewTextureFormClosedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bby = (ViewTextureFormClosedDelegate)Delegate.Remove(bby, value);
+				mViewTextureFormClosedHandlers = (ViewTextureFormClosedDelegate)Delegate.Remove(mViewTextureFormClosedHandlers, value);
 			}
 		}
 
 		protected void raise_ViewTextureFormClosed()
 		{
-			ViewTextureFormClosedDelegate temp = bby;
+			ViewTextureFormClosedDelegate temp = mViewTextureFormClosedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -587,18 +587,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bbz = (GuiStateChangedDelegate)Delegate.Combine(bbz, value);
+				mGuiStateChangedHandlers = (GuiStateChangedDelegate)Delegate.Combine(mGuiStateChangedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bbz = (GuiStateChangedDelegate)Delegate.Remove(bbz, value);
+				mGuiStateChangedHandlers = (GuiStateChangedDelegate)Delegate.Remove(mGuiStateChangedHandlers, value);
 			}
 		}
 
 		protected void raise_GuiStateChanged()
 		{
-			GuiStateChangedDelegate temp = bbz;
+			GuiStateChangedDelegate temp = mGuiStateChangedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -610,12 +610,12 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bca = (UpdateRequestedDelegate)Delegate.Combine(bca, value);
+				mUpdateRequestedHandlers = (UpdateRequestedDelegate)Delegate.Combine(mUpdateRequestedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bca = (UpdateRequestedDelegate)Delegate.Remove(bca, value);
+				mUpdateRequestedHandlers = (UpdateRequestedDelegate)Delegate.Remove(mUpdateRequestedHandlers, value);
 			}
 		}
 
@@ -625,7 +625,7 @@ namespace ConfigurationGui
 		/// </summary>
 		protected void raise_UpdateRequested([MarshalAs(UnmanagedType.U1)] bool value0)
 		{
-			UpdateRequestedDelegate temp = bca;
+			UpdateRequestedDelegate temp = mUpdateRequestedHandlers;
 			if (temp != null)
 			{
 				temp(value0);
@@ -642,18 +642,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bcb = (RigidBodyCreationStoppedDelegate)Delegate.Combine(bcb, value);
+				mRigidBodyCreationStoppedEventHandlers = (RigidBodyCreationStoppedDelegate)Delegate.Combine(mRigidBodyCreationStoppedEventHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bcb = (RigidBodyCreationStoppedDelegate)Delegate.Remove(bcb, value);
+				mRigidBodyCreationStoppedEventHandlers = (RigidBodyCreationStoppedDelegate)Delegate.Remove(mRigidBodyCreationStoppedEventHandlers, value);
 			}
 		}
 
 		protected void raise_RigidBodyCreationStoppedEvent()
 		{
-			RigidBodyCreationStoppedDelegate temp = bcb;
+			RigidBodyCreationStoppedDelegate temp = mRigidBodyCreationStoppedEventHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -665,18 +665,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bcc = (OutOfMemoryDelegate)Delegate.Combine(bcc, value);
+				mOutOfMemoryHandlers = (OutOfMemoryDelegate)Delegate.Combine(mOutOfMemoryHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bcc = (OutOfMemoryDelegate)Delegate.Remove(bcc, value);
+				mOutOfMemoryHandlers = (OutOfMemoryDelegate)Delegate.Remove(mOutOfMemoryHandlers, value);
 			}
 		}
 
 		protected void raise_OutOfMemory()
 		{
-			OutOfMemoryDelegate temp = bcc;
+			OutOfMemoryDelegate temp = mOutOfMemoryHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -688,18 +688,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bcd = (AiconStartRequestedDelegate)Delegate.Combine(bcd, value);
+				mAiconStartRequestedHandlers = (AiconStartRequestedDelegate)Delegate.Combine(mAiconStartRequestedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bcd = (AiconStartRequestedDelegate)Delegate.Remove(bcd, value);
+				mAiconStartRequestedHandlers = (AiconStartRequestedDelegate)Delegate.Remove(mAiconStartRequestedHandlers, value);
 			}
 		}
 
 		protected void raise_AiconStartRequested()
 		{
-			AiconStartRequestedDelegate temp = bcd;
+			AiconStartRequestedDelegate temp = mAiconStartRequestedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -711,12 +711,12 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bce = (AiconStartCompletedDelegate)Delegate.Combine(bce, value);
+				mAiconStartCompletedHandlers = (AiconStartCompletedDelegate)Delegate.Combine(mAiconStartCompletedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bce = (AiconStartCompletedDelegate)Delegate.Remove(bce, value);
+				mAiconStartCompletedHandlers = (AiconStartCompletedDelegate)Delegate.Remove(mAiconStartCompletedHandlers, value);
 			}
 		}
 
@@ -725,7 +725,7 @@ namespace ConfigurationGui
 		/// </summary>
 		protected void raise_AiconStartCompleted(uint value0)
 		{
-			AiconStartCompletedDelegate temp = bce;
+			AiconStartCompletedDelegate temp = mAiconStartCompletedHandlers;
 			if (temp != null)
 			{
 				temp(value0);
@@ -737,18 +737,18 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bcf = (AiconStopRequestedDelegate)Delegate.Combine(bcf, value);
+				mAiconStopRequestedHandlers = (AiconStopRequestedDelegate)Delegate.Combine(mAiconStopRequestedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bcf = (AiconStopRequestedDelegate)Delegate.Remove(bcf, value);
+				mAiconStopRequestedHandlers = (AiconStopRequestedDelegate)Delegate.Remove(mAiconStopRequestedHandlers, value);
 			}
 		}
 
 		protected void raise_AiconStopRequested()
 		{
-			AiconStopRequestedDelegate temp = bcf;
+			AiconStopRequestedDelegate temp = mAiconStopRequestedHandlers;
 			if (temp != null)
 			{
 				temp();
@@ -760,12 +760,12 @@ namespace ConfigurationGui
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				bcg = (AiconStopCompletedDelegate)Delegate.Combine(bcg, value);
+				mAiconStopCompletedHandlers = (AiconStopCompletedDelegate)Delegate.Combine(mAiconStopCompletedHandlers, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				bcg = (AiconStopCompletedDelegate)Delegate.Remove(bcg, value);
+				mAiconStopCompletedHandlers = (AiconStopCompletedDelegate)Delegate.Remove(mAiconStopCompletedHandlers, value);
 			}
 		}
 
@@ -774,7 +774,7 @@ namespace ConfigurationGui
 		/// </summary>
 		protected void raise_AiconStopCompleted(uint value0)
 		{
-			AiconStopCompletedDelegate temp = bcg;
+			AiconStopCompletedDelegate temp = mAiconStopCompletedHandlers;
 			if (temp != null)
 			{
 				temp(value0);

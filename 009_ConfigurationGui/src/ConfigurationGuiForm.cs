@@ -787,154 +787,154 @@ namespace ConfigurationGui
         /// <summary>
         /// Event: Resume Requested
         /// </summary>
-        private ResumeRequestedDelegate bbc;
+        private ResumeRequestedDelegate mResumeRequestedHandlers;
 
         /// <summary>
         /// Event: Resume Completed
         /// </summary>
-        private ResumeCompletedDelegate bbd;
+        private ResumeCompletedDelegate mResumeCompletedHandlers;
 
         /// <summary>
         /// Event: Exception Caught
         /// </summary>
-        private ExceptionCaughtDelegate bbe;
+        private ExceptionCaughtDelegate mExceptionCaughtHandlers;
 
         /// <summary>
         /// Event: Sensor Plugged
         /// </summary>
-        private SensorPluggedDelegate bbf;
+        private SensorPluggedDelegate mSensorPluggedHandlers;
 
         /// <summary>
         /// Event: Sensor Unplugged
         /// </summary>
-        private SensorUnpluggedDelegate bbg;
+        private SensorUnpluggedDelegate mSensorUnpluggedHandlers;
 
         /// <summary>
         /// Event: Acquisition Data Ready
         /// </summary>
-        private AcquisitionDataReadyDelegate bbh;
+        private AcquisitionDataReadyDelegate mAcquisitionDataReadyHandlers;
 
         /// <summary>
         /// Event: AICON Data Ready
         /// </summary>
-        private AiconDataReadyDelegate bbi;
+        private AiconDataReadyDelegate mAiconDataReadyHandlers;
 
         /// <summary>
         /// Event: Scan Data Ready
         /// </summary>
-        private ScanDataReadyDelegate bbj;
+        private ScanDataReadyDelegate mScanDataReadyHandlers;
 
         /// <summary>
         /// Event: Acquisition Preview Started
         /// </summary>
-         private AcquisitionPreviewStartedDelegate bbk;
+         private AcquisitionPreviewStartedDelegate mAcquisitionPreviewStartedHandlers;
 
         /// <summary>
         /// Event: Acquisition Preview Stopped
         /// </summary>
-        private AcquisitionPreviewStoppedDelegate bbl;
+        private AcquisitionPreviewStoppedDelegate mAcquisitionPreviewStoppedHandlers;
 
         /// <summary>
         /// Event: Scan Changed
         /// </summary>
-        private ScanChangedDelegate bbm;
+        private ScanChangedDelegate mScanChangedHandlers;
 
         /// <summary>
         /// Event: Process Mode Changed
         /// </summary>
-        private ProcessModeChangedDelegate bbn;
+        private ProcessModeChangedDelegate mProcessModeChangedHandlers;
 
         /// <summary>
         /// Event: Scan Invalid
         /// </summary>
-        private ScanInvalidDelegate bbo;
+        private ScanInvalidDelegate mScanInvalidHandlers;
 
         /// <summary>
         /// Event: Parameters Changed
         /// </summary>
-        private ParametersChangedDelegate bbp;
+        private ParametersChangedDelegate mParametersChangedHandlers;
 
         /// <summary>
         /// Event: Virtualization Change Completed
         /// </summary>
-        private VirtualizationChangeCompletedDelegate bbq;
+        private VirtualizationChangeCompletedDelegate mVirtualizationChangeCompletedHandlers;
 
         /// <summary>
         /// Event: Sensor Configuration Form Opened
         /// </summary>
-        private SensorConfigurationFormOpenedDelegate bbr;
+        private SensorConfigurationFormOpenedDelegate mSensorConfigurationFormOpenedHandlers;
 
         /// <summary>
         /// Event: Sensor Configuration Form Closed
         /// </summary>
-        private SensorConfigurationFormClosedDelegate bbs;
+        private SensorConfigurationFormClosedDelegate mSensorConfigurationFormClosedHandlers;
         /// <summary>
         /// Event: Sensor Calibration Form Opened
         /// </summary>
-        private SensorCalibrationFormOpenedDelegate bbt;
+        private SensorCalibrationFormOpenedDelegate mSensorCalibrationFormOpenedHandlers;
         /// <summary>
         /// Event: Sensor Calibration Form Closed
         /// </summary>
-        private SensorCalibrationFormClosedDelegate bbu;
+        private SensorCalibrationFormClosedDelegate mSensorCalibrationFormClosedHandlers;
 
         /// <summary>
         /// Event: AICON Pattern Form Opened
         /// </summary>
-        private AiconFormOpenedDelegate bbv;
+        private AiconFormOpenedDelegate mAiconFormOpenedHandlers;
 
         /// <summary>
         /// Event: AICON Pattern Form Closed
         /// </summary>
-        private AiconFormClosedDelegate bbw;
+        private AiconFormClosedDelegate mAiconFormClosedHandlers;
 
         /// <summary>
         /// Event: View Texture Form Opened
         /// </summary>
-        private ViewTextureFormOpenedDelegate bbx;
+        private ViewTextureFormOpenedDelegate mViewTextureFormOpenedHandlers;
 
         /// <summary>
         /// Event: View Texture Form Closed
         /// </summary>
-        private ViewTextureFormClosedDelegate bby;
+        private ViewTextureFormClosedDelegate mViewTextureFormClosedHandlers;
 
         /// <summary>
         /// Event: GUI State Changed
         /// </summary>
-        private GuiStateChangedDelegate bbz;
+        private GuiStateChangedDelegate mGuiStateChangedHandlers;
 
         /// <summary>
         /// Event: Update Requested Rejected
         /// </summary>
-        private UpdateRequestedDelegate bca;
+        private UpdateRequestedDelegate mUpdateRequestedHandlers;
 
         /// <summary>
         /// Event: Rigid Body Creation Stopped
         /// </summary>
-        private RigidBodyCreationStoppedDelegate bcb;
+        private RigidBodyCreationStoppedDelegate mRigidBodyCreationStoppedEventHandlers;
 
         /// <summary>
         /// Event: Out of memory
         /// </summary>
-        private OutOfMemoryDelegate bcc;
+        private OutOfMemoryDelegate mOutOfMemoryHandlers;
 
         /// <summary>
         /// Event: AICON Start Requested
         /// </summary>
-        private AiconStartRequestedDelegate bcd;
+        private AiconStartRequestedDelegate mAiconStartRequestedHandlers;
 
         /// <summary>
         /// Event: Aicon Start Completed
         /// </summary>
-        private AiconStartCompletedDelegate bce;
+        private AiconStartCompletedDelegate mAiconStartCompletedHandlers;
 
         /// <summary>
         /// Event: Aicon Stop Requested
         /// </summary>
-        private AiconStopRequestedDelegate bcf;
+        private AiconStopRequestedDelegate mAiconStopRequestedHandlers;
 
         /// <summary>
         /// Event: AICON Stop Completed
         /// </summary>
-        private AiconStopCompletedDelegate bcg;
+        private AiconStopCompletedDelegate mAiconStopCompletedHandlers;
     }
 }
