@@ -7,7 +7,7 @@ namespace ConfigurationGui
 {
 	public partial class ConfigurationGuiForm : System.Windows.Forms.Form
 	{
-		#region XYZ
+		#region Events
 
 		/// <summary>
 		/// Every event in this region follows one pattern: the add and remove accessors are marked
