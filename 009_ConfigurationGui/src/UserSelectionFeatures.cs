@@ -126,7 +126,7 @@ namespace ConfigurationGui {
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
 			{
 				ScanSection* scan = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
-				if ((IntPtr) ((IntPtr) scan) == System.IntPtr.Zero)
+				if ((IntPtr) scan == System.IntPtr.Zero)
 				{
 					return -1;
 				}
@@ -145,8 +145,8 @@ namespace ConfigurationGui {
 			uint num;
 			int result = -1;
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero && 
-				(IntPtr) ((IntPtr) ((ScanSection*)(scan=((Scan*)this.mpConfigurationGuiForm.
-            GetScan())->GetScanSection()))) != System.IntPtr.Zero)
+				(IntPtr) ((ScanSection*)(scan=((Scan*)this.mpConfigurationGuiForm.
+            GetScan())->GetScanSection())) != System.IntPtr.Zero)
 			{
 				// Only normal features are searched; coded features are never matched by name.
 				// Returns -1 when no name matches.
@@ -169,7 +169,7 @@ namespace ConfigurationGui {
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
 			{
 				ScanSection* scan = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
-				if ((IntPtr) ((IntPtr) scan) != System.IntPtr.Zero && 
+				if ((IntPtr) scan != System.IntPtr.Zero && 
 					pIndex < scan->GetFeaturesArray()->mLength)
 				{
 					return this.mpConfigurationGuiForm.GetStringManager().GetFeatureDefaultName(pIndex);
@@ -186,7 +186,7 @@ namespace ConfigurationGui {
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
 			{
 				ScanSection* scan = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
-				if ((IntPtr) ((IntPtr) scan) != System.IntPtr.Zero)
+				if ((IntPtr) scan != System.IntPtr.Zero)
 				{
 					scan->GetSelectedFeaturesCount(prCodedCount, 
                   prNormalCount, prDeactivatedCount);
@@ -199,7 +199,7 @@ namespace ConfigurationGui {
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
 			{
 				ScanSection* scan = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
-				if ((IntPtr) ((IntPtr) scan) != System.IntPtr.Zero)
+				if ((IntPtr) scan != System.IntPtr.Zero)
 				{
 					return scan->GetSelectedFeaturesCount();
 				}
@@ -314,7 +314,7 @@ namespace ConfigurationGui {
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
 			{
 				ScanSection* scan = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
-				if ((IntPtr) ((IntPtr) scan) != System.IntPtr.Zero && 
+				if ((IntPtr) scan != System.IntPtr.Zero && 
 					scan->GetSelectedFeaturesCount() >= 1)
 				{
 					if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
