@@ -125,39 +125,39 @@ namespace ConfigurationGui {
 		{
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
 			{
-				ScanSection* scan = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
-				if ((IntPtr) scan == System.IntPtr.Zero)
+				ScanSection* section = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
+				if ((IntPtr) section == System.IntPtr.Zero)
 				{
 					return -1;
 				}
-				uint num = (uint)scan->GetFeaturesArray()->mLength;
+				uint normalCount = (uint)section->GetFeaturesArray()->mLength;
 				// The count covers both normal and coded features. Example: 5 normal and 3 coded
 				// give 8. Returns -1, not 0, when no scan exists, so callers testing "> 0" treat
 				// both cases alike.
-				return scan->GetCodedFeaturesArray()->mLength + (int) num;
+				return section->GetCodedFeaturesArray()->mLength + (int) normalCount;
 			}
 			return -1;
 		}
 
 		unsafe public int GetScanFeatureIndex(string ppFeatureName)
 		{
-			ScanSection* scan;
-			uint num;
+			ScanSection* section;
+			uint index;
 			int result = -1;
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero && 
-				(IntPtr) ((ScanSection*)(scan=((Scan*)this.mpConfigurationGuiForm.
+				(IntPtr) ((ScanSection*)(section=((Scan*)this.mpConfigurationGuiForm.
             GetScan())->GetScanSection())) != System.IntPtr.Zero)
 			{
 				// Only normal features are searched; coded features are never matched by name.
 				// Returns -1 when no name matches.
-				for (num=0U;num < (uint)scan->GetFeaturesArray()->mLength;num+=1U)
+				for (index=0U;index < (uint)section->GetFeaturesArray()->mLength;index+=1U)
 				{
-					if (ppFeatureName.Equals(this.mpConfigurationGuiForm.GetStringManager().GetFeatureDefaultName((int)num)))
+					if (ppFeatureName.Equals(this.mpConfigurationGuiForm.GetStringManager().GetFeatureDefaultName((int)index)))
 					{
-						result = (int)num;
+						result = (int)index;
 						// Setting the counter to the length stops the loop at the first match, so
 						// the lowest matching index wins on duplicate names.
-						num=(uint)scan->GetFeaturesArray()->mLength;
+						index=(uint)section->GetFeaturesArray()->mLength;
 					}
 				}
 			}
@@ -168,9 +168,9 @@ namespace ConfigurationGui {
 		{
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
 			{
-				ScanSection* scan = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
-				if ((IntPtr) scan != System.IntPtr.Zero && 
-					pIndex < scan->GetFeaturesArray()->mLength)
+				ScanSection* section = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
+				if ((IntPtr) section != System.IntPtr.Zero && 
+					pIndex < section->GetFeaturesArray()->mLength)
 				{
 					return this.mpConfigurationGuiForm.GetStringManager().GetFeatureDefaultName(pIndex);
 				}
@@ -185,10 +185,10 @@ namespace ConfigurationGui {
 			*prDeactivatedCount=0;
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
 			{
-				ScanSection* scan = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
-				if ((IntPtr) scan != System.IntPtr.Zero)
+				ScanSection* section = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
+				if ((IntPtr) section != System.IntPtr.Zero)
 				{
-					scan->GetSelectedFeaturesCount(prCodedCount, 
+					section->GetSelectedFeaturesCount(prCodedCount, 
                   prNormalCount, prDeactivatedCount);
 				}
 			}
@@ -198,10 +198,10 @@ namespace ConfigurationGui {
 		{
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
 			{
-				ScanSection* scan = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
-				if ((IntPtr) scan != System.IntPtr.Zero)
+				ScanSection* section = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
+				if ((IntPtr) section != System.IntPtr.Zero)
 				{
-					return scan->GetSelectedFeaturesCount();
+					return section->GetSelectedFeaturesCount();
 				}
 			}
 			// -1 means no scan or scan section, distinct from 0 selected features.
@@ -313,9 +313,9 @@ namespace ConfigurationGui {
 		{
 			if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
 			{
-				ScanSection* scan = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
-				if ((IntPtr) scan != System.IntPtr.Zero && 
-					scan->GetSelectedFeaturesCount() >= 1)
+				ScanSection* section = ((Scan*)this.mpConfigurationGuiForm.GetScan())->GetScanSection();
+				if ((IntPtr) section != System.IntPtr.Zero && 
+					section->GetSelectedFeaturesCount() >= 1)
 				{
 					if ((IntPtr)((Scan*)this.mpConfigurationGuiForm.GetScan()) != System.IntPtr.Zero)
 					{
