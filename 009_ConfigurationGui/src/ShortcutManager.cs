@@ -154,8 +154,8 @@ namespace ConfigurationGui
 						// returns false the key still passes on and the modifier check below runs.
 						if (mKeyPressed != null)
 						{
-							bool flag = mKeyPressed(function);
-							if (flag)
+							bool handled = mKeyPressed(function);
+							if (handled)
 							{
 								return true;
 							}

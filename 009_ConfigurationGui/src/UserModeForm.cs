@@ -46,7 +46,7 @@ namespace ConfigurationGui
 		public UserModeForm(ConfigurationGuiForm ppConfigurationGuiForm, bool pEnabled)
 		{
 			this.mSucceed = false;
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				LocalizationManager.Instance().AttachRegistryLanguage();
@@ -65,11 +65,11 @@ namespace ConfigurationGui
 					base.ShowIcon = true;
 				}
 				this.ConfigureControl(pEnabled);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -87,7 +87,7 @@ namespace ConfigurationGui
 
 		private void ConfigureControl(bool pEnabled)
 		{
-			int num = 8;
+			int top = 8;
 			this.mpPassword1Textbox.Text = "";
 			this.mpPassword2Textbox.Text = "";
 			if (pEnabled)
@@ -103,33 +103,33 @@ namespace ConfigurationGui
 			{
 				this.mpMessageLabel.Visible = true;
 				this.mpMessageLabel.Top = 8;
-				num = this.mpMessageLabel.Height + 12;
+				top = this.mpMessageLabel.Height + 12;
 				this.mpKeyCodeTextBox.Visible = true;
-				this.mpKeyCodeTextBox.Top = num;
-				num = this.mpKeyCodeTextBox.Height + num + 4;
+				this.mpKeyCodeTextBox.Top = top;
+				top = this.mpKeyCodeTextBox.Height + top + 4;
 				this.mpValidateButton.Visible = true;
-				this.mpValidateButton.Top = num;
-				num = this.mpValidateButton.Height + num + 8;
+				this.mpValidateButton.Top = top;
+				top = this.mpValidateButton.Height + top + 8;
 				this.mpPassword1Textbox.Enabled = false;
 				this.mpPassword2Textbox.Enabled = false;
 				this.mpOkButton.Enabled = false;
 			}
 			this.mpEnterNewPasswordLabel.Visible = true;
-			this.mpEnterNewPasswordLabel.Top = num;
-			num = this.mpEnterNewPasswordLabel.Height + num + 4;
+			this.mpEnterNewPasswordLabel.Top = top;
+			top = this.mpEnterNewPasswordLabel.Height + top + 4;
 			this.mpPassword1Textbox.Visible = true;
 			this.mpPassword2Textbox.Visible = true;
-			this.mpPassword1Textbox.Top = num;
-			this.mpPassword2Textbox.Top = num;
-			num = this.mpPassword1Textbox.Height + num + 4;
+			this.mpPassword1Textbox.Top = top;
+			this.mpPassword2Textbox.Top = top;
+			top = this.mpPassword1Textbox.Height + top + 4;
 			this.mpOkButton.Visible = true;
 			this.mpCancelButton.Visible = true;
-			this.mpOkButton.Top = num;
-			this.mpCancelButton.Top = num;
-			num = this.mpOkButton.Height + num + 4;
+			this.mpOkButton.Top = top;
+			this.mpCancelButton.Top = top;
+			top = this.mpOkButton.Height + top + 4;
 			int height = base.Height;
 			Size clientSize = base.ClientSize;
-			base.Height = height - clientSize.Height + num;
+			base.Height = height - clientSize.Height + top;
 		}
 
 		private bool IsSamePassword()
