@@ -211,17 +211,17 @@ namespace TrackingGui
 				mShowHorizontalValueOnly = value;
 				if (value)
 				{
-					Size MinsSSSSsize = MinimumSize;
-					MinsSSSSsize.Height = 15;
-					MinimumSize = MinsSSSSsize;
+					Size lMinimumSize = MinimumSize;
+					lMinimumSize.Height = 15;
+					MinimumSize = lMinimumSize;
 					// Showing only horizontal values implies showing them.
 					mShowHorizontalValue = true;
 				}
 				else
 				{
-					Size minSoze = MinimumSize;
-					minSoze.Height = 50;
-					MinimumSize = minSoze;
+					Size lMinimumSize = MinimumSize;
+					lMinimumSize.Height = 50;
+					MinimumSize = lMinimumSize;
 				}
 
 				ChangeDrawingRectangle();
