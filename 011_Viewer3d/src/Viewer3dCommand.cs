@@ -98,42 +98,42 @@ namespace Viewer3d
                     return;
                 }
 
-                Graphics loc_1;
-                int32 loc_2;
-                int32 loc_3;
-                Color loc_4;
-                SizeF loc_5;
-                SizeF loc_6;
-                int32 loc_7;
-                int32 loc_8;
-                Color loc_9;
-                Font loc_10 = new System.Drawing.Font ("Microsoft Sans Serif", 15.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
+                Graphics lGraphics;
+                int32 lTextLeft;
+                int32 lTextTop;
+                Color lTextColor;
+                SizeF lTextSizeForHeight;
+                SizeF lTextSizeForWidth;
+                int32 lTextWidth;
+                int32 lTextHeight;
+                Color lBackgroundColor;
+                Font lFont = new System.Drawing.Font ("Microsoft Sans Serif", 15.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
 
                 // The bitmap is built once here and reused every frame; it exists only when the
                 // image is enabled, so the draw path checks it for null.
                 this.mpBitmap = new Bitmap(224, 56);
-                loc_1 = System.Drawing.Graphics.FromImage (this.mpBitmap);
+                lGraphics = System.Drawing.Graphics.FromImage (this.mpBitmap);
                 
-                loc_6 = loc_1.MeasureString(this.mpMessage, loc_10);
-                loc_7 = (int)loc_6.Width;
-                loc_5 = loc_1.MeasureString(this.mpMessage, loc_10);
-                loc_8 = (int)loc_5.Height;
+                lTextSizeForWidth = lGraphics.MeasureString(this.mpMessage, lFont);
+                lTextWidth = (int)lTextSizeForWidth.Width;
+                lTextSizeForHeight = lGraphics.MeasureString(this.mpMessage, lFont);
+                lTextHeight = (int)lTextSizeForHeight.Height;
 
                 // Centres the text in the 224 by 56 bitmap; for example, text 100 wide and 20 high
                 // starts at 62, 18. Text wider than the bitmap gets a negative start and is
                 // clipped on both sides.
-                loc_2 = (112 - loc_7 / 2);
-                loc_3 = (28 - loc_8 / 2);
+                lTextLeft = (112 - lTextWidth / 2);
+                lTextTop = (28 - lTextHeight / 2);
 
-                loc_9 = Color.White;
+                lBackgroundColor = Color.White;
 
-                loc_1.Clear(loc_9);
-                loc_1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                lGraphics.Clear(lBackgroundColor);
+                lGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                loc_1.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-                loc_4 = Color.Black;
-                loc_1.DrawString(this.mpMessage, loc_10, new System.Drawing.SolidBrush(loc_4), (float)loc_2, (float)loc_3);
-                loc_1.Flush();
+                lGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                lTextColor = Color.Black;
+                lGraphics.DrawString(this.mpMessage, lFont, new System.Drawing.SolidBrush(lTextColor), (float)lTextLeft, (float)lTextTop);
+                lGraphics.Flush();
 
                 // Flipped vertically (180° turn plus horizontal flip) so the top-down bitmap rows
                 // come out upright when the painter draws them bottom-up.
@@ -150,18 +150,18 @@ namespace Viewer3d
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public override bool ExecuteCommand(ViewpointManager ppViewpointManager, Viewer3dPainter ppPainter, Viewer3dMouseManagerBase ppMouseManager, Viewer3dCache ppCache)
         {
-            Scan* loc_2;
-            Rectangle loc_3;
-            BitmapData loc_4;
-            BYTE* loc_6;
-            Bitmap loc_7;
-            float32 loc_8;
-            float32 loc_9;
-            int32 loc_10;
-            int32 loc_11;
+            Scan* lpScan;
+            Rectangle lBitmapRectangle;
+            BitmapData lBitmapData;
+            BYTE* lpPixels;
+            Bitmap lpBitmap;
+            float32 lViewportHeight;
+            float32 lViewportWidth;
+            int32 lLeft;
+            int32 lTop;
 
-            loc_2 = this.mpScan;
-            if (loc_2 == null)
+            lpScan = this.mpScan;
+            if (lpScan == null)
             {
                 return true;
             }
@@ -172,7 +172,7 @@ namespace Viewer3d
 
             // A result of -1 makes the command report failure; every other early exit reports
             // success.
-            if (Module1.alb(loc_2, 0, 100000) == -1)
+            if (Module1.alb(lpScan, 0, 100000) == -1)
             {
                 return false;
             }
@@ -188,8 +188,8 @@ namespace Viewer3d
             TimeSpan pImagine10;
             TimeSpan pImaginea;
             
-            bool loc_showImage = this.mShowImage;
-            bool loc_playSound = this.mPlaySound;
+            bool lShowImage = this.mShowImage;
+            bool lPlaySound = this.mPlaySound;
 
 
             // Both a lost position and too few features count as a loss; the first frame of a loss
@@ -225,37 +225,37 @@ namespace Viewer3d
                 // The image is shown only after the loss has lasted longer than the show timeout;
                 // the elapsed time comes from time of day, so a loss spanning midnight gives a
                 // negative difference and delays the image until the next reset.
-                if (((DateTime.Now.TimeOfDay - (TimeSpan)this.mpPositioningLostImage).TotalMilliseconds > this.mShowTimeout) && loc_showImage)
+                if (((DateTime.Now.TimeOfDay - (TimeSpan)this.mpPositioningLostImage).TotalMilliseconds > this.mShowTimeout) && lShowImage)
                 {
-                    loc_7 = this.mpBitmap;
-                    if (loc_7 != null)
+                    lpBitmap = this.mpBitmap;
+                    if (lpBitmap != null)
                     {
                         // Width and height are read from the viewport at byte offsets 8 and 12.
-                        loc_9 = *(int32*)((byte*)(void*)ppPainter.GetViewport() + 8);
-                        loc_8 = *(int32*)((byte*)(void*)ppPainter.GetViewport() + 12);
+                        lViewportWidth = *(int32*)((byte*)(void*)ppPainter.GetViewport() + 8);
+                        lViewportHeight = *(int32*)((byte*)(void*)ppPainter.GetViewport() + 12);
 
-                        loc_3 = new Rectangle(0, 0, this.mpBitmap.Width, loc_7.Height);
+                        lBitmapRectangle = new Rectangle(0, 0, this.mpBitmap.Width, lpBitmap.Height);
 
                         // The bits stay locked only while the painter reads them and are unlocked
                         // right after drawing.
-                        loc_4 = this.mpBitmap.LockBits(loc_3, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
-                        loc_6 = (BYTE*)(void*)loc_4.Scan0;
+                        lBitmapData = this.mpBitmap.LockBits(lBitmapRectangle, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+                        lpPixels = (BYTE*)(void*)lBitmapData.Scan0;
 
                         // Centres the image in the viewport; for example, a viewport 800 wide
                         // gives (800 - 224) / 2 = 288. A viewport smaller than the image clamps to
                         // 0, drawing it from the corner instead.
-                        loc_10 = (int32)(((double)loc_9 - (double)this.mpBitmap.Width) * 0.5);
-                        if (loc_10 < 0)
+                        lLeft = (int32)(((double)lViewportWidth - (double)this.mpBitmap.Width) * 0.5);
+                        if (lLeft < 0)
                         {
-                            loc_10 = 0;
+                            lLeft = 0;
                         }
-                        loc_11 = (int32)(((double)loc_8 - (double)this.mpBitmap.Height) * 0.5);
-                        if (loc_11 < 0)
+                        lTop = (int32)(((double)lViewportHeight - (double)this.mpBitmap.Height) * 0.5);
+                        if (lTop < 0)
                         {
-                            loc_11 = 0;
+                            lTop = 0;
                         }
-                        ppPainter.DrawBitmap(loc_6, loc_10, loc_11, this.mpBitmap.Width, this.mpBitmap.Height);
-                        this.mpBitmap.UnlockBits(loc_4);
+                        ppPainter.DrawBitmap(lpPixels, lLeft, lTop, this.mpBitmap.Width, this.mpBitmap.Height);
+                        this.mpBitmap.UnlockBits(lBitmapData);
                     }
                 }
             }
@@ -264,7 +264,7 @@ namespace Viewer3d
             {
                 // The sound waits on the same show timeout as the image, not on the hide timeout
                 // or the time between sounds.
-                if (((DateTime.Now.TimeOfDay - (TimeSpan)this.mpPositioningLostSound).TotalMilliseconds > this.mShowTimeout) && loc_playSound)
+                if (((DateTime.Now.TimeOfDay - (TimeSpan)this.mpPositioningLostSound).TotalMilliseconds > this.mShowTimeout) && lPlaySound)
                 {
                     this.StartPlaySound();
                 }
@@ -290,9 +290,9 @@ namespace Viewer3d
                 // start a second sound thread; it is cleared only after the sound and the pause,
                 // which spaces sounds at least the time between sounds apart.
                 this.mPlaySoundThreadRunning = true;
-                Thread loc_1 = new Thread(new ThreadStart(PlayingSound));
-                this.mpPlaySoundThread = loc_1;
-                loc_1.Start();
+                Thread lpThread = new Thread(new ThreadStart(PlayingSound));
+                this.mpPlaySoundThread = lpThread;
+                lpThread.Start();
             }
         }
 
@@ -358,17 +358,17 @@ namespace Viewer3d
         {
             Viewer3dTextureFacetsModel pViewer3dTextureFacetsModel;
             string pString = null;
-            bool loc_inCache = false;
+            bool lInCache = false;
 
             // Without a quick cache key nothing is looked up or stored, so the model is rebuilt on
             // every call.
             if (this.mpQuickCacheKey != null)
             {
                 pString = this.mpQuickCacheKey + pTriangleModelKey.ToString();
-                loc_inCache = ppCache.ContainItem(pString);
+                lInCache = ppCache.ContainItem(pString);
             }
 
-            if (loc_inCache)
+            if (lInCache)
             {
                 pViewer3dTextureFacetsModel = (Viewer3dTextureFacetsModel)ppCache.FetchItem(pString);
                 // A cached model whose triangle count no longer matches the scan is dropped from
@@ -400,7 +400,7 @@ namespace Viewer3d
                 this.PopulateTextureFacetsModel(ppTriangleModel, pViewer3dTextureFacetsModel);
                 if (pString != null)
                 {
-                    if (loc_inCache)
+                    if (lInCache)
                     {
                         ppCache.ReplaceItem(pString, pViewer3dTextureFacetsModel);
                     }
@@ -418,15 +418,15 @@ namespace Viewer3d
         {
             Viewer3dQuickFacetsModel pViewer3dQuickFacetsModel;
             string pString = null;
-            bool loc_inCache = false;
+            bool lInCache = false;
 
             if (this.mpQuickCacheKey != null)
             {
                 pString = this.mpQuickCacheKey + pTriangleModelKey.ToString();
-                loc_inCache = ppCache.ContainItem(pString);
+                lInCache = ppCache.ContainItem(pString);
             }
 
-            if (loc_inCache)
+            if (lInCache)
             {
                 pViewer3dQuickFacetsModel = (Viewer3dQuickFacetsModel)ppCache.FetchItem(pString);
                 // The cached quick model is reused only while the scan still has the triangle
@@ -445,7 +445,7 @@ namespace Viewer3d
 
             if (pString != null)
             {
-                if (loc_inCache)
+                if (lInCache)
                 {
                     ppCache.ReplaceItem(pString, pViewer3dQuickFacetsModel);
                 }
