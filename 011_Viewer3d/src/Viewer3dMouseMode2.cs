@@ -35,7 +35,7 @@ namespace Viewer3d
             mInCircleIsUsable = false;
             mOutCircleIsUsable = false;
 
-            bool lddisposing = false;
+            bool lSucceeded = false;
 
             try
             {
@@ -50,11 +50,11 @@ namespace Viewer3d
 
                 // Set only after every allocation succeeded; if anything above throws, the finally
                 // block disposes the partly built object so the viewport block is not leaked.
-                lddisposing = true;
+                lSucceeded = true;
             }
             finally
             {
-                if (!lddisposing)
+                if (!lSucceeded)
                 {
                     this.Dispose(true);
                 }

@@ -42,7 +42,7 @@ namespace Viewer3d
             mMiddleMouseButtonWasUsed = false;
             mCenterIsDown = false;            
         
-            bool lddisposing = false;
+            bool lSucceeded = false;
 
             try
             {
@@ -57,11 +57,11 @@ namespace Viewer3d
 
                 // Set only after all allocations succeeded, so a failure in the constructor
                 // disposes the object and frees the viewport.
-                lddisposing = true;
+                lSucceeded = true;
             }
             finally
             {
-                if (!lddisposing)
+                if (!lSucceeded)
                 {
                     this.Dispose(true);
                 }
