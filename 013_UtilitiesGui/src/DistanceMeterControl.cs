@@ -220,7 +220,7 @@ namespace UtilitiesGui
             // Bar height divides what is left after gaps among 13 bars; e.g. with the designer
             // height 150: (150 - 24) / 13 = 9 pixels. Very small heights yield a zero or negative
             // height.
-            int localSizeRostangle = (Height - (sRectangleCount * 4)) / ((sRectangleCount * 2) + 1);
+            int lRectangleHeight = (Height - (sRectangleCount * 4)) / ((sRectangleCount * 2) + 1);
             int lY = 0;
             // Bars span the full width only as it is now; a later width change triggers a rebuild
             // through OnSizeChanged.
@@ -235,10 +235,10 @@ namespace UtilitiesGui
                 // The old bars are disposed above, and each new bar
                 // starts gray until OnPaint colours it.
                 lRectangle.BackColor = mGrayColor;
-                lRectangle.Size = new Size(lWith, localSizeRostangle);
+                lRectangle.Size = new Size(lWith, lRectangleHeight);
 
                 //Update rectangle height
-                lHeight = localSizeRostangle + 2 + lHeight;
+                lHeight = lRectangleHeight + 2 + lHeight;
 
                 //Add rectangle to control
                 Controls.Add(lRectangle);

@@ -79,7 +79,7 @@ namespace UtilitiesGui
                 int lYCurrent = 0;
 
                 // Tallest child seen so far; every child and this control are then set to it.
-                int ltooBarHeight = 0;
+                int lToolBarHeight = 0;
 
                 foreach (Control lControl in Controls)
                 {
@@ -117,7 +117,7 @@ namespace UtilitiesGui
                         }
 
                         // Counts a nested toolbar's height even when it is hidden.
-                        ltooBarHeight = Math.Max(ltooBarHeight, lControl.Height);
+                        lToolBarHeight = Math.Max(lToolBarHeight, lControl.Height);
 
                         #endregion
                     }
@@ -145,7 +145,7 @@ namespace UtilitiesGui
 
                         // Buttons contribute their minimum height, not their current height, so a
                         // button can shrink back when the tallest child goes away.
-                        ltooBarHeight = Math.Max(ltooBarHeight, ((VxToolBarButton)lControl).VxButtonMinimumHeight);
+                        lToolBarHeight = Math.Max(lToolBarHeight, ((VxToolBarButton)lControl).VxButtonMinimumHeight);
 
                         #endregion
                     }
@@ -157,7 +157,7 @@ namespace UtilitiesGui
 
                 // Applies the common height to the whole subtree after every child has been
                 // measured.
-                SetToolBarHeight(ltooBarHeight);
+                SetToolBarHeight(lToolBarHeight);
             }
         }
 
