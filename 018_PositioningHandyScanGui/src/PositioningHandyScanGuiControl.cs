@@ -745,7 +745,7 @@ namespace PositioningHandyScanGui
 
 					Pen lArcPen = lArcPen1;
 
-					SolidBrush lBrushFonSet = lBrushForSet1;
+					SolidBrush lLabelBrush = lBrushForSet1;
 
 					Array2d<int>* lpStereoPairs = mpStereoPairs;
 
@@ -758,7 +758,7 @@ namespace PositioningHandyScanGui
 
 							lArcPen = lArcPen2;
 
-							lBrushFonSet = lBrushForSet2;
+							lLabelBrush = lBrushForSet2;
 
 							lPositioningPointLabel = lPositioningPointLabel + " D" + j;
 
@@ -807,7 +807,7 @@ namespace PositioningHandyScanGui
 
 						lArcPen = lLinePen;
 
-						lBrushFonSet = lBrushForModel;
+						lLabelBrush = lBrushForModel;
 					}
 
 					#endregion
@@ -868,7 +868,7 @@ namespace PositioningHandyScanGui
 							ppGraphics.DrawString(
 								lPositioningPointLabel, 
 								lFont, 
-								lBrushFonSet,
+								lLabelBrush,
 								(float) (lCoordinateX + lRadiusOffset), 
 								(float) (lCoordinateY - lRadiusOffset));
 						}
