@@ -418,17 +418,15 @@ namespace Viewer3d {
             Pose3d* ptr = this.mpObjectPose;
             if (ptr != null)
             {
-                Pose3d* ptr2 = ptr;
-                Module1.DestructPose(ptr2);
-                Module1.delete(ptr2);
+                Module1.DestructPose(ptr);
+                Module1.delete(ptr);
                 this.mpObjectPose = null;
             }
             Pose3d* ptr3 = this.mpViewpointPose;
             if (ptr3 != null)
             {
-                Pose3d* ptr4 = ptr3;
-                Module1.DestructPose(ptr4);
-                Module1.delete(ptr4);
+                Module1.DestructPose(ptr3);
+                Module1.delete(ptr3);
                 this.mpViewpointPose = null;
             }
             Vector3f* ptr5 = this.mpRotationCenter;
@@ -440,33 +438,29 @@ namespace Viewer3d {
             Pose3d* ptr6 = this.mpMousePoseOne;
             if (ptr6 != null)
             {
-                Pose3d* ptr7 = ptr6;
-                Module1.DestructPose(ptr7);
-                Module1.delete(ptr7);
+                Module1.DestructPose(ptr6);
+                Module1.delete(ptr6);
                 this.mpMousePoseOne = null;
             }
             Pose3d* ptr8 = this.mpMousePoseTwo;
             if (ptr8 != null)
             {
-                Pose3d* ptr9 = ptr8;
-                Module1.DestructPose(ptr9);
-                Module1.delete(ptr9);
+                Module1.DestructPose(ptr8);
+                Module1.delete(ptr8);
                 this.mpMousePoseTwo = null;
             }
             Pose3d* ptr10 = this.mpMouseViewpointPoseOne;
             if (ptr10 != null)
             {
-                Pose3d* ptr11 = ptr10;
-                Module1.DestructPose(ptr11);
-                Module1.delete(ptr11);
+                Module1.DestructPose(ptr10);
+                Module1.delete(ptr10);
                 this.mpMouseViewpointPoseOne = null;
             }
             Pose3d* ptr12 = this.mpMouseViewpointPoseTwo;
             if (ptr12 != null)
             {
-                Pose3d* ptr13 = ptr12;
-                Module1.DestructPose(ptr13);
-                Module1.delete(ptr13);
+                Module1.DestructPose(ptr12);
+                Module1.delete(ptr12);
                 this.mpMouseViewpointPoseTwo = null;
             }
         }

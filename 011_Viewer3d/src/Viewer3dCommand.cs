@@ -185,8 +185,6 @@ namespace Viewer3d
                 return true;
             }
 
-            TimeSpan pImagine10;
-            TimeSpan pImaginea;
             
             bool lShowImage = this.mShowImage;
             bool lPlaySound = this.mPlaySound;
@@ -202,14 +200,12 @@ namespace Viewer3d
                // progress.
                if (this.mpPositioningLostImage == null)
                {
-                   pImagine10 = DateTime.Now.TimeOfDay; 
-                   this.mpPositioningLostImage = pImagine10;
+                   this.mpPositioningLostImage = DateTime.Now.TimeOfDay;
                 }
                 
                 if (this.mpPositioningLostSound == null)
                 {
-                    pImaginea = DateTime.Now.TimeOfDay;
-                    this.mpPositioningLostSound = pImaginea;
+                    this.mpPositioningLostSound = DateTime.Now.TimeOfDay;
                 }
             }
             else
@@ -231,8 +227,8 @@ namespace Viewer3d
                     if (lpBitmap != null)
                     {
                         // Width and height are read from the viewport at byte offsets 8 and 12.
-                        lViewportWidth = *(int32*)((byte*)(void*)ppPainter.GetViewport() + 8);
-                        lViewportHeight = *(int32*)((byte*)(void*)ppPainter.GetViewport() + 12);
+                        lViewportWidth = *(int32*)((byte*)ppPainter.GetViewport() + 8);
+                        lViewportHeight = *(int32*)((byte*)ppPainter.GetViewport() + 12);
 
                         lBitmapRectangle = new Rectangle(0, 0, this.mpBitmap.Width, lpBitmap.Height);
 

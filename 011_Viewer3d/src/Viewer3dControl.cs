@@ -797,7 +797,7 @@ namespace Viewer3d
 			// angle 30 degrees (tan 0.577) and viewport height 600 give 300 * 0.577 / 300 = 0.577
 			// mm per pixel. Element 3 of the viewport is its height. The halving is integer
 			// division, so a height of 601 also gives 300.
-			return (mpViewpointManager.GetLookDistance() * lTanFov / (((int*)mpPainter.GetViewport())[3] / 2));
+			return (mpViewpointManager.GetLookDistance() * lTanFov / (mpPainter.GetViewport()[3] / 2));
 		}
 
 		/** Method that returns a point 3d under the position specified in parameter.
@@ -1048,7 +1048,7 @@ namespace Viewer3d
 				lj = 0;
 				do
 				{
-					ppViewport[lj] = ((int*)mpPainter.GetViewport())[lj];
+					ppViewport[lj] = mpPainter.GetViewport()[lj];
 					lj = lj + 1;
 				} while (lj < 4);
 			}

@@ -213,12 +213,9 @@ namespace Viewer3d
             {
                 if (center != null)
                 {
-                    float clValue = ((float*)prRotationCenter)[0];
-                    float clValue2 = ((float*)prRotationCenter)[1];
-                    float clValue3 = ((float*)prRotationCenter)[2];
-                    ((float*)center)[0] = clValue;
-                    ((float*)center)[1] = clValue2;
-                    ((float*)center)[2] = clValue3;
+                    ((float*)center)[0] = ((float*)prRotationCenter)[0];
+                    ((float*)center)[1] = ((float*)prRotationCenter)[1];
+                    ((float*)center)[2] = ((float*)prRotationCenter)[2];
                     result = center;
                 }
                 else
