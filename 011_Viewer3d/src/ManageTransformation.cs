@@ -415,52 +415,52 @@ namespace Viewer3d {
         /// </summary>
         private unsafe void Tidy()
         {
-            Pose3d* ptr = this.mpObjectPose;
-            if (ptr != null)
+            Pose3d* lpObjectPose = this.mpObjectPose;
+            if (lpObjectPose != null)
             {
-                Module1.DestructPose(ptr);
-                Module1.delete(ptr);
+                Module1.DestructPose(lpObjectPose);
+                Module1.delete(lpObjectPose);
                 this.mpObjectPose = null;
             }
-            Pose3d* ptr3 = this.mpViewpointPose;
-            if (ptr3 != null)
+            Pose3d* lpViewpointPose = this.mpViewpointPose;
+            if (lpViewpointPose != null)
             {
-                Module1.DestructPose(ptr3);
-                Module1.delete(ptr3);
+                Module1.DestructPose(lpViewpointPose);
+                Module1.delete(lpViewpointPose);
                 this.mpViewpointPose = null;
             }
-            Vector3f* ptr5 = this.mpRotationCenter;
-            if (ptr5 != null)
+            Vector3f* lpRotationCenter = this.mpRotationCenter;
+            if (lpRotationCenter != null)
             {
-                Module1.delete(ptr5);
+                Module1.delete(lpRotationCenter);
                 this.mpRotationCenter = null;
             }
-            Pose3d* ptr6 = this.mpMousePoseOne;
-            if (ptr6 != null)
+            Pose3d* lpMousePoseOne = this.mpMousePoseOne;
+            if (lpMousePoseOne != null)
             {
-                Module1.DestructPose(ptr6);
-                Module1.delete(ptr6);
+                Module1.DestructPose(lpMousePoseOne);
+                Module1.delete(lpMousePoseOne);
                 this.mpMousePoseOne = null;
             }
-            Pose3d* ptr8 = this.mpMousePoseTwo;
-            if (ptr8 != null)
+            Pose3d* lpMousePoseTwo = this.mpMousePoseTwo;
+            if (lpMousePoseTwo != null)
             {
-                Module1.DestructPose(ptr8);
-                Module1.delete(ptr8);
+                Module1.DestructPose(lpMousePoseTwo);
+                Module1.delete(lpMousePoseTwo);
                 this.mpMousePoseTwo = null;
             }
-            Pose3d* ptr10 = this.mpMouseViewpointPoseOne;
-            if (ptr10 != null)
+            Pose3d* lpMouseViewpointPoseOne = this.mpMouseViewpointPoseOne;
+            if (lpMouseViewpointPoseOne != null)
             {
-                Module1.DestructPose(ptr10);
-                Module1.delete(ptr10);
+                Module1.DestructPose(lpMouseViewpointPoseOne);
+                Module1.delete(lpMouseViewpointPoseOne);
                 this.mpMouseViewpointPoseOne = null;
             }
-            Pose3d* ptr12 = this.mpMouseViewpointPoseTwo;
-            if (ptr12 != null)
+            Pose3d* lpMouseViewpointPoseTwo = this.mpMouseViewpointPoseTwo;
+            if (lpMouseViewpointPoseTwo != null)
             {
-                Module1.DestructPose(ptr12);
-                Module1.delete(ptr12);
+                Module1.DestructPose(lpMouseViewpointPoseTwo);
+                Module1.delete(lpMouseViewpointPoseTwo);
                 this.mpMouseViewpointPoseTwo = null;
             }
         }
