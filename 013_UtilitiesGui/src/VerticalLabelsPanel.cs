@@ -67,14 +67,12 @@ namespace UtilitiesGui
         internal void UpdateLayout()
         {
             if (Labels != null) {
-                VerticalLabel lpLabel;
                 Int32 liHeightAccu = 0;
 
                 //Limpia los controles de interface
                 this.Controls.Clear();
                 //Verifica el alto de cada uno de los PictureLabel
-                foreach (VerticalLabel tempLoopVar_lpLabel in Labels) {
-                    lpLabel = tempLoopVar_lpLabel;
+                foreach (VerticalLabel lpLabel in Labels) {
                     if (lpLabel.Available) {
                         lpLabel.Size = new Size(Width, Math.Max(mDefaultLabelHeight, lpLabel.MinimumHeight));
                         //Verifica de donde debe partir para dibujar el texto.
@@ -100,8 +98,7 @@ namespace UtilitiesGui
 
                 Int32 liTop = 0;
                 if (liHeightAccu < Height) {
-                    foreach (VerticalLabel tempLoopVar_lpLabel in Labels) {
-                        lpLabel = tempLoopVar_lpLabel;
+                    foreach (VerticalLabel lpLabel in Labels) {
                         if (lpLabel.Available) {
                             lpLabel.Top = liTop;
                             liTop = lpLabel.Height + liTop + 1;
@@ -113,8 +110,7 @@ namespace UtilitiesGui
                     // includes unavailable labels, and an empty collection is never reached here
                     // because the total is then -1, which is below Height.
                     int liLabelHeight = Height / Labels.Count - 1;
-                    foreach (VerticalLabel tempLoopVar_lpLabel in Labels) {
-                        lpLabel = tempLoopVar_lpLabel;
+                    foreach (VerticalLabel lpLabel in Labels) {
                         if (lpLabel.Available) {
                             lpLabel.Top = liTop;
                             lpLabel.Height = liLabelHeight;
