@@ -210,9 +210,8 @@ namespace TrackingGui
                     // The upper gloss covers half of the inset height, rounded down. A 20-pixel
                     // thumb gives an 18-pixel inset and a 9-row upper half.
                     rectangle2.Height = (int)Math.Floor((double)(rectangle1.Height / 2));
-                    int num2 = rectangle2.Width + 1;
                     // The extra pixel of width makes the fill reach the inset's right edge.
-                    rectangle2.Width = num2;
+                    rectangle2.Width = rectangle2.Width + 1;
                     LinearGradientBrush brush1 = new LinearGradientBrush(rectangle2, mpThumbColors[nState, 1], mpThumbColors[nState, 2], LinearGradientMode.Vertical);
                     ppGraphics.FillRectangle(brush1, rectangle2);
 
@@ -387,8 +386,7 @@ namespace TrackingGui
                     rectangle1.Inflate(-1, -1);
                     Rectangle rectangle2 = rectangle1;
                     rectangle2.Height = (int)Math.Floor((double)(rectangle1.Height / 2));
-                    int num2 = rectangle2.Width + 1;
-                    rectangle2.Width = num2;
+                    rectangle2.Width = rectangle2.Width + 1;
                     LinearGradientBrush brush1 = new LinearGradientBrush(rectangle2, mpThumbColors[nState, 1], mpThumbColors[nState, 2], LinearGradientMode.Vertical);
                     ppGraphics.FillRectangle(brush1, rectangle2);
 
@@ -531,8 +529,7 @@ namespace TrackingGui
                         // The inner face is inset one pixel from each side so the side borders
                         // stay visible.
                         pRectangle2.Inflate(-1, 0);
-                        int num2 = pRectangle2.Y + 1;
-                        pRectangle2.Y = num2;
+                        pRectangle2.Y = pRectangle2.Y + 1;
                         // The upper face fill starts one row below the top border and covers half
                         // the button height. A 17-pixel button gives 8 rows.
                         pRectangle2.Height = (int)Math.Ceiling((double)(pRectangle.Height / 2));
