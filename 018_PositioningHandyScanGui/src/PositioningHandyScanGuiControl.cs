@@ -451,9 +451,7 @@ namespace PositioningHandyScanGui
 
 			if (lpSet1 != (tsai.Points*) 0) {
 
-				tsai.Points* lpPoints = lpSet1;
-
-				Module1.delete_Points(lpPoints);
+				Module1.delete_Points(lpSet1);
 
 				mpSet1 = (tsai.Points*) 0;
 			}
@@ -462,9 +460,7 @@ namespace PositioningHandyScanGui
 
 			if (lpSet2 != (tsai.Points*) 0) {
 
-				tsai.Points* lpPoints = lpSet2;
-
-				Module1.delete_Points(lpPoints);
+				Module1.delete_Points(lpSet2);
 
 				mpSet2 = (tsai.Points*) 0;
 			}
@@ -473,9 +469,7 @@ namespace PositioningHandyScanGui
 
 			if (lpModel != (PositioningModel*) 0) {
 
-				PositioningModel* lpPoints = lpModel;
-
-				Module1.delete_PositioningModel(lpPoints);
+				Module1.delete_PositioningModel(lpModel);
 
 				mpPositioningModel = (PositioningModel*) 0;
 			}
@@ -484,9 +478,7 @@ namespace PositioningHandyScanGui
 
 			if (lpPose != (Pose3d*) 0) {
 
-				Pose3d* lpPoints = lpPose;
-
-				Module1.delete_Pose3d(lpPoints);
+				Module1.delete_Pose3d(lpPose);
 
 				mpPose = (Pose3d*) 0;
 			}
