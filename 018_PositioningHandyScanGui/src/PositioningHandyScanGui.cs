@@ -15,7 +15,7 @@ namespace PositioningHandyScanGui
     #region Constructors and Destructors
 
     /// <summary>
-    /// mFlag is set only after the control is created and its event is wired. If either step
+    /// lSucceeded is set only after the control is created and its event is wired. If either step
     /// throws, the finally block disposes the base before the exception propagates, so a half-built
     /// object does not keep base resources.
     /// </summary>
@@ -24,7 +24,7 @@ namespace PositioningHandyScanGui
       mpControl=null;
       mpAiconControl=null;
       mpProcess=null;
-      bool mFlag = false;
+      bool lSucceeded = false;
       try
       {
         mpControl= new PositioningHandyScanGuiControl();
@@ -34,11 +34,11 @@ namespace PositioningHandyScanGui
         mpControl.CreateAiconModelRequested += new PositioningHandyScanGuiControl.CreateAiconModelRequestedDelegate(this.mpControl_CreateAiconModelRequested);
         mpControl.EditAiconModelRequested += new PositioningHandyScanGuiControl.EditAiconModelRequestedDelegate(this.mpControl_EditAiconModelRequested);
         mpControl.ResetAiconModelRequested += new PositioningHandyScanGuiControl.ResetAiconModelRequestedDelegate(this.mpControl_ResetAiconModelRequested);
-        mFlag = true; 
+        lSucceeded = true; 
       }
       finally 
       {
-        if (!mFlag)
+        if (!lSucceeded)
           base.Dispose(true);
       }
     }//PositioningHandyScanGui() 
