@@ -19,7 +19,7 @@ public partial class AcquisitionHandyScanGui : ProcessGui.AcquisitionGuiBase
     mpProcess = null;
 
     // 'this' call may throw an exception so initialize resource manager early
-    bool vDispose = false;
+    bool vSucceeded = false;
 
     try
     {
@@ -38,13 +38,13 @@ public partial class AcquisitionHandyScanGui : ProcessGui.AcquisitionGuiBase
       mpSensorConfigurationControl.ParametersChanged += new ParametersChangedDelegate( mpControl_ParametersChanged );
       mpSensorConfigurationControl.PreviewModeChanged += new PreviewModeChangedDelegate( mpControl_PreviewModeChanged );
 
-      vDispose = true;
+      vSucceeded = true;
     }
     finally
     {
       // Any exception while building the child controls disposes the base before the exception
       // propagates.
-      if( !vDispose ) base.Dispose( true );
+      if( !vSucceeded ) base.Dispose( true );
     }
   } // AcquisitionHandyScanGui.ctor
 

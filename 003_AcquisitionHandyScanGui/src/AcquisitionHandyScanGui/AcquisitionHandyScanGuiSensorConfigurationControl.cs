@@ -80,7 +80,7 @@ namespace AcquisitionHandyScanGui
       mpProcess = null;
 
       // 'this' call may throw an exception so initialize resource manager early
-      bool vDispose = false;
+      bool vSucceeded = false;
       
       try
       {
@@ -96,11 +96,11 @@ namespace AcquisitionHandyScanGui
 
         // Reached only when every step succeeded; any exception above leaves this false and
         // triggers disposal.
-        vDispose = true;
+        vSucceeded = true;
       }
       finally
       {
-        if( !vDispose ) base.Dispose( true );
+        if( !vSucceeded ) base.Dispose( true );
       }
     } // AcquisitionHandyScanGuiSensorConfigurationControl.ctor
 
