@@ -1209,7 +1209,7 @@ namespace ImageDisplay
 			Lock();
 
 			mpImageToolTip.RemoveAll();
-			int mPixelSum;
+			int pixelCount;
 			int i, k, m;
 
 			int width = mpImageBitmap[mCurrentSelection].Width;
@@ -1237,10 +1237,10 @@ namespace ImageDisplay
 					int endX = (int)Math.Ceiling( Math.Max( mMouseDownPositionX, mMousePositionX ) ) - startX;
 					int endY = (int)Math.Ceiling( Math.Max( mMouseDownPositionY, mMousePositionY ) ) - startY;
 
-					double mPixelCount = 0;
-					double mColorSumR = 0;
-					double mColorSumG = 0;
-					double mColorSumB = 0;
+					double valueSum = 0;
+					double colorSumR = 0;
+					double colorSumG = 0;
+					double colorSumB = 0;
 
 					k = startY;
 					m = endY + startY;
@@ -1250,7 +1250,7 @@ namespace ImageDisplay
 						i = endX + startX;
 						// Row offset into the 8-bit buffer, assuming one byte per pixel and a row
 						// length equal to the bitmap stride.
-						int mWidthDif = startY * bitmapData.Stride;
+						int rowOffset = startY * bitmapData.Stride;
 						do
 						{
 							int j = startX;
@@ -1258,31 +1258,31 @@ namespace ImageDisplay
 							{
 								do
 								{
-									// mPixelCount accumulates the raw index values, not a count.
-									// The pixel count used for averaging is mPixelSum below.
-									mPixelCount += pixels[mWidthDif + j];
+									// valueSum accumulates the raw index values, not a count.
+									// The pixel count used for averaging is pixelCount below.
+									valueSum += pixels[rowOffset + j];
 
-									mColorSumR += mpImageBitmap[mCurrentSelection].GetPixel(j, k).R;
-									mColorSumG += mpImageBitmap[mCurrentSelection].GetPixel(j, k).G;
-									mColorSumB += mpImageBitmap[mCurrentSelection].GetPixel(j, k).B;
+									colorSumR += mpImageBitmap[mCurrentSelection].GetPixel(j, k).R;
+									colorSumG += mpImageBitmap[mCurrentSelection].GetPixel(j, k).G;
+									colorSumB += mpImageBitmap[mCurrentSelection].GetPixel(j, k).B;
 								}
 								while (++j < i);
 							}
 							++k;
-							mWidthDif += bitmapData.Stride;
+							rowOffset += bitmapData.Stride;
 						}
 						while(k < m);
 					}
 
 					// This product is never zero here. The more-than-2 test on each axis makes the
 					// ceiling minus the floor at least 3, so a 3x3 drag divides by 9.
-					mPixelSum = endY * endX;
+					pixelCount = endY * endX;
 					// Each sum is truncated to int before the division, so the shown averages are
 					// rounded down.
-					info = "Average Value : " + (int)mPixelCount / mPixelSum
-						+ " ( R: " + (int)mColorSumR / mPixelSum + ", "
-						+ "G: " + (int)mColorSumG / mPixelSum + ", "
-						+ "B: " + (int)mColorSumB / mPixelSum + ")";
+					info = "Average Value : " + (int)valueSum / pixelCount
+						+ " ( R: " + (int)colorSumR / pixelCount + ", "
+						+ "G: " + (int)colorSumG / pixelCount + ", "
+						+ "B: " + (int)colorSumB / pixelCount + ")";
 				}
 				else
 				{
