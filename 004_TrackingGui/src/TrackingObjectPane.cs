@@ -723,7 +723,7 @@ namespace TrackingGui
                 }
 
                 // update the size of the controls
-                int mGraphHeight = mMinimumGraphHeight; // start with the minimum height
+                int lGraphHeight = mMinimumGraphHeight; // start with the minimum height
                 int lMaxGraph;
                 if (lGraphShow > 0 && lRotationGraphShow > 0)
                 {
@@ -745,11 +745,11 @@ namespace TrackingGui
                     {
                         // The minus 1 leaves a pixel in hand, so integer rounding cannot push the
                         // last graph past the panel.
-                        mGraphHeight = (mpGraphPanel.Height - mpRotationTitleLabel.Height) / lGraphCount - 1;
+                        lGraphHeight = (mpGraphPanel.Height - mpRotationTitleLabel.Height) / lGraphCount - 1;
                     }
                     else
                     {
-                        mGraphHeight = (mpGraphPanel.Height) / lGraphCount - 1;
+                        lGraphHeight = (mpGraphPanel.Height) / lGraphCount - 1;
                     }
                 }
                 // update the size of the graph
@@ -760,7 +760,7 @@ namespace TrackingGui
                     if (lControl.GetType() == typeof(TrackingPane))
                     {
                         // force update to the size of the graph
-                        lControl.Height = mGraphHeight;
+                        lControl.Height = lGraphHeight;
                     }
                 }
                 // force update to the layout

@@ -526,12 +526,12 @@ namespace TrackingGui
 			var gridAxisValueColor = Color.Black;
 			DrawHorizontalAxisValue(theGraphics, gridAxisValueColor);
 
-			var mGridVerticalColor = Color.Gray;
-			var mVerticalAxisColor = Color.Black;
-			DrawVerticalAxis(theGraphics, mVerticalAxisColor, mGridVerticalColor);
+			var gridVerticalColor = Color.Gray;
+			var verticalAxisColor = Color.Black;
+			DrawVerticalAxis(theGraphics, verticalAxisColor, gridVerticalColor);
 
-			var mVerticalValueColor = Color.Black;
-			DrawVerticalAxisValue(theGraphics, mVerticalValueColor);
+			var verticalValueColor = Color.Black;
+			DrawVerticalAxisValue(theGraphics, verticalValueColor);
 
 			var selectedTimeColor = Color.Black;
 			// Drawing order sets the layering. The undetected boxes sit under the grid and axes,
