@@ -259,16 +259,16 @@ namespace AcquisitionHandyScanGui
         {
             // A fraction of the track bar range, formatted with "0 %", which multiplies by 100.
             // For example, 37 of Maximum 100 shows as "37 %".
-            double mPower = (double)mpLaserPowerTrackBar.Value / (double)mpLaserPowerTrackBar.Maximum;
+            double lPower = (double)mpLaserPowerTrackBar.Value / (double)mpLaserPowerTrackBar.Maximum;
 
-            mpLaserPowerTextBox.Text = @mPower.ToString(@"0 %");
+            mpLaserPowerTextBox.Text = lPower.ToString(@"0 %");
             raise_ParametersChanged();
         }
         private void mpLightingPowerTrackBar_Scroll(object sender, EventArgs e)
         {
-            double mPower = (double)mpLightingPowerTrackBar.Value / (double)mpLightingPowerTrackBar.Maximum;
+            double lPower = (double)mpLightingPowerTrackBar.Value / (double)mpLightingPowerTrackBar.Maximum;
 
-            mpLightingPowerTextBox.Text = @mPower.ToString(@"0 %");
+            mpLightingPowerTextBox.Text = lPower.ToString(@"0 %");
             raise_ParametersChanged();
         }
 
@@ -278,10 +278,10 @@ namespace AcquisitionHandyScanGui
             // combo box is left unchanged.
             if (mpCameraSerialNumberListView.SelectedIndices.Count >= 1)
             {
-                int mIndex = mpCameraSerialNumberListView.SelectedIndices[0];
+                int lIndex = mpCameraSerialNumberListView.SelectedIndices[0];
                 mUpdating = true;
                 // Column 1 of each row holds the serial number.
-                mpCameraSerialNumberComboBox.Text = mpCameraSerialNumberListView.Items[mIndex].SubItems[1].Text;
+                mpCameraSerialNumberComboBox.Text = mpCameraSerialNumberListView.Items[lIndex].SubItems[1].Text;
                 mUpdating = false;
             }
         }
@@ -296,8 +296,8 @@ namespace AcquisitionHandyScanGui
             // kept in the combo box and no change is raised.
             if (!mUpdating && mpCameraSerialNumberListView.SelectedIndices.Count >= 1)
             {
-                int mIndex = mpCameraSerialNumberListView.SelectedIndices[0];
-                mpCameraSerialNumberListView.Items[mIndex].SubItems[1].Text = mpCameraSerialNumberComboBox.Text;
+                int lIndex = mpCameraSerialNumberListView.SelectedIndices[0];
+                mpCameraSerialNumberListView.Items[lIndex].SubItems[1].Text = mpCameraSerialNumberComboBox.Text;
                 raise_ParametersChanged();
             }
         }
@@ -305,8 +305,8 @@ namespace AcquisitionHandyScanGui
         {
             if (!mUpdating && mpCameraSerialNumberListView.SelectedIndices.Count >= 1)
             {
-                int mIndex = mpCameraSerialNumberListView.SelectedIndices[0];
-                mpCameraSerialNumberListView.Items[mIndex].SubItems[1].Text = mpCameraSerialNumberComboBox.Text;
+                int lIndex = mpCameraSerialNumberListView.SelectedIndices[0];
+                mpCameraSerialNumberListView.Items[lIndex].SubItems[1].Text = mpCameraSerialNumberComboBox.Text;
                 raise_ParametersChanged();
             }
         }
