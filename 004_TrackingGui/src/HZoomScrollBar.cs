@@ -809,9 +809,9 @@ namespace TrackingGui
             // Handles are half the thumb height but at least 12 pixels, centred vertically.
             // Example: thumb height 16 gives 12 high at Y offset 8-6 = 2.
             int lLeftThumbHandleHeight = Math.Max(mThumbRectangle.Height / 2, 12);
-            int lCtrHL = (mThumbRectangle.Height / 2);
-            int lCtrThlL = (lLeftThumbHandleHeight / 2);
-            lLeftThumbHandleY = lCtrHL - lCtrThlL;
+            int lThumbHalfHeight = (mThumbRectangle.Height / 2);
+            int lHandleHalfHeight = (lLeftThumbHandleHeight / 2);
+            lLeftThumbHandleY = lThumbHalfHeight - lHandleHalfHeight;
             lLeftThumbHandleY += mThumbRectangle.Y;
             lpRect = new Rectangle(
                 mThumbRectangle.X,
