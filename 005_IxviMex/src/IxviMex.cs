@@ -36,7 +36,7 @@ namespace IxviMex
 		/// </summary>
 		public override void SetEnabled()
 		{
-			bool flag2;
+			bool lEnabled;
 			switch (GetGuiState())
 			{
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped:
@@ -45,26 +45,26 @@ namespace IxviMex
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.Probing:
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.ProbeCalibration:
 			{
-				flag2 = true;
+				lEnabled = true;
 				break;
 			}
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.Tracking:
 			{
-				flag2 = GetTrackerManagerGui().IsProbingStarted();
+				lEnabled = GetTrackerManagerGui().IsProbingStarted();
 				break;
 			}
 			default:
 			{
-				flag2 = false;
+				lEnabled = false;
 				break;
 			}
 			}
 			global::XPExplorerBar.Expando expando = mpExpando;
 			// The property is written only when it changes, so an unchanged state does not cause a
 			// redundant layout or repaint of the expando.
-			if (expando.Enabled != flag2)
+			if (expando.Enabled != lEnabled)
 			{
-				expando.Enabled = flag2;
+				expando.Enabled = lEnabled;
 			}
 		}
 
@@ -78,8 +78,8 @@ namespace IxviMex
 		{
 			// The non-short-circuit & is used here, so both the support check and the state check
 			// always run.
-			bool flag2 = GetConfigurationGuiForm().IsProbingSupported() & GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled;
-			bool num;
+			bool lVisible = GetConfigurationGuiForm().IsProbingSupported() & GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled;
+			bool lProbingDisplay;
 			switch (GetDisplayType())
 			{
 			case ConfigurationGui.DisplayType.Feature:
@@ -88,47 +88,47 @@ namespace IxviMex
 			case ConfigurationGui.DisplayType.Entity:
 			case ConfigurationGui.DisplayType.Project:
 			{
-				num = true;
+				lProbingDisplay = true;
 				break;
 			}
 			default:
 			{
-				num = false;
+				lProbingDisplay = false;
 				break;
 			}
 			}
-			flag2 = flag2 & num;
-			bool num2;
+			lVisible = lVisible & lProbingDisplay;
+			bool lProbeConfigurationState;
 			switch (GetGuiState())
 			{
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.TrackerCalibration:
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.Probing:
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.ProbeCalibration:
 			{
-				num2 = true;
+				lProbeConfigurationState = true;
 				break;
 			}
 			default:
 			{
-				num2 = false;
+				lProbeConfigurationState = false;
 				break;
 			}
 			}
 			// The configuration states force the panel visible even when probing is not supported.
-			flag2 = flag2 | num2;
-			bool flag = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Tracking && GetTrackerManagerGui().IsProbingStarted();
-			flag2 = flag2 | flag;
+			lVisible = lVisible | lProbeConfigurationState;
+			bool lProbingInTracking = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Tracking && GetTrackerManagerGui().IsProbingStarted();
+			lVisible = lVisible | lProbingInTracking;
 			global::XPExplorerBar.Expando expando = mpExpando;
-			if (expando.Visible != flag2)
+			if (expando.Visible != lVisible)
 			{
-				expando.Visible = flag2;
+				expando.Visible = lVisible;
 			}
 			// Available is kept equal to Visible, so a hidden panel also gives up its place in the
 			// task pane layout.
 			global::XPExplorerBar.Expando expando2 = mpExpando;
-			if (expando2.Available != flag2)
+			if (expando2.Available != lVisible)
 			{
-				expando2.Available = flag2;
+				expando2.Available = lVisible;
 			}
 		}
 	}
@@ -197,48 +197,48 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool flag2;
+			bool lEnabled;
 			switch (GetGuiState())
 			{
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped:
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled:
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.RigidBodyCreation:
 			{
-				flag2 = true;
+				lEnabled = true;
 				break;
 			}
 			default:
 			{
-				flag2 = false;
+				lEnabled = false;
 				break;
 			}
 			}
 			global::XPExplorerBar.Expando expando = mpExpando;
-			if (expando.Enabled != flag2)
+			if (expando.Enabled != lEnabled)
 			{
-				expando.Enabled = flag2;
+				expando.Enabled = lEnabled;
 			}
 		}
 
 		public override void SetVisible()
 		{
-			bool flag2;
+			bool lStateAllows;
 			switch (GetGuiState())
 			{
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped:
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled:
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.RigidBodyCreation:
 			{
-				flag2 = true;
+				lStateAllows = true;
 				break;
 			}
 			default:
 			{
-				flag2 = false;
+				lStateAllows = false;
 				break;
 			}
 			}
-			bool flag3;
+			bool lTrackingModelDisplay;
 			switch (GetDisplayType())
 			{
 			case ConfigurationGui.DisplayType.TrackingModel:
@@ -246,24 +246,24 @@ namespace IxviMex
 			case ConfigurationGui.DisplayType.TrackingModelFeature:
 			case ConfigurationGui.DisplayType.TrackingSequenceModelFeature:
 			{
-				flag3 = true;
+				lTrackingModelDisplay = true;
 				break;
 			}
 			default:
 			{
-				flag3 = false;
+				lTrackingModelDisplay = false;
 				break;
 			}
 			}
 			// Visible and Available come from the same two flags, so they never differ after this
 			// method runs.
-			bool visible = flag2 && flag3;
+			bool visible = lStateAllows && lTrackingModelDisplay;
 			global::XPExplorerBar.Expando expando = mpExpando;
 			if (expando.Visible != visible)
 			{
 				expando.Visible = visible;
 			}
-			bool available = flag2 && flag3;
+			bool available = lStateAllows && lTrackingModelDisplay;
 			global::XPExplorerBar.Expando expando2 = mpExpando;
 			if (expando2.Available != available)
 			{
@@ -528,25 +528,25 @@ namespace IxviMex
 
 		public override void SetEnabled()
 		{
-			bool flag2;
+			bool lEnabled;
 			switch (GetGuiState())
 			{
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.Stopped:
 			case ConfigurationGui.ConfigurationGuiForm.GuiState.AllEnabled:
 			{
-				flag2 = true;
+				lEnabled = true;
 				break;
 			}
 			default:
 			{
-				flag2 = false;
+				lEnabled = false;
 				break;
 			}
 			}
 			global::XPExplorerBar.Expando expando = mpExpando;
-			if (expando.Enabled != flag2)
+			if (expando.Enabled != lEnabled)
 			{
-				expando.Enabled = flag2;
+				expando.Enabled = lEnabled;
 			}
 		}
 
@@ -556,8 +556,8 @@ namespace IxviMex
 		/// </summary>
 		public override void SetVisible()
 		{
-			bool flag = GetDisplayType() == ConfigurationGui.DisplayType.Project;
-			bool visible = GetConfigurationGuiForm().IsScanValid() & flag;
+			bool lProjectDisplay = GetDisplayType() == ConfigurationGui.DisplayType.Project;
+			bool visible = GetConfigurationGuiForm().IsScanValid() & lProjectDisplay;
 			global::XPExplorerBar.Expando expando = mpExpando;
 			if (expando.Visible != visible)
 			{

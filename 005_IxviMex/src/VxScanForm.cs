@@ -532,7 +532,7 @@ namespace IxviMex
 			// half-built form before the exception reaches the caller. A scan that is not valid
 			// still sets the flag, so the form is kept; it just skips the viewpoint and display
 			// setup.
-			bool flag = false;
+			bool lConstructed = false;
 			try
 			{
 				// Global definitions are created first in every constructor, before InitializeForm
@@ -543,7 +543,7 @@ namespace IxviMex
 				// Otherwise the form stays up with whatever state InitializeForm left.
 				if (!mpConfigurationGuiForm.IsScanValid())
 				{
-					flag = true;
+					lConstructed = true;
 				}
 				else
 				{
@@ -552,12 +552,12 @@ namespace IxviMex
 					GetVxScanViewer().UpdateViewpointScanCommand(ResetViewpoint.None);
 					GetSelectionManager().SetDisplayType(DisplayType.Project);
 					UpdateHelpProvider();
-					flag = true;
+					lConstructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!lConstructed)
 				{
 					base.Dispose(true);
 				}
@@ -572,7 +572,7 @@ namespace IxviMex
 			: base()
 		{
 
-			bool flag = false;
+			bool lConstructed = false;
 			try
 			{
 				CreateGlobalDefinitions.CreateGlobalDefinition();
@@ -583,7 +583,7 @@ namespace IxviMex
 				if (pIsTemplate)
 				{
 					mpConfigurationGuiForm.ConfigureSessionWithTemplate(ppFileName, true);
-					flag = true;
+					lConstructed = true;
 				}
 				else
 				{
@@ -594,20 +594,20 @@ namespace IxviMex
 					// scan, and an invalid one still keeps the form alive.
 					if (!mpConfigurationGuiForm.IsScanValid())
 					{
-						flag = true;
+						lConstructed = true;
 					}
 					else
 					{
 						GetVxScanViewer().UpdateViewpointScanCommand(ResetViewpoint.None);
 						GetSelectionManager().SetDisplayType(DisplayType.Project);
 						UpdateHelpProvider();
-						flag = true;
+						lConstructed = true;
 					}
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!lConstructed)
 				{
 					base.Dispose(true);
 				}
@@ -622,7 +622,7 @@ namespace IxviMex
 			: base()
 		{
 
-			bool flag = false;
+			bool lConstructed = false;
 			try
 			{
 				CreateGlobalDefinitions.CreateGlobalDefinition();
@@ -633,11 +633,11 @@ namespace IxviMex
 				// together on this path.
 				CloseSplashScreen();
 				Show();
-				flag = true;
+				lConstructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!lConstructed)
 				{
 					base.Dispose(true);
 				}

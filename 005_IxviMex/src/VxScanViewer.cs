@@ -1380,10 +1380,10 @@ namespace IxviMex
 					// The handler is detached before disposal so that a disposed wrapper can never
 					// call back into this viewer.
 					mpFeaturesSelection2D.SelectionConfirmed -= new Selection2dWrapper.SelectionConfirmedDelegate(this.mpSelection2D_SelectionConfirmed);
-					IDisposable lpObject2 = mpFeaturesSelection2D;
-					if (lpObject2 != null)
+					IDisposable lpFeaturesSelection = mpFeaturesSelection2D;
+					if (lpFeaturesSelection != null)
 					{
-						lpObject2.Dispose();
+						lpFeaturesSelection.Dispose();
 					}
 					mpFeaturesSelection2D = null;
 				}
@@ -1393,10 +1393,10 @@ namespace IxviMex
 				if (!mpSurfaceSelection2D.IsSelectionActive() || mpSurfaceSelection2D.IsSelectionConfirmed())
 				{
 					mpSurfaceSelection2D.SelectionConfirmed -= new Selection2dWrapper.SelectionConfirmedDelegate(this.mpSelection2D_SelectionConfirmed);
-					IDisposable lpObject3 = mpSurfaceSelection2D;
-					if (lpObject3 != null)
+					IDisposable lpSurfaceSelection = mpSurfaceSelection2D;
+					if (lpSurfaceSelection != null)
 					{
-						lpObject3.Dispose();
+						lpSurfaceSelection.Dispose();
 					}
 					mpSurfaceSelection2D = null;
 				}
@@ -1481,41 +1481,41 @@ namespace IxviMex
 			// features-manipulation key to be up.
 			bool lVolumeManipultaionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface ? true : false;
 			lVolumeManipultaionEnabled = mpVxScanForm.GetSurfaceParameters().IsMovingVolume() && lVolumeManipultaionEnabled;
-			int lFlag0;
+			int lMoveObjectKeyUp;
 			if (mpViewer.GetViewerMouseManager().GetSpecialKeyPressed() == mpViewer.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.MoveObject))
 			{
-				lFlag0 = 0;
+				lMoveObjectKeyUp = 0;
 			}
 			else
 			{
-				lFlag0 = 1;
+				lMoveObjectKeyUp = 1;
 			}
-			lVolumeManipultaionEnabled = lVolumeManipultaionEnabled && lFlag0 != 0;
+			lVolumeManipultaionEnabled = lVolumeManipultaionEnabled && lMoveObjectKeyUp != 0;
 			bool lClippingPlaneManipulationEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface ? true : false;
 			lClippingPlaneManipulationEnabled = mpVxScanForm.GetSurfaceParameters().IsMovingClippingPlanes() && lClippingPlaneManipulationEnabled;
 			bool lTextureProjectionPrimitiveManipulationEnabled = mpVxScanForm.GetTextureParameters().IsMovingTextureProjectionPrimitive();
-			int lFlag;
+			int lNoVolumeManipulation;
 			if (lVolumeManipultaionEnabled)
 			{
-				lFlag = 0;
+				lNoVolumeManipulation = 0;
 			}
 			else
 			{
-				lFlag = 1;
+				lNoVolumeManipulation = 1;
 			}
 			// Texture projection manipulation is used only when neither volume nor clipping-plane
 			// manipulation applies.
-			lTextureProjectionPrimitiveManipulationEnabled = lTextureProjectionPrimitiveManipulationEnabled && lFlag != 0;
-			int lFlag2;
+			lTextureProjectionPrimitiveManipulationEnabled = lTextureProjectionPrimitiveManipulationEnabled && lNoVolumeManipulation != 0;
+			int lNoClippingPlaneManipulation;
 			if (lClippingPlaneManipulationEnabled)
 			{
-				lFlag2 = 0;
+				lNoClippingPlaneManipulation = 0;
 			}
 			else
 			{
-				lFlag2 = 1;
+				lNoClippingPlaneManipulation = 1;
 			}
-			lTextureProjectionPrimitiveManipulationEnabled = lTextureProjectionPrimitiveManipulationEnabled && lFlag2 != 0;
+			lTextureProjectionPrimitiveManipulationEnabled = lTextureProjectionPrimitiveManipulationEnabled && lNoClippingPlaneManipulation != 0;
 			// If volume and clipping planes are both being moved, neither wins and manipulation is
 			// disabled.
 			if (lVolumeManipultaionEnabled)
