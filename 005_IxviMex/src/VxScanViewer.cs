@@ -933,16 +933,16 @@ namespace IxviMex
 				lSurfaceParametersChanged = mpVxScanForm.GetSurfaceParameters().IsMovingClippingPlanes() || lSurfaceParametersChanged;
 				if (mpVxScanForm.GetParametersManager().IsSurfaceParametersChanged())
 				{
-					int lFlag;
+					int lManualVolumeWithoutCurves;
 					if (mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface && !mpVxScanForm.GetSurfaceParameters().GetUseAutomaticVolumePositioning() && mpVxScanForm.GetConfigurationGuiForm().IsCurveArrayEmpty())
 					{
-						lFlag = 1;
+						lManualVolumeWithoutCurves = 1;
 					}
 					else
 					{
-						lFlag = 0;
+						lManualVolumeWithoutCurves = 0;
 					}
-					lSurfaceParametersChanged = lSurfaceParametersChanged || lFlag != 0;
+					lSurfaceParametersChanged = lSurfaceParametersChanged || lManualVolumeWithoutCurves != 0;
 				}
 				if (lSurfaceParametersChanged)
 				{
@@ -1550,24 +1550,24 @@ namespace IxviMex
 		private bool UpdateMoveMode(bool pKeyDown)
 		{
 			bool lUpdateGui = false;
-			int lFlag;
+			int lMoveObjectKeyPressed;
 			if (mpViewer.GetViewerMouseManager().GetSpecialKeyPressed() == mpViewer.GetViewerMouseManager().GetSpecialKeyCode(ModifierKey.MoveObject))
 			{
-				lFlag = 1;
+				lMoveObjectKeyPressed = 1;
 			}
 			else
 			{
-				lFlag = 0;
+				lMoveObjectKeyPressed = 0;
 			}
 			// The move-object mode is switched on only when this is a key-down event and the
 			// pressed special key is the one mapped to FEATURES_MANIPULATION_MODEL. A key-up, or
 			// any other key, leaves this false, and that path turns the mode back off.
-			bool lTheEqualMode = (pKeyDown ? 1 : 0) != 0 && lFlag != 0;
+			bool lMoveObjectKeyDown = (pKeyDown ? 1 : 0) != 0 && lMoveObjectKeyPressed != 0;
 			// Only one kind of selection is handled per event. Features take priority over
 			// surface, and surface over facets, in the same order used by GetActionText.
 			if (this.IsFeature2dSelectionEnabled())
 			{
-				if (lTheEqualMode && !mpVxScanForm.IsFeaturesMoveObjectModeEnabled())
+				if (lMoveObjectKeyDown && !mpVxScanForm.IsFeaturesMoveObjectModeEnabled())
 				{
 					mpVxScanForm.EnableFeaturesMoveObjectMode();
 					mMoveObjectChanged = true;
@@ -1582,7 +1582,7 @@ namespace IxviMex
 			}
 			else if (this.IsSurface2dSelectionEnabled())
 			{
-				if (lTheEqualMode && !mpVxScanForm.IsSurfaceMoveObjectModeEnabled())
+				if (lMoveObjectKeyDown && !mpVxScanForm.IsSurfaceMoveObjectModeEnabled())
 				{
 					mpVxScanForm.EnableSurfaceMoveObjectMode();
 					mMoveObjectChanged = true;
@@ -1597,7 +1597,7 @@ namespace IxviMex
 			}
 			else if (this.IsFacets2dSelectionEnabled())
 			{
-				if (lTheEqualMode && !mpVxScanForm.IsFacetsMoveObjectModeEnabled())
+				if (lMoveObjectKeyDown && !mpVxScanForm.IsFacetsMoveObjectModeEnabled())
 				{
 					mpVxScanForm.EnableFacetsMoveObjectMode();
 					mMoveObjectChanged = true;
@@ -1612,7 +1612,7 @@ namespace IxviMex
 			}
 			// A stale selection is cleared only when move mode was just entered. Leaving move mode
 			// keeps the selection.
-			if (lTheEqualMode && lUpdateGui)
+			if (lMoveObjectKeyDown && lUpdateGui)
 			{
 				this.ClearSelection(true);
 			}
@@ -1626,8 +1626,8 @@ namespace IxviMex
 			// a rigid body is being created, provided the selection manager says feature selection
 			// is possible.
 			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Feature ? true : false;
-			int lFlag = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features ? 1 : 0;
-			lIsSelectionEnabled = (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted() || lIsSelectionEnabled ? 1 : 0) != 0 || lFlag != 0;
+			int lFeaturesDisplay = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Features ? 1 : 0;
+			lIsSelectionEnabled = (mpVxScanForm.GetTrackerManagerGui().IsRigidBodyCreationStarted() || lIsSelectionEnabled ? 1 : 0) != 0 || lFeaturesDisplay != 0;
 			return (mpVxScanForm.GetSelectionManager().GetFeaturesSelection().IsFeaturesSelectionPossible() && lIsSelectionEnabled ? 1 : 0) != 0;
 		}
 
@@ -1635,24 +1635,24 @@ namespace IxviMex
 		private bool IsSurface2dSelectionEnabled()
 		{
 			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Surface ? true : false;
-			int lFlag = mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves ? 1 : 0;
-			return (lIsSelectionEnabled && lFlag != 0 ? 1 : 0) != 0;
+			int lFitAllCurves = mpVxScanForm.GetSurfaceParameters().GetFitVolumeMode() == ConfigurationGui.UserParametersBase.FitVolumeMode.FitAllCurves ? 1 : 0;
+			return (lIsSelectionEnabled && lFitAllCurves != 0 ? 1 : 0) != 0;
 		}
 
 
 		private bool IsFacets2dSelectionEnabled()
 		{
 			bool lIsSelectionEnabled = mpVxScanForm.GetSelectionManager().GetDisplayType() == DisplayType.Facets ? true : false;
-			int lFlag;
+			int lFacetsEditionOrTriangleOnly;
 			if (!mpVxScanForm.IsFacetsEditionModeEnabled() && !mpVxScanForm.IsFacetsSelectTriangleOnlyModeEnabled())
 			{
-				lFlag = 0;
+				lFacetsEditionOrTriangleOnly = 0;
 			}
 			else
 			{
-				lFlag = 1;
+				lFacetsEditionOrTriangleOnly = 1;
 			}
-			return (lIsSelectionEnabled && lFlag != 0 ? 1 : 0) != 0;
+			return (lIsSelectionEnabled && lFacetsEditionOrTriangleOnly != 0 ? 1 : 0) != 0;
 		}
 
 
@@ -1867,16 +1867,16 @@ namespace IxviMex
 
 		private void mpLockZoomToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			int lFlag;
+			int lLockZoom;
 			if (mpLockZoomToolStripMenuItem.Checked)
 			{
-				lFlag = 0;
+				lLockZoom = 0;
 			}
 			else
 			{
-				lFlag = 1;
+				lLockZoom = 1;
 			}
-			mpLockZoomToolStripMenuItem.Checked = lFlag != 0;
+			mpLockZoomToolStripMenuItem.Checked = lLockZoom != 0;
 			// Lock zoom and lock viewpoint exclude each other. Toggling one always unchecks the
 			// other.
 			mpLockViewpointToolStripMenuItem.Checked = false;
@@ -1886,16 +1886,16 @@ namespace IxviMex
 
 		private void mpLockViewpointToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			int lFlag;
+			int lLockViewpoint;
 			if (mpLockViewpointToolStripMenuItem.Checked)
 			{
-				lFlag = 0;
+				lLockViewpoint = 0;
 			}
 			else
 			{
-				lFlag = 1;
+				lLockViewpoint = 1;
 			}
-			mpLockViewpointToolStripMenuItem.Checked = lFlag != 0;
+			mpLockViewpointToolStripMenuItem.Checked = lLockViewpoint != 0;
 			mpLockZoomToolStripMenuItem.Checked = false;
 			this.UpdateViewpointScanCommand();
 		}
@@ -1903,48 +1903,48 @@ namespace IxviMex
 
 		private void mpShowVolumeBoundingBoxToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			int lFlag;
+			int lShowVolumeBoundingBox;
 			if (mShowVolumeBoundingBox)
 			{
-				lFlag = 0;
+				lShowVolumeBoundingBox = 0;
 			}
 			else
 			{
-				lFlag = 1;
+				lShowVolumeBoundingBox = 1;
 			}
-			mShowVolumeBoundingBox = lFlag != 0;
+			mShowVolumeBoundingBox = lShowVolumeBoundingBox != 0;
 			mpVxScanForm.Update();
 		}
 
 
 		private void mpShowTextureMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			int lFlag;
+			int lShowTexture;
 			if (mShowTexture)
 			{
-				lFlag = 0;
+				lShowTexture = 0;
 			}
 			else
 			{
-				lFlag = 1;
+				lShowTexture = 1;
 			}
-			mShowTexture = lFlag != 0;
+			mShowTexture = lShowTexture != 0;
 			mpVxScanForm.Update();
 		}
 
 
 		private void mpShowProjectionPrimitiveToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			int lFlag;
+			int lShowProjectionPrimitive;
 			if (mShowProjectionPrimitive)
 			{
-				lFlag = 0;
+				lShowProjectionPrimitive = 0;
 			}
 			else
 			{
-				lFlag = 1;
+				lShowProjectionPrimitive = 1;
 			}
-			mShowProjectionPrimitive = lFlag != 0;
+			mShowProjectionPrimitive = lShowProjectionPrimitive != 0;
 			mpVxScanForm.Update();
 		}
 
@@ -2009,16 +2009,16 @@ namespace IxviMex
 
 		private void mpQuickRenderToolStripMenuItem_Click(System.Object sender, EventArgs e)
 		{
-			bool lFlag;
+			bool lQuickRendering;
 			if (mpViewer.QuickRenderingEnable)
 			{
-				lFlag = false;
+				lQuickRendering = false;
 			}
 			else
 			{
-				lFlag = true;
+				lQuickRendering = true;
 			}
-			mpViewer.QuickRenderingEnable = lFlag;
+			mpViewer.QuickRenderingEnable = lQuickRendering;
 			this.Update();
 		}
 
