@@ -293,9 +293,7 @@ namespace IxviMex
 		{
 			checked
 			{
-				// The byte cast inside checked cannot overflow because the value is always 0 or 1,
-				// so this is simply the state test.
-				bool visible = (byte)((GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Probing) ? 1 : 0) != 0;
+				bool visible = GetGuiState() == ConfigurationGui.ConfigurationGuiForm.GuiState.Probing;
 				global::XPExplorerBar.Expando expando = mpExpando;
 				if (expando.Visible != visible)
 				{
@@ -364,11 +362,10 @@ namespace IxviMex
 		/// </summary>
 		public override void SetVisible()
 		{
-            bool flag = true;
             GetConfigurationGuiForm().IsProbingSupported();
             GetConfigurationGuiForm().IsTrackingSupported();
 			VxRightSideControl vxRightSideControl = mpVxRightSideControl;
-			if (vxRightSideControl.Visible != flag)
+			if (!vxRightSideControl.Visible)
 			{
 				vxRightSideControl.Visible = true;
 			}
@@ -645,7 +642,7 @@ namespace IxviMex
 			{
 				// Both labels are shown only when the last selected feature is not coded, which
 				// matches the features for which SetState fills in a status.
-				bool visible = (byte)((!mpVxScanForm.GetFeaturesSelection().GetLastSelectedScanFeaturesIsCoded()) ? 1 : 0) != 0;
+				bool visible = !mpVxScanForm.GetFeaturesSelection().GetLastSelectedScanFeaturesIsCoded();
 				Label label = mpLabel;
 				if (label.Visible != visible)
 				{

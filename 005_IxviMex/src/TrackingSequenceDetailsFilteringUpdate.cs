@@ -45,7 +45,7 @@ namespace IxviMex
 					{	
 						// Delay in seconds equals delay divided by acquisition rate. For example,
 						// 5 at 100 Hz gives 0.050 s.
-						float lFilterDelayInSecond = (float)(double)pScan->TrackingSequence->GetFilterDelay() / pScan->TrackingSequence->GetAcquisitionRate();
+						float lFilterDelayInSecond = (float)pScan->TrackingSequence->GetFilterDelay() / pScan->TrackingSequence->GetAcquisitionRate();
 						mpLabel.Text = GetResourceManager().GetString("VxScanExpandoFiltering") + ": " + lFilterDelayInSecond.ToString("0.000") + " " + GetResourceManager().GetString("VxScanExpandoSecond");
 					}
 					else

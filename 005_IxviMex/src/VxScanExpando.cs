@@ -520,9 +520,9 @@ namespace IxviMex
                     iSlavePositioningFeatureCount = pkSection->core.SlaveCount;
                     iFiducialCount = pkSection->core.TargetCount;
                     // The estimate is a quarter of the section's volume facet count, truncated
-                    // toward zero at each cast; for example 1,000 volume facets give 250 and 3
+                    // toward zero; for example 1,000 volume facets give 250 and 3
                     // give 0.
-                    iEstimatedFacetCount = (int)((int)pkSection->stats.VolumeFacetCount * 0.25);
+                    iEstimatedFacetCount = (int)(pkSection->stats.VolumeFacetCount * 0.25);
                 }
             }
             // The labels are always refreshed, even with zeros, so stale counts from an earlier

@@ -922,7 +922,6 @@ namespace IxviMex
 		/// </summary>
 		internal void VxScanForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			bool flag = true;
 			if (!this.mTerminated)
 			{
 				// While a scan is still initializing, the close request is dropped without any
@@ -998,11 +997,11 @@ namespace IxviMex
 						this.GetTrackerManagerGui().StopTracking();
 					}
 					e.Cancel = true;
-					// flag is true, so the prompt is skipped when mSessionChanged is false and the
+					// The prompt is skipped when mSessionChanged is false and the
 					// session goes straight to Quit. With mSessionChanged true, only OK proceeds.
 					// The form is disabled so no further input arrives while Quit completes
 					// asynchronously.
-					if (this.mSessionChanged != flag || System.Windows.Forms.MessageBox.Show(this, this.mpResourceManager.GetString("VxScanFormMessageSessionNotSaved"), UtilitiesGui.GlobalDefinitionsBase.Instance().GetSoftwareName() + this.mpResourceManager.GetString("VxScanFormMessageTitleWarning"), System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.OK)
+					if (!this.mSessionChanged || System.Windows.Forms.MessageBox.Show(this, this.mpResourceManager.GetString("VxScanFormMessageSessionNotSaved"), UtilitiesGui.GlobalDefinitionsBase.Instance().GetSoftwareName() + this.mpResourceManager.GetString("VxScanFormMessageTitleWarning"), System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.OK)
 					{
 						this.Enabled = false;
 						this.mpConfigurationGuiForm.Quit();
