@@ -110,12 +110,7 @@ namespace UtilitiesGui
 
                 Byte[] l_Data = new Byte[l_CryptedBytes.Length];
 
-                Int32 l_TotalRead = 0;
-                Int32 l_Read;
-                while ((l_Read = l_CryptoStream.Read(l_Data, l_TotalRead, l_Data.Length - l_TotalRead)) > 0)
-                {
-                    l_TotalRead += l_Read;
-                }
+                ReadAll(l_CryptoStream, l_Data);
 
                 char[] l_NullArray = {'\0'};
 
@@ -216,12 +211,7 @@ namespace UtilitiesGui
 
                 Byte[] l_Data = new Byte[l_CryptedBytes.Length];
 
-                Int32 l_TotalRead = 0;
-                Int32 l_Read;
-                while ((l_Read = l_CryptoStream.Read(l_Data, l_TotalRead, l_Data.Length - l_TotalRead)) > 0)
-                {
-                    l_TotalRead += l_Read;
-                }
+                ReadAll(l_CryptoStream, l_Data);
 
                 char[] l_NullArray = { '\0' };
 
@@ -916,6 +906,20 @@ namespace UtilitiesGui
             Graphics gfx = Graphics.FromImage(bmp);
 
             return gfx.MeasureString(ppText, ppFont, System.Convert.ToInt32(2000));
+        }
+
+        /// <summary>
+        /// Reads the stream into ppData until it is full or the stream ends, as one Read may
+        /// return only part of what is asked for.
+        /// </summary>
+        private static void ReadAll(Stream ppStream, Byte[] ppData)
+        {
+            Int32 l_TotalRead = 0;
+            Int32 l_Read;
+            while ((l_Read = ppStream.Read(ppData, l_TotalRead, ppData.Length - l_TotalRead)) > 0)
+            {
+                l_TotalRead += l_Read;
+            }
         }
 
         /// <summary>
