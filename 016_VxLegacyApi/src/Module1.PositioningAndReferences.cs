@@ -664,9 +664,10 @@ internal partial class Module1
 		}
 
 		number = 0;
+		*prCount = 0;
 
-		// With no features, or a maximum of 0, the do-while body is skipped, and neither the
-		// buffer nor *prCount is touched.
+		// With no features, or a maximum of 0, the do-while body is skipped: the buffer is not
+		// touched and *prCount stays 0.
 		if(0 < numberFeatures)
 		{
 			do

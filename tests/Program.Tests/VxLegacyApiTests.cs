@@ -128,6 +128,25 @@ namespace Program.Tests
     }
 
     [Fact]
+    public void SelectedPositioningFeaturesAreListedFromTheStartOfTheClientsBuffer()
+    {
+      string file = SessionWithAFacet();
+      File.AppendAllLines( file, new[] { "Feature=0 0 2", "Feature=1 0 2", "Feature=0 1 2", "Feature=1 1 2" } );
+      fixed( char* session = file )
+        Module1.LoadSessionFile( mpApi, session );
+      Module1.ut( mpApi, 1, true );
+      Module1.ut( mpApi, 3, true );
+
+      // the client's count variable holds whatever it held before the call
+      int[] indices = new int[8];
+      int count = 2;
+      fixed( int* buffer = indices )
+        Module1.uu( mpApi, buffer, &count, 4 );
+      Assert.Equal( 2, count );
+      Assert.Equal( new[] { 1, 3 }, indices.Take( 2 ) );
+    }
+
+    [Fact]
     public void ProbeTipsAreAddedCopiedRenamedAndRemovedByName()
     {
       fixed( char* session = SessionWithAFacet() )
