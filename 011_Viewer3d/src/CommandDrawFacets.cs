@@ -245,8 +245,7 @@ namespace Viewer3d
     {
         #region Constructor & destructor
         /// <summary>
-        /// This overload draws with the colour array. The keyless overload below passes false and
-        /// so draws without it.
+        /// Both overloads draw with the colour array.
         /// </summary>
         public unsafe DrawColorMapCommand(Scan *ppScan, Color3d ppFrontColor, Color3d ppBackColor,
            [MarshalAs(UnmanagedType.U1)] bool pSmoothShading, int pOffsetFactor, TriangleModelPrimitiveType pType, string ppCacheKey)
@@ -267,7 +266,7 @@ namespace Viewer3d
 
         public unsafe DrawColorMapCommand(Scan *ppScan, Color3d ppFrontColor, Color3d ppBackColor,
            [MarshalAs(UnmanagedType.U1)] bool pSmoothShading, int pOffsetFactor, TriangleModelPrimitiveType pType)
-            : base(ppScan, ppFrontColor, ppBackColor, pSmoothShading, false, pOffsetFactor, pType)
+            : base(ppScan, ppFrontColor, ppBackColor, pSmoothShading, true, pOffsetFactor, pType)
         {
         }
         #endregion Constructor & destructor
