@@ -91,6 +91,11 @@ namespace Program.Tests
                 Control control = gui.GetControl();
                 var cameraForm = Field<Form>(control, "mpAcquisitionHandyScanCameraForm");
 
+                // A packet size edited alone tells the host, like every other parameter box.
+                changes = 0;
+                Get<TextBox>(cameraForm, "mpRoiPacketSizeTextBox").Text = "1400";
+                Assert.Equal(1, changes);
+
                 // Edits in the control and the camera form go to the process when the host applies them.
                 Get<TrackBar>(control, "mpLaserPowerTrackBar").Value = 70;
                 Get<ComboBox>(control, "mpSynchroModeComboBox").SelectedIndex = 2;
@@ -104,6 +109,7 @@ namespace Program.Tests
                 Assert.Equal(3.25, process->cameras[0].shutter.value);
                 Assert.Equal(3.25, process->cameras[1].shutter.value);
                 Assert.Equal(0, process->cameras[0].gain.value);
+                Assert.Equal(1400, process->cameras[1].roi.packetSize);
 
                 // The sensor configuration panel writes a moved track bar straight to the process.
                 changes = 0;

@@ -1062,6 +1062,7 @@ namespace AcquisitionHandyScanGui
 			mpRoiPacketSizeTextBox.Name = "mpRoiPacketSizeTextBox";
 			mpRoiPacketSizeTextBox.Size = new System.Drawing.Size(64, 20);
 			mpRoiPacketSizeTextBox.TabIndex = 157;
+			mpRoiPacketSizeTextBox.TextChanged += new System.EventHandler(ParameterTextBox_TextChanged);
 			// 
 			// mpRoiCurrentLabel
 			// 
