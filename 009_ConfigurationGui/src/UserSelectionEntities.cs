@@ -508,7 +508,7 @@ namespace ConfigurationGui
         }
 
         /// <summary>
-        /// Clears every selection in the section first, then applies the listed indices in order.
+        /// Unselects the listed indices in order and leaves the other selections as they are.
         /// mLastSelectedEntityIndex ends as the last element of the list. ppIndex must point to at
         /// least pCount ints.
         /// </summary>
@@ -522,8 +522,6 @@ namespace ConfigurationGui
                 loSection = ((Scan*)mpConfigurationGuiForm.GetScan())->GetCurrentSection();
                 if (loSection != null)
                 {
-                    // After this call, the whole section is unselected before the loop runs.
-                    loSection->UnselectAllEntities();
                     for (loI = 0; loI < pCount; loI++)
                     {
                         loSection->GetEntityFromIndex((uint)ppIndex[loI])->SetSelection(false);
@@ -547,7 +545,6 @@ namespace ConfigurationGui
                 loSection = ((Scan*)mpConfigurationGuiForm.GetScan())->GetCurrentSection();
                 if (loSection != null)
                 {
-                    loSection->UnselectAllEntities();
                     for (loI = 0; loI < ppIndex.GetLength(0); loI++)
                     {
                         loSection->GetEntityFromIndex((uint)ppIndex[loI])->SetSelection(false);

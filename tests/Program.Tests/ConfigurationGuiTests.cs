@@ -273,6 +273,17 @@ namespace Program.Tests
       Assert.Equal( 1, selections.GetFacetsSelection().GetSelectedRecycledFacetCount() );
 
       Assert.Equal( new[] { "Features", "Entities", "Facets", "Splats", "RecycledFacets" }, events );
+
+      // Unselecting a listed part of the entities keeps the others selected.
+      Native.Of<ScanSection.State>( section ).mpEntities.Add( (IntPtr)Native.New<Vx.clEntity2.EntityBase>( new Vx.clEntity2.EntityBase.State { mType = EntityType.Type.Plane, mpName = "Plane 2" } ) );
+      selections.GetEntitiesSelection().SelectEntity( 1 );
+      int* first = stackalloc int[1];
+      selections.GetEntitiesSelection().UnselectEntity( first, 1 );
+      Assert.True( selections.GetEntitiesSelection().IsEntitySelected( 1 ) );
+      selections.GetEntitiesSelection().SelectEntity( 0 );
+      selections.GetEntitiesSelection().UnselectEntity( new[] { 1 } );
+      Assert.True( selections.GetEntitiesSelection().IsEntitySelected( 0 ) );
+      Assert.False( selections.GetEntitiesSelection().IsEntitySelected( 1 ) );
     }
 
     [Fact]
