@@ -383,12 +383,12 @@ namespace UtilitiesGui
         /// <param name="pControlState">Control state</param>
         internal void UpdateStateControl(ShowState pControlState)
         {
+            // The forced field is reset even when the state is unchanged, so a state previously
+            // forced by UpdateForcedStateControl is overridden by an explicit state.
+            mForcedControlState = pControlState;
             if (mControlState != pControlState)
             {
-                // Both fields are reset so a state previously forced by UpdateForcedStateControl
-                // is overridden by an explicit state.
                 mControlState = pControlState;
-                mForcedControlState = pControlState;
                 if (CollapsingControlStateChanged != null)
                 {
                     CollapsingControlStateChanged();

@@ -212,6 +212,24 @@ namespace Program.Tests
             }
         }
 
+        [Fact]
+        public void AForcedCollapseFollowsTheShowButtonAndCollapsesAgain()
+        {
+            using (Form host = new Form())
+            {
+                CollapsingControl control = new CollapsingControl { ControlShowState = CollapsingControl.ShowState.ShowExtended };
+                host.Controls.Add(control);
+                host.Show();
+                control.ForcedShowState = CollapsingControl.ShowState.ShowCollapsed;
+                Button show = (Button)control.Controls.Find("mpShowButton", true)[0];
+                Assert.True(show.Visible && show.Enabled);
+                show.PerformClick();
+                Assert.Equal(CollapsingControl.ShowState.ShowExtended, control.ForcedShowState);
+                control.ForcedShowState = CollapsingControl.ShowState.ShowCollapsed;
+                Assert.False(control.Controls.Find("mpControlPanel", true)[0].Visible);
+            }
+        }
+
         static void WaitFor(Func<bool> condition)
         {
             DateTime end = DateTime.Now.AddSeconds(5);
