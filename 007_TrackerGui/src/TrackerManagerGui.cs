@@ -1250,8 +1250,8 @@ namespace TrackerGui
         }
 
         /// <summary>
-        /// Selects a tip on the currently active probe. It does nothing without an active probe, so
-        /// mpActiveProbe is never dereferenced as null here.
+        /// Selects a tip on the currently active probe, or on probe 0 when the visible emulator
+        /// stands in for it. It does nothing without either.
         /// </summary>
         public unsafe void SetActiveTipIndex(int pIndex)
         {
@@ -1262,7 +1262,7 @@ namespace TrackerGui
             if ((mpTrackerManager != null) && IsProbeActive())
             {
                 // Set probe
-                ProbingManager_Bridge.ProbingManager_SetTip(mpTrackerManager->pProbingManager, Probe_Bridge.Probe_GetIndex(mpTrackerManager->pProbingManager->mpActiveProbe), pIndex);
+                ProbingManager_Bridge.ProbingManager_SetTip(mpTrackerManager->pProbingManager, GetActiveProbeIndex(), pIndex);
 
                 // Tip list modified under our feet
                 if (UpdateTemplateWithConfigurationRequested != null) UpdateTemplateWithConfigurationRequested(null);

@@ -235,6 +235,10 @@ namespace Program.Tests
             Form lpEmulator = (Form)Application.OpenForms[Application.OpenForms.Count - 1];
             Assert.Equal(10.0f, mpGui.GetPosition()[0]);
             Assert.Equal(6.0f, mpGui.GetProbeTipDiameter());
+            // With no real probe active, a tip is chosen on the emulator's probe.
+            mpGui.AddTip("Ruby 3", 3, false, false, false);
+            mpGui.SetActiveTipIndex(0);
+            Assert.Equal(0, ProbingManager.Of(mpTracker->pProbingManager).mActiveTipIndex);
 
             Find<Button>(lpEmulator, "mpStartButton").PerformClick();
             DateTime lEnd = DateTime.Now.AddSeconds(10);
