@@ -109,18 +109,17 @@ namespace TrackerGui
         }
 
         /// <summary>
-        /// The image is cleared while a calibration is attached. Without one, the redraw request
-        /// does nothing because UpdateModel needs the pointer.
+        /// The image is redrawn while a calibration is attached, and cleared without one.
         /// </summary>
         public unsafe void UpdateControl()
         {
             if (this.mpSensorCalibration != null)
             {
-                this.UpdateModel(true, false);
+                this.UpdateModel(false, true);
             }
             else
             {
-                this.UpdateModel(false, true);
+                this.UpdateModel(true, false);
             }
         }
 

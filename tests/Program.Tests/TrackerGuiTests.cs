@@ -271,6 +271,10 @@ namespace Program.Tests
             Button lpSuspend = Find<Button>(lpControl, "mpSuspendButton");
             Button lpReset = Find<Button>(lpControl, "mpResetButton");
 
+            // The pose picture is drawn while a calibration is attached.
+            lpControl.GetTrackerCalibrationModelControl().UpdateControl();
+            Assert.NotNull(Find<PictureBox>(lpControl.GetTrackerCalibrationModelControl(), "mpModelPictureBox").Image);
+
             lpControl.UpdateControl();
             Assert.Equal("Not started", lpStatus.Text);
             Assert.Equal("Start", lpSuspend.Text);
