@@ -135,6 +135,11 @@ namespace TrackingGui
             { Boolean lNewVal = ppInformation->GetRotation() == ModelInformation.AxisType.Type.OBJECT_3D_11Y || ppInformation->GetRotation() == ModelInformation.AxisType.Type.OBJECT_3D_11XY || ppInformation->GetRotation() == ModelInformation.AxisType.Type.OBJECT_3D_11YZ || ppInformation->GetRotation() == ModelInformation.AxisType.Type.OBJECT_3D_11XYZ ? true : false; if (mpRYToolStripMenuItem.Checked != lNewVal) mpRYToolStripMenuItem.PerformClick(); }
             { Boolean lNewVal = ppInformation->GetRotation() == ModelInformation.AxisType.Type.OBJECT_3D_11Z || ppInformation->GetRotation() == ModelInformation.AxisType.Type.OBJECT_3D_11XZ || ppInformation->GetRotation() == ModelInformation.AxisType.Type.OBJECT_3D_11YZ || ppInformation->GetRotation() == ModelInformation.AxisType.Type.OBJECT_3D_11XYZ ? true : false; if (mpRZToolStripMenuItem.Checked != lNewVal) mpRZToolStripMenuItem.PerformClick(); }
 
+            // An axis click turns its group back on; the columns are hidden by then, so only the
+            // check of a ZERO group is taken off again.
+            if (ppInformation->GetRotation() == ModelInformation.AxisType.Type.OBJECT_3D_11_ZERO) ShowRotation = false;
+            if (ppInformation->GetTranslation() == ModelInformation.AxisType.Type.OBJECT_3D_11_ZERO) ShowTranslation = false;
+
         }
         
         /// <summary>
@@ -150,6 +155,10 @@ namespace TrackingGui
             { Boolean lNewVal = pPositionAxis == 1 || pPositionAxis == 4 || pPositionAxis == 5 || pPositionAxis == 7 ? true : false; if (mpXToolStripMenuItem.Checked != lNewVal) mpXToolStripMenuItem.PerformClick(); }
             { Boolean lNewVal = pPositionAxis == 2 || pPositionAxis == 4 || pPositionAxis == 6 || pPositionAxis == 7 ? true : false; if (mpYToolStripMenuItem.Checked != lNewVal) mpYToolStripMenuItem.PerformClick(); }
             { Boolean lNewVal = pPositionAxis == 3 || pPositionAxis == 6 || pPositionAxis == 5 || pPositionAxis == 7 ? true : false; if (mpZToolStripMenuItem.Checked != lNewVal) mpZToolStripMenuItem.PerformClick(); }
+
+            // An axis click turns translation back on; the columns are hidden by then, so only the
+            // check is taken off again.
+            if (pPositionAxis == 0) ShowTranslation = false;
         }
 
 

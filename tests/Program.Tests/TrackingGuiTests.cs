@@ -145,6 +145,18 @@ namespace Program.Tests
       Assert.Equal( new[] { "X", "Y", "Z", "X", "Z", "RX", "X", "Y", "Z" }, shown );
     }
 
+    [Fact]
+    public void ObjectsMenuTurnsOffTheGroupsOfAZeroAxisType()
+    {
+      TrackingObjectsMenu menu = new TrackingObjectsMenu( Table( true ), true, true );
+      menu.UpdateMenuWithFeatureInformation( true, 0 );
+      Assert.False( menu.ShowTranslation );
+      menu.UpdateMenuWithModelInformation( ModelInformation.New( ModelInformation.AxisType.Type.All, ModelInformation.AxisType.Type.All ) );
+      menu.UpdateMenuWithModelInformation( ModelInformation.New( ModelInformation.AxisType.Type.None, ModelInformation.AxisType.Type.None ) );
+      Assert.False( menu.ShowTranslation );
+      Assert.False( menu.ShowRotation );
+    }
+
     TrackingGuiControl Graph()
     {
       TrackingGuiControl graph = Show( new TrackingGuiControl() );
