@@ -247,10 +247,10 @@ namespace TrackerGui
                                     lFileName = "iReferenceNotDetected" + lModeToString;
                                     break;
                                 case CTrackManager.ReferenceDetectionStatus.Status.DetectedInsideOutOfMeasurementVolume:
-                                    lFileName = "iReferenceDetectedOusideCalibration" + lModeToString;
+                                    lFileName = "iReferenceDetectedOusideMeasurement" + lModeToString;
                                     break;
                                 case CTrackManager.ReferenceDetectionStatus.Status.DetectedOutsideCalibrationVolume:
-                                    lFileName = "iReferenceDetectedOusideMeasurement" + lModeToString;
+                                    lFileName = "iReferenceDetectedOusideCalibration" + lModeToString;
                                     break;
                                 case CTrackManager.ReferenceDetectionStatus.Status.DetectedInsideCalibrationVolumeLowOrLargeTargets:
                                     lFileName = "iReferenceDetectedOusideCalibration" + lModeToString;
