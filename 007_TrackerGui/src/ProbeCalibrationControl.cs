@@ -508,10 +508,11 @@ namespace TrackerGui
 					case InternalProbeCalibration.CalibrationStatus.Status.ON_HOLD:
 						Lib_Probe_Calibration.Resume( mpProbeCalibration );
 						break;
-					case InternalProbeCalibration.CalibrationStatus.Status.WAITING_FOR_BEND_START:
+					case InternalProbeCalibration.CalibrationStatus.Status.WAITING_FOR_START:
+					case InternalProbeCalibration.CalibrationStatus.Status.ACQUIRING:
 						Lib_Probe_Calibration.Suspend( mpProbeCalibration );
 						break;
-					case InternalProbeCalibration.CalibrationStatus.Status.WAITING_FOR_START:
+					case InternalProbeCalibration.CalibrationStatus.Status.WAITING_FOR_BEND_START:
 					case InternalProbeCalibration.CalibrationStatus.Status.ACQUIRING_BEND:
 						Lib_Probe_Calibration.SuspendBend( mpProbeCalibration );
 						break;
