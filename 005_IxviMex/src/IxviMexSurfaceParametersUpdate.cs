@@ -470,8 +470,8 @@ namespace IxviMex
 
     public override void SetLocation()
     {
-      // The row is placed at the height offset given at construction, which is the group box
-      // offset when the manual volume group creates it.
+      // The row is placed at the height given at construction, which is the row's top when the
+      // manual volume group creates it.
       mpPositionLabel.Top = (int)mpExpandoHeight;
     }
 
@@ -910,6 +910,8 @@ namespace IxviMex
           mpGroupBoxHeight
         )
       );
+      // The position and angle rows get their own tops: the group box offset plus the rows of 24
+      // above them (volume size, resolution, the X, Y, Z labels, then the position row).
       AddChild
       (
         new SurfacePositionLabelUpdate
@@ -918,7 +920,7 @@ namespace IxviMex
           ppVxScanExpando,
           ppExpando,
           ppVxScanExpando.mpSurfacePositionLabel,
-          mpGroupBoxHeight
+          (int)mpGroupBoxHeight + 3 * 24
         )
       );
       AddChild
@@ -931,7 +933,7 @@ namespace IxviMex
           ppVxScanExpando.mpSurfacePositionXTextBox,
           ppVxScanExpando.mpSurfacePositionYTextBox,
           ppVxScanExpando.mpSurfacePositionZTextBox,
-          mpGroupBoxHeight
+          (int)mpGroupBoxHeight + 3 * 24
         )
       );
       AddChild
@@ -953,7 +955,7 @@ namespace IxviMex
           ppVxScanExpando,
           ppExpando,
           ppVxScanExpando.mpSurfaceAngleLabel,
-          mpGroupBoxHeight
+          (int)mpGroupBoxHeight + 4 * 24
         )
       );
       AddChild
@@ -966,7 +968,7 @@ namespace IxviMex
           ppVxScanExpando.mpSurfaceAngleXTextBox,
           ppVxScanExpando.mpSurfaceAngleYTextBox,
           ppVxScanExpando.mpSurfaceAngleZTextBox,
-          mpGroupBoxHeight
+          (int)mpGroupBoxHeight + 4 * 24
         )
       );
       AddChild

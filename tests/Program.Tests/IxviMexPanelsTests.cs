@@ -24,7 +24,7 @@ namespace Program.Tests
     void Open( params string[] sensors )
     {
       File.WriteAllLines( InstalledTemplate,
-        File.ReadAllLines( ShippedTemplate ).Concat( new[] { "Supports=Texture,EntityCreation,Align,ClippingPlanes,ComputePoints,AutomaticOctree", "PositioningFeatureTypes=RegularSphere,BundleAdjustmentFeatures" } ).Concat( sensors.SelectMany( sensor => new[] { "[" + sensor + "]", "Version=1" } ) ) );
+        File.ReadAllLines( ShippedTemplate ).Concat( new[] { "Supports=Texture,EntityCreation,Align,ClippingPlanes,ComputePoints,AutomaticOctree,ManualVolumePositioning", "PositioningFeatureTypes=RegularSphere,BundleAdjustmentFeatures" } ).Concat( sensors.SelectMany( sensor => new[] { "[" + sensor + "]", "Version=1" } ) ) );
       Licence.AgreeWhenAsked();
       mForm = new VxScanForm();
       Application.DoEvents();
@@ -154,6 +154,10 @@ namespace Program.Tests
         Assert.Equal( automatic, box.Checked );
         Assert.Equal( automatic, E<Control>( "mpSurfaceAutomaticVolumeGroupBox" ).Visible );
       }
+      // The manual volume group shows its rows one under the other: volume size, position, angle.
+      Control size = E<Control>( "mpSurfaceVolumeSizeTextBox" ), position = E<Control>( "mpSurfacePositionXTextBox" ), angle = E<Control>( "mpSurfaceAngleXTextBox" );
+      Assert.True( position.Visible && angle.Visible );
+      Assert.True( size.Bottom <= Math.Min( position.Top, E<Control>( "mpSurfacePositionLabel" ).Top ) && position.Bottom <= Math.Min( angle.Top, E<Control>( "mpSurfaceAngleLabel" ).Top ) );
     }
 
     [Fact]
