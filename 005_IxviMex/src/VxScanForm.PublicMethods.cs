@@ -635,10 +635,9 @@ public partial class VxScanForm : System.Windows.Forms.Form
 											GetGuiState() == ConfigurationGuiForm.GuiState.EntityCreation));
 			mpShortcutManager.EnableFunction(3, lAllowed == true && lValid3 == true);
 			mpShortcutManager.EnableFunction(4, lAllowed == true && lValid2 == true);
-			// Function 15 is enabled only while photogrammetry runs, yet lAllowed is false
-			// whenever photogrammetry is started. With the code as shown, function 15 therefore
-			// always ends up disabled.
-			mpShortcutManager.EnableFunction(15, lAllowed == true && mpConfigurationGuiForm.GetPhotogrammetryManagerGui().IsPhotogrammetryStarted() == true);
+			// Function 15 is enabled only while photogrammetry runs, so it does not take lAllowed,
+			// which is false whenever photogrammetry is started.
+			mpShortcutManager.EnableFunction(15, mpConfigurationGuiForm.GetPhotogrammetryManagerGui().IsPhotogrammetryStarted() == true);
 		}
 	}
 

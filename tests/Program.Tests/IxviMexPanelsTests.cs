@@ -270,6 +270,10 @@ namespace Program.Tests
       // The left side's panels show their controls.
       Assert.Contains( mForm.GetPhotogrammetryManagerGui().GetDetailsPhotogrammetryControl(), E<Control>( "mpPhotogrammetryDetailsExpando" ).Controls.Cast<Control>() );
       Assert.Contains( mForm.GetPhotogrammetryManagerGui().GetUserParametersControl(), E<Control>( "mpPhotogrammetryParametersExpando" ).Controls.Cast<Control>() );
+      // Space (WM_KEYDOWN) starts the photo acquisition as the tool bar's button does, its licence checked first.
+      object[] space = { Message.Create( mForm.Handle, 0x100, (IntPtr)Keys.Space, IntPtr.Zero ), Keys.Space };
+      messages = Answering( () => Assert.True( (bool)typeof( Form ).GetMethod( "ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( mForm, space ) ) );
+      Assert.StartsWith( "No valid photogrammetry licence", Assert.Single( messages ) );
 
       Show( DisplayMode.Photogrammetry );
       Assert.True( E<Control>( "mpPhotogrammetryDetailsExpando" ).Visible );
