@@ -50,6 +50,15 @@ namespace Program.Tests
       return file;
     }
 
+    // That session with four positioning features, loaded through the API.
+    void LoadSessionWithFourFeatures()
+    {
+      string file = SessionWithAFacet();
+      File.AppendAllLines( file, new[] { "Feature=0 0 2", "Feature=1 0 2", "Feature=0 1 2", "Feature=1 1 2" } );
+      fixed( char* session = file )
+        Module1.LoadSessionFile( mpApi, session );
+    }
+
     Result Save( string file )
     {
       fixed( char* name = file )
@@ -95,10 +104,7 @@ namespace Program.Tests
     [Fact]
     public void OctreeValuesFollowTheAppliedSurfaceAndTheErrorRangeTheColourMap()
     {
-      string file = SessionWithAFacet();
-      File.AppendAllLines( file, new[] { "Feature=0 0 2", "Feature=1 0 2", "Feature=0 1 2", "Feature=1 1 2" } );
-      fixed( char* session = file )
-        Module1.LoadSessionFile( mpApi, session );
+      LoadSessionWithFourFeatures();
       ConfigurationGui.ConfigurationGuiForm window = VxLegacyApi.ApiManager.GetConfigurationGuiFormInstance();
       ConfigurationGui.UserParametersSurface surface = window.GetParametersManager().GetSurfaceParameters();
       surface.SetVolumeSize( 400 );
@@ -130,10 +136,7 @@ namespace Program.Tests
     [Fact]
     public void SelectedPositioningFeaturesAreListedFromTheStartOfTheClientsBuffer()
     {
-      string file = SessionWithAFacet();
-      File.AppendAllLines( file, new[] { "Feature=0 0 2", "Feature=1 0 2", "Feature=0 1 2", "Feature=1 1 2" } );
-      fixed( char* session = file )
-        Module1.LoadSessionFile( mpApi, session );
+      LoadSessionWithFourFeatures();
       Module1.ut( mpApi, 1, true );
       Module1.ut( mpApi, 3, true );
 
