@@ -3118,9 +3118,10 @@ namespace TrackerGui
                         TimeSpan lTimeSpan = mLastActionTime - System.DateTime.Now;
                         mLastActionTime = System.DateTime.Now;
 
-                        // Dump data in file
-                        float* lfPosition = GetPosition();
-                        float* lfDirection = GetDirection();
+                        // Dump data in file: read from the probing manager, as GetPosition and
+                        // GetDirection give null while not probing
+                        float* lfPosition = ProbingManager_Bridge.ProbingManager_GetLatestProbePosition(mpTrackerManager->pProbingManager);
+                        float* lfDirection = ProbingManager_Bridge.ProbingManager_GetLatestProbeDirection(mpTrackerManager->pProbingManager);
                         mpRecordingStream.WriteLine(lTimeSpan.TotalMilliseconds + " POSITION " +
                             lfPosition[0] + lFileString + lfPosition[1] + lFileString + lfPosition[2] + lFileString +
                             lfDirection[0] + lFileString + lfDirection[1] + lFileString + lfDirection[2]);

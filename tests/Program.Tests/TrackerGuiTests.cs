@@ -261,6 +261,21 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void DiagnosticRecordingLogsTheProbesMovesWhileNotProbing()
+        {
+            string lpFile = System.IO.Path.GetTempFileName();
+            mpGui.EnableDiagnosticMode();
+            ProbingManager.State lpProbing = ProbingManager.Of(mpTracker->pProbingManager);
+            lpProbing.mDetectionStatus = ProbingManager.ProbeDetectionStatus.Status.ProbeMovedSlowly;
+            CTrackManager.Of(mpTracker->pCTrackManager).mReferenceDetectionStatus = CTrackManager.ReferenceDetectionStatus.Status.Detected;
+            lpProbing.mpPosition[0] = 12.5f;
+            lpProbing.mpCallbacks.Notify("ProbePositionChanged");
+            mpGui.StopRecordingMode(lpFile);
+            Assert.Contains(" POSITION 12.5 0 0 0 0 0", System.IO.File.ReadAllText(lpFile));
+            System.IO.File.Delete(lpFile);
+        }
+
+        [Fact]
         public void TrackerCalibrationControlStepsThroughTheReportedStates()
         {
             TrackerCalibrationControl lpControl = mpGui.GetTrackerCalibrationControl();
