@@ -480,13 +480,13 @@ namespace TrackerGui
         /// </summary>
         unsafe private void mpResetButton_Click(object sender, System.EventArgs e)
         {
-			// Reset is effective only while the engine waits for start; any other status ignores
-			// the click.
+			// Reset is effective only while the calibration is on hold, the one status its button
+			// is enabled in; any other status ignores the click.
 			if ( mpProbeCalibration != null )
 			{
 				// Status is read once so the whole decision is based on a single snapshot.
 				InternalProbeCalibration.CalibrationStatus.Status lStatus = Lib_Probe_Calibration.GetStatus( mpProbeCalibration );
-				if ( lStatus == InternalProbeCalibration.CalibrationStatus.Status.WAITING_FOR_START )
+				if ( lStatus == InternalProbeCalibration.CalibrationStatus.Status.ON_HOLD )
 				{
 					Lib_Probe_Calibration.Rewind( mpProbeCalibration );
 				}

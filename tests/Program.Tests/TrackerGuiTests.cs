@@ -339,6 +339,11 @@ namespace Program.Tests
             Assert.Equal("Suspended", lpStatus.Text);
             Assert.Equal("Start", lpSuspend.Text);
             Assert.True(Find<Button>(lpControl, "mpCancelButton").Enabled);
+            // Reset, enabled on hold, takes the calibration back to its start.
+            Button lpReset = Find<Button>(lpControl, "mpResetButton");
+            Assert.True(lpReset.Visible && lpReset.Enabled);
+            lpReset.PerformClick();
+            Assert.Equal(InternalProbeCalibration.CalibrationStatus.Status.WAITING_FOR_START, Lib_Probe_Calibration.GetStatus(lpCalibrationPointer));
             // The direction run shows its progress in a form of its own, closed when the run ends.
             int lOpenForms = Application.OpenForms.Count;
             lpCalibration.SetStatus(InternalProbeCalibration.CalibrationStatus.Status.STATUS_DIRECTION_RUNNING);
