@@ -410,9 +410,9 @@ namespace UtilitiesGui
                         lpMiddle = ppString.Substring(0, liNewString) + spEllipsisChars + ppString.Substring(liLength);
                         liSize = TextRenderer.MeasureText(ppGraphics, lpMiddle, ppFont);
 
-                        // The candidate counts as fitting only when twice its measured width plus
-                        // 2 stays within pMaximun.
-                        liSize.Width = liSize.Width + liSize.Width + 2;
+                        // The candidate counts as fitting only when its measured width plus 2
+                        // stays within pMaximun.
+                        liSize.Width = liSize.Width + 2;
 
                         // liLeast only moves forward on a fit, so aux always holds the longest
                         // candidate found to fit.

@@ -230,6 +230,31 @@ namespace Program.Tests
             }
         }
 
+        [Fact]
+        public void AVerticalLabelShortensALongTextOnlyAsFarAsItsHeightNeeds()
+        {
+            using (Form host = new Form())
+            {
+                VerticalLabel label = new VerticalLabel(new string('W', 80), Color.White) { Width = 24, Height = 200 };
+                host.Controls.Add(label);
+                host.Show();
+                using (Bitmap drawn = new Bitmap(label.Width, label.Height))
+                {
+                    label.DrawToBitmap(drawn, new Rectangle(0, 0, label.Width, label.Height));
+                    int first = -1, last = -1;
+                    for (int y = 4; y < drawn.Height - 4; y++)
+                        for (int x = 4; x < drawn.Width - 4; x++)
+                            if (drawn.GetPixel(x, y).R < 128)
+                            {
+                                if (first < 0) first = y;
+                                last = y;
+                            }
+                    // The shortened text, ellipsis included, fills most of the height, not half of it.
+                    Assert.InRange(last - first, 150, 194);
+                }
+            }
+        }
+
         static void WaitFor(Func<bool> condition)
         {
             DateTime end = DateTime.Now.AddSeconds(5);
